@@ -1,0 +1,63 @@
+using CommonUI.Interface;
+using FenteRio.DataAccess;
+using System;
+using System.Globalization;
+using System.Threading;
+using Xamarin.Forms;
+
+namespace NorbeRo.Droid.Interface
+{
+    public class Localize : ILocalize
+    {
+		#region ILocalize Members
+
+		public void SetLocale()
+		{
+			string language = FenteRio.App.Language;
+			CultureInfo ci;
+			try
+			{
+				// An invalid language code falls back to the device locale from GetCurrent.
+				ci = new CultureInfo(language);
+			}
+			catch (Exception ex)
+			{
+				ci = new CultureInfo(GetCurrent());
+				Tools.PostError(ex, "");
+			}
+			Thread.CurrentThread.CurrentCulture = ci;
+			Thread.CurrentThread.CurrentUICulture = ci;
+		}
+
+		public System.Globalization.CultureInfo GetCurrentCultureInfo()
+		{
+			var netLanguage = GetCurrent();
+			try
+			{
+				return new CultureInfo(netLanguage);
+			}
+			catch (Exception ex)
+			{
+				Tools.PostError(ex, "");
+			}
+			return new CultureInfo("en-US");
+		}
+		public void SetCurrentCultureInfo()
+		{
+		}
+
+		public string GetCurrent()
+		{
+			// The Java locale "en_US" becomes "en-US". Traditional Chinese (Taiwan) is mapped to
+			// the "zh-hant" culture.
+			var ci = Java.Util.Locale.Default.ToString().Replace("_", "-");
+			if (ci.IndexOf("zh-TW") >= 0) //台灣獨立出來
+				ci = "zh-hant";
+			// A non-empty app language always overrides the device locale.
+			if (FenteRio.App.Language != "")
+				ci = FenteRio.App.Language;
+			return ci;
+		}
+		#endregion
+	}
+	}

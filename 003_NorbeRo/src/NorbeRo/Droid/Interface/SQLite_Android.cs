@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using Xamarin.Forms;
+using SQLite;
+using FenteRio.DataAccess;
+using NorbeRo.Droid.Interface;
+
+namespace NorbeRo.Droid.Interface
+{
+    public class SQLite_Android : ISQLite
+    {
+        public SQLite_Android()
+        {
+        }
+
+        /// <summary>
+        /// Each call opens a new async connection to the same file under the app's personal
+        /// documents folder.
+        /// </summary>
+        public SQLiteAsyncConnection GetConnection()
+        {
+            var sqliteFilename = "NorbeRoDB.sqlite";
+            string documentsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            var path = Path.Combine(documentsPath, sqliteFilename);
+            // Create the connection
+            var conn = new SQLiteAsyncConnection(path);
+
+            // Return the database connection
+            return conn;
+        }
+    }
+}

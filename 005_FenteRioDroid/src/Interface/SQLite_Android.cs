@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using FenteRio.DataAccess;
+using SQLite;
+using Environment = System.Environment;
+
+namespace FenteRio.Droid.Interface
+{
+    public class SQLite_Android : ISQLite
+    {
+        public SQLite_Android() { }
+
+        public SQLiteAsyncConnection GetConnection()
+        {
+            // A new async connection is created on every call, always to the same file in the
+            // app's personal folder.
+            var filename = "FenteRioDB.sqlite";
+            var path = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), filename);
+            var conn = new SQLiteAsyncConnection(path);
+
+            // Return the database connection
+            return conn;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using FenteRio.Data.Utilities;
+
+namespace FenteRio.Data.Models
+{
+    public class AnnouncementModel
+    {
+        /// <summary>
+        /// Adds no members; the constructor only runs the base constructor.
+        /// </summary>
+        public class Announcement : Base.AnnouncementModel.Announcement
+        {
+            public Announcement() : base()
+            {
+            }
+        }
+    }
+}

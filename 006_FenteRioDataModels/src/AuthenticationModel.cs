@@ -1,0 +1,33 @@
+using static FenteRio.Data.Enumerations;
+
+namespace FenteRio.Data.Models
+{
+    public class AuthenticationModel
+    {
+        public class MobileAuthentication : Base.AuthenticationModel.MobileAuthentication
+		{
+			public MobileAuthentication() : base()
+			{
+			}
+        }
+
+        public class ClockAuthentication : Base.AuthenticationModel.ClockAuthentication
+		{
+			public ClockAuthentication() : base()
+			{
+			}
+        }
+
+        public class HRAuthentication : Base.AuthenticationModel.HRAuthentication
+        {
+            /// <summary>
+            /// Starts as null and is not set by the constructor, so check it before use.
+            /// </summary>
+            public JWTModel.JWTToken JWTTokenObj { get; set; } = null;
+
+            public HRAuthentication() : base()
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace FenteRio.Data.Models.Base
+{
+    public class LogModel
+    {
+        /// <summary>
+        /// A log file sent as name plus text content.
+        /// </summary>
+        public class LogFile
+        {
+            public string FileName { get; set; }
+            public string Data { get; set; }
+        }     
+    }
+}

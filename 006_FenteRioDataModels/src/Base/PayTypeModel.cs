@@ -1,0 +1,17 @@
+namespace FenteRio.Data.Models.Base
+{
+    /// <summary>
+    /// Container class for pay types.
+    /// </summary>
+    public class PayTypeModel
+    {
+        public class PayType
+        {
+            public int iPayTypeSeq { get; set; }
+
+            public int nPayType { get; set; }
+
+            public string cDescription { get; set; }
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+
+namespace FenteRio.Data.Models.Base
+{
+    public class SSOModel
+    {
+        /// <summary>
+        /// Holds a SAML response string as received.
+        /// </summary>
+        public class SAML
+        {
+            public string Response { get; set; }
+        }
+
+        public class SSOInfo
+        {
+            public string Login { get; set; }
+
+            public string VerificationToken { get; set; }
+
+            private DateTime? _VerificationTokenExpiry;
+            /// <summary>
+            /// The expiry setter relabels a present value as Utc without converting; null is kept.
+            /// </summary>
+            public DateTime? VerificationTokenExpiry { 
+                get => _VerificationTokenExpiry; 
+                set
+                {
+                    if (value.HasValue)
+                    {
+                        _VerificationTokenExpiry = System.DateTime.SpecifyKind(value.Value, DateTimeKind.Utc);
+                    }
+                    else
+                    {
+                        _VerificationTokenExpiry = value;
+                    }
+                }    
+            }
+        }
+    }
+}

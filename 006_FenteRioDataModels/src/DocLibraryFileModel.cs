@@ -1,0 +1,23 @@
+using FenteRio.Data.Models.Base;
+
+namespace FenteRio.Data.Models
+{
+    
+    /// <summary>
+    /// Container only; the nested DocLibraryFile adds nothing to its base type.
+    /// </summary>
+    public class DocLibraryFileModel
+    {
+        public DocLibraryFileModel()
+        {
+        }
+
+        #region DocLibraryFile
+
+        public class DocLibraryFile : Base.DocLibraryFileModel.DocLibraryFile
+        {
+        }
+
+        #endregion DocLibraryFile
+    }
+}

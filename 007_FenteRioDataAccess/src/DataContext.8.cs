@@ -1,0 +1,1386 @@
+using FenteRio.Data;
+using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.AccessModel;
+using FenteRio.Data.Models.ExpenseModel;
+using FenteRio.Data.Models.FMLAModel;
+using FenteRio.Data.Models.GroupModel;
+using FenteRio.Data.Models.LockoutModel;
+using FenteRio.Data.Models.PunchModel;
+using FenteRio.Data.Models.ReasonModel;
+using FenteRio.Data.Models.ScheduleModel;
+using FenteRio.Data.Models.TimesheetModel;
+using FenteRio.Data.Models.WebApiModel;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using FenteRio.Data.Models.Base.AuthenticationModel;
+using FenteRio.Data.Models.Base.FunctionKeyModel;
+using FenteRio.Data.Models.Base.SystemSettingModel;
+using FenteRio.Data.Models.ProfileModel;
+using GroupLinkage = FenteRio.Data.Models.GroupModel.GroupLinkage;
+using FenteRio.Data.Models.Admin;
+using FenteRio.Data.Models.Notification;
+using System.Data;
+using System.Data.Common;
+using System.IO;
+using FenteRio.Data.Models.PayPeriodModel;
+using FenteRio.Data.Models.Work;
+using FenteRio.Data.Models.WorkOrder;
+using FMLARequestResult = FenteRio.Data.Models.FMLAModel.FMLARequestResult;
+using FenteRio.Data.Tables.Notification;
+using FenteRio.Data.Communication;
+
+namespace FenteRio.DataAccess
+{
+    public partial class DataContext : IDataContext
+    {
+        public async Task<DataResponseList<GroupLinkageDetails>> GetGroupLinkageDetails<T>()
+        {
+            DataResponseList<GroupLinkageDetails> response = new DataResponseList<GroupLinkageDetails>();
+
+            try
+            {
+                response = await this.GetWebResponseList<GroupLinkageDetails>("GetGroupLinkages", new Dictionary<string, string>(), true, false);
+                if (response.Status == Status.OK)
+                {
+                    response.IdentityTransactionId = await IdentityTransaction("GetGroupLinkageDetails", "Start");
+
+                    // Only rows with GroupNumber greater than 0 are loaded for the comparison, so
+                    // rows at 0 are never deleted by this sync.
+                    GroupLinkageDetails = new ObservableCollection<GroupLinkageDetails>(
+                        await _localAccess.GetData<GroupLinkageDetails>(new string[] { "GroupNumber" }, new string[] { ">" }, new object[] { "0" })); // From SQlite
+
+                    // This reconciles local rows with the server list. A row counts as the same
+                    // only when GroupNumber, GroupValue and PrimaryGroupNum all match. When the
+                    // lists are already equal, nothing is written.
+                    if (!IsListEquals(GroupLinkageDetails, response.Results))
+                    {
+                        // Delete no longer existing GroupLinkageDetails classlists
+                        for (int i = 0; i < GroupLinkageDetails.Count; i++)
+                        {
+                            bool found = false;
+                            for (int j = 0; j < response.Results.Count; j++)
+                            {
+                                if (GroupLinkageDetails[i].GroupNumber == response.Results[j].GroupNumber
+                                    & GroupLinkageDetails[i].GroupValue == response.Results[j].GroupValue
+                                    & GroupLinkageDetails[i].PrimaryGroupNum == response.Results[j].PrimaryGroupNum)
+                                {
+                                    found = true;
+                                    break;
+                                }
+                            }
+                            if (!found)
+                            {
+                                _localAccess.Delete(GroupLinkageDetails[i]);
+                                GroupLinkageDetails.RemoveAt(i);
+                                // The step back keeps the loop from skipping the element that
+                                // moved into slot i after RemoveAt.
+                                i--;
+                            }
+                        }
+                        // Additional GroupLinkage classlists
+                        for (int i = 0; i < response.Results.Count; i++)
+                        {
+                            bool found = false;
+                            for (int j = 0; j < GroupLinkageDetails.Count; j++)
+                            {
+                                if (GroupLinkageDetails[j].GroupNumber == response.Results[i].GroupNumber
+                                    & GroupLinkageDetails[j].GroupValue == response.Results[i].GroupValue
+                                    & GroupLinkageDetails[j].PrimaryGroupNum == response.Results[i].PrimaryGroupNum)
+                                {
+                                    found = true;
+                                    break;
+                                }
+                            }
+                            if (!found)
+                            {
+                                // New server rows are written to SQLite and also added to the
+                                // in-memory list, so both stay the same without a reload.
+                                _localAccess.InsertOrReplace(response.Results[i]);
+                                GroupLinkageDetails.Add(response.Results[i]);
+                            }
+                        }
+                    }
+                    await IdentityTransaction("GetGroupLinkageDetails", "Stop");
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<string>> GetCascadingGroupValue<T>(int pPrimaryGroupNumber, string pPrimaryGroupValue, int pSecondaryGroupNumber)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            var groupValueParams = new Dictionary<string, string>();
+            groupValueParams.Add("lFromWeb", "0");
+            groupValueParams.Add("pPrimaryGroupNumber", pPrimaryGroupNumber.ToString());
+            // A null primary value is left out of the request rather than sent as empty text.
+            if (pPrimaryGroupValue != null) groupValueParams.Add("pPrimaryGroupValue", pPrimaryGroupValue);
+            groupValueParams.Add("iSecondaryGroupNumber", pSecondaryGroupNumber.ToString());
+
+            // Try to get the data from the webservice
+            response = await GetWebResponse<string>("GetCascadingGroupList", groupValueParams, SendToWebAndReceiveAString: true);
+
+            return response;
+        }
+
+        public async Task<DataResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage>> GetGroupLinkages_Offline<T>()
+        {
+            DataResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage> response = new DataResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage>();
+
+            try
+            {
+                GroupLinkage = new ObservableCollection<FenteRio.Data.Models.GroupModel.GroupLinkage>(await _localAccess.GetData<FenteRio.Data.Models.GroupModel.GroupLinkage>(new string[] { "GroupNumber" }, new string[] { ">" }, new object[] { "0" })); // From SQlite
+                response = DependencyService.Resolve<DynamicData>().GetResponseWrapper<GroupLinkage, DataResponseList<GroupLinkage>>(GroupLinkage);
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<GroupAccess>> SyncGroupAccesses(int iGroupNumber = 0)
+        {
+            DataResponseList<GroupAccess> response = new DataResponseList<GroupAccess>();
+
+            try
+            {
+                FenteRio.Data.Models.Base.ProfileModel.ClockProfile oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
+                oClockProfile = (FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile;
+                // A clone-enabled profile with a second badge profile gets every group access.
+                // Otherwise only the device's accesses for iGroupNumber are fetched.
+                if (oClockProfile.lCloneEnabled && oClockProfile.iBadgeProfileSeq2 != 0)
+                {
+                    response = await this.GetWebResponseList<GroupAccess>("GetGroupAccesses", new Dictionary<string, string>());
+                }
+                else
+                {
+                    response = await this.GetWebResponseList<GroupAccess>("GetDeviceGroupAccess", new Dictionary<string, string>() { { "iGroupNumber", iGroupNumber.ToString() } });
+                }
+
+                if (response.Status == Status.OK)
+                {
+                    // Identify when the last exchange between the device and the web service took place.
+                    response.IdentityTransactionId = await IdentityTransaction("SyncGroupAccesses", "Start");
+
+                    // This is a full replace. Old rows are cleared before the server list is
+                    // inserted, so rows the server dropped don't linger. On a failed response the
+                    // local data is left untouched.
+                    _localAccess.DeleteAllData<FenteRio.Data.Models.GroupModel.GroupAccess>();
+
+                    _localAccess.InsertOrReplace(response.Results);
+                    _localAccess.InsertOrReplace(response.IdentityTransaction);
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<GroupEmployee>> SyncGroupEmployee(int iGroupNumber = 0)
+        {
+            DataResponseList<GroupEmployee> response = new DataResponseList<GroupEmployee>();
+
+            try
+            {
+                FenteRio.Data.Models.Base.ProfileModel.ClockProfile oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
+                oClockProfile = (FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile;
+                // The same clone rule as SyncGroupAccesses picks between all group employees and
+                // those of the device.
+                if (oClockProfile.lCloneEnabled && oClockProfile.iBadgeProfileSeq2 != 0)
+                {
+                    response = await this.GetWebResponseList<GroupEmployee>("GetAllGroupEmployees", new Dictionary<string, string>());
+                }
+                else
+                {
+                    response = await this.GetWebResponseList<GroupEmployee>("GetDeviceGroupEmployees", new Dictionary<string, string>() { { "iGroupNumber", iGroupNumber.ToString() } });
+                }
+                if (response.Status == Status.OK)
+                {
+                    // Identify when the last exchange between the device and the web service took place.
+                    response.IdentityTransactionId = await IdentityTransaction("SyncGroupEmployee", "Start");
+
+                    _localAccess.DeleteAllData<FenteRio.Data.Models.GroupModel.GroupEmployee>();
+
+                    _localAccess.InsertOrReplace(response.Results);
+                    _localAccess.InsertOrReplace(response.IdentityTransaction);
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<ObservableCollection<FunctionKey>> GetFunctionKey()
+        {
+            ObservableCollection<FunctionKey> FunctionKeyList = new ObservableCollection<FunctionKey>();
+            try
+            {
+                FunctionKeyList = new ObservableCollection<FunctionKey>(await _localAccess.GetData<FunctionKey>());
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return FunctionKeyList;
+        }
+
+        public async Task<ObservableCollection<Reason>> GetReasonCodeList()
+        {
+            ObservableCollection<Reason> reasonList = new ObservableCollection<Reason>();
+
+            try
+            {
+                reasonList = new ObservableCollection<Reason>(await _localAccess.GetData<Reason>());
+
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return reasonList;
+        }
+
+        public async Task<DataResponse<MobileAccess>> GetMobileAccess<T>()
+        {
+            DataResponse<MobileAccess> response;
+
+            try
+            {
+                FenteRio.Data.Models.Base.ProfileModel.ClockProfile oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
+                oClockProfile = (FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile;
+                MobileAccess mobileAccess = new MobileAccess();
+                MobileReg mobileReg = new MobileReg();
+
+                if (oClockProfile.lDeviceIDIsEmployeeBased)
+                {
+                    // We must first fetch mobileReg so we have access to the device info and deviceSeq
+                    // The response for mobilereg should also be the data type <MobileReg>
+                    DataResponse<MobileReg> regResponse = await this.GetWebResponse<MobileReg>("GetMobileReg", new Dictionary<string, string>());
+                    mobileReg = regResponse.Results;
+                    mobileAccess.pDeviceSeq = mobileReg.iDeviceSeq;
+
+                    // An employee-based device ID needs a registered device seq. A seq of 0
+                    // returns Failed before the access call is made.
+                    if (mobileAccess.pDeviceSeq == 0)
+                    {
+                        response = new DataResponse<MobileAccess> { Status = Status.Failed, Message = "Mobile Reg not available" };
+                        return response;
+                    }
+                }
+
+                // Get the access data from the Web Service
+                response = await this.GetWebResponse<MobileAccess>("GetMobileAccess", new Dictionary<string, string>());
+                mobileAccess = response.Results;
+                // The badge number on the returned access is always taken from ClockAuth, whatever
+                // the server sent.
+                mobileAccess.iBadgeNumber = ClockAuth.iBadgeNumber;
+            }
+            catch (Exception ex)
+            {
+                // Exceptions become a Failed response carrying the exception message, so callers
+                // always get a response object.
+                response = new DataResponse<MobileAccess> { Status = Status.Failed, Message = ex.Message };
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<FMLARequestFormData>> GetFMLAInitialValue<T>(bool isUser)
+        {
+            DataResponse<FMLARequestFormData> response = await this.GetWebResponse<FMLARequestFormData>("FMLA_NewRequest", null, true, false);
+            return response;
+        }
+
+        public async Task<DataResponse<FMLARuleSearchResult>> GetReasonCode<T>(FMLARequestFields FMLARequestFields)
+        {
+            Dictionary<string, string> myDictionary = new Dictionary<string, string>
+            {
+                { "sStartDate", FMLARequestFields.fmlaRequest.sStartDate.ToString() },
+                { "sReturnDate", FMLARequestFields.fmlaRequest.sReturnDate.ToString() },
+                { "IsReturnDateUlikley", FMLARequestFields.fmlaRequest.lReturnDateIsUnlikely == true ? "1" : "0" },
+                { "iReasonID", FMLARequestFields.fmlaRequest.iReasonID.ToString() },
+                { "lIllnessOrInjury", FMLARequestFields.fmlaRequest.lIllnessOrInjury == true ? "1" : "0" },
+                { "iMaritalStatus", FMLARequestFields.fmlaRequest.iMaritalStatus.ToString() },
+                { "iGender", FMLARequestFields.fmlaRequest.iGender.ToString() },
+                { "BirthDate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss") },
+            };
+            DataResponse<FMLARuleSearchResult> response = await this.GetWebResponse<FMLARuleSearchResult>("FMLA_GetReasonCodeRuleSearchResult", myDictionary, false, true);
+            return response; 
+        }
+
+        public async Task<DataResponseList<FMLACases>> GetFMLACases<T>()
+        {
+            DataResponseList<FMLACases> response = await this.GetWebResponseList<FMLACases>("FMLA_GetRequestCases", new Dictionary<string, string>());
+            return response;
+        }
+
+        public async Task<DataResponse<FMLARequestEligibilityInfo>> GetFMLARequestEligibility<T>(FMLARequestFields FMLARequestFields)
+        {
+            DataResponse<FMLARequestEligibilityInfo> response = new DataResponse<FMLARequestEligibilityInfo>();
+
+            // make a dictionary
+            var myDictionary = new Dictionary<string, string>();
+            myDictionary.Add("sStartDate", FMLARequestFields.fmlaRequest.sStartDate.ToString("yyyy-MM-ddTHH:mm:ss"));
+            myDictionary.Add("sReturnDate", FMLARequestFields.fmlaRequest.sReturnDate.ToString("yyyy-MM-ddTHH:mm:ss"));
+            myDictionary.Add("lReturnDateIsUnlikely", FMLARequestFields.fmlaRequest.lReturnDateIsUnlikely == true ? "1" : "0");
+            myDictionary.Add("iReasonID", FMLARequestFields.fmlaRequest.iReasonID.ToString());
+            myDictionary.Add("lIllnessOrInjury", FMLARequestFields.fmlaRequest.lIllnessOrInjury == true ? "1" : "0");
+            myDictionary.Add("lMedicalProvider", FMLARequestFields.fmlaRequest.lMedicalProvider == true ? "1" : "0");
+            // Appending " " turns a null name or phone number into " ", so a value is always sent
+            // for these keys.
+            myDictionary.Add("sProviderName", FMLARequestFields.fmlaRequest.sProviderName + " " );
+            myDictionary.Add("sProviderPhoneNumber", FMLARequestFields.fmlaRequest.sProviderPhoneNumber + " ");
+            myDictionary.Add("iMaritalStatus", FMLARequestFields.fmlaRequest.iMaritalStatus.ToString());
+            myDictionary.Add("iGender", FMLARequestFields.fmlaRequest.iGender.ToString());
+            myDictionary.Add("dateBirthdate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss"));
+            myDictionary.Add("iCaseID", FMLARequestFields.fmlaRequest.iCaseID.ToString());
+            myDictionary.Add("lIsEmployee", FMLARequestFields.fmlaRequest.lIsEmployee == true ? "1" : "0");
+            myDictionary.Add("iFamilyMemberRelationID", FMLARequestFields.fmlaRequest.iFamilyMemberRelationID.ToString());
+            myDictionary.Add("sFirstname", FMLARequestFields.fmlaRequest.sFirstname + " ");
+            myDictionary.Add("sLastname", FMLARequestFields.fmlaRequest.sLastname + " ");
+            myDictionary.Add("lIsMilitaryRelated", FMLARequestFields.fmlaRequest.lIsMilitaryRelated == true ? "1" : "0");
+            // Access levels that aren't positive default to 3, 1 and 3 for cargo, employee number
+            // and SITI.
+            myDictionary.Add("iCargoAccessLevel", (FMLARequestFields.iCargoAccessLevel > 0) ? FMLARequestFields.iCargoAccessLevel.ToString() : "3");
+            myDictionary.Add("iEmployeeNumberAccessLevel", (FMLARequestFields.iEmployeeNumberAccessLevel > 0) ? FMLARequestFields.iEmployeeNumberAccessLevel.ToString() : "1");
+            myDictionary.Add("iSITIAccessLevel", (FMLARequestFields.iSITIAccessLevel > 0) ? FMLARequestFields.iSITIAccessLevel.ToString() : "3");
+
+            response = await this.GetWebResponse<FMLARequestEligibilityInfo>("FMLA_GetRequestEligibilityInfo", myDictionary, false, true);
+
+            return response;
+        }
+        public async Task<DataResponse<int>> SubmitFMLARequest<T>(FMLARequestFields FMLARequestFields, int activefmlaPC)
+        {
+            DataResponse<int> response = new DataResponse<int>();
+
+            // make a dictionary
+            var myDictionary = new Dictionary<string, string>();
+            myDictionary.Add("sStartDate", FMLARequestFields.fmlaRequest.sStartDate.ToString("yyyy-MM-ddTHH:mm:ss"));
+            myDictionary.Add("sReturnDate", FMLARequestFields.fmlaRequest.sReturnDate.ToString("yyyy-MM-ddTHH:mm:ss"));
+            myDictionary.Add("lReturnDateIsUnlikely", FMLARequestFields.fmlaRequest.lReturnDateIsUnlikely == true ? "1" : "0");
+            myDictionary.Add("iReasonID", FMLARequestFields.fmlaRequest.iReasonID.ToString());
+            myDictionary.Add("lIllnessOrInjury", FMLARequestFields.fmlaRequest.lIllnessOrInjury == true ? "1" : "0");
+            myDictionary.Add("lMedicalProvider", FMLARequestFields.fmlaRequest.lMedicalProvider == true ? "1" : "0");
+            myDictionary.Add("sProviderName", FMLARequestFields.fmlaRequest.sProviderName);
+            myDictionary.Add("sProviderPhoneNumber", FMLARequestFields.fmlaRequest.sProviderPhoneNumber);
+            myDictionary.Add("iMaritalStatus", FMLARequestFields.fmlaRequest.iMaritalStatus.ToString());
+            myDictionary.Add("iGender", FMLARequestFields.fmlaRequest.iGender.ToString());
+            myDictionary.Add("dateBirthdate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss"));
+            myDictionary.Add("iCaseID", FMLARequestFields.fmlaRequest.iCaseID.ToString());
+            myDictionary.Add("lIsEmployee", FMLARequestFields.fmlaRequest.lIsEmployee == true ? "1" : "0");
+            myDictionary.Add("iFamilyMemberRelationID", FMLARequestFields.fmlaRequest.iFamilyMemberRelationID.ToString());
+            myDictionary.Add("sFirstname", FMLARequestFields.fmlaRequest.sFirstname);
+            myDictionary.Add("sLastname", FMLARequestFields.fmlaRequest.sLastname);
+            myDictionary.Add("iActiveFmlaPC", activefmlaPC.ToString());
+            myDictionary.Add("sFirstDayMissed", FMLARequestFields.sFirstDayMissed.ToString("yyyy-MM-ddTHH:mm:ss"));
+            // The value is formatted with two decimals and any comma is changed to a dot, so 7.5
+            // sends "7.50" in every culture. The format has no grouping separator.
+            myDictionary.Add("sMissedHours", FMLARequestFields.iMissedHours.ToString("########0.00").Replace(',', '.') + "");
+            myDictionary.Add("lAppointment", FMLARequestFields.lHadHealthAppointment == true ? "1" : "0");
+            myDictionary.Add("lIsMilitaryRelated", FMLARequestFields.fmlaRequest.lIsMilitaryRelated == true ? "1" : "0");
+            myDictionary.Add("iLeaveType", FMLARequestFields.fmlaRequest.iLeaveType.ToString());
+            myDictionary.Add("iReducedLeaveType", FMLARequestFields.fmlaRequest.iLeaveType_1.ToString());
+            myDictionary.Add("lTreatmentPlan", FMLARequestFields.lIsTreatingDoctor == true ? "1" : "0");
+            myDictionary.Add("lTransferType", FMLARequestFields.lTransferType == true ? "1" : "0");
+            myDictionary.Add("iFMLAScheduleTemplateType", FMLARequestFields.fmlaRequest.iFMLAScheduleTemplateType.ToString());
+            myDictionary.Add("iFMLAScheduleTemplateID", FMLARequestFields.fmlaRequest.iFMLAScheduleTemplateID.ToString());
+            myDictionary.Add("FormData", FormDataKeyValues(FMLARequestFields));
+            myDictionary.Add("iCargoAccessLevel", (FMLARequestFields.iCargoAccessLevel > 0) ? FMLARequestFields.iCargoAccessLevel.ToString() : "3");
+            myDictionary.Add("iEmployeeNumberAccessLevel", (FMLARequestFields.iEmployeeNumberAccessLevel > 0) ? FMLARequestFields.iEmployeeNumberAccessLevel.ToString() : "1");
+            myDictionary.Add("iSITIAccessLevel", (FMLARequestFields.iSITIAccessLevel > 0) ? FMLARequestFields.iSITIAccessLevel.ToString() : "3");
+            // A null or empty country code is sent as "US".
+            myDictionary.Add("sCountryCode", (FMLARequestFields.sCountryCode != null &&  FMLARequestFields.sCountryCode != "")  ? FMLARequestFields.sCountryCode : "US");
+
+            response = await this.GetWebResponse<int>("FMLA_SubmitRequestCase", myDictionary, false, true);
+
+            return response;
+        }
+
+        public async Task<DataResponseList<ScheduleTemplate>> GetFMLAScheduleTemplates<T>()
+        {
+            DataResponseList<ScheduleTemplate> response = new DataResponseList<ScheduleTemplate>();
+
+            try
+            {
+                response = await this.GetWebResponseList<ScheduleTemplate>("FMLA_GetScheduleTemplates", new Dictionary<string, string>());
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<FMLACasesSummary>> GetFMLACasesSummary<T>()
+        {
+            DataResponseList<FMLACasesSummary> response = new DataResponseList<FMLACasesSummary>();
+
+            try
+            {
+                response = await this.GetWebResponseList<FMLACasesSummary>("FMLA_GetRequestCaseDetails", new Dictionary<string, string>());
+                if (response.Status == Status.OK)
+                {
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<FMLACasesDetail>> GetFMLACasesDetail<T>(int iReqID, int iCaseID)
+        {
+            DataResponseList<FMLACasesDetail> response = new DataResponseList<FMLACasesDetail>();
+
+            try
+            {
+                response = await this.GetWebResponseList<FMLACasesDetail>("FMLA_GetRequestCaseDetails", new Dictionary<string, string>()
+                {
+                    { "iReqID", iReqID.ToString()  },
+                    { "iCaseID", iCaseID.ToString()  },
+                });
+                if (response.Status == Status.OK)
+                {
+                    // Identify when the last exchange between the device and the web service took place.
+                    response.IdentityTransactionId = await IdentityTransaction("FMLA_GetRequestCaseDetails", "Start");
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<ClockProfile> GetClockProfile()
+        {
+            ClockProfile = new ClockProfile();
+
+            // Try to load profile locally from SQlite database
+            var tempClockProfile = await _localAccess.GetData<FenteRio.Data.Models.ProfileModel.ClockProfile>();
+            // With no stored profile, a new default profile is returned and kept in ClockProfile.
+            if (tempClockProfile.Count > 0)
+            {
+                ClockProfile = tempClockProfile[0];
+            }
+
+            return ClockProfile;
+        }
+                
+        public async Task<DataResponse<string>> GetMobileVersion()
+        {
+            DataResponse<string> response = await this.GetWebResponse<string>("GetMobileVersion", new Dictionary<string, string>(), null, true);
+            return response;
+        }
+
+        public async Task<DataResponse<string>> GetMobileVersionReg()
+        {
+            DataResponse<string> response = await this.GetWebResponse<string>("GetAppVersionReg", new Dictionary<string, string>(), null, true);
+            return response;
+        }
+
+        public async Task<DataResponse<ClockProfile>> SyncClockProfile<T>()
+        {
+            FenteRio.Data.Models.Base.ProfileModel.ClockProfile oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
+
+            DataResponse<ClockProfile> response = new DataResponse<ClockProfile>();
+
+            try
+            {
+                // check the model type
+                if (typeof(T) == typeof(FenteRio.Data.Models.ProfileModel.ClockProfile))
+                {
+                    response = await this.GetWebResponse<ClockProfile>("GetDeviceProfile", new Dictionary<string, string>());
+                    if (response.Status == Status.OK)
+                    {
+                        oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
+                        oClockProfile = (FenteRio.Data.Models.Base.ProfileModel.ClockProfile)response.Results;
+
+                        // Get Punch Instructions
+                        if (oClockProfile.lPunchInstructionEnabled)
+                        {
+                            DataResponse<PunchInstructions> instructionResponse = await this.GetWebResponse<PunchInstructions>("GetPunchInstruction", new Dictionary<string, string>());
+                            if (instructionResponse.Status == Status.OK)
+                            {
+                                PunchInstructions tempPunchInstructions = instructionResponse.Results;
+                                oClockProfile.punchInstructions = tempPunchInstructions;
+                            }
+                        }
+
+                        // save to SQlite, this will also replace the values already in the SQlite
+                        // save to memory
+
+                        // Identify when the last exchange between the device and the web service took place.
+                        response.IdentityTransactionId = await IdentityTransaction("SyncClockProfile", "Start");
+
+                        // The table holds a single profile row. It is cleared, then the fetched
+                        // profile is inserted.
+                        _localAccess.DeleteAllData<FenteRio.Data.Models.ProfileModel.ClockProfile>();
+
+                        List<ClockProfile> profiles = new List<ClockProfile>();
+                       profiles.Add((FenteRio.Data.Models.ProfileModel.ClockProfile)oClockProfile);
+
+                        _localAccess.InsertOrReplace(profiles);
+                        _localAccess.InsertOrReplace(response.IdentityTransaction);
+
+                        response.Results = (FenteRio.Data.Models.ProfileModel.ClockProfile)oClockProfile;
+                    }
+                    else
+                    {
+                        OnWebServiceError(response.Message);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<Data.Models.FunctionKeyModel.FunctionKey>> SyncClockFunctionKey()
+        {
+            DataResponseList<Data.Models.FunctionKeyModel.FunctionKey> response = new DataResponseList<Data.Models.FunctionKeyModel.FunctionKey>();
+
+            try
+            {
+                Dictionary<string, string> strParams = new Dictionary<string, string>();
+                strParams.Add("bEmployeeOnly", "0");
+
+                response = await this.GetWebResponseList<Data.Models.FunctionKeyModel.FunctionKey>("GetDeviceFunctionKeyList", strParams);
+
+                if (response.Status == Status.OK)
+                {
+                    // Identify when the last exchange between the device and the web service took place.
+                    response.IdentityTransactionId = await IdentityTransaction("SyncFunctionKey", "Start");
+                    _localAccess.DeleteAllData<Data.Models.FunctionKeyModel.FunctionKey>();
+
+                    _localAccess.InsertOrReplace(response.Results);
+                    _localAccess.InsertOrReplace(response.IdentityTransaction);
+                    // This isn't awaited, because UpdateFunctionKeyWithGroupInfo is async void.
+                    // Its exceptions are posted inside it and never reach this method.
+                    UpdateFunctionKeyWithGroupInfo();
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async void UpdateFunctionKeyWithGroupInfo()
+        {
+            try
+            {
+                await GetGroupValues();
+                for (int i = 0; i < this.ClockFunctionKeyList.Count; i++)
+                {
+                    // Only function keys with code 54 carry comma-separated group numbers and
+                    // values.
+                    if (this.ClockFunctionKeyList[i].nCode == 54)
+                    {
+                        if (this.ClockFunctionKeyList[i].cGroupValues != "")
+                        {
+                            var groupvalues = this.ClockFunctionKeyList[i].cGroupValues.Split(',').ToList();
+                            var groupnumbers = this.ClockFunctionKeyList[i].cGroupNumbers.Split(',').ToList();
+                            if (groupvalues.Count > 0)
+                            {
+                                int gvcount = groupvalues.Count;
+                                int gncount = groupnumbers.Count;
+                            }
+                        }
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+        }
+
+        public async Task<int> AddPunch(MobilePunch oPunch)
+        {
+            // The lock is released after the catch, so a failed insert still frees the database
+            // for the next punch or upload.
+            Lock_SaveInDB.WaitOne();
+
+            int punchCount = 0;
+
+            try
+            {
+                punchCount = await _localAccess.AddPunch(oPunch);
+
+               
+                // The count listeners are notified only when the insert reported at least one
+                // stored punch.
+                if (punchCount > 0)
+                {
+                    OnPunchCountChange(punchCount);
+
+                        // iChef does not need to wait for the confirmation
+                        // We need to upload all punches in the order they are entered so we need to
+                        // call UploadPunches
+                        if (ClockProfile.lPushType == false)
+                    {
+                          UploadPunches();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            ReleaseDBLock();
+
+            return punchCount;
+        }
+
+        public async Task<DataResponseList<PostResponseObject>> PostPunches(string pEmployeeSeqs, string pAdditionalIdNumbers, bool pIsTransfer, string pPunchType = "", string pGroups = "", string pPunchDate = "", string pGPS = "", string pMealLockoutEnabled = "", int pEmployeeKeyType = (int)EmployeeKeyType.EmployeeSeq, string[] CellTowerData = null, string PunchException = "", string QuantityGood = "", string QuantityScrap = "", string ReasonCode = "", bool isCheckPayCodeSchedule = false, short nPayCode = 0, string PunchFrom="", string pTransferNotes = "", int timeoutSeconds = 20)
+        {
+            DataResponseList<PostResponseObject> response = new DataResponseList<PostResponseObject>();
+
+            try
+            {
+                Dictionary<string, string> parameters = new Dictionary<string, string>();
+
+                if (pEmployeeSeqs != null && pEmployeeSeqs != "")
+                {
+                    parameters.Add("sEmployeeSeqs", pEmployeeSeqs);
+                }
+
+                if (pAdditionalIdNumbers != null && pAdditionalIdNumbers != "")
+                {
+                    parameters.Add("sAdditionalIdNumbers", pAdditionalIdNumbers);
+                }
+
+                parameters.Add("iEmployeeKeyType", pEmployeeKeyType.ToString());
+
+                // An empty value sends "False", which is the text of false.ToString().
+                parameters.Add("lMealLockoutEnabled", pMealLockoutEnabled != "" ? pMealLockoutEnabled : false.ToString());
+
+                if (pPunchType != "")
+                {
+                    parameters.Add("iPunchType", pPunchType);
+                }
+
+                parameters.Add("iClockFuncKeySeq", "0");
+                if (pGroups != null && pGroups != "")
+                {
+                    parameters.Add("FKGroups", pGroups);
+                    int fksPosition = pGroups.IndexOf("FK=");
+                    if (fksPosition != -1)
+                    {
+                        // One character after "FK=" becomes the function-key sequence. For
+                        // example, "G1=5;FK=3" sends "3". Without "FK=", the "0" added above
+                        // stays.
+                        parameters["iClockFuncKeySeq"] = pGroups.Substring(fksPosition + 3, 1).ToString();
+                    }
+                }
+
+                parameters.Add("sNotes", "");
+
+                if (pGPS != null && pGPS != "")
+                {
+                    parameters.Add("dGPS", pGPS);
+                }
+
+                if (pPunchDate != null && pPunchDate != "")
+                {
+                    parameters.Add("sPunchDate", pPunchDate);
+                }
+
+                if (PunchFrom != null && PunchFrom != "")
+                {
+                    parameters.Add("PunchFrom", PunchFrom);
+                }
+                if(pTransferNotes != null && pTransferNotes != "")
+                {
+                    parameters.Add("sTransferNotes", pTransferNotes);
+                }
+
+                if (CellTowerData != null && CellTowerData.Length > 0)
+                {
+                    List<string> celltowerdatalist = new List<string>();
+                    foreach( var item in CellTowerData)
+                    {
+                        celltowerdatalist.Add(item);
+                    }
+                    parameters.Add("CellTowerData", string.Join(",", celltowerdatalist));
+                }
+                if (!string.IsNullOrEmpty(PunchException))
+                {
+                    parameters.Add("PunchException", PunchException);
+                }
+                if (QuantityGood != "" )
+                {
+                    parameters.Add("iQuantityGood", QuantityGood);
+                }
+                if (QuantityScrap != "")
+                {
+                    parameters.Add("iQuantityScrap", QuantityScrap);
+                }
+                if (ReasonCode != "")
+                {
+                    parameters.Add("iScrapAssignedTo", ReasonCode);
+                }
+
+                string url = "";
+                // The order decides the endpoint. A transfer wins over punch rules, punch rules
+                // win over the iChef clock type, and everything else goes to PunchEmployee.
+                if (pIsTransfer)
+                {
+                    // Transfer Punch
+                    url = WebApiService.Configuration.TransferPunch;
+                }
+                else if ((((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile)).lPunchRulesEnabled)
+                {
+                    url = WebApiService.Configuration.PostPunchProcess;
+
+                    if(pEmployeeKeyType == 1)
+                    {
+                        parameters.Add("bUseAdditive", "true");
+                    }
+                    else if (EngineSettings.PlatformPre == 3)
+                    {
+                        parameters.Add("bTimesheet", "true");
+                    }
+                    else
+                    {
+                        parameters.Add("bTimesheet", "false");
+                    }
+                    // The ContainsKey check keeps Add from throwing on a duplicate key. The key is
+                    // always sent on the punch-rules endpoint, even when it is empty.
+                    if (!parameters.ContainsKey("pTransferNotes"))
+                    {
+                        parameters.Add("pTransferNotes", "");
+                    }
+                    if (isCheckPayCodeSchedule)
+                    {
+                        parameters.Add("CheckScheduleByCode", "true");
+                    }
+                    parameters.Add("nPayCode", nPayCode.ToString());
+                }
+                else if (ClockProfile.iTimeClockType == TimeClockType.iChef)
+                {
+                    url = WebApiService.Configuration.ProcessPunch;
+                }
+                else
+                {
+                    url = WebApiService.Configuration.PunchEmployee;
+                }
+
+                // A timeout of 0 falls back to the call with default arguments. Any other value is
+                // passed through in seconds.
+                if (timeoutSeconds != 0)
+                {
+                    response = await this.GetWebResponseList<PostResponseObject>(url, parameters, true, false, null, timeoutSeconds);
+                }
+                else
+                {
+                    response = await this.GetWebResponseList<PostResponseObject>(url, parameters);
+                }
+
+
+                if (response.Status != Status.OK)
+                {
+                    OnWebServiceError(response.Message);
+                }
+                else
+                {
+                    response.IdentityTransactionId = await IdentityTransaction("PunchEmployee", "Start");
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<PostResponseObject>> InsertUnconfirmedPunch(List<UnconfirmedPunchObj> pUnconfirmedPunchList)
+        {
+            DataResponseList<PostResponseObject> response = new DataResponseList<PostResponseObject>();
+
+            try
+            {
+                response = await this.SendDataObjectListToWeb<PostResponseObject, UnconfirmedPunchObj>("InsertUnconfirmedPunch", pUnconfirmedPunchList);
+
+                if (response.Status != Status.OK)
+                {
+                    OnWebServiceError(response.Message);
+                }
+                else
+                {
+                    response.IdentityTransactionId = await IdentityTransaction("InsertUnconfirmedPunch", "Start");
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<PostResponseObject>> PostUnconfirmedPunchProcess(List<UnconfirmedPunch> pUnconfirmedPunchList, int pEmployeeSeq)
+        {
+            DataResponseList<PostResponseObject> response = new DataResponseList<PostResponseObject>();
+
+            try
+            {
+                Dictionary<string, string> parameters = new Dictionary<string, string>();
+
+                // An employee seq of 0 is left out of the request.
+                if (pEmployeeSeq  != 0)
+                {
+                    parameters.Add("iEmployeeSeq", pEmployeeSeq.ToString());
+                }
+
+                // Meal lockout is always sent as false for unconfirmed punches.
+                parameters.Add("lMealLockoutEnabled", false.ToString());
+
+                string url = WebApiService.Configuration.PostUnconfirmedPunchProcess;
+                response = await this.GetWebResponseList<PostResponseObject>(url, parameters, false, false, pUnconfirmedPunchList);
+
+
+                if (response.Status != Status.OK)
+                {
+                    OnWebServiceError(response.Message);
+                }
+                else
+                {
+                    response.IdentityTransactionId = await IdentityTransaction("PostUnconfirmedPunchProcess", "Start");
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+
+        public async Task<DataResponseList<PostResponseObject>> AutoPostPunch(string UUID, string MajorSeq, int pEmployeeSeq, bool pIsTransfer, string pPunchType = "", string pGroups = "", string pPunchDate = "", string pGPS = "", string pMealLockoutEnabled = "",int pEmployeeKeyType=(int)EmployeeKeyType.EmployeeSeq, string[] CellTowerData = null, string PunchException = "")
+        {
+            DataResponseList<PostResponseObject> response = new DataResponseList<PostResponseObject>();
+
+            try
+            {
+                Dictionary<string, string> parameters = new Dictionary<string, string>();
+                parameters.Add("NETUniqueId", UUID);
+                parameters.Add("MajorSeq", MajorSeq);
+                parameters.Add("sEmployeeSeqs", pEmployeeSeq.ToString());
+                parameters.Add("iClockFuncKeySeq", "0");
+                if (pGroups != null && pGroups != "")
+                {
+                    parameters.Add("FKGroups", pGroups);
+                    int fksPosition = pGroups.IndexOf("FK=");
+                    if (fksPosition != -1)
+                    {
+                        parameters["iClockFuncKeySeq"] = pGroups.Substring(fksPosition + 3, 1).ToString();
+                    }
+                }
+
+                string url = "";
+                if (pIsTransfer)
+                {
+                    // Transfer Punch
+                    url = WebApiService.Configuration.TransferPunch;
+                }
+                else if ((((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile)).lPunchRulesEnabled)
+                {
+                    url = WebApiService.Configuration.PostPunchProcess;
+                }
+                else if (ClockProfile.iTimeClockType == TimeClockType.iChef)
+                {
+                    url = WebApiService.Configuration.ProcessPunch;
+                }
+                else
+                {
+                    url = WebApiService.Configuration.PunchEmployee;
+                }
+
+                response = await this.GetWebResponseList<PostResponseObject>(url, parameters);
+                if (response.Status != Status.OK)
+                {
+                    OnWebServiceError(response.Message);
+                }
+                else
+                {
+                    response.IdentityTransactionId = await IdentityTransaction("PunchUnconfirmed", "Start");
+                }
+
+                // Delete old MobilePunch table in SQlite from previous upload, if any
+                _localAccess.DeleteAllData<MobilePunch>();
+
+                // Overwrite this with what the WebService gave us
+                _localAccess.InsertOrReplace(response.Results);
+
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+
+        public async Task<int> GetPunchCount(PunchDataType PunchDataType)
+        {
+            return await _localAccess.GetPunchCount(PunchDataType);
+        }
+
+        public async Task<DataResponse<int>> PostOfflinePunches()
+        {
+            DataResponse<int> response = new DataResponse<int>();
+
+
+            try
+            {
+                response = await this.GetWebResponse<int>("PostOfflinePunches", new Dictionary<string, string>());
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<List<MobilePunch>> GetPunches(PunchDataType punchDataType, int EmployeeSequence = 0)
+        {
+            List<MobilePunch> punchList = new List<MobilePunch>();
+
+            try
+            {
+                // The list is read before the cached punch string is saved, so that punch isn't
+                // part of the returned list.
+                punchList =  await _localAccess.GetData<MobilePunch>();
+
+                if (Tools.CachePunchString != "")
+                {
+                    SaveCacheStringAsPunch();
+                }
+
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return punchList;
+        }
+
+        public async Task<DataResponse<int>> UploadPunches()
+        {
+            DataResponse<int> response = new DataResponse<int>();
+
+            try
+            {
+                /// Get max punch upload count
+                int iMaxCount = 1024;
+                // With no iGX.xml, or no bulk_upload_max_count tag in it, the default of 1024
+                // stays in force.
+                string strIGX = (System.IO.File.Exists(Tools.StoragePath + "iGX.xml")) ? System.IO.File.ReadAllText(Tools.StoragePath + "iGX.xml") : "";
+                if (!string.IsNullOrEmpty(strIGX) && strIGX.Contains("bulk_upload_max_count"))
+                {
+                    // This skips past the tag name and its closing '>'. For example,
+                    // "<bulk_upload_max_count>50</bulk_upload_max_count>" leaves
+                    // "50</bulk_upload_max_count>", and the next line trims that to "50".
+                    string strbulk_upload_max_count = strIGX.Substring(strIGX.IndexOf("bulk_upload_max_count") + "bulk_upload_max_count>".Length);
+                    strbulk_upload_max_count = strbulk_upload_max_count.Remove(strbulk_upload_max_count.IndexOf("</bulk_upload_max_count>"));
+                    if (!string.IsNullOrEmpty(strbulk_upload_max_count))
+                    {
+                        // A value that isn't numeric throws here and is handled by the outer
+                        // catch. A file value of 5000 becomes 1024, and 0 or a negative value
+                        // becomes 1.
+                        iMaxCount = Convert.ToInt32(strbulk_upload_max_count);
+                        if (iMaxCount < 1)
+                            iMaxCount = 1;
+                        if (iMaxCount > 1024)
+                            iMaxCount = 1024;
+                    }
+                }
+
+
+
+                // This is the same lock AddPunch takes, so a new punch can't be written while this
+                // batch is read, posted and deleted. ReleaseDBLock at the end runs on every path,
+                // including after an exception.
+                Lock_SaveInDB.WaitOne();
+
+                // Punches are read oldest first by Seq, so the server gets them in the order they
+                // were entered. The batch holds at most iMaxCount rows, which is clamped to
+                // 1..1024.
+                string sqlCmd = string.Format("select * from MobilePunch Order By Seq ASC Limit {0}", iMaxCount);
+                var punchList = await this._localAccess.ExecuteQueryMobilePunch(sqlCmd);
+
+                int count = punchList.Count;
+
+                if (count > 0)
+                {
+                    // Submit Punches in the Order they were Entered
+                    bool isCheckPayCodeSchedule = Tools.EngineSettings.UploadScheduleSwap;
+                    response = await PostPunches('\u0001' + Tools.EmployeeSeq().ToString() + '\u0002', '\u0001' + FenteRio.Setting.AuthenticationSetting.SingleOrDefault().sBadgeNumber + '\u0002', false, PunchType.None.ToString(), Tools.PunchGroupInformation, Tools.CachedPunchDateTime.ToString("MM-dd-yyyy HH:mm:ss"), Tools.PunchGPSLatitudeLongitude, "false", (int)EmployeeKeyType.AdditiveNumber, Tools.CellTowerData, Tools.PunchException, Tools.QuantityGood, Tools.QuantityScrap, Tools.ReasonCode, isCheckPayCodeSchedule, Tools.PayCodeSeq, Tools.StrPunchFrom);
+
+                    if (response.Status == Status.OK)
+                    {
+                        // delete punches now stored in the web, if the upload was successful
+                        for (int i = 0; i < punchList.Count; i++)
+                        {
+                            // Local punches are deleted only after an OK response, so a failed
+                            // upload keeps the whole batch for the next attempt.
+                            _localAccess.Delete(punchList[i]);
+                        }
+
+                        // save first punch image info to Images table
+                        for (int i = 0; i < response.Results.Count; i++)
+                        {
+                            // Only the first result with lPhotoSuccess is stored. The loop breaks
+                            // after it even when that result carries no image bytes.
+                            if (response.Results[i].lPhotoSuccess == true)
+                            {
+                                if (response.Results[i].binImage != null)
+                                {
+                                    FenteRio.Data.Models.Other.Image objImage = new FenteRio.Data.Models.Other.Image();
+
+                                    objImage.sFilename = response.Results[i].sPhotoName;
+                                    objImage.iHeight = response.Results[i].iPhotoHeight;
+                                    objImage.iWidth = response.Results[i].iPhotoWidth;
+                                    objImage.nOrientation = response.Results[i].iPhotoOrientation;
+                                    objImage.Image1 = response.Results[i].binImage;
+                                    objImage.nAcceptStatus = 1;
+
+                                    _localAccess.InsertOrReplace(objImage);
+                                }
+
+                                break;
+                            }
+                        }
+
+                        try
+                        {
+                            // Only the first non-null result is looked at. Its punch type is
+                            // passed on only when it succeeded and has a type.
+                            foreach (PostResponseObject p in response.Results)
+                            {
+                                if (p != null)
+                                {
+                                    if (p.bSuccess && p.PunchType != null)
+                                        ClocInButtonTypeSelected(p.PunchType.ToString());
+                                    break;
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+
+                        // Save last synch time
+                        await IdentityTransaction("PostPunch", "Start");
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            ReleaseDBLock();
+
+            return response;
+        }
+
+        public async Task<DataResponseList<PayCycleDescription>> GetPayCycleDescriptions<T>()
+        {
+            DataResponseList<PayCycleDescription> response = new DataResponseList<PayCycleDescription>();
+
+            try
+            {
+                response = await this.GetWebResponseList<PayCycleDescription>("GetDevicePayCycleDescription", new Dictionary<string, string>());
+
+                if (response.Status == Status.OK)
+                {
+                    // An empty or missing list leaves the stored pay cycles as they are, instead
+                    // of clearing them.
+                    if (response.Results != null && response.Results.Count > 0)
+                    {
+                        // Identify when the last exchange between the device and the web service took place.
+                        response.IdentityTransactionId = await IdentityTransaction("SyncPayCycleDescriptions", "Start");
+
+                        _localAccess.DeleteAllData<PayCycleDescription>();
+
+                        // The first pay cycle from the server is marked as index 1 before it is
+                        // saved.
+                        response.Results[0].iPayPeriodIndex = 1;
+
+                        _localAccess.InsertOrReplace(response.Results);
+                        _localAccess.InsertOrReplace(response.IdentityTransaction);
+                    }
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<LockoutSchedule>> GetSchedulesForLockout<T>(string pEmployeeSeqs)
+        {
+            DataResponseList<LockoutSchedule> response = new DataResponseList<LockoutSchedule>();
+
+            try
+            {
+                response = await this.GetWebResponseList<LockoutSchedule>("GetSchedulesForLockout", new Dictionary<string, string>()
+                {
+                    { "pEmployeeSeqs", pEmployeeSeqs  },
+                });
+
+
+                if (response.Status == Status.OK)
+                {
+                }
+                else
+                {
+                    OnWebServiceError(response.Message);
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+
+            }
+
+            return response;
+        }
+
+        public async Task<bool> IsWebConnected()
+        {
+            bool webConnected = false;
+            try
+            {
+                OnPingingWebService(NetworkConnectionStatus.Pinging);
+                WebApiObject apiObject = await PingWebAPI();
+                if (apiObject._errorCode == ErrorCodes.NoError)
+                {
+                    webConnected = true;
+                };
+
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+            finally
+            {
+
+                // The finally block always raises Connected or Disconnected. An exception counts
+                // as disconnected.
+                if (webConnected)
+                {
+                    OnPingingWebService(NetworkConnectionStatus.Connected);
+                }
+                else
+                {
+                    OnPingingWebService(NetworkConnectionStatus.Disconnected);
+                }
+            }
+
+            return webConnected;
+        }
+
+        public async Task<bool> IsResetConnection()
+        {
+            bool webConnected = false;
+            try
+            {
+                WebApiObject apiObject = await ResetPingWebAPI();
+                if (apiObject._errorCode == ErrorCodes.NoError)
+                {
+
+                    webConnected = true;
+                };
+
+
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+            finally
+            {
+
+                if (webConnected)
+                {
+                    OnPingingWebService(NetworkConnectionStatus.Connected);
+                }
+                else
+                {
+                    OnPingingWebService(NetworkConnectionStatus.Disconnected);
+                }
+
+            }
+
+            return webConnected;
+        }
+
+        public async Task SyncAllData()
+        {
+            try
+            {
+                // Only one full sync runs at a time. The lock is released after the catch, so a
+                // failed sync doesn't block the next one.
+                Lock_SyncAll.WaitOne();
+
+                // ClockAuth gets the current profile when it has none, so a device with a stored
+                // profile can still sync.
+                if (ClockAuth.ClockProfile == null && ClockProfile != null)
+                    ClockAuth.ClockProfile = ClockProfile;
+                if (ClockAuth.ClockProfile != null)
+                {
+                    int clockSeq = ((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockAuth.ClockProfile).iClockID;
+
+                    //sync clock profile first to make sure the clock profile is available for inital load
+                    await this.SyncClockProfile<ClockProfile>();
+
+                    // Each step is followed by a two-second pause before the next web call.
+                    await Task.Delay(2000);
+
+                    // sync all the function key lists (FK0 - FK5)
+                    await SyncClockFunctionKey();
+                    await Task.Delay(2000);
+
+                    await SyncEmployee();
+                    await Task.Delay(2000);
+
+                    // Get All Group Information for Punch 'Group' Validation
+                    await SyncGroups();
+                    await Task.Delay(2000);
+
+                    GroupList.Clear();
+                    // This queues group numbers 1 through nMaxGroupNumber. For example, a maximum
+                    // of 5 gives 1, 2, 3, 4, 5.
+                    for (int i = 0; i < SystemSettings.nMaxGroupNumber; i++)
+                    {
+                        GroupList.Add(i + 1);
+                    }
+                    await SyncGroupValues(GroupList);
+
+                    await Task.Delay(2000);
+
+                    await SyncReasonCode();
+                    await Task.Delay(2000);
+
+                    // Only do if Settings.ClockProfile.lLockout = true
+                    if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lLockout)
+                    {
+                        await SyncGlobalLockout();
+                        await Task.Delay(2000);
+
+                        // GlobalLock is read after SyncGlobalLockout, so the lockout type reflects
+                        // the data just fetched.
+                        if (((FenteRio.Data.Models.Base.LockoutModel.GlobalLockout)GlobalLock).nLockoutType == (short)MealLockoutType.LockoutWithDevice)
+                        {
+                            // Lockout schedules cover yesterday through two days ahead, so an
+                            // overnight shift that began yesterday is included.
+                            await SyncLockoutSchedules(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(2), clockSeq);
+                            await Task.Delay(2000);
+
+                            await SyncEmployeeLockout();
+                            await Task.Delay(2000);
+                        }
+                    }
+
+                    if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lValidateGroupByAccessLevel)
+                    {
+                        await SyncGroupAccesses(0);
+                    }
+                    // Validating groups by employee needs both the group accesses and the group
+                    // employees.
+                    if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lValidateGroupByEmployee)
+                    {
+                        await SyncGroupAccesses(0);
+                        await SyncGroupEmployee(0);
+                    }
+
+                    // Pay policies are fetched when either employee punch lockout or multi-clock
+                    // lockout is on.
+                    if(((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lEmployeePunchLockout || ((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lEmployeeMultClockLockout)
+                    {
+                        await GetPayPolicies();
+                        await Task.Delay(2000);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            ReleaseSyncAllLock();
+        }
+
+    }
+
+}

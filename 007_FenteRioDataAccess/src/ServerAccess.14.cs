@@ -1,0 +1,337 @@
+using System;
+using Xamarin.Essentials;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+using Newtonsoft.Json;
+
+using FenteRio.Data.Enumerations;
+using FenteRio.Data.Enumerations.PortInfo;
+using FenteRio.Data.Interfaces.Database;
+using FenteRio.Data.Models.FunctionKeyModel;
+using FenteRio.Data.Models.ModuleModel;
+using FenteRio.Data.Models.ProfileModel;
+using FenteRio.Data.Models.UserModel;
+using FenteRio.Data.Models.PortInfoModel;
+using FenteRio.Data.Models.WebApiModel;
+using CompTimeModel = FenteRio.Data.Models.CompTimeModel;
+using CompensationInformationModel = FenteRio.Data.Models.CompensationInformationModel;
+using GroupModel = FenteRio.Data.Models.GroupModel;
+
+namespace FenteRio.DataAccess
+{
+    internal partial class ServerAccess
+    {
+         #region Asynchronous Tasks Function and/or Procedures
+
+        /// <summary>
+        /// Returns coded error results instead of throwing; every path ends in a response whose
+        /// _errorCode tells the caller what happened. Requires _context.ClockProfile to be loaded
+        /// first.
+        /// </summary>
+        public async Task<DataResponseList<FunctionKey>> GetClockFunctionKeyList()
+        {
+            DataResponseList<FunctionKey> response = Tools.GetDefaultResponseList<FunctionKey>();
+            int devSetupSeq = 0;
+            bool pMultiLanguageFunckeyDL = false;
+
+            // Without a clock profile there is no device setup to query, so the call
+            // short-circuits with ClockProfileError and no network request is made.
+            if (_context.ClockProfile != null)
+            {
+                devSetupSeq = _context.ClockProfile.iDeviceSetupSeq;
+                pMultiLanguageFunckeyDL = true;
+            }
+            else
+            {
+                Tools.SetDataResponseList<FunctionKey>(ref response, ErrorCodes.ClockProfileError, Interfaces.GetClockFunctionKeyList);
+                return response;
+            }
+
+            try
+            {
+                // Builds a query such as "DevSetupSeq=12&MultiLanguageFunckeyDL=True";
+                // bool.ToString yields "True"/"False" with a capital letter.
+                string uri = "DevSetupSeq=" + devSetupSeq.ToString() + "&MultiLanguageFunckeyDL=" + pMultiLanguageFunckeyDL.ToString();
+                DataResponseList<FunctionKey> funcKeyresponse =  await GetDataList<FunctionKey>("ClockFunctionKey", "GetClockFunctionKey", uri, "", WebApiUri.Module, 0);
+
+                if (funcKeyresponse != null)
+                {
+                   
+                    // An expired or rejected token is refreshed once and the whole method is
+                    // re-entered; there is no retry counter, so if the refreshed token is still
+                    // rejected each pass refreshes and recurses again, ending only when
+                    // RefreshAuthToken returns null or null Data.
+                    if (funcKeyresponse._errorCode == ErrorCodes.InvalidAuthenticationToken || funcKeyresponse._errorCode == ErrorCodes.InvalidRefreshAuthenticationToken)
+                    {
+                        DataResponse<Guid?> refreshTokenResponse = await RefreshAuthToken("");
+                        if (refreshTokenResponse != null)
+                        {
+                            if (refreshTokenResponse.Data != null)
+                            {
+                                // The recursive call rebuilds the query from
+                                // _context.ClockProfile, so a profile changed or cleared during
+                                // the refresh is what the retry uses; a null profile then yields
+                                // ClockProfileError instead of the original result.
+                                funcKeyresponse = await GetClockFunctionKeyList();
+                            }
+                            else
+                            {
+                                // A failed refresh reports the original token error code from the
+                                // service, not a refresh-specific code, so callers can still tell
+                                // it was an authentication failure.
+                                Tools.SetDataResponseList<FunctionKey>(ref response, funcKeyresponse._errorCode, Interfaces.GetClockFunctionKeyList);
+                                return response;
+                            }
+                        }
+                        else
+                        {
+                            Tools.SetDataResponseList<FunctionKey>(ref response, funcKeyresponse._errorCode, Interfaces.GetClockFunctionKeyList);
+                            return response;
+                        }
+                    }
+                    // Reached both for a first-call success and after a successful retry, so the
+                    // retry's own error code passes through unchanged.
+                    response = funcKeyresponse;
+                }
+                else
+                {
+                    // A null service result is treated like an unreadable HTTP reply.
+                    Tools.SetDataResponseList<FunctionKey>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any exception, including one from a nested retry, is converted into
+                // UnknownHttpResponseError and logged rather than propagated.
+                Tools.SetDataResponseList<FunctionKey>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                Tools.PostError(ex,"");
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// The type parameter T is never used in the body; it only has to be repeated on the
+        /// recursive retry call.
+        /// </summary>
+        public async Task<DataResponse<ClockProfile>> GetClockProfile<T>()
+        {
+            DataResponse<ClockProfile> response = Tools.GetDefaultResponse<ClockProfile>();
+
+            int seq = 0;
+
+            if (_context.ClockProfile != null)
+            {
+                // Queries by the profile's iSeq, not its iDeviceSetupSeq as the function key list
+                // does.
+                seq = _context.ClockProfile.iSeq;
+            }
+            else
+            {
+                // All error paths in this file tag the result with
+                // Interfaces.GetClockFunctionKeyList regardless of which method produced it.
+                Tools.SetDataResponse<ClockProfile>(ref response, ErrorCodes.ClockProfileError, Interfaces.GetClockFunctionKeyList);
+                return response;
+            }
+            try
+            {
+                string uri = "Seq=" + seq.ToString();
+
+                DataResponse<ClockProfile> clockProfileresponse =
+                    await GetData<ClockProfile>("ClockProfile", "GetClockProfile",uri, "", WebApiUri.Module);
+
+                if (clockProfileresponse != null)
+                {  
+                    if (clockProfileresponse._errorCode == ErrorCodes.InvalidAuthenticationToken || clockProfileresponse._errorCode == ErrorCodes.InvalidRefreshAuthenticationToken)
+                    {
+                        DataResponse<Guid?> refreshTokenResponse = await RefreshAuthToken("");
+                        if (refreshTokenResponse != null)
+                        {
+                            if (refreshTokenResponse.Data != null)
+                            {
+                                clockProfileresponse = await GetClockProfile<T>();
+                            }
+                            else
+                            {
+                                Tools.SetDataResponse<ClockProfile>(ref response, clockProfileresponse._errorCode, Interfaces.GetClockFunctionKeyList);
+                                return response;
+                            }
+                        }
+                        else
+                        {
+                            Tools.SetDataResponse<ClockProfile>(ref response, clockProfileresponse._errorCode, Interfaces.GetClockFunctionKeyList);
+                            return response;
+                        }
+                    }
+                    response = clockProfileresponse;
+                }
+                else
+                {
+                    Tools.SetDataResponse<ClockProfile>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Tools.SetDataResponse<ClockProfile>(ref response,
+                    ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                Tools.PostError(ex,"");
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Does not depend on the clock profile, so it can run before one is loaded; the retry
+        /// reuses the same employee and time sequence values.
+        /// </summary>
+        public async Task<DataResponse<CompTimeModel.CompTimeDto>> GetCompTime(int pEmpSeq, int pTimeSeq)
+        {
+            DataResponse<CompTimeModel.CompTimeDto> response = Tools.GetDefaultResponse<CompTimeModel.CompTimeDto>();
+
+            try
+            {
+                // For example pEmpSeq 5 and pTimeSeq 9 give "EmployeeSeq=5&TimeSeq=9".
+                string uri = String.Format("EmployeeSeq={0}&TimeSeq={1}", pEmpSeq, pTimeSeq);
+                DataResponse< CompTimeModel.CompTimeDto> clockProfileresponse =
+                    await GetData<CompTimeModel.CompTimeDto>("CompTime", "GetCompTime", uri, "", WebApiUri.Module);
+
+                if (clockProfileresponse != null)
+                {
+                    if (clockProfileresponse._errorCode == ErrorCodes.InvalidAuthenticationToken || clockProfileresponse._errorCode == ErrorCodes.InvalidRefreshAuthenticationToken)
+                    {
+                        DataResponse<Guid?> refreshTokenResponse = await RefreshAuthToken("");
+                        if (refreshTokenResponse != null)
+                        {
+                            if (refreshTokenResponse.Data != null)
+                            {
+                                clockProfileresponse = await GetCompTime(pEmpSeq, pTimeSeq);
+                            }
+                            else
+                            {
+                                Tools.SetDataResponse<CompTimeModel.CompTimeDto>(ref response, clockProfileresponse._errorCode, Interfaces.GetClockFunctionKeyList);
+                                return response;
+                            }
+                        }
+                        else
+                        {
+                            Tools.SetDataResponse<CompTimeModel.CompTimeDto>(ref response, clockProfileresponse._errorCode, Interfaces.GetClockFunctionKeyList);
+                            return response;
+                        }
+                    }
+                    response = clockProfileresponse;
+                }
+                else
+                {
+                    Tools.SetDataResponse<CompTimeModel.CompTimeDto>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.SetDataResponse<CompTimeModel.CompTimeDto>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                Tools.PostError(ex, "");
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Has no token refresh and retry; an expired token surfaces only as an empty or failed
+        /// reply from the HCM endpoint.
+        /// </summary>
+        public async Task<DataResponseList<CompensationInformationModel.CompensationInformation>> GetCompensationInformationList(int empUID)
+        {
+            DataResponseList<CompensationInformationModel.CompensationInformation> response = Tools.GetDefaultResponseList<CompensationInformationModel.CompensationInformation>();
+
+            try
+            {
+                string uri = "empUID=" + empUID.ToString();
+                string json = await GetHCMJsonData(_context.GetWebApiUri("Compensation", "GetCompensationInformation", uri, WebApiUri.HCM), "");
+                // An empty string from GetHCMJsonData is the only failure signal checked here;
+                // anything else is handed to the JSON parser.
+                if (json != "")
+                {
+                    // A reply of "null" deserializes to null, and constructing the
+                    // ObservableCollection from null throws, which the catch turns into
+                    // UnknownHttpResponseError.
+                    List<CompensationInformationModel.CompensationInformation> nob = JsonConvert.DeserializeObject<List<CompensationInformationModel.CompensationInformation>>(json);
+                    response.DataList = new ObservableCollection<CompensationInformationModel.CompensationInformation>(nob);
+                    response._errorCode = ErrorCodes.Success;
+                    // Success resets the interface id to the enum default rather than naming this
+                    // call.
+                    response._interfaceID = default(Interfaces);
+                }
+                else
+                {
+                    Tools.SetDataResponseList<CompensationInformationModel.CompensationInformation>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.SetDataResponseList<CompensationInformationModel.CompensationInformation>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                Tools.PostError(ex, "");
+            }
+            return response;
+        }
+
+        public async Task<DataResponseList<GroupModel.GroupValue>> GetGroupValue<T>(int pGroupNumber, int pPrimaryGroupNumber, int pPrimaryGroupValueSeq, int pEmployeeSeq, bool isBypassAccess, bool isFirstGroupGrpLinkage)
+        {
+            DataResponseList<GroupModel.GroupValue> response = Tools.GetDefaultResponseList<GroupModel.GroupValue>();
+            try
+            {
+                // Every argument is sent in the query string, e.g. pGroupNumber 2 and
+                // isBypassAccess false produce "pGroupNumber=2&...&isBypassAccess=False".
+                string uri = "pGroupNumber=" + pGroupNumber.ToString() +
+                             "&pPrimaryGroupNumber=" + pPrimaryGroupNumber.ToString() +
+                             "&pPrimaryGroupValueSeq=" + pPrimaryGroupValueSeq.ToString() +
+                             "&pEmployeeSeq=" + pEmployeeSeq.ToString() +
+                             "&isBypassAccess=" + isBypassAccess.ToString() +
+                             "&isFirstGroupGrpLinkage=" + isFirstGroupGrpLinkage.ToString();
+                DataResponseList<GroupModel.GroupValue> groupValueResponse =
+                    await GetDataList<GroupModel.GroupValue>("GroupValue", "GetGroupValue", uri, "", WebApiUri.Module);
+
+                if (groupValueResponse != null)
+                {
+                    if (groupValueResponse._errorCode == ErrorCodes.InvalidAuthenticationToken || groupValueResponse._errorCode == ErrorCodes.InvalidRefreshAuthenticationToken)
+                    {
+                        DataResponse<Guid?> refreshTokenResponse = await RefreshAuthToken("");
+                        if (refreshTokenResponse != null)
+                        {
+                            if (refreshTokenResponse.Data != null)
+                            {
+                                // All six arguments must be passed through unchanged so the retry
+                                // requests exactly the same group values.
+                                groupValueResponse = await GetGroupValue<T>(pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq, pEmployeeSeq, isBypassAccess, isFirstGroupGrpLinkage);
+                            }
+                            else
+                            {
+                                Tools.SetDataResponseList<GroupModel.GroupValue>(ref response, groupValueResponse._errorCode, Interfaces.GetClockFunctionKeyList);
+                                return response;
+                            }
+                        }
+                        else
+                        {
+                            // Unlike the other methods, a null refresh response here reports
+                            // UnknownHttpResponseError rather than the original token error code.
+                            Tools.SetDataResponseList<GroupModel.GroupValue>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                            return response;
+                        }
+                    }
+                    response = groupValueResponse;
+                }
+                else
+                {
+                    Tools.SetDataResponseList<GroupModel.GroupValue>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.SetDataResponseList<GroupModel.GroupValue>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                // Unlike the other methods, PostError is called here with only the exception.
+                Tools.PostError(ex);
+            }
+            return response;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,343 @@
+using Newtonsoft.Json;
+using FenteRio.Data;
+using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models;
+using FenteRio.Data.Models.Base.WebApiModel;
+using FenteRio.Data.Models.GroupModel;
+using FenteRio.Data.Models.SecurityProfile;
+using FenteRio.Data.Models.TimesheetModel;
+using FenteRio.Data.Models.WebApiModel;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+
+namespace FenteRio.DataAccess
+{
+    internal partial class ServerAccess
+    {
+        /// <summary>
+        /// Get the group values
+        /// </summary>
+        /// <param name="pGroupNumber"></param>
+        /// <param name="pPrimaryGroupNumber"></param>
+        /// <param name="pPrimaryGroupValueSeq"></param>
+        /// <param name="pEmployeeSeq"></param>
+        /// <param name="isBypassAccess"></param>
+        /// <param name="isFirstGroupGrpLinkage"></param>
+        /// <returns>DataResponseList<GroupValue></returns>
+        public async Task<DataResponseList<GroupValue>> GetCurrentGroupValues<T>(int pGroupNumber, int pPrimaryGroupNumber, int pPrimaryGroupValueSeq, int pEmployeeSeq, bool isBypassAccess, bool isFirstGroupGrpLinkage)
+        {
+            string ParameterList;
+            // Holds the default response until a reply or an error code replaces it.
+            DataResponseList<GroupValue> tResponse = Tools.GetDefaultResponseList<GroupValue>();
+            int UserAccessSeq = 0;
+            int EmployeeAccessSeq = 0;
+            int iClockNumbers = 0;
+            DataResponseList<GroupValue> tGroupResponse = null;
+
+            // Without a profile no request is sent and the result carries NotLogin.
+            if (_context.Profile != null)
+            {
+                if (_context.CurrentProfileType == ProfileType.User)
+                {
+                    if (_context.Profile.User != null)
+                        UserAccessSeq = _context.Profile.User.iAccessSeq;
+                }
+                else if(_context.CurrentProfileType == ProfileType.Employee) 
+                {
+                    if (_context.Profile.Employee != null)
+                        EmployeeAccessSeq = _context.Profile.Employee.iAccessSeq;
+                }                    
+                else
+                {
+                    // Any profile type other than User or Employee is treated as a clock. At most
+                    // one of UserAccessSeq, EmployeeAccessSeq and ClockSeq is non-zero, and the
+                    // others are sent as 0.
+                    iClockNumbers = _context.ClockProfile.iClockID;
+                }
+                    
+                    
+                // The group number must be positive. This is checked only after the access values
+                // are read, and nothing is sent when it fails.
+                if (pGroupNumber <= 0)
+                {
+                    Tools.SetDataResponseList(ref tResponse, ErrorCodes.ClockWrongProfileType, Interfaces.ServerAccess);
+                    return tResponse;
+                }
+                try
+                {
+                    // The bool values are appended as "True" or "False".
+                    ParameterList = "GroupNumber=" + pGroupNumber
+                                    + "&UserAccessSeq=" + UserAccessSeq
+                                    + "&EmployeeAccessSeq=" + EmployeeAccessSeq
+                                    + "&PrimaryGroupNumber=" + pPrimaryGroupNumber
+                                    + "&PrimaryGroupValueSeq=" + pPrimaryGroupValueSeq
+                                    + "&EmployeeSeq=" + pEmployeeSeq
+                                    + "&isBypassAccess=" + isBypassAccess
+                                    + "&ClockSeq=" + iClockNumbers
+                                    + "&isFirstGroupGrpLinkage=" + isFirstGroupGrpLinkage;
+                    // Six arguments are passed, so this resolves to the GetDataList overload with
+                    // timeoutSeconds, which builds the path with GetWebApiUri rather than
+                    // GetWebApiUriV2. A timeout of 0 means no timed post, and with no post data a
+                    // GET is used anyway.
+                    tGroupResponse = await GetDataList<GroupValue>("Group", "GetGroupValues", ParameterList, "", WebApiUri.DomainClockApi, 0);
+                    if (tGroupResponse == null)
+                    {
+                        Tools.SetDataResponseList(ref tResponse, ErrorCodes.ServerProcessingError, Interfaces.ServerAccess);
+                    }
+                    else
+                    {
+                        // A missing or expired token triggers a token refresh, then the whole
+                        // method runs again with the same arguments. The retry's response replaces
+                        // tGroupResponse, so its error code is what the caller sees.
+                        if (tGroupResponse.ErrorCode == ErrorCodes.WebApiNoAccessToken || tGroupResponse.ErrorCode == ErrorCodes.WebApiAccessTokenExpired)
+                        {
+                            var response = await RefreshAuthToken("");
+                            if (response != null && response.Data != null)
+                                tGroupResponse = await GetCurrentGroupValues<T>(pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq, pEmployeeSeq, isBypassAccess, isFirstGroupGrpLinkage);
+                            else
+                            {
+                                // If the refresh returns nothing or no Data, the original token
+                                // error code is passed back rather than ServerProcessingError.
+                                Tools.SetDataResponseList(ref tResponse, tGroupResponse.ErrorCode, Interfaces.ServerAccess);
+                                return tResponse;
+                            }
+                        }
+
+                        // The server's reply is returned as is, error code included. Only a null
+                        // reply is turned into ServerProcessingError here.
+                        tResponse = tGroupResponse;
+                    }
+                    tGroupResponse = null;
+                }
+                catch (Exception ex)
+                {
+                    Tools.SetDataResponseList(ref tResponse, ErrorCodes.ServerProcessingError, Interfaces.ServerAccess);
+                    Tools.PostError(ex);
+                }
+            }
+            else
+                Tools.SetDataResponseList(ref tResponse, ErrorCodes.NotLogin, Interfaces.ServerAccess);
+            return tResponse;
+        }
+
+
+        public async Task<DataResponse<TimesheetDetailV2>> GetTimesheetSchedule(int EmpSeq, DateTime CurrentDate, DateTime StartDate, DateTime EndDate)
+        {
+            DataResponse<TimesheetDetailV2> tResponse = Tools.GetDefaultResponse<TimesheetDetailV2>();
+            // Either a user token or a clock token is enough to attempt the call.
+            if (_context.Auth.uAuthToken != null || _context.ClockAuth.uAuthToken != null)
+            {
+                // A profile is required, together with either a user or a clock profile. Otherwise
+                // the result is NotLogin.
+                if (_context.Profile != null
+                        && (_context.Profile.User != null || _context.ClockProfile != null))
+                {
+                    try
+                    {
+                        string ParameterList = "";
+                        // The list starts with "&", so it is appended to whatever query
+                        // GetWebApiUri builds.
+                        ParameterList += "&pEmployeeSeq=" + EmpSeq;
+                        // In a custom format "/" is the current culture's date separator, so the
+                        // text sent depends on device culture. For example, 3 Feb 2024 gives
+                        // "02/03/2024" under invariant culture.
+                        ParameterList += "&pCurrentDate=" + CurrentDate.ToString("MM/dd/yyyy")
+                                    + "&pPeriodStart=" + StartDate.ToString("MM/dd/yyyy")
+                                    + "&pPeriodEnd=" + EndDate.ToString("MM/dd/yyyy");
+                        // Controller and action only, with no post data, so GetData issues a GET
+                        // against DomainClockApi.
+                        DataResponse<TimesheetDetailV2> tDataResponse = await GetData<TimesheetDetailV2>("TimesheetDetail", "GetCurrentTimesheetSchedule", ParameterList, "");
+                        if (tDataResponse != null)
+                            tResponse = tDataResponse;
+                        else
+                            Tools.SetDataResponse(ref tResponse, ErrorCodes.ServerProcessingError, Interfaces.ServerAccess);
+                    }
+                    catch (Exception ex)
+                    {
+                        Tools.SetDataResponse(ref tResponse, ErrorCodes.ServerProcessingError, Interfaces.ServerAccess);
+                        Tools.PostError(ex);
+                    }
+                }
+                else
+                    Tools.SetDataResponse(ref tResponse, ErrorCodes.NotLogin, Interfaces.ServerAccess);
+            }
+            else
+                Tools.SetDataResponse(ref tResponse, ErrorCodes.ServerProcessingError, Interfaces.ServerAccess);
+
+            return tResponse;
+        }
+        
+        /// <summary>
+        /// Get Wep API Data
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="pController"></param>
+        /// <param name="pAction"></param>
+        /// <param name="pParameterList"></param>
+        /// <param name="pWebApiUri"></param>
+        /// <param name="pPostJsonData"></param>
+        /// <returns></returns>
+        private async Task<DataResponse<T>> GetData<T>(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", WebApiUri pWebApiUri = WebApiUri.DomainClockApi)
+        {
+            string response = "";
+            try
+            {
+                // build Uri
+                string path = _context.GetWebApiUri(pController, pAction, pParameterList, pWebApiUri);
+
+                // A non-empty JSON body selects POST. A null or empty body selects GET.
+                if (pPostJsonData != null && pPostJsonData != "")
+                {
+                    response = await PostJsonData(path, pPostJsonData);
+                }
+                else
+                {
+                    response = await GetJsonData(path);
+                }
+                // An empty reply string is not deserialized. It becomes WebApiEmptyResponse so
+                // callers can tell "no answer" from a server-side error.
+                if (response != "")
+                    return JsonConvert.DeserializeObject<DataResponse<T>>(response);
+                else
+                {
+                    var tRes = new DataResponse<T>();
+                    tRes.ErrorCode = ErrorCodes.WebApiEmptyResponse; 
+                    return tRes;
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex);
+                var tRes = new DataResponse<T>();
+                // Connection and receive failures keep the raw response text as the description so
+                // the caller can show it. Any other failure, such as bad JSON, becomes
+                // WebApiContainError.
+                if (response.ToUpper().Contains("CONNECTFAILURE") || response.ToUpper().Contains("RECEIVEFAILURE"))
+                {
+                    tRes.ErrorCode = ErrorCodes.WebApiEmptyResponse;
+                    tRes.ErrorDescription = response;
+                }
+                else
+                {
+                    tRes.ErrorCode = ErrorCodes.WebApiContainError;
+                }
+                return tRes;
+            }
+        }
+
+        /// <summary>
+        /// Get Web API Data List
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="pController"></param>
+        /// <param name="pAction"></param>
+        /// <param name="pParameterList"></param>
+        /// <param name="pWebApiUri"></param>
+        /// <param name="pPostJsonData"></param>
+        /// <returns></returns>
+        private async Task<DataResponseList<T>> GetDataList<T>(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", WebApiUri pWebApiUri = WebApiUri.DomainClockApi, int timeoutSeconds = 0)
+        {
+            string response = "",path="";
+            try
+            {
+                // build Uri
+                path = _context.GetWebApiUri(pController, pAction, pParameterList, pWebApiUri);
+
+                // A non-empty JSON body selects POST, with a timeout only when timeoutSeconds > 0.
+                // Otherwise GET is used and the timeout is ignored.
+                if (pPostJsonData != null && pPostJsonData != "")
+                {
+                    if (timeoutSeconds > 0)
+                        response = await PostJsonDataWithTimeout(path, pPostJsonData, timeoutSeconds);
+                    else
+                        response = await PostJsonData(path, pPostJsonData);
+                }
+                else
+                {
+                    response = await GetJsonData(path);
+                }
+                // An empty reply string becomes WebApiEmptyResponse instead of being deserialized.
+                if (response != "")
+                    return JsonConvert.DeserializeObject<DataResponseList<T>>(response);
+                else
+                {
+                    var tRes = new DataResponseList<T>();
+                    tRes.ErrorCode = ErrorCodes.WebApiEmptyResponse;
+                    return tRes;
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex);
+                var tRes = new DataResponseList<T>();
+                // Only an exact TaskCanceledException, as thrown when a timed request is
+                // cancelled, maps to an empty response. Derived exception types fall through to
+                // WebApiContainError.
+                if (ex.GetType() == typeof(TaskCanceledException))
+                {
+                    tRes.ErrorCode = ErrorCodes.WebApiEmptyResponse;
+                }
+                else
+                    tRes.ErrorCode = ErrorCodes.WebApiContainError;
+                return tRes;
+            }
+        }
+
+        /// <summary>
+        /// Calls that pass no timeout resolve here, since C# prefers the candidate that fills fewer
+        /// optional parameters. This overload builds the path with GetWebApiUriV2.
+        /// </summary>
+        private async Task<DataResponseList<T>> GetDataList<T>(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", WebApiUri pWebApiUri = WebApiUri.DomainClockApi)
+        {
+            string response = "", path = "";
+            try
+            {
+                // build Uri
+                path = _context.GetWebApiUriV2(pController, pAction, pParameterList, pWebApiUri);
+
+                if (pPostJsonData != null && pPostJsonData != "")
+                {
+                    response = await PostJsonData(path, pPostJsonData);
+                }
+                else
+                {
+                    response = await GetJsonData(path);
+                }
+                // An empty reply string becomes WebApiEmptyResponse instead of being deserialized.
+                if (response != "")
+                {
+                    // These two actions reply with a bare JSON array instead of a DataResponseList
+                    // envelope. The items are wrapped here and marked ErrorCodes.None.
+                    if (pAction == "GetShiftByShiftNum" || pAction == "GetPolicyOvertimeList")
+                    {
+                        var items = Newtonsoft.Json.JsonConvert.DeserializeObject<List<T>>(response);
+                        var tRes = new DataResponseList<T>();
+                        var tdata = new ObservableCollection<T>();
+                        foreach (var item in items) tdata.Add(item);
+                        tRes.DataList = tdata;
+                        tRes.ErrorCode = ErrorCodes.None;
+                        return tRes;
+                    }
+                    else
+                        return JsonConvert.DeserializeObject<DataResponseList<T>>(response);
+                }
+                else
+                {
+                    var tRes = new DataResponseList<T>();
+                    tRes.ErrorCode = ErrorCodes.WebApiEmptyResponse;
+                    return tRes;
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex);
+                var tRes = new DataResponseList<T>();
+                tRes.ErrorCode = ErrorCodes.WebApiContainError;
+                return tRes;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,1016 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Threading.Tasks;
+using FenteRio.Data.Models.WebApiModel;
+using FenteRio.Data.Models.RegistrationModel;
+using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.Base.RegistrationModel;
+using Newtonsoft.Json;
+using FenteRio.Data.Models.SSOModel;
+using FenteRio.Data.Models.EmployeeModel;
+using FenteRio.Data.Models.AuthenticationModel;
+using FenteRio.Data.Models.AccessModel;
+using FenteRio.Data.Models.ProfileModel;
+using Registration = FenteRio.Data.Models.RegistrationModel.Registration;
+
+namespace FenteRio.DataAccess
+{
+    // This class is NOT PUBLIC and is used by the Repository to access data
+    internal partial class ServerAccess
+    {
+        /// <summary>
+        /// Registers this device with the HCM API using the registration fields held on the
+        /// context. Returns true only when the service answers with a JSON true. An empty reply, a
+        /// false reply or any exception all give false.
+        /// </summary>
+        public async Task<bool> AddHCMDeviceRegistration(string pDeviceOSType, string pNotificationToken)
+        {
+            try
+            {
+                string jsonData = JsonConvert.SerializeObject(new AddHCMDeviceRegistrationPostObject 
+                { 
+                    UserID = _context.Registration.cRegisterUserID,
+                    DeviceID = _context.Registration.cDeviceID,
+                    AppVersionNumber = _context.Registration.cAppVersion,
+                    DeviceModel = _context.Registration.cDeviceModel,
+                    DeviceOSType = pDeviceOSType,
+                    NotificationToken = pNotificationToken,
+                });
+
+                Uri address = _context.GetWebApiUri("STS/DeviceRegistration", "AddDeviceRegistration", "", WebApiUri.HCM_API);
+
+                string x = String.Empty;
+                bool response = false;
+
+                // This is the only call here that goes through PostRegHCMJsonData; the other HCM
+                // call uses PostHCMJsonData.
+                x = await PostRegHCMJsonData(address, jsonData, "");
+
+                // An empty reply is treated as "not registered" rather than being deserialized, so
+                // the default false stands.
+                if (x != "")
+                {
+                    response = JsonConvert.DeserializeObject<bool>(x);
+                }
+
+                return response;
+            }
+            catch (Exception ex)
+            {
+                // Every method in this class follows the same pattern: the exception is logged and
+                // swallowed, and the caller gets the default or partly filled response instead of
+                // an exception.
+                Tools.PostError(ex, "");
+
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Generic validate call against the BASE API. Controller, action and parameters are all
+        /// supplied by the caller.
+        /// </summary>
+        public async Task<RegistrationValidateResponse>  GetRegistrationValidateData(string pController, string pAction, string pParameterList = "", string pPostJsonData = "" )
+        {
+            RegistrationValidateResponse response = new RegistrationValidateResponse();
+
+            try
+            { 
+                string x = String.Empty;
+
+                Uri address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
+
+                x = await PostJsonData(address, pPostJsonData);
+
+                // An empty reply keeps the freshly constructed response, so callers never receive
+                // null from this path.
+                if (x != "")
+                {
+                     response = JsonConvert.DeserializeObject<RegistrationValidateResponse>(x);
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+		/// <summary>
+		/// Unlike the other callers here, this goes through PostJsonDataHttpClient and passes a
+		/// JWT. It targets the HRAPPSTORE API rather than BASE.
+		/// </summary>
+		public async Task<EmployeeContactInfoResponse> GetEmployeeContactInfoData(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", string pJWT = "" )
+		{
+			EmployeeContactInfoResponse employeeContactInfoResponse = new EmployeeContactInfoResponse();
+
+			try
+			{ 
+				string x = String.Empty;
+
+                Uri address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.HRAPPSTORE);
+
+				x = await PostJsonDataHttpClient(address, pPostJsonData, pJWT);
+
+				if (x != "")
+				{
+					employeeContactInfoResponse = JsonConvert.DeserializeObject<EmployeeContactInfoResponse>(x);
+				}
+			}
+			catch (Exception ex)
+			{
+				Tools.PostError(ex, "");
+			}
+
+			return employeeContactInfoResponse;
+		}
+
+		/// <summary>
+		/// This is the BASE API counterpart of RegistrationConfirm. It follows the same empty-reply
+		/// rule as GetRegistrationValidateData.
+		/// </summary>
+		public async Task<RegistrationConfirmResponse> GetRegistrationConfirmData(string pController, string pAction, string pParameterList = "", string pPostJsonData = "" )
+        {
+            RegistrationConfirmResponse response = new RegistrationConfirmResponse();
+
+            try
+            { 
+                string x = String.Empty;
+
+                Uri address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
+
+                x = await PostJsonData(address, pPostJsonData);
+
+                if (x != "")
+                {
+                    response = JsonConvert.DeserializeObject<RegistrationConfirmResponse>(x);
+                }
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// From here on the calls deserialize the reply without checking for an empty string. The
+        /// outcome on an empty reply therefore depends on Newtonsoft's handling, not on a guard
+        /// here. The pRegistration argument is not read; the device ID always comes from
+        /// _context.Registration.
+        /// </summary>
+        public async Task<DataResponse<string>> DeviceLookup(Registration pRegistration)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore/Registration", "DeviceLookup", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<string>> GetProvisionClientFarm(Registration pRegistration)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetProvisionClientFarm", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// When a shared device is present it is sent as the JSON body. Otherwise the body is an
+        /// empty string.
+        /// </summary>
+        public async Task<DataResponse<string>> GetHRClientFarm(Registration pRegistration)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            {
+                Uri address = _context.GetWebApiUri("AppStore", "GetHRClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+
+                string postString = "";
+                var sharedDevice = GetSharedDevice();
+
+                if (sharedDevice != null)
+                {
+                    postString = JsonConvert.SerializeObject(sharedDevice);
+                }
+
+                string x = await PostJsonData(address, postString);
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// serviceType is forwarded to PostJsonData and defaults to 3 when the caller omits it.
+        /// </summary>
+        public async Task<DataResponse<string>> GetClientFarm(Registration pRegistration, string passKey, int serviceType = 3)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+                string postString = "";
+                var sharedDevice = GetSharedDevice();
+                if (sharedDevice != null)
+                {
+                    postString = JsonConvert.SerializeObject(sharedDevice);
+                }
+
+                string x = await PostJsonData(address, postString, passKey, serviceType);
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// This targets the same GetClientFarm action as GetClientFarm, but it does not pass a
+        /// service type. Whatever PostJsonData uses by default applies instead of 3.
+        /// </summary>
+        public async Task<DataResponse<string>> GetClientFarmForASC(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration, string passKey)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            {
+                Uri address = _context.GetWebApiUri("AppStore", "GetClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+                string postString = "";
+                var sharedDevice = GetSharedDevice();
+                if (sharedDevice != null)
+                {
+                    postString = JsonConvert.SerializeObject(sharedDevice);
+                }
+
+                string x = await PostJsonData(address, postString, passKey);
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+		public async Task<DataResponse<string>> UpdateClientFarm(Registration pRegistration, string pProductCode, string passKey)
+		{
+			DataResponse<string> response = new DataResponse<string>();
+
+			try
+			{ 
+                Uri address = _context.GetWebApiUri("AppStore", "UpdateClientFarm", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+				// The empty string and -1 fill the positional slots before the product code and
+				// pass key, so the argument order must match PostJsonData's overload exactly.
+				string x = await PostJsonData(address, "", "", -1, pProductCode, passKey);
+
+				response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+			}
+			catch (Exception ex)
+			{
+				Tools.PostError(ex, "");
+			}
+
+			return response;
+		}
+
+        public async Task<DataResponse<string>> GetSSOURL(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetSSOURL", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// The SAML response itself goes in the parameter-list slot that other calls use for the
+        /// device ID.
+        /// </summary>
+        public async Task<DataResponse<SSOInfo>> GetVerificationToken(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration, string pSAMLResponse)
+        {
+            DataResponse<SSOInfo> response = new DataResponse<SSOInfo>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetVerificationToken", pSAMLResponse, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<SSOInfo>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<RegistrationDeviceSetup>> GetDeviceSetupList(Registration pRegistration, 
+                                                                                        string pPassword, string pModelType)
+        {
+            DataResponseList<RegistrationDeviceSetup> response = new DataResponseList<RegistrationDeviceSetup>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetDeviceSetupList", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                // Convert.ToInt32 turns a null cDeviceSetupSeq into 0. Non-numeric text throws,
+                // which is caught below, so the caller gets an empty list response.
+                string x = await PostJsonData(address, "", pPassword, Convert.ToInt32(_context.Registration.cDeviceSetupSeq), 
+                                              pModelType);
+
+                response = JsonConvert.DeserializeObject<DataResponseList<RegistrationDeviceSetup>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<RegistrationValidateResponse> RegistrationValidate(Registration pRegistration, string pPassword, 
+                                                                             string pDeviceSetupSeq = "0")
+        {
+            RegistrationValidateResponse response = new RegistrationValidateResponse();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "RegistrationValidate", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                // pDeviceSetupSeq defaults to "0". Non-numeric text throws before any request is
+                // sent.
+                string x = await PostJsonData(address, "", pPassword, Convert.ToInt32(pDeviceSetupSeq));
+
+                response = JsonConvert.DeserializeObject<RegistrationValidateResponse>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<string>> RegisterDevice(Registration pRegistration, SendTokenTo pSendTokenToEnum, 
+                                                               string pPassword, string pDeviceSetupSeq = "0")
+        {
+            DataResponse<string> response = new DataResponse<string>();
+            
+            try
+            {
+                Uri address = _context.GetWebApiUri("AppStore", "RegisterDevice", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                // The enum is sent by its name, not its numeric value, so renaming a SendTokenTo
+                // member changes what the server receives.
+                string x = await PostJsonData(address, "", pPassword, Convert.ToInt32(pDeviceSetupSeq), 
+                                              pSendTokenToEnum.ToString());
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<RegistrationConfirmResponse> RegistrationConfirm(Registration pRegistration, 
+                                                                            string pRegToken, string pPassword, 
+                                                                            DeviceOSType pDeviceOSType, 
+                                                                            string pClockDescription, 
+                                                                            int pSecurityQuestionId, string pSecurityAnswer)
+        {
+            RegistrationConfirmResponse response = new RegistrationConfirmResponse();
+
+            try
+            { 
+                // The hashed value replaces pPassword.
+                pPassword = Cryptography.HashPassword(pPassword);
+
+                Uri address = _context.GetWebApiUri("AppStore", "RegistrationConfirm", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                // In this call the registration token takes the slot that other calls fill with a
+                // password.
+                string x = await PostJsonData(address, "", pRegToken, Convert.ToInt32(_context.Registration.cDeviceSetupSeq), 
+                                              "", pSecurityQuestionId, pSecurityAnswer);
+
+                response = JsonConvert.DeserializeObject<RegistrationConfirmResponse>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<string>> RegistrationConfirmForASC(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration, string pPassword, 
+                                                                          DeviceOSType pDeviceOSType)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            { 
+                // The password is hashed before it is sent as the last argument.
+                pPassword = Cryptography.HashPassword(pPassword);
+
+                Uri address = _context.GetWebApiUri("AppStore", "RegistrationConfirmForASC", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                // ClientID must parse as an integer. Otherwise the request is never sent and an
+                // empty response is returned.
+                string x = await PostJsonData(address, "", pRegistration.EmployeeID, Convert.ToInt32(pRegistration.ClientID), 
+                                              pPassword);
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// UnRegisterDevice and UnRegisterDeviceLogin differ only in the action name. Both send the
+        /// device ID and the password.
+        /// </summary>
+        public async Task<DataResponse<string>> UnRegisterDevice(string pPassword)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "UnRegisterDevice", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "", pPassword);
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<string>> UnRegisterDeviceLogin(string pPassword)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "UnRegisterDeviceLogin", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "", pPassword);
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<string>> UnRegisterHCMDevice(string pDeviceId)
+        {
+            DataResponse<string> response = new DataResponse<string>();
+
+            try
+            {
+                // The parameter list is empty, so the request identifies the device only through
+                // whatever PostHCMJsonData adds.
+                Uri address = _context.GetWebApiUri("STS/DeviceRegistration", "DeleteDeviceRegistration", "", WebApiUri.HCM_API);
+
+                string x = await PostHCMJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// The recipient type is sent as the enum's integer value. The final empty string is passed
+        /// through to GetNotificationJson.
+        /// </summary>
+        public async Task<DataResponse<int>> SendNotification(string pTitle, string pMessage, int pRecipientSeq, UserType pRecipientType)
+        {
+            DataResponse<int> response = new DataResponse<int>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "SendNotification", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+
+                string postString = GetNotificationJson(_context, pTitle, pMessage, pRecipientSeq, (int)pRecipientType, "");
+
+                string x = await PostJsonData(address, postString);
+
+                response = JsonConvert.DeserializeObject<DataResponse<int>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// This uses the same SendNotification action as SendNotification, with a fixed title and
+        /// message for supervisor approval.
+        /// </summary>
+        public async Task<DataResponse<int>> SendPunchNotification(int pRecipientSeq, UserType pRecipientType, PunchType PunchType)
+        {
+            DataResponse<int> response = new DataResponse<int>();
+
+            try
+            {
+                Uri address = _context.GetWebApiUri("AppStore", "SendNotification", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+
+                string postString = GetPunchNotificationJson(_context, "Supervisor Approval", "Request for punch supervisor approval", pRecipientSeq,
+                                              (int)pRecipientType, "", PunchType);
+
+                string x = await PostJsonData(address, postString);
+
+                response = JsonConvert.DeserializeObject<DataResponse<int>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// pClearToken is passed to the server as ClearToken alongside the token. Source is sent as
+        /// the AppType integer, which defaults to FenteRio.
+        /// </summary>
+        public async Task<DataResponse<int>> UpdateNotificationToken(string pNotificationToken, bool pClearToken = false, AppType pSource = AppType.FenteRio)
+        {
+            DataResponse<int> response = new DataResponse<int>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "UpdateNotificationToken", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+
+                string postString = JsonConvert.SerializeObject(new GCM_Token
+                {
+                    GCMDeviceID = _context.Registration.cDeviceID,
+                    GCMToken = pNotificationToken,
+                    UserSeq = Convert.ToInt32(_context.Registration.cUserSeq),
+                    Nickname = _context.Registration.cNickname,
+                    ClearToken = pClearToken,
+                    Source = (int)pSource
+                });
+
+                string x = await PostJsonData(address, postString);
+
+                response = JsonConvert.DeserializeObject<DataResponse<int>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// The generic type T only shapes the posted authentication object. The reply is always
+        /// parsed as MobileAuthentication. pDeviceID is not sent; the device ID comes from the
+        /// context.
+        /// </summary>
+        public async Task<DataResponse<MobileAuthentication>> GetMobileAuthentication<T>(string pUsername, string pPassword, 
+                                                                                         string pDeviceID, bool? pIsUser, 
+                                                                                         string pPin = "", 
+                                                                                         string pUpdateVersionStr = "",
+                                                                                         AppType pSource = AppType.FenteRio)
+        {
+            DataResponse<MobileAuthentication> response = new DataResponse<MobileAuthentication>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetMobileAuthentication", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string jsonContent = JsonConvert.SerializeObject(new MobileAuthenticationPostObject<T>(pUsername, pPassword, 
+                                                                 pIsUser, pPin, pUpdateVersionStr, (int)pSource));
+
+                string x = await PostJsonData(address, jsonContent);
+
+                response = JsonConvert.DeserializeObject<DataResponse<MobileAuthentication>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<ClockAuthentication>> GetClockAuthentication<T>(string pUsername, string pPassword, 
+                                                                                       string pDeviceID, string pClientID = "",
+                                                                                       string pClockVersion = "")
+        {
+            DataResponse<ClockAuthentication> response = new DataResponse<ClockAuthentication>();
+
+            try
+            { 
+                // Clock sign-in reuses the GetMobileAuthentication action, with an empty parameter
+                // list. The device ID travels in the body instead.
+                Uri address = _context.GetWebApiUri("AppStore", "GetMobileAuthentication", "", WebApiUri.HRAPPSTORE);
+
+                string JsonData = "";
+
+                JsonData = JsonConvert.SerializeObject(new ClockAuthenticationPostObject<T>
+                {
+                    LoginID = pUsername,
+                    Password = pPassword,
+                    DeviceID = pDeviceID,
+                    ClientID = pClientID,
+                    ClockVersion = pClockVersion,
+                });
+
+                string x = await PostJsonData(address, JsonData);
+
+                response = JsonConvert.DeserializeObject<DataResponse<ClockAuthentication>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<MobileAccess>> GetMobileAccess<T>()
+        {
+            DataResponse<MobileAccess> response = new DataResponse<MobileAccess>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetMobileAccess", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<MobileAccess>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<MobileProfile>> GetMobileProfile<T>()
+        {
+            DataResponse<MobileProfile> response = new DataResponse<MobileProfile>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetMobileProfile", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<MobileProfile>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<ClockProfile>> GetClockProfile<T>()
+        {
+            DataResponse<ClockProfile> response = new DataResponse<ClockProfile>();
+
+            try
+            { 
+                // The clock calls send an empty parameter list instead of the device ID.
+                Uri address = _context.GetWebApiUri("AppStore", "GetClockProfile", "", WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<ClockProfile>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<FenteRio.Data.Models.FunctionKeyModel.FunctionKey>> GetClockFunctionKeyList()
+        {
+            DataResponseList<FenteRio.Data.Models.FunctionKeyModel.FunctionKey> response = new DataResponseList<FenteRio.Data.Models.FunctionKeyModel.FunctionKey>();
+
+            try
+            {
+                Uri address = _context.GetWebApiUri("AppStore", "GetClockFunctionKeyList", "", WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponseList<FenteRio.Data.Models.FunctionKeyModel.FunctionKey>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponseList<T>> GetEmployeeList<T>()
+        {
+            DataResponseList<T> response = new DataResponseList<T>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponseList<T>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+		/// <summary>
+		/// This parses the GetEmployeeList reply into Employee regardless of T. It also stores the
+		/// list and its count in the static fields used for add, remove and search.
+		/// </summary>
+		public async Task<ObservableCollection<Employee>> GetEmployeeListWithMonkeys<T>()
+		{
+			ObservableCollection<Employee> response = new ObservableCollection<Employee>();
+
+			try
+			{ 
+                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+				string x = await PostJsonData(address, "");
+
+                var dataResponseTask =  JsonConvert.DeserializeObject<DataResponseList<Employee>>(x);
+
+                // If Data is null, reading Count below throws. The catch then returns response,
+                // which is null at that point, and the static fields are left unchanged.
+                response = dataResponseTask.Data;
+
+				// The static list and count are assigned only after a successful parse, so a
+				// failed call leaves the previous values in place.
+				employeeList = response; // Static Values - Needed for Add/Remove/Search
+				employeeCount = response.Count; // Static Values - Needed for Add/Remove/Search
+
+				return response; 
+			}
+			catch (Exception ex)
+			{
+				Tools.PostError(ex, "");
+			}
+
+            return response;
+		}
+
+        /// <summary>
+        /// This uses the same GetEmployeeList action, with a body that carries the user and the
+        /// paging values. It returns a paged shape instead of a plain list.
+        /// </summary>
+        public async Task<DataResponse<PagedResponse<Employee>>> GetPagedEmployeeList(int PageNumber, int PageSize)
+        {
+            DataResponse<PagedResponse<Employee>> response = new DataResponse<PagedResponse<Employee>>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+
+                // A non-numeric cUserSeq throws before the request is sent, and the empty response
+                // is returned.
+                int UserSeq = Convert.ToInt32(_context.Registration.cUserSeq);
+
+                string jsonPost = JsonConvert.SerializeObject(new UserEmployeeListPostObject
+                {
+                    UserSeq = UserSeq,
+                    PageNumber = PageNumber,
+                    PageSize = PageSize
+                });
+
+                string x = await PostJsonData(address, jsonPost);
+
+                response = JsonConvert.DeserializeObject<DataResponse<PagedResponse<Employee>>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+		/// <summary>
+		/// Images come from the GetEmployeeList action. The reply is read through the EmployeeImage
+		/// shape.
+		/// </summary>
+		public async Task<DataResponseList<EmployeeImage>> GetEmployeeImages()
+		{
+			DataResponseList<EmployeeImage> response = new DataResponseList<EmployeeImage>();
+
+			try
+			{ 
+                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+				string x = await PostJsonData(address, "");
+
+				response = JsonConvert.DeserializeObject<DataResponseList<EmployeeImage>>(x);
+			}
+			catch (Exception ex)
+			{
+				Tools.PostError(ex, "");
+			}
+
+			return response;
+		}
+
+		public async Task<DataResponseList<EmployeeImage>> GetSingleEmployeeImage(int EmpSeq)
+		{
+			DataResponseList<EmployeeImage> response = new DataResponseList<EmployeeImage>();
+
+			try
+			{ 
+				// Only EmployeeSeq is set in the post object. The parameter list is left empty.
+				Uri address = _context.GetWebApiUri("AppStore", "GetSingleEmployeeImage", "", WebApiUri.HRAPPSTORE);
+
+				var jsonPost = JsonConvert.SerializeObject(new EmployeeListPostObject()
+				{
+					EmployeeSeq = EmpSeq
+				});
+
+				string x = await PostJsonData(address, jsonPost);
+
+				response = JsonConvert.DeserializeObject<DataResponseList<EmployeeImage>>(x);
+			}
+			catch (Exception ex)
+			{
+				Tools.PostError(ex, "");
+			}
+
+			return response;
+		}
+
+        public async Task<DataResponse<EmployeeProfile>> GetEmployeeProfileBySeq()
+        {
+            DataResponse<EmployeeProfile> response = new DataResponse<EmployeeProfile>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeProfileBySeq", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                string x = await PostJsonData(address, "");
+
+                response = JsonConvert.DeserializeObject<DataResponse<EmployeeProfile>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<EmployeeHRProfile>> GetEmployeeHRProfileBySeq(int pEmployeeSeq)
+        {
+            DataResponse<EmployeeHRProfile> response = new DataResponse<EmployeeHRProfile>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeHRProfileBySeq", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                // The employee sequence fills the integer slot after an empty string, matching
+                // PostJsonData's positional overload.
+                string x = await PostJsonData(address, "", "", pEmployeeSeq);
+
+                response = JsonConvert.DeserializeObject<DataResponse<EmployeeHRProfile>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+
+        public async Task<DataResponse<EmployeeHRProfile>> GetEmployeeHRProfileByID(string pEmployeeID)
+        {
+            DataResponse<EmployeeHRProfile> response = new DataResponse<EmployeeHRProfile>();
+
+            try
+            { 
+                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeHRProfileByID", _context.Registration.cDeviceID, 
+                                                    WebApiUri.HRAPPSTORE);
+
+                // The employee ID is sent in the same string slot that other calls use for a
+                // password.
+                string x = await PostJsonData(address, "", pEmployeeID);
+
+                response = JsonConvert.DeserializeObject<DataResponse<EmployeeHRProfile>>(x);
+            }
+            catch (Exception ex)
+            {
+                Tools.PostError(ex, "");
+            }
+
+            return response;
+        }
+    }
+}

@@ -1,0 +1,1190 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+
+using FenteRio.BusinessLogic;
+using FenteRio.Data.Models.AccessModel;
+using FenteRio.Data.Models.GroupModel;
+using FenteRio.Data.Models.ProfileModel;
+using FenteRio.Data.Models.WebApiModel;
+using FenteRio.Data.Enumerations;
+using FenteRio.BusinessLogic.Configuration;
+using FenteRio.Data.Models.MessageModel;
+using FenteRio.Data.Models.LockoutModel;
+using FenteRio.Data.Models.TimesheetModel;
+using FenteRio.Data.Models.CompTimeModel;
+using FenteRio.Data.Models.PayPolicyModel.RootModel;
+using FenteRio.Data.Models.ExpenseSheetModel;
+using FenteRio.Data.Models.ExpenseDetailModel;
+using FenteRio.Data.Models.ExpenseCategoriesModel;
+using FenteRio.Data.Models.ExpenseTypesModel;
+using FenteRio.Data.Models.ExpenseChargeModel;
+
+namespace FenteRio.DataAccess
+{
+    internal partial class ServerAccess
+    {
+        #region xxxPunch
+        /// <summary>
+        /// Posts one clock punch and returns the server's response list. The defaults send empty
+        /// strings and key type 3 when the caller omits them.
+        /// </summary>
+        public async Task<DataResponseList<PostResponseObject>> AutoPostPunch(string UUID
+                            , string MajorSeq
+                            , int pEmployeeSeq
+                            , bool pIsTransfer
+                            , string pPunchType = ""
+                            , string pGroups = ""
+                            , string pPunchDate = ""
+                            , string pGPS = ""
+                            , string pMealLockoutEnabled = ""
+                            , int pEmployeeKeyType = 3
+                            , string[] CellTowerData = null
+                            , string PunchException = ""
+            ) {
+
+            Log.Debug("ServerAccess", "[+++START of AutoPostPunch] -> pEmployeeSeq: {0}; pPunchDate: {1}; UUID: {2}; MajorSeq: {3};", pEmployeeSeq, pPunchDate, UUID, MajorSeq);
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_AutoPostPunch),
+                    Method = HttpMethod.Post
+                };
+
+                // The body is built by hand with single quotes and some unquoted keys, and values
+                // are spliced in as-is. A quote or backslash inside any string argument changes
+                // the JSON structure, so callers must pass plain values.
+                request.Content = new StringContent("{'UUID': '" + UUID + "'," +
+                                                    "'MajorSeq': '"+MajorSeq+"', " +
+                                                    "pEmployeeSeq: "+pEmployeeSeq+", " +
+                                                    "pPunchType: '" + pPunchType + "', " +
+                                                    "pGroups:     '" + pGroups + "', " +
+                                                    "pPunchDate:  '" + pPunchDate + "', " +
+                                                    "pGPS:        '" + pGPS + "', " +
+                                                    "pIsTransfer: " + pIsTransfer + ", " +
+                                                    "pMealLockoutEnabled:  '" + pMealLockoutEnabled + "', " +
+                                                    "pEmployeeKeyType: " + pEmployeeKeyType + ", " +
+                                                    "CellTowerData: '" + (CellTowerData == null ? "" : string.Join(",", CellTowerData)) + "', " +
+                                                    "PunchException: '"+PunchException+"', " +
+
+                                                    // New parameter in a newly modified WEbAPI service.
+                                                    "ClientTransactionGuid: '" + BusinessLogic.DeviceHelper.GenerateTransactionGuid() + "'" +
+                                                    "}"
+                                                    , Encoding.UTF8, "application/json");
+
+                HttpResponseMessage response = await httpClient.SendAsync(request);
+
+                // A non-success status throws HttpRequestException before the body is read or
+                // logged.
+                response.EnsureSuccessStatusCode();
+
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                Log.Debug("ServerAccess", "[AutoPostPunch] -> pEmployeeSeq: {0}; pPunchDate: {1}; dataJsonString: {2}", pEmployeeSeq, pPunchDate, dataJsonString);
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<PostResponseObject>>(dataJsonString);
+                // GetHashCode on an enum returns its underlying integer, so this compares Code
+                // with the numeric value of Failed.
+                if (returnData.Code == ResponseCode.Failed.GetHashCode())
+                {
+                    // A Failed code becomes an exception with no message; callers cannot tell it
+                    // from other failures by text and never see the returned Code.
+                    throw new Exception();
+                }
+
+                return returnData;
+
+            }
+        }
+        #endregion
+
+        #region xxxLockout
+        /// <summary>
+        /// Fetches the lockout settings that apply to everyone, returning a single object rather
+        /// than a list.
+        /// </summary>
+        public async Task<DataResponse<GlobalLockout>> GetGlobalLockout()
+        {
+            AppLog.Info("++++START of GetGlobalLockout");
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetGlobalLockout),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                AppLog.Debug(JsonToString("GetGlobalLockout", dataJsonString));
+
+                var returnData = JsonConvert.DeserializeObject<DataResponse<GlobalLockout>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxEmployeeLockout
+        public async Task<DataResponseList<EmployeeLockout>> GetEmployeeLockout()
+        {
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetEmployeeLockout),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<EmployeeLockout>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxPay Policies
+
+        public async Task<DataResponseList<T>> GetPayPolicies<T>()
+        {
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetPayPolicies),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
+                return returnData;
+            }
+        }
+
+        #region xxxPrivateMessage
+        public async Task<DataResponseList<PrivateMessage>> GetPrivateMessages()
+        {
+            // Messages are fetched only when the configured port's decimal text starts with "9";
+            // for any other port an empty list is returned and no request is made.
+            if (!AppConfiguration.Current.Port.ToString().StartsWith("9"))
+            {
+                return new DataResponseList<PrivateMessage>();
+            }
+
+
+            Log.Debug("ServerAccess", "[+++START of GetPrivateMessages]");
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetPrivateMessages),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<PrivateMessage>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxPublicMessage
+        public async Task<DataResponseList<PublicMessage>> GetPublicMessages()
+        {
+            // Same port gate as private messages: a port not starting with "9" yields an empty
+            // list with no request.
+            if (!AppConfiguration.Current.Port.ToString().StartsWith("9"))
+            {
+                return new DataResponseList<PublicMessage>();
+            }
+
+            Log.Debug("ServerAccess", "[+++START of GetPublicMessages]");
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetPublicMessages),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<PublicMessage>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxRead
+        public async Task<DataResponseList<Message>> GetMessages<T>(UserType pUserType)
+        {
+            // Same port gate; when it passes, the user type chooses the private or public message
+            // URL and both deserialize into Message.
+            if (!AppConfiguration.Current.Port.ToString().StartsWith("9"))
+            {
+                return new DataResponseList<Message>();
+            }
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(pUserType == UserType.Private ? ServiceURL.URL_GetPrivateMessages : ServiceURL.URL_GetPublicMessages),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<Message>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region xxxPersprofile
+        public async Task<DataResponseList<MobileProfile>> GetProfile()
+        {
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetProfile),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<MobileProfile>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxMessage
+        #region xxxRead
+        public async Task<DataResponse<int>> MarkAsRead(int pMessageSeq)
+        {
+            Log.Instance.Debug("ServerAccess", "[+++START] -> MarkAsRead");
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_MarkMessageAsRead + pMessageSeq),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponse<int>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region xxxGroup
+
+        #region xxxTransfer
+
+        public async Task<DataResponseList<Group>> GetGroups<T>()
+        {
+            Log.Debug("ServerAccess", "[+++START of GetGroups]");
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetGroups),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<Group>>(dataJsonString);
+                // The cast is an identity cast; the type parameter T plays no part in the request
+                // or result.
+                return (DataResponseList<Group>)returnData;
+            }
+        }
+
+        public async Task<DataResponseList<Group>> GetTransferGroups<T>(int pFunctionKeySeq)
+        {
+            // The function key number is appended to the base path with no separator.
+            string _url = ServiceURL.URL_GetTransferGroups + pFunctionKeySeq;
+
+            Log.Debug("ServerAccess", "[+++START of GetTransferGroups] -> URL: {0}", _url);
+
+            using (var httpClient = new HttpClient())
+            {
+                HttpRequestMessage request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(_url),
+                    Method = HttpMethod.Get
+                };
+                HttpResponseMessage response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<Group>>(dataJsonString);
+                return (DataResponseList<Group>)returnData;
+            }
+        }
+
+        #endregion
+
+        #region xxxGroupValue -- Order by value
+
+        public async Task<DataResponseList<GroupValue>> GetGroupValues<T>(int pGroupNumber, int pPrimaryGroupNumber = 0, int pPrimaryGroupValueSeq = 0)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetGroupValues] -> pGroupNumber: {0}; pPrimaryGroupNumber: {1}; pPrimaryGroupValueSeq: {2};"
+                                        , pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                // Builds base + group number + query; group 4 with defaults gives
+                // "...4?fGroupNumber=0&fGroupValue=0", so the zero defaults are always sent.
+                var _url = string.Concat(ServiceURL.URL_GetGroupValues, pGroupNumber
+                                         , "?fGroupNumber=", pPrimaryGroupNumber
+                                         , "&fGroupValue=", pPrimaryGroupValueSeq);
+                Log.Debug("ServerAccess", "[GetGroupValues] URL: {0}", _url);
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(_url),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupValue>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+
+
+
+        #region xxxPagedGroupValue
+        public async Task<DataResponse<PagedResponse<GroupValue>>> GetPagedGroupValues(int PageNumber, int PageSize,
+                                        int pGroupNumber, int pPrimaryGroupNumber = 0, int pPrimaryGroupValueSeq = 0)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetPagedGroupValues] -> pGroupNumber: {0}; pPrimaryGroupNumber: {1}; pPrimaryGroupValueSeq: {2};"
+                                        , pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                // Every paging and filter value is always sent, including zeros from the defaults.
+                StringBuilder _url = new StringBuilder();
+
+                _url.Append(ServiceURL.URL_GetPagedGroupValues);
+                _url.Append("?PageNumber=" + PageNumber);
+                _url.Append("&PageSize=" + PageSize);
+                _url.Append("&GroupNumber=" + pGroupNumber);
+                _url.Append("&fGroupNumber=" + pPrimaryGroupNumber);
+                _url.Append("&fGroupValue=" + pPrimaryGroupValueSeq);
+
+                Log.Debug("ServerAccess", "[GetGroupValues] URL: {0}", _url);
+
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(_url.ToString()),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponse<PagedResponse<GroupValue>>>(dataJsonString);
+
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxCurrentGroupValue
+        public async Task<DataResponseList<GroupValue>> GetCurrentGroupValues<T>(int pGroupNumber, int pPrimaryGroupNumber = 0, int pPrimaryGroupValueSeq = 0,
+                                                                                    bool isBypassAccess = false, bool isFirstGroupGrpLinkage = false, int pEmployeeSeq = 0)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetCurrentGroupValues] -> pGroupNumber: {0}; pPrimaryGroupNumber: {1}; pPrimaryGroupValueSeq: {2}; isBypassAccess: {3}; isFirstGroupGrpLinkage: {4}; pEmployeeSeq: {5};"
+                                                            , pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq, isBypassAccess, isFirstGroupGrpLinkage, pEmployeeSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                string _sUrl = string.Empty;
+                // For group 2, primary 1, value 7 and bypass on this yields
+                // "...2?fGroupNumber=1&fGroupValue=7&bypasssiteid=1".
+                _sUrl = ServiceURL.URL_GetCurrentGroup + pGroupNumber + "?fGroupNumber=" + pPrimaryGroupNumber + "&fGroupValue=" + pPrimaryGroupValueSeq + "&bypasssiteid=" + (isBypassAccess ? "1" : "0");
+
+                if (isFirstGroupGrpLinkage) // (isFirstGroup && isGroupLinkage)
+                {
+                    // The dependency bypass flag is added only when set; it is omitted entirely
+                    // rather than sent as 0.
+                    _sUrl = string.Concat(_sUrl, "&byPassDependencyCheck=1");
+                }
+
+                // employeeseq is always appended, as 0 when no employee is given.
+                _sUrl = string.Concat(_sUrl, "&employeeseq=" + pEmployeeSeq);
+
+                Log.Debug("ServerAccess", "GetCurrentGroupValues URL: {0}", _sUrl);
+
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(_sUrl),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupValue>>(dataJsonString);
+
+                //You are not authorized for Timecard at this time. Please see your time administrator.
+
+                //? authorized:False.
+                Log.Debug("ServerAccess", "GetCurrentGroupValues -> returnData.IsAuthorized: {0}", returnData.IsAuthorized);
+                // An unauthorized result is never returned; it becomes
+                // NotAuthorizedForTimecardException, so callers must catch that type instead of
+                // testing IsAuthorized.
+                if (returnData.IsAuthorized)
+                {
+                    return returnData;
+                }
+                throw new NotAuthorizedForTimecardException();
+            }
+        }
+        #endregion
+
+
+        #region xxxGroupLinkage
+
+        public async Task<DataResponseList<GroupLinkage>> GetGroupLinkages<T>()
+        {
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetGroupLinkages),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupLinkage>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Uses the same URL and type as GetGroupLinkages, so both return the same data.
+        /// </summary>
+        public async Task<DataResponseList<GroupLinkage>> GetCascadeGroupLinkages<T>()
+        {
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetGroupLinkages),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupLinkage>>(dataJsonString);
+                return returnData;
+            }
+        }
+
+        #region xxxGroupLinkageDetails
+        public async Task<DataResponseList<GroupLinkageDetails>> GetGroupLinkageDetails<T>()
+        {
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetGroupLinkageDetails),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupLinkageDetails>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxCascadingGroupValue
+        public async Task<DataResponse<string>> GetCascadingGroupValue<T>(int pPrimaryGroupNumber, string pPrimaryGroupValue, int pSecondaryGroupNumber)
+        {
+            // The primary value string is appended unescaped; characters such as "&" or "#" in it
+            // alter the query.
+            var _uri = ServiceURL.URL_GetCascadingGroupValue + pPrimaryGroupNumber
+                       + "?fgroupnumber=" + pSecondaryGroupNumber
+                       + "&fgroupvalue=" + pPrimaryGroupValue;
+
+            Log.Debug("ServerAccess", "[+++START of GetCascadingGroupValue] -> URL: {0}", _uri);
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(_uri),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponse<string>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region xxxGetGroupAccess
+
+        public async Task<DataResponseList<GroupAccess>> GetGroupAccess()
+        {
+            Log.Debug("ServerAccess", "[+++START of xxxGetGroupAccess]");
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetGroupAccess),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupAccess>>(dataJsonString);
+                return returnData;
+            }
+        }
+
+        #endregion
+
+        #region xxxGetGroupEmployee
+        public async Task<DataResponseList<GroupEmployee>> GetGroupEmployee()
+        {
+            Log.Debug("ServerAccess", "[+++START of xxxGetGroupEmployee]");
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetGroupEmployee),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupEmployee>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxTimesheet
+        #region xxxTimesheetSummary
+
+        public async Task<DataResponseList<TimesheetSummary>> GetTimesheetSummary<T>(PayPeriod pPayPeriod = PayPeriod.CurrentPeriod, string pPayCycleDescription = null, int pEmployeeSeq = 0,
+                                                                           List<GroupValue> pGroupValueList = null, int pAccessSeq = 0)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetTimesheetSummary] -> pPayPeriod: {0}; pPayCycleDescription: {1}; pEmployeeSeq: {2}; pAccessSeq: {3}",
+                                        pPayPeriod, pPayCycleDescription, pEmployeeSeq, pAccessSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                // With no pay cycle the numeric pay period is sent. With a cycle, its text becomes
+                // the PayPeriod value instead; cycle "X", employee 42, no groups and access 5
+                // gives "?PayPeriod=X&EmployeeSeq=42&AccessSeq=5".
+                var _query = pPayCycleDescription == null
+                         ? "?PayPeriod=" + (int)pPayPeriod + "&"
+                         : "?PayPeriod=";
+
+                _query = _query + (pPayCycleDescription == null ? "" : pPayCycleDescription + "&")
+                         + (pEmployeeSeq > 0 ? "EmployeeSeq=" + pEmployeeSeq + "&" : "");
+
+                var _groups = _groupsObjToString(pGroupValueList);
+                if (!string.IsNullOrEmpty(_groups))
+                    _query = _query + "GroupValues=" + _groups + "&";
+
+                // AccessSeq goes last with no trailing "&" because every earlier part ends with
+                // one.
+                _query = _query + "AccessSeq=" + pAccessSeq;
+
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheet + _query),
+                    Method = HttpMethod.Get
+                };
+
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<TimesheetSummary>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxPagedTimesheetSummary
+
+        public async Task<DataResponse<PagedResponse<TimesheetSummary>>> GetPagedTimesheetSummary<T>(int pPageNumber, int pPageSize, int pSortBy
+                                          , PayPeriod pPayPeriod = PayPeriod.CurrentPeriod, string pPayCycleDescription = "", int pEmployeeSeq = 0, List<GroupValue> pGroupValueList = null, int pAccessSeq = 0
+                                          , string pFirstNameFilter = "", string pLastNameFilter = ""
+                                          , List<int> pPayTypeFilter = null
+                                          , bool? pTardyException = null
+
+                                          , bool? pAbsentException = null
+                                          , bool? pMissingPunchException = null
+                                          , bool? pOvertimeException = null
+                                          , bool? pEarlyOutException = null)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetPagedTimesheetSummary] -> pPageNumber: {0}; pPageSize: {1}; pSortBy: {2}; pPayPeriod: {3}; pPayCycleDescription: {4}; pEmployeeSeq: {5}; pAccessSeq: {6} --- pFirstNameFilter: {7}; pLastNameFilter: {8}; pPayTypeFilter: {9}; pTardyException: {10}; pAbsentException: {11}; pMissingPunchException: {12}; pOvertimeException: {13}; pEarlyOutException: {14}",
+                                                      pPageNumber, pPageSize, pSortBy, pPayPeriod, pPayCycleDescription, pEmployeeSeq, pAccessSeq, pFirstNameFilter, pLastNameFilter,
+                                                      pPayTypeFilter == null ? "All" : string.Join(",", pPayTypeFilter), pTardyException, pAbsentException, pMissingPunchException, pOvertimeException, pEarlyOutException);
+
+            using (var httpClient = new HttpClient())
+            {
+                var _groups = _groupsObjToString(pGroupValueList);
+
+                // Same pay-cycle rule as the summary call, but the default here is "" rather than
+                // null, so by default an empty PayPeriod followed by "&" is sent.
+                var _query = pPayCycleDescription == null
+                             ? "?PayPeriod=" + (int)pPayPeriod + "&"
+                             : "?PayPeriod=";
+
+                _query = (_query + (pPayCycleDescription == null ? "" : pPayCycleDescription + "&")) +
+                            ("PageNumber=" + pPageNumber + "&" +
+                             "PageSize=" + pPageSize + "&" +
+                             "SortBy=" + pSortBy + "&" +
+                             (pEmployeeSeq > 0 ? "EmployeeSeq=" + pEmployeeSeq : "") +
+                             (!string.IsNullOrEmpty(pFirstNameFilter) ? "&FirstNameFilter=" + pFirstNameFilter + "%" : "") +
+                             (!string.IsNullOrEmpty(pLastNameFilter) ? "&LastNameFilter=" + pLastNameFilter + "%" : "") +
+                             (!string.IsNullOrEmpty(_groups) ? "&GroupValues=" + _groups : "") +
+                             "&AccessSeq=" + pAccessSeq +
+
+                             (pPayTypeFilter == null ? ""
+                                : "&payTypeFilter=1_2_3") +
+
+
+                             (pTardyException == null ? "&tardy=0" : "&tardy=" + pTardyException) +
+                             (pAbsentException == null ? "&absent=0" : "&absent=" + pAbsentException) +
+                             (pMissingPunchException == null ? "&missingpunch=0" : "&missingpunch=" + pMissingPunchException) +
+                             (pOvertimeException == null ? "&overtime=0" : "&overtime=" + pOvertimeException) +
+                             (pEarlyOutException == null ? "&earlyout=0" : "&earlyout=" + pEarlyOutException));
+
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheet + _query),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponse<PagedResponse<TimesheetSummary>>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxApproveTimesheet
+
+        #region xxxTimesheetApproval
+        public async Task<DataResponseList<T>> GetTimesheetApprovals<T>(DateTime pPayPeriodStart, DateTime pPayPeriodEnd, int pEmployeeSeq)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetTimesheetApprovals] -> pPayPeriodStart: {0}; pPayPeriodEnd: {1}; pEmployeeSeq: {2}",
+                                        pPayPeriodStart, pPayPeriodEnd, pEmployeeSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                // Serialized with Newtonsoft defaults, so the dates travel in its ISO 8601 form.
+                var payPeriodObj = new
+                {
+                    PayPeriodStart = pPayPeriodStart,
+                    PayPeriodEnd = pPayPeriodEnd,
+                    EmployeeSeq = pEmployeeSeq
+                };
+
+                var content = JsonConvert.SerializeObject(payPeriodObj);
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheetApprovals),
+                    Method = HttpMethod.Post,
+                    Content = new StringContent(content, Encoding.UTF8, "application/json")
+                };
+
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+
+                var resultContent = await response.Content.ReadAsStringAsync();
+                Log.Debug("ServerAccess", "[GetTimesheetApprovals] -> resultContent: {0}", resultContent);
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(resultContent);
+                return returnData;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region xxxTimesheetDetail
+
+        public async Task<DataResponseList<T>> GetTimesheetDetail<T>(int pEmployeeSeq, PayPeriod pPayPeriod = PayPeriod.CurrentPeriod, DateTime? pLastPunchDate = null)
+        {
+
+            Log.Debug("ServerAccess", "[+++START of GetTimesheetDetail] -> pEmployeeSeq: {0}; pPayPeriod: {1};", pEmployeeSeq, pPayPeriod);
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheetDetail + pEmployeeSeq + "?PayPeriod=" + (int)pPayPeriod),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
+                return returnData;
+            }
+        }
+
+        public async Task<DataResponseList<T>> GetTimesheetDetailWithDateRange<T>(int iAccessSeq, int pEmployeeSeq, DateTime StartDate, DateTime EndDate)
+        {
+
+            Log.Debug("ServerAccess", "[+++START of GetTimesheetDetailWithDateRange] -> pEmployeeSeq: {0}; StartDate: {1}; EndDate: {2}", pEmployeeSeq, StartDate.ToString("yyyy-MM-dd"), EndDate.ToString("yyyy-MM-dd"));
+
+            using (var httpClient = new HttpClient())
+            {
+                // The end date is moved one day forward, so a range ending on the last day of a
+                // month sends the first of the next month as endDate.
+                var edate = EndDate.AddDays(1).ToString("yyyy-MM-dd");
+                string body = @"{
+	                                ""employeeSeq"":" + pEmployeeSeq + ",\r\n" +
+                                    @"""startDate"":""" + StartDate.ToString("yyyy-MM-dd") + @""",
+	                                ""endDate"":""" + edate + @"""
+                                }";
+
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheetDetail + iAccessSeq),
+                    Method = HttpMethod.Post,
+                    Content = new StringContent(body)
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                Log.Debug("ServerAccess", "GetTimesheetDetailWithDateRange: dataJsonString {0}", dataJsonString);
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
+                return returnData;
+            }
+        }
+
+        public async Task<DataResponseList<T>> GetTimesheetDetailWithoutGroup<T>(int pEmployeeSeq, PayPeriod pPayPeriod = PayPeriod.CurrentPeriod)
+        {
+
+            Log.Debug("ServerAccess", "[+++START of GetTimesheetDetailWithoutGroup] -> pEmployeeSeq: {0}; pPayPeriod: {1};", pEmployeeSeq, pPayPeriod);
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheetDetail + pEmployeeSeq + "/absence" + "?PayPeriod=" + (int)pPayPeriod),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
+                return returnData;
+            }
+
+        }
+        #endregion
+
+
+        #region xxxAllEmployeeTimesheetDetail
+
+        public async Task<DataResponseList<T>> GetAllEmpTimesheetDetail<T>(int pUserSeq, int nStatus, List<GroupValue> pGroupValueList = null,
+                                                   PayPeriod pPayPeriod = PayPeriod.CurrentPeriod, string pPayCycle = "", string pFirstName = "", string pLastName = "",
+                                                   bool pPayType1 = false, bool pPayType2 = false, bool pPayType3 = false)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetAllEmpTimesheetDetail] -> pUserSeq: {0}; pGroupValueList: {1}; pPayPeriod: {2}; pPayCycle: {3}; FirstNameFilter: {4}; LastNameFilter: {5}; PayType1: {6}; PayType2: {7}; PayType3: {8};",
+                                                pUserSeq, pGroupValueList == null ? "null" : pGroupValueList.Count.ToString(), pPayPeriod, pPayCycle, pFirstName, pLastName, pPayType1, pPayType2, pPayType3);
+
+            using (var httpClient = new HttpClient())
+            {
+                var _groups = _groupsObjToString(pGroupValueList);
+
+                // pPayCycle defaults to "", not null, so the default request sends "?PayPeriod=&"
+                // and then relies on TrimEnd.
+                var _query = pPayCycle == null
+                             ? "?PayPeriod=" + (int)pPayPeriod + "&"
+                             : "?PayPeriod=";
+
+
+                _query = ((_query + (pPayCycle == null ? "" : pPayCycle + "&")) +
+                            (!string.IsNullOrEmpty(_groups) ? "GroupValues=" + _groups + "&" : "") +
+                            (!string.IsNullOrEmpty(pFirstName) ? "FirstNameFilter=" + pFirstName + "%" + "&" : "") +
+                            (!string.IsNullOrEmpty(pLastName) ? "LastNameFilter=" + pLastName + "%" + "&" : "") +
+                            (pPayType1 ? "PayType1=" + pPayType1 + "&" : "") +
+                            (pPayType2 ? "PayType2=" + pPayType2 + "&" : "") +
+                            (pPayType3 ? "PayType3=" + pPayType3 : ""))
+                            .TrimEnd('&');
+
+
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(string.Concat(ServiceURL.URL_GetAllEmpTimesheetDetail, nStatus, _query)),
+                    Method = HttpMethod.Get
+                };
+
+                Log.Debug("ServerAccess", "GetAllEmpTimesheetDetail with timesheet sheet status {0} url: {1}", nStatus, request.RequestUri);
+
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
+                return returnData;
+            }
+        }
+
+        #endregion
+
+
+        #region xxxTimesheetDetailById
+        public async Task<DataResponse<T>> GetTimesheetDetailById<T>(int pTimeSeq)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetTimesheetDetailById] -> pTimeSeq: {0}", pTimeSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheetDetailById + pTimeSeq),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponse<T>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxTimesheetDetailGroup
+        public async Task<DataResponse<TimesheetDetailGroup>> GetTimesheetDetailGroup<T>(int pTimeSeq)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetTimesheetDetailGroup] -> pTimeSeq: {0}", pTimeSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetTimesheetDetailGroup + pTimeSeq),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponse<TimesheetDetailGroup>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region xxxCompTime
+        public async Task<DataResponse<CompTimeDto>> GetCompTime(int pEmpSeq, int pTimeSeq)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetCompTime] -> pEmpSeq: {0}; pTimeSeq: {1}", pEmpSeq, pTimeSeq);
+
+            using (var httpClient = new HttpClient())
+            {
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(ServiceURL.URL_GetCompTime + pEmpSeq + "?timeseq=" + pTimeSeq),
+                    Method = HttpMethod.Get
+                };
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+                Log.Debug(LogKey.System.ToString(), JsonToString("GetCompTime", dataJsonString));
+
+                var returnData = JsonConvert.DeserializeObject<DataResponse<CompTimeDto>>(dataJsonString);
+                return returnData;
+            }
+        }
+        #endregion
+
+        #region xxxExpense Claim
+
+        #region xxxExpenseSheet
+        public async Task<DataResponseList<T>> GetExpenseSheet<T>(string pFromDate = "", string pToDate = "")
+        {
+            string response = null;
+            var querys = Regex.Replace(AppConfiguration.Current.RootApiUrl, @":\d+\/|http://" , "");
+            // The expense controller path depends on the host: that host gets "WL_Expenses/",
+            // every other root gets "expenses/". The result is appended to RootApiUrl as
+            // BaseAddress, so RootApiUrl must end with "/" for the relative request to land under
+            // it.
+            querys = querys.Contains("customer-host.example") ? "WL_Expenses/" : "expenses/";
+
+           // The whole exchange runs on a pool thread and blocks there on Wait/Result. The
+           // awaiting caller is not blocked, but exceptions from GetAsync come back wrapped in
+           // AggregateException rather than as HttpRequestException.
+           await Task.Run(() =>
+            {
+                using (var client = new HttpClient())
+                {
+                    client.BaseAddress = new Uri(AppConfiguration.Current.RootApiUrl + querys);
+                    //HTTP GET
+                    var responseTask = client.GetAsync("GetExpenseSheets?fromDate=" + pFromDate +  "&toDate=" + pToDate);
+                    responseTask.Wait();
+                    Log.Debug("ServerAccess", "[+++START of GetExpenseSheet] -> URL: {0}", responseTask.Result.RequestMessage.RequestUri);
+
+                    var result = responseTask.Result;
+                    if (result.IsSuccessStatusCode)
+                    {
+                        var readTask = result.Content.ReadAsStringAsync();
+                        readTask.Wait();
+                        response = readTask.Result;
+                    }
+                    else //web api sent error response
+                    {
+
+                        // On a non-success status the plain message text, not JSON, is handed to
+                        // the deserializer below, and no status check throws here as it does in
+                        // the EnsureSuccessStatusCode methods.
+                        response = string.Format("Query Timeout Expired: Location: Expenses/GetExpenseSheets");
+                    }
+                }
+            });
+
+            // Response is either the body or the message set above, never null, because both
+            // branches assign it.
+            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
+            return returnData;
+        }
+        #endregion
+
+        #region xxxExpenseDetail
+        public async Task<DataResponseList<T>> GetExpenseDetail<T>(int pExpenseSheetSeq)
+        {
+            string response = null;
+            var querys = Regex.Replace(AppConfiguration.Current.RootApiUrl, @":\d+\/|http://", "");
+            querys = querys.Contains("customer-host.example") ? "WL_Expenses/" : "expenses/";
+
+            await Task.Run(() =>
+            {
+                using (var client = new HttpClient())
+                {
+                    client.BaseAddress = new Uri(AppConfiguration.Current.RootApiUrl + querys);
+                    //HTTP GET
+                    var responseTask = client.GetAsync("GetExpenseDetails?ExpenseSheetSeq=" + pExpenseSheetSeq);
+                    responseTask.Wait();
+                    Log.Debug("ServerAccess", "[+++START of GetExpenseDetail] -> URL: {0}", responseTask.Result.RequestMessage.RequestUri);
+
+                    var result = responseTask.Result;
+                    if (result.IsSuccessStatusCode)
+                    {
+                        var readTask = result.Content.ReadAsStringAsync();
+                        readTask.Wait();
+                        response = readTask.Result;
+
+                        // get attachment files... only download the latest version of the file.
+                        var expenseFiles = JsonConvert.DeserializeObject<DataResponseList<ExpenseDetails>>(response);
+                        // Attachments are fetched only when the server reports Code 0. Otherwise
+                        // the body is passed through unchanged and no download is attempted.
+                        if (expenseFiles.Code == 0)
+                        {
+                            foreach (var item in expenseFiles.Data)
+                            {
+                                // Only current items that do not yet carry bytes are downloaded;
+                                // history rows and rows already holding FileBytes are skipped, so
+                                // each file is fetched once per call.
+                                if (!item.IsHistory == true && item.FileBytes == null)
+                                {
+                                    // 0 = file_doc_id
+                                    if (item.FileName !=null && !item.FileName.StartsWith("0#!1"))
+                                    {
+                                        // Each attachment is awaited one at a time through Result,
+                                        // so the call takes as long as all downloads in sequence,
+                                        // and a failed download surfaces as an AggregateException
+                                        // from this lambda.
+                                        var attachmentsFiles = DownloadAttachment(querys, item.FileName);
+                                        if (attachmentsFiles.Result!=null)
+                                        {
+                                            if (!string.IsNullOrWhiteSpace(attachmentsFiles.Result.base64))
+                                            {
+                                                item.FileBytes = Convert.FromBase64String(attachmentsFiles.Result.base64);
+                                                // DocumentID joins id and version with " V", so
+                                                // file_id 12 at file_version 3 gives "12 V3".
+                                                item.DocumentID = string.Concat(attachmentsFiles.Result.file_id, " V", attachmentsFiles.Result.file_version);
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+
+                            // The enriched list is serialized back so the generic deserialization
+                            // below sees the downloaded FileBytes and DocumentID. T must therefore
+                            // accept the ExpenseDetails shape for these fields to survive.
+                            response = JsonConvert.SerializeObject(expenseFiles);
+                        }
+                        
+                    }
+                    else //web api sent error response
+                    {
+
+                        response = string.Format("Query Timeout Expired: Location: Expenses/GetExpenseDetails");
+                    }
+                }
+            });
+
+            // T is deserialized from the rewritten text, not from the server's original body,
+            // whenever Code was 0.
+            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
+            return returnData;
+        }
+        #endregion
+
+        #region xxxExpenseCategories
+        public async Task<DataResponseList<T>> GetExpenseCategories<T>()
+        {
+            string response = null;
+            var querys = Regex.Replace(AppConfiguration.Current.RootApiUrl, @":\d+\/|http://", "");
+            querys = querys.Contains("customer-host.example") ? "WL_Expenses/" : "expenses/";
+
+            await Task.Run(() =>
+            {
+                using (var client = new HttpClient())
+                {
+                    client.BaseAddress = new Uri(AppConfiguration.Current.RootApiUrl + querys);
+                    //HTTP GET
+                    var responseTask = client.GetAsync("GetExpenseCategories");
+                    responseTask.Wait();
+                    Log.Debug("ServerAccess", "[+++START of GetExpenseCategories] -> URL: {0}",
+                        responseTask.Result.RequestMessage.RequestUri);
+
+                    var result = responseTask.Result;
+                    if (result.IsSuccessStatusCode)
+                    {
+                        var readTask = result.Content.ReadAsStringAsync();
+                        readTask.Wait();
+                        response = readTask.Result;
+                    }
+                    else //web api sent error response
+                    {
+
+                        response = string.Format("Query Timeout Expired: Location: Expenses/GetExpenseCategories");
+                    }
+                }
+            });
+
+            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
+            return returnData;
+        }
+        #endregion
+
+        #region xxxExpenseTypes
+        public async Task<DataResponseList<T>> GetExpenseTypes<T>()
+        {
+            string response = null;
+            var querys = Regex.Replace(AppConfiguration.Current.RootApiUrl, @":\d+\/|http://", "");
+            querys = querys.Contains("customer-host.example") ? "WL_Expenses/" : "expenses/";
+
+            await Task.Run(() =>
+            {
+                using (var client = new HttpClient())
+                {
+                    client.BaseAddress = new Uri(AppConfiguration.Current.RootApiUrl + querys);
+                    //HTTP GET
+                    var responseTask = client.GetAsync("GetExpenseTypes");
+                    responseTask.Wait();
+                    Log.Debug("ServerAccess", "[+++START of GetExpenseTypes] -> URL: {0}", responseTask.Result.RequestMessage.RequestUri);
+
+                    var result = responseTask.Result;
+                    if (result.IsSuccessStatusCode)
+                    {
+                        var readTask = result.Content.ReadAsStringAsync();
+                        readTask.Wait();
+                        response = readTask.Result;
+                    }
+                    else //web api sent error response
+                    {
+
+                        response = string.Format("Query Timeout Expired: Location: Expenses/GetExpenseTypes");
+                    }
+                }
+            });
+
+            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
+            return returnData;
+        }
+        #endregion
+
+        #region xxxExpenseChargeSources
+        public async Task<DataResponseList<T>> GetExpenseChargeSources<T>()
+        {
+            string response = null;
+            var querys = Regex.Replace(AppConfiguration.Current.RootApiUrl, @":\d+\/|http://", "");
+            querys = querys.Contains("customer-host.example") ? "WL_Expenses/" : "expenses/";
+
+            await Task.Run(() =>
+            {
+                using (var client = new HttpClient())
+                {
+                    client.BaseAddress = new Uri(AppConfiguration.Current.RootApiUrl + querys);
+                    //HTTP GET
+                    var responseTask = client.GetAsync("GetChargeSources");
+                    responseTask.Wait();
+                    Log.Debug("ServerAccess", "[+++START of GetExpenseChargeSources] -> URL: {0}",responseTask.Result.RequestMessage.RequestUri);
+
+                    var result = responseTask.Result;
+                    if (result.IsSuccessStatusCode)
+                    {
+                        var readTask = result.Content.ReadAsStringAsync();
+                        readTask.Wait();
+                        response = readTask.Result;
+                    }
+                    else //web api sent error response
+                    {
+
+                        response = string.Format("Query Timeout Expired: Location: Expenses/GetChargeSources");
+                    }
+                }
+            });
+
+            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
+            return returnData;
+        }
+        #endregion
+        #endregion
+    }
+}
