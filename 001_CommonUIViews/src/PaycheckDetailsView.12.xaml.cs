@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace CommonUI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PaycheckDetailsView : ContentPage
     {
         public PaycheckDetailsView()

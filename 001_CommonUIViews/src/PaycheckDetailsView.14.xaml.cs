@@ -5,7 +5,6 @@ using Microcharts.Forms;
 using Microcharts;
 using SkiaSharp;
 using CommonUI.Resources;
-using CommonUI.Enums;
 using Xamarin.Essentials;
 using PortableResources;
 using CommonUI.Controls;

@@ -6,12 +6,13 @@ using CommonUI.Controls;
 
 namespace CommonUI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PaycheckDetailsView : ContentPage
     {
         private sealed partial class PaycheckDetailsRowTemplate
         {
             private const int ColumnCount = 10;
+
+            internal object[] parentValues;
 
             internal object LoadDataTemplate()
             {

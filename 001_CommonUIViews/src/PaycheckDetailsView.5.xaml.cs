@@ -20,6 +20,7 @@ namespace CommonUI.Views
 	using Grid = Xamarin.Forms.Grid;
 	using Image = Xamarin.Forms.Image;
 	using Label = Xamarin.Forms.Label;
+	using VisualElement = Xamarin.Forms.VisualElement;
 
 	/// <summary>
 	/// The paycheck details view.

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using CommonUI.Resources;
 using CommonUI.Controls;
 using Microcharts.Forms;
-using NOVAMobileData.Model.Pay;
 
 namespace CommonUI.Views
 {

@@ -1,13 +1,10 @@
 using CommonUI.Controls;
-using CommonUI.Helpers;
 using CommonUI.ViewModels;
-using NOVADBManager.Service;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace CommonUI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PaycheckDetailsView : ContentPage
     {
         private DataTemplate CreateNonEarningsRowTemplate()

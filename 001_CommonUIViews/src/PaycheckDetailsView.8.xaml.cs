@@ -5,7 +5,6 @@ namespace CommonUI.Views
   using Xamarin.Forms;
   using Xamarin.Forms.Xaml;
 
-  [XamlCompilation(XamlCompilationOptions.Compile)]
   public partial class PaycheckDetailsView : ContentPage
   {
     private sealed partial class gs

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace CommonUI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PaycheckDetailsView : ContentPage
     {
     }

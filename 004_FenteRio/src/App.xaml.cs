@@ -11,6 +11,7 @@ using FenteRio.ViewModels;
 using FenteRio.Interface;
 using FenteRio.Views;
 using CommonUI.Interface;
+using ILoginManager = FenteRio.Interface.ILoginManager;
 using PortableResources;
 using FenteRio.Data.Enumerations;
 using Plugin.DeviceInfo;
@@ -819,7 +820,7 @@ namespace FenteRio
             }
         }
 
-        private async Task SetMultiAutoPunchBeacon()
+        internal static async Task SetMultiAutoPunchBeacon()
         {
             string AllMultiAutoPunchBeaconUUID = "";
             string AllMultiAutoPunchBeaconMajorID = "";
@@ -1023,7 +1024,7 @@ namespace FenteRio
         /// major ID and serial number only, under EmpTrackingBeacon keys. UUID numbers start at
         /// ContinueCounter + 1.
         /// </summary>
-        private async Task SetBeaconEmpTracking(int ContinueCounter)
+        internal static async Task SetBeaconEmpTracking(int ContinueCounter)
         {
             string AllBeaconEmpTrackingUUID = "";
             string AllBeaconEmpTrackingMajorIDs = "";

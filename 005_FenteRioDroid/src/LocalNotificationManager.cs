@@ -1429,7 +1429,7 @@ namespace FenteRio.Droid
                 StringBuilder sb = new StringBuilder();
                 sb.Append(pingUri + '/');
                 sb.Append("ping.html");
-                HttpWebRequest objHttpRequest = new HttpWebRequest(new Uri(sb.ToString().Trim()));
+                HttpWebRequest objHttpRequest = (HttpWebRequest)WebRequest.Create(new Uri(sb.ToString().Trim()));
                 servicePoint = objHttpRequest.ServicePoint;
                 IPHostEntry ipHostEntry = System.Net.Dns.GetHostEntry(objHttpRequest.Host);
                 if (pingUri.Contains("/"))

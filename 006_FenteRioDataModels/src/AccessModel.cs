@@ -1,10 +1,11 @@
+using System.Collections.Generic;
 namespace FenteRio.Data.Models
 {
 	/// <summary>
 	/// Each nested type derives from the type of the same name under Base.AccessModel. It adds no
 	/// members, and its constructor only runs the base constructor.
 	/// </summary>
-	public class AccessModel
+	namespace AccessModel
 	{
         public class Access : Base.AccessModel.Access
         {
@@ -18,6 +19,11 @@ namespace FenteRio.Data.Models
             public MobileAccess() : base()
             {
             }
+
+            /// <summary>
+            /// All access rows, for the user and the employee.
+            /// </summary>
+            public List<AccessModel.Access> mobileAccess { get; set; }
         }
 
         public class ClockAccess : Base.AccessModel.ClockAccess

@@ -1,10 +1,9 @@
 using System;
-using FenteRio.Data.Utilities;
-using static FenteRio.Data.Enumerations;
+using FenteRio.Data.Enumerations;
 
 namespace FenteRio.Data.Models
 {
-    public class AccrualModel
+    namespace AccrualModel
     {
         public class Accrual : Base.AccrualModel.Accrual
         {

@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models
 {
-	public class AdminConsoleModel
+	namespace AdminConsoleModel
 	{
 		/// <summary>
 		/// A row of an ID and seven string columns. Every property starts as null.

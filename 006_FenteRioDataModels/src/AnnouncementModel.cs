@@ -1,8 +1,7 @@
-using FenteRio.Data.Utilities;
 
 namespace FenteRio.Data.Models
 {
-    public class AnnouncementModel
+    namespace AnnouncementModel
     {
         /// <summary>
         /// Adds no members; the constructor only runs the base constructor.

@@ -1,8 +1,8 @@
-using static FenteRio.Data.Enumerations;
+using FenteRio.Data.Enumerations;
 
 namespace FenteRio.Data.Models
 {
-    public class AuthenticationModel
+    namespace AuthenticationModel
     {
         public class MobileAuthentication : Base.AuthenticationModel.MobileAuthentication
 		{

@@ -1,9 +1,8 @@
-using FenteRio.Data.Utilities;
-using static FenteRio.Data.Enumerations;
+using FenteRio.Data.Enumerations;
 
 namespace FenteRio.Data.Models
 {
-    public class BeaconModel
+    namespace BeaconModel
     {
         /// <summary>
         /// Adds display and lookup fields, all as strings. LastUpdatedTime is kept as text, not as

@@ -1,10 +1,8 @@
-using FenteRio.Data.Utilities;
-using Config = FenteRio.Data.Utilities.Constants.Config;
-using static FenteRio.Data.Enumerations;
+using FenteRio.Data.Enumerations;
 
 namespace FenteRio.Data.Models
 {
-    public class BellScheduleModel
+    namespace BellScheduleModel
     {
         /// <summary>
         /// Adds no members; the constructor only runs the base constructor.

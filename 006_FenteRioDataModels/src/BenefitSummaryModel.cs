@@ -12,9 +12,8 @@ namespace FenteRio.Data.Models
     /// Container for the benefit summary types; each nested class extends its counterpart in the
     /// base models.
     /// </summary>
-    public class BenefitSummaryModel
+    namespace BenefitSummaryModel
     {
-        public BenefitSummaryModel() { }
 
         //Custom BenefitSummary model for the mobile app, uses inheritance
         public class BenefitSummary : Base.BenefitSummaryModel.BenefitSummary

@@ -1,17 +1,14 @@
 using Newtonsoft.Json;
 using SQLiteNetExtensions.Attributes;
 using SQLite;
-using FenteRio.Enumerations;
-using FenteRio.Utilities;
 
 namespace FenteRio.Data.Models
 {
     /// <summary>
     /// Groups CompTime and CompTimeDto; both inherit their base types and add no members.
     /// </summary>
-    public class CompTimeModel
+    namespace CompTimeModel
     {
-        public CompTimeModel() { }
 
         //Custom Compensation Time model for the mobile app, uses inheritance
         public class CompTime : Base.CompTimeModel.CompTime

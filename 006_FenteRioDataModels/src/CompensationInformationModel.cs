@@ -8,9 +8,8 @@ namespace FenteRio.Data.Models
     /// Container only. The nested CompensationInformation adds display strings to the base model;
     /// nothing here computes them, so the caller must fill them.
     /// </summary>
-    public class CompensationInformationModel
+    namespace CompensationInformationModel
     {
-        public CompensationInformationModel() { }
 
         //Custom Compensation Info model for the mobile app, uses inheritance
         public class CompensationInformation : Base.CompensationInformationModel.CompensationInformation

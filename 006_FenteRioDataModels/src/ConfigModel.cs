@@ -8,11 +8,8 @@ namespace FenteRio.Data.Models
     /// <summary>
     /// Groups HRConfig and PayrollConfig. Neither subclass adds members to its base configuration.
     /// </summary>
-    public class ConfigModel
+    namespace ConfigModel
     {
-        public ConfigModel() { 
-        
-        }
 
         #region HRConfig
 

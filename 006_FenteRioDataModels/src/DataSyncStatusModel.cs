@@ -1,10 +1,7 @@
 namespace FenteRio.Data.Models
 {
-    public class DataSyncStatusModel
+    namespace DataSyncStatusModel
     {
-        public DataSyncStatusModel()
-        {
-        }
 
 
         #region DataSyncStatus

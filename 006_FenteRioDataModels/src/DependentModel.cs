@@ -7,10 +7,9 @@ namespace FenteRio.Data.Models
     /// Container for the dependent types. Only DependentData adds members; the rest inherit their
     /// base models unchanged.
     /// </summary>
-    public class DependentModel
+    namespace DependentModel
 
     {
-        public DependentModel() { }
 
         //Custom Dependent response model for the mobile app, uses inheritance
         public class DependentResponse : Base.DependentModel.DependentResponse

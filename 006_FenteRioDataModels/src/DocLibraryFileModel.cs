@@ -6,11 +6,8 @@ namespace FenteRio.Data.Models
     /// <summary>
     /// Container only; the nested DocLibraryFile adds nothing to its base type.
     /// </summary>
-    public class DocLibraryFileModel
+    namespace DocLibraryFileModel
     {
-        public DocLibraryFileModel()
-        {
-        }
 
         #region DocLibraryFile
 

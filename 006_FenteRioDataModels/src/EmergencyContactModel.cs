@@ -6,9 +6,8 @@ namespace FenteRio.Data.Models
     /// <summary>
     /// Container for the emergency contact types. Only EmergencyContact adds a member.
     /// </summary>
-    public class EmergencyContactModel
+    namespace EmergencyContactModel
     {
-        public EmergencyContactModel() { }
 
 
         //Custom EmergencyContactList model for the mobile app, uses inheritance

@@ -1,9 +1,7 @@
 using FenteRio.Data.Models.Base;
 using Newtonsoft.Json;
-using FenteRio.Enumerations;
 using SQLiteNetExtensions.Attributes;
 using SQLite;
-using FenteRio.Utilities;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -13,9 +11,8 @@ namespace FenteRio.Data.Models
     /// Container for the employee types. Several of them override their key with SQLite-net
     /// attributes so they can be stored locally.
     /// </summary>
-    public class EmployeeModel
+    namespace EmployeeModel
     {
-        public EmployeeModel() { }
 
         //Custom Employee model for the mobile app, uses inheritance
         #region Employee
@@ -240,6 +237,9 @@ namespace FenteRio.Data.Models
             /// </summary>
             [PrimaryKey, AutoIncrement]
             public int? iSQLiteSeq { get; set; }
+
+            // Members the data access and the app read and set.
+            public int AdditionalEmployeeSeq { get; set; }
         }
 
         #endregion AdditionalEmployee
@@ -306,6 +306,13 @@ namespace FenteRio.Data.Models
             /// Assigned by the caller; nothing here creates it.
             /// </summary>
             public System.Windows.Input.ICommand CheckBoxImageTap { get; set; }
+
+            // Members the data access and the app read and set.
+            public int iTeamSeq { get; set; }
+            public string TeamId { get; set; }
+            public int Seq { get; set; }
+            public string EmpID { get; set; }
+            public string StampAction { get; set; }
         }
 
         #endregion TeamEmployee

@@ -6,11 +6,8 @@ namespace FenteRio.Data.Models
     /// <summary>
     /// Container only; the nested class adds one display string to its base.
     /// </summary>
-    public class EmploymentInformationModel
+    namespace EmploymentInformationModel
     {
-        public EmploymentInformationModel()
-        {
-        }
 
         //Custom Employee Employment Information model for the mobile app, uses inheritance
         public class EmployeeEmploymentInformation : Base.EmploymentInformationModel.EmployeeEmploymentInformation

@@ -10,11 +10,8 @@ namespace FenteRio.Data.Models
     /// <summary>
     /// Container only; SerializableException adds nothing to its base type.
     /// </summary>
-    public class ErrorModel
+    namespace ErrorModel
     {
-        public ErrorModel()
-        {
-        }
         //Custom Serializable Exception model for the mobile app, uses inheritance
         public class SerializableException : Base.ErrorModel.SerializableException
         {

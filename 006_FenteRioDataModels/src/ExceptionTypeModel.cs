@@ -5,11 +5,8 @@ using System.Runtime.CompilerServices;
 namespace FenteRio.Data.Models
 {
     
-    public class ExceptionTypeModel
+    namespace ExceptionTypeModel
     {
-        public ExceptionTypeModel()
-        {
-        }
         #region ExceptionType
         //Custom Exception Type model for the mobile app, uses inheritance
         public class ExceptionType : Base.ExceptionTypeModel.ExceptionType, INotifyPropertyChanged

@@ -2,8 +2,6 @@ using System;
 using Newtonsoft.Json;
 using SQLiteNetExtensions.Attributes;
 using SQLite;
-using FenteRio.Enumerations;
-using FenteRio.Utilities;
 
 namespace FenteRio.Data.Models
 {
@@ -11,9 +9,8 @@ namespace FenteRio.Data.Models
     /// Container for the expense types. ExpenseSheet and ExpenseDetail add display strings computed
     /// from base fields.
     /// </summary>
-    public class ExpenseModel
+    namespace ExpenseModel
     {
-        public ExpenseModel() { }
 
         //Custom Expense sheet model for the mobile app, uses inheritance
         #region ExpenseSheet
@@ -171,12 +168,12 @@ namespace FenteRio.Data.Models
 
         public class ExpenseField
         {
-            private FenteRio.Enumerations.ExpenseField _fieldEnum;
+            private FenteRio.Data.Enumerations.ExpenseField _fieldEnum;
 
             /// <summary>
             /// Plain wrapper around the enumeration value, with no notification.
             /// </summary>
-            public FenteRio.Enumerations.ExpenseField FieldEnum
+            public FenteRio.Data.Enumerations.ExpenseField FieldEnum
             {
                 set
                 {

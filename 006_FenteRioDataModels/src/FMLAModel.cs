@@ -7,11 +7,8 @@ namespace FenteRio.Data.Models
     /// Container for the leave case types. Only FMLACasesSummary and FMLACasesDetail add members;
     /// the rest inherit their base models unchanged.
     /// </summary>
-    public class FMLAModel
+    namespace FMLAModel
     {
-        public FMLAModel()
-        {
-        }
 
         #region FMLAReasonCode
 

@@ -6,11 +6,8 @@ using System.Runtime.CompilerServices;
 
 namespace FenteRio.Data.Models
 {
-    public class FeedPostModel
+    namespace FeedPostModel
     {
-        public FeedPostModel()
-        {
-        }
 
         #region FeedPost
 

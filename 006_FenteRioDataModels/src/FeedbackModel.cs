@@ -3,11 +3,8 @@ using System;
 
 namespace FenteRio.Data.Models
 {
-    public class FeedbackModel
+    namespace FeedbackModel
     {
-        public FeedbackModel()
-        {
-        }
 
         #region Feedback    
         public class Feedback

@@ -8,9 +8,8 @@ namespace FenteRio.Data.Models
     /// <summary>
     /// Container only; the nested FieldConfiguration adds nothing to its base type.
     /// </summary>
-    public class FieldConfigurationModel
+    namespace FieldConfigurationModel
     {
-        public FieldConfigurationModel() { }
 
         #region FieldConfiguration
 

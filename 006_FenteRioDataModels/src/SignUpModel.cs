@@ -1,14 +1,12 @@
 namespace FenteRio.Data.Models
 {
-	using FenteRio.Data.Enums;
 	using FenteRio.Data.Models.Base;
 
 	/// <summary>
 	/// Each nested class derives from the same-named class in Base.SignUpModel.
 	/// </summary>
-	public class SignUpModel
+	namespace SignUpModel
     {
-		public SignUpModel() { }
 
 		public class SignUpInfoResponse : Base.SignUpModel.SignUpInfoResponse
 		{

@@ -1,15 +1,11 @@
 using System;
 using System.Windows.Input;
-using FenteRio.Utils;
-using FenteRio.Services;
-using FenteRio.Data.Services;
 using FenteRio.Data.Models.Base;
 
 namespace FenteRio.Data.Models
 {
-	public class TimesheetModel
+	namespace TimesheetModel
 	{
-		public TimesheetModel() { }
 
 		/// <summary>
 		/// Row model for the manager's summary list, adding display state, swipe and tap commands
@@ -676,8 +672,8 @@ namespace FenteRio.Data.Models
 		/// </summary>
 		public class TimesheetField
 		{
-			private FenteRio.Data.Models.Enumerations.TimesheetField _fieldEnum;
-			public FenteRio.Data.Models.Enumerations.TimesheetField FieldEnum 
+			private FenteRio.Data.Enumerations.TimesheetField _fieldEnum;
+			public FenteRio.Data.Enumerations.TimesheetField FieldEnum 
 			{
 				get
 				{

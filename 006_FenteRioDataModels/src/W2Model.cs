@@ -3,9 +3,8 @@ using FenteRio.Data.Models.Base;
 
 namespace FenteRio.Data.Models
 {
-	public class W2Model
+	namespace W2Model
 	{
-		public W2Model() { }
 
 		public class W2Years : FenteRio.Data.Models.Base.W2Model.W2Years { }
 

@@ -1,16 +1,17 @@
+using System;
+using System.Net;
+using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.Base;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using FenteRio.Utils;
 
 namespace FenteRio.Data.Models
 {
-	public class WebApiModel
+	namespace WebApiModel
 	{
-		public WebApiModel() { }
 
 		/// <summary>
 		/// Wrapper for a response that carries a single object; the status fields come from the
@@ -19,6 +20,50 @@ namespace FenteRio.Data.Models
 		public class DataResponse<T> : Base.WebApiModel.WebApiObject
 		{
 			public T Data {get;set;}
+
+			public DataResponse() { }
+
+			/// <summary>
+			/// Wraps data the call has already got, so the response counts as a success.
+			/// </summary>
+			public DataResponse(T pData)
+			{
+				Data = pData;
+				_errorCode = ErrorCodes.SUCCESS;
+			}
+
+			// The other response styles the data access reads and fills.
+			public ErrorCodes ErrorCode { get { return _errorCode; } set { _errorCode = value; } }
+			public string ErrorDescription { get { return _errorDescription; } set { _errorDescription = value; } }
+			public string ErrorMessage { get; set; }
+			public string _errorMessage { get; set; }
+			public string WarningMessage { get; set; }
+			public string Message { get; set; }
+			public string DisplayMessage { get; set; }
+			public string MethodName { get; set; }
+			public WebApiResponseStatus Status { get; set; }
+			public T ReturnData { get; set; }
+			public string WebApiReturnData { get; set; }
+			public T Results { get; set; }
+			public T Value { get; set; }
+			public T result { get; set; }
+			public bool success { get; set; }
+			public bool Success { get; set; }
+			public Exception Exception { get; set; }
+
+			// HCM style
+			public string status { get; set; }
+			public HttpStatusCode statusCode { get; set; }
+			public string error { get; set; }
+			public object links { get; set; }
+			public object meta { get; set; }
+			public T genericObj { get; set; }
+
+			// Member service style
+			public bool bResult { get; set; }
+			public T oData { get; set; }
+			public int nCode { get; set; }
+			public string sMessage { get; set; }
 		}
 
 		/// <summary>
@@ -28,6 +73,48 @@ namespace FenteRio.Data.Models
 		public class DataResponseList<T> : Base.WebApiModel.WebApiObject
 		{
 			public ObservableCollection<T> DataList { get; set; }
+
+			public DataResponseList() { }
+
+			/// <summary>
+			/// Wraps a list the call has already got, so the response counts as a success.
+			/// </summary>
+			public DataResponseList(IEnumerable<T> pDataList)
+			{
+				DataList = new ObservableCollection<T>(pDataList);
+				_errorCode = ErrorCodes.SUCCESS;
+			}
+
+			// The other response styles the data access reads and fills.
+			[JsonIgnore]
+			public ObservableCollection<T> Data { get { return DataList; } set { DataList = value; } }
+			[JsonIgnore]
+			public int Count { get { return DataList == null ? 0 : DataList.Count; } }
+			public ErrorCodes ErrorCode { get { return _errorCode; } set { _errorCode = value; } }
+			public string Message { get; set; }
+			public string DisplayMessage { get; set; }
+			public string MethodName { get; set; }
+			public string ServerComment { get; set; }
+			public WebApiResponseStatus Status { get; set; }
+			public List<T> ReturnData { get; set; }
+			public List<T> Results { get; set; }
+			public ObservableCollection<T> uList { get; set; }
+			public bool IsAuthorized { get; set; }
+			public int Code { get; set; }
+
+			// HCM style
+			public string status { get; set; }
+			public HttpStatusCode statusCode { get; set; }
+			public string error { get; set; }
+			public object links { get; set; }
+			public object meta { get; set; }
+			public List<T> genericObj { get; set; }
+
+			// Member service style
+			public bool bResult { get; set; }
+			public List<T> oData { get; set; }
+			public int nCode { get; set; }
+			public string sMessage { get; set; }
 		}
 
 		public class PagedResponse<T> : FenteRio.Data.Models.Base.WebApiModel.PagedResponse<T> { }
@@ -42,6 +129,13 @@ namespace FenteRio.Data.Models
 		{
 			public RegistrationModel.UserInfo UserInfo { get; set; }
 			public RegistrationModel.PrevUserInfo PrevUserInfo { get; set; }
+
+			// Members the data access and the app read and set.
+			public bool bUserValid { get; set; }
+			public object oConnData { get; set; }
+			public bool hasTimeCard { get; set; }
+			public string errorMessage { get; set; }
+			public ValidationStatus validationStatus { get; set; }
 		}
 
 		public class RegistrationConfirmResponse : Base.WebApiModel.WebApiObject
@@ -49,6 +143,10 @@ namespace FenteRio.Data.Models
 			public string DeviceID { get; set; }
 			public string ClientCID { get; set; }
 			public Enumerations.DeviceType AppType { get; set; }
+
+			// Members the data access and the app read and set.
+			public string errorMessage { get; set; }
+			public ConfirmationStatus confirmationStatus { get; set; }
 		}
 
 		public class RecordCount : FenteRio.Data.Models.Base.WebApiModel.RecordCount { }
@@ -68,6 +166,10 @@ namespace FenteRio.Data.Models
 			public bool success { get; set; }
 			public List<FenteRio.Data.Models.EmployeeModel.EmployeeContactInfoFromHCM> employeeContactInfo { get; set; }
 			public string message { get; set; }	
+
+			// Members the data access and the app read and set.
+			public ErrorCodes ErrorCode { get; set; }
+			public Interfaces InterfaceID { get; set; }
 		}
 
 		public class IsSSOClientResponse

@@ -9,15 +9,11 @@ using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.BenefitSummaryModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.LocatorModel;
 using FenteRio.Data.Models.PaycheckModel;
-using FenteRio.Data.Models.PayLineModel;
-using FenteRio.Data.Models.PayLinePayCodeModel;
-using FenteRio.Data.Models.PayLineTaxModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.DataAccess.LocalAccess;
-using FenteRio.DataAccess.ServerAccess;
+using static FenteRio.DataAccess.LocalAccess;
+using static FenteRio.DataAccess.ServerAccess;
 
 namespace FenteRio.DataAccess
 {
@@ -68,14 +64,14 @@ namespace FenteRio.DataAccess
             return result;
         }//GetAbcGroupValues
 
-        public async Task<DataResponseList<T>> GetAccrualDetails<T>(int pEmployeeSeq, int pPayCode) where T : ExcessLeaveDetail
+        public async Task<DataResponseList<T>> GetAccrualDetails<T>(int pEmployeeSeq, int pPayCode)
         {
            // No try/catch here, so exceptions from the server call reach the caller, unlike the
            // group and balance methods.
            return await _serverAccess.GetAccrualDetails<T>(pEmployeeSeq, pPayCode);
         }//GetAccrualDetails
 
-        public async Task<DataResponseList<T>> GetAccrualSummary<T>(int pEmployeeSeq, int pAccessSeq, bool pIncludeForecast, int userSeq) where T : ExcessLeaveSummary
+        public async Task<DataResponseList<T>> GetAccrualSummary<T>(int pEmployeeSeq, int pAccessSeq, bool pIncludeForecast, int userSeq)
         {
             return await _serverAccess.GetAccrualSummary<T>(pEmployeeSeq, pAccessSeq, pIncludeForecast, userSeq);
         }//GetAccrualSummary
@@ -195,7 +191,7 @@ namespace FenteRio.DataAccess
         /// The type parameter only selects the server query; the returned list is always typed as
         /// GroupLinkage.
         /// </summary>
-        public async Task<DataResponseList<GroupLinkage>> GetGroupLinkage<T>(int pUserAccessSeq, int pEmployeeSeq) where T : GroupLinkageType
+        public async Task<DataResponseList<GroupLinkage>> GetGroupLinkage<T>(int pUserAccessSeq, int pEmployeeSeq)
         {
             DataResponseList<GroupLinkage> result = Tools.GetDefaultResponseList<GroupLinkage>();
 

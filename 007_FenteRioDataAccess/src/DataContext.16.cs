@@ -1,15 +1,9 @@
 using Microsoft.AppCenter.Crashes;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Interfaces;
-using FenteRio.Data.Models.Data;
 using FenteRio.Data.Models.FeedPostModel;
 using FenteRio.Data.Models.FMLAModel;
-using FenteRio.Data.Models.Loading;
-using FenteRio.Data.Models.Location;
-using FenteRio.Data.Models.Media;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.DataAccess.Repository;
 using SQLite;
 using Plugin.Geolocator;
 using System;

@@ -5,16 +5,10 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.Base.Auth;
-using FenteRio.Data.Models.Base.UXModel;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.Base.FunctionKeyModel;
-using FenteRio.Data.Models.Base.ReportsModel;
-using FenteRio.Data.Models.Base.QueueModel;
-using static FenteRio.Data.Models.Base.ReportsModel.ReportsBase;
 using FenteRio.Data.Models.LockoutModel;
-using FenteRio.Data.Models.Base.SyncModel;
 
 
 namespace FenteRio.DataAccess
@@ -306,77 +300,6 @@ namespace FenteRio.DataAccess
             }
 
             #endregion //GroupLinkageDetails
-
-            return responseList;
-        }
-
-        /// <summary>
-        /// Gets group linkages.
-        /// </summary>
-        public async Task<DataResponseList<GroupLinkage>> GetGroupLinkages<T>()
-        {
-            //local first, server check later
-            DataResponseList<GroupLinkage> responseList = Tools.GetDefaultResponseList<GroupLinkage>();
-
-            #region GetGroupLinkages
-
-            try
-            {
-                // skipping local check since we need to sync anyway
-
-                //if bad, get from server
-                if (responseList._errorCode != ErrorCodes.none) // error, get from server, else just use local
-                {
-                    Debug.WriteLine("No Group Linkages");
-                    if (Auth.uAuthToken != null || ClockAuth.uAuthToken != null)
-                    {
-
-                        //server
-                        DataResponseList<GroupLinkage> responseServerList = await _serverAccess.GetGroupLinkages<T>();
-
-                        //if good, then replace and store locally
-                        if (responseServerList != null)
-                        {
-                            responseList = responseServerList;
-                            if (responseList.DataList != null)
-                            {
-                                GroupLinkages = responseList.DataList;
-                                await _localAccess.SetGroupLinkages(GroupLinkages);
-
-                                // Foreign-key links for Linkage rows are cleared only after the
-                                // new linkage list is stored, and the parent links are rewritten
-                                // in the loop below, so they point at the rows just saved.
-                                await _localAccess.model.ClearForeignKey(typeof(Linkage));
-
-                                //save linkage links to child back to parent
-                                foreach (GroupLinkage p in GroupLinkages)
-                                {
-                                    // Each child gets its ParentGroupLinkage set before it is
-                                    // saved, so the stored row carries its parent link. A null
-                                    // ChildrenGroupLinkages throws here, and the exception is
-                                    // posted by the catch block.
-                                    foreach (GroupLinkage ch in p.ChildrenGroupLinkages)
-                                    {
-                                        ch.ParentGroupLinkage = p;
-                                        await _localAccess.SetGroupLinkage(ch);
-                                    }
-                                }
-                            }
-                        }
-                        else
-                        {
-                            Tools.SetDataResponseList(ref responseList, ErrorCodes.returnedNoRecordsFromServer, Interfaces.GroupLinkageService_207);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                //do nothing as no connection
-            }
-
-            #endregion //GetGroupLinkages
 
             return responseList;
         }

@@ -1,6 +1,5 @@
 using FenteRio.Data;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -159,42 +158,5 @@ namespace FenteRio.DataAccess
       return dataResponseList;
     }
 
-    public async Task<DataResponseList<FenteRio.Data.Models.GroupModel.Group>> GetGroups<T>()
-    {
-      DataResponseList<FenteRio.Data.Models.GroupModel.Group> dataResponseList = Tools.GetDefaultResponseList<FenteRio.Data.Models.GroupModel.Group>();
-      // The sync flag starts false and becomes true only when the server returns OK_DATA_IN_LIST,
-      // so a signed-out local read leaves it false.
-      DataSyncStatus.Group = false;
-      if (this.Auth.uAuthToken.HasValue || this.ClockAuth.uAuthToken.HasValue)
-      {
-        DataResponseList<FenteRio.Data.Models.GroupModel.Group> refreshGroups = await this._serverAccess.GetGroups<T>();
-        if (refreshGroups != null)
-        {
-          dataResponseList = refreshGroups;
-          if (dataResponseList.DataList != null)
-          {
-            if (((FenteRio.Data.Models.Base.WebApiModel.WebApiObject) refreshGroups)._errorCode == FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST)
-            {
-              DataSyncStatus.Group = true;
-              this.Groups = dataResponseList.DataList;
-            }
-            // The local copy is refreshed whenever a list comes back, even when its error code is
-            // not OK_DATA_IN_LIST; Groups is updated only on success.
-            await this._localAccess.RefreshGroups(dataResponseList.DataList);
-          }
-          else
-          {
-            Tools.SetDataResponseList<FenteRio.Data.Models.GroupModel.Group>(ref dataResponseList, FenteRio.Data.Enumerations.ErrorCodes.LOCAL_NO_DATA, FenteRio.Data.Enumerations.Interfaces.Web_GetGroups);
-          }
-        }
-        else
-        {
-          Tools.SetDataResponseList<FenteRio.Data.Models.GroupModel.Group>(ref dataResponseList, FenteRio.Data.Enumerations.ErrorCodes.LOCAL_NO_DATA, FenteRio.Data.Enumerations.Interfaces.Web_GetGroups);
-        }
-      }
-      else
-        dataResponseList = await this._localAccess.GetGroups<T>();
-      return dataResponseList;
-    }
   }
 }

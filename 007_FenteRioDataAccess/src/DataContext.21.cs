@@ -7,13 +7,6 @@ using FenteRio.Data.Models;
 using FenteRio.Data.Enumerations;
 using System.Net.Sockets;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Models.LocationModel;
-using FenteRio.Data.Models.ClockProfileModel;
-using FenteRio.Data.Models.ClockSettingsModel;
-using FenteRio.Data.Models.ActionTileModel;
-using FenteRio.Data.Models.MasterTileModel;
-using FenteRio.Data.Models.MenuTileModel;
-using FenteRio.Data.Models.ActionMenuModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.PunchModel;
@@ -21,6 +14,7 @@ using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.AuthenticationModel;
 using FenteRio.Data.Models.PayPeriodModel;
 using FenteRio.Data.Models.ScheduleModel;
+using PayPeriod = FenteRio.Data.Enumerations.PayPeriod;
 
 namespace FenteRio.DataAccess
 {
@@ -202,50 +196,6 @@ namespace FenteRio.DataAccess
 
         }
 
-
-        /// <summary>
-        /// Clock authentication is always attempted first. Its result is not checked here, because
-        /// the token test below decides between the server and the defaults.
-        /// </summary>
-        public async Task<DataResponseList<PayCycleDescription>> GetPayCycleDescriptions<T>()
-        {
-            await GetClockAuthentication();
-
-            var rtnValue = Tools.GetDefaultResponseList<PayCycleDescription>();
-
-            ErrorCodes errorCode = ErrorCodes.None;
-
-            if (Auth.uAuthToken != null || ClockAuth.uAuthToken != null)
-            {
-                // Descriptions are requested for CurrentPayPeriod. If the request fails,
-                // PayCycleDescriptionList keeps its previous contents, and that list is returned
-                // along with the error code.
-                var result = await _serverAccess.GetPayCycleDescriptions(CurrentPayPeriod);
-                if (result._errorCode == ErrorCodes.None)
-                {
-                    PayCycleDescriptionList = new ObservableCollection<PayCycleDescription>(result.DataList);
-                }
-                else
-                {
-                    errorCode = result._errorCode;
-                }
-            }
-            else
-            {
-                // Without any token, the default descriptions are used. The current list is kept
-                // when the defaults are null.
-                await GetDefaultPayCycleDescriptions();
-
-                if (DefaultPayCycleDescriptions != null)
-                    PayCycleDescriptionList = DefaultPayCycleDescriptions;
-            }
-
-            rtnValue._errorCode = errorCode;
-            rtnValue.DataList = PayCycleDescriptionList;
-
-            return rtnValue;
-
-        }
 
     }
 }

@@ -6,20 +6,12 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.LocationModel;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.DebugModel;
 using FenteRio.Data.Models.FMLAModel;
-using FenteRio.Data.Models.GetLocationsResponseModel;
-using FenteRio.Data.Models.LocalTableValueModel;
-using FenteRio.Data.Models.OfflinePunchHandlerModel;
-using FenteRio.Data.Models.OfflinePunchTableValueModel;
 using FenteRio.Data.Models.ProvisionModel;
 using FenteRio.Data.Models.PunchModel;
 using FenteRio.Data.Models.ReasonModel;
 using FenteRio.Data.Models.RegistrationModel;
-using FenteRio.Data.Models.SecurityQuestionsModel;
-using FenteRio.Data.Models.TimecardResponseModel;
 using FenteRio.Data.Models.WebApiModel;
 
 namespace FenteRio.DataAccess

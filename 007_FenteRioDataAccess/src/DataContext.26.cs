@@ -2,57 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FenteRio.Data;
-using FenteRio.Data.Enumerations.Punch;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.HelperClasses;
 using FenteRio.Data.Models.FunctionKeyModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.MyTeamModel;
 using FenteRio.Data.Models.SubmitRuleModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Tools.Utilities;
 using SQLite;
 using FenteRio.Data.Models.PunchModel;
-using FenteRio.Data.Models.MyTeamModel.Timeoff;
-using FenteRio.Data.Enumerations.MyTeam;
-using FenteRio.Data.Enumerations.Tmesheet;
-using FenteRio.Data.Models.CloseExpenseModel;
-using FenteRio.Data.Models.WalkModel;
 using FenteRio.Data.Models.AuthenticationModel;
 
 namespace FenteRio.DataAccess
 {
     public partial class DataContext : IDataContext
     {
-        /// <summary>
-        /// Sends the sign-up password to the server. The caller gets the server's reply only when
-        /// its error code is DataFound. Otherwise it gets the default response from
-        /// Tools.GetDefaultResponse.
-        /// </summary>
-        public async Task<DataResponse<FenteRio.Data.Models.SignUpModel.SignUpVerifyResponse>> SaveSignUpPassword(string clientID, FenteRio.Data.Models.SignUpModel.SignUpRegisterUserPost pPostObj)
-        {
-            DataResponse<FenteRio.Data.Models.SignUpModel.SignUpVerifyResponse> results = Tools.GetDefaultResponse<FenteRio.Data.Models.SignUpModel.SignUpVerifyResponse>();
-
-            try
-            {
-                var networkResponse = await _serverAccess.SaveSignUpPassword(clientID, pPostObj);
-
-                // Any other error code is dropped, not passed on. Callers can't tell a server
-                // refusal from a thrown exception, because both return the default response.
-                if (networkResponse._errorCode == ErrorCodes.DataFound)
-                {
-                    results = networkResponse;
-                }
-
-            }
-            catch (Exception objEx)
-            {
-                Tools.PostError(objEx, "");
-            }
-
-            return results;
-        }
 
         /// <summary>
         /// Unlike the guarded methods, this passes the server reply through as is, including any

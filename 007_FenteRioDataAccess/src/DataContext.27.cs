@@ -8,122 +8,57 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 
 using FenteRio.Data;
-using FenteRio.Data.Database;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Models.EventLogModel;
-using FenteRio.Data.Models.LicenseModel;
-using FenteRio.Data.Models.EmployeePasswordModel;
 using FenteRio.Data.Models.RegistrationModel;
-using FenteRio.Data.Models.EntityCodeModel;
-using FenteRio.Data.Models.EmployeeResourceMapModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.ReasonModel;
-using FenteRio.Data.Models.DeviceInfoModel;
-using FenteRio.Data.Models.DropDownsModel;
-using FenteRio.Data.Models.ErrorLogModel;
 
 using System.Security.Cryptography;
-using static FenteRio.Data.Database.Tools;
 using Plugin.Geolocator;
 using Xamarin.Essentials;
 using PCLCrypto;
 
 using System.Collections.Generic;
-using FenteRio.Data.Models.Base.LicenseModel;
-using FenteRio.Data.Models.Base.EntityCodeModel;
-using FenteRio.Data.Models.Base.DropDownsModel;
-using FenteRio.Data.Models.Base.DeviceInfoModel;
 using FenteRio.Data.Models.Base.EmployeeModel;
 
 using Plugin.Geolocator.Abstractions;
 using Org.BouncyCastle.Asn1;
-using FenteRio.Data.Models.UpdateModel;
 using FenteRio.Data.Models.MessageModel;
 using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Paddings;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.Crypto;
-using FenteRio.Data.Models.ActivityModel;
 
 using Org.BouncyCastle.X509;
-using FenteRio.Data.Statics;
-using FenteRio.DataHubAccess;
-using FenteRio.Data.Models.JobInfoModel;
-using FenteRio.Data.Models.JobTaskDefModel;
-using FenteRio.Data.Models.OrgJobTaskMapModel;
 using FenteRio.Data.Models.ShiftModel;
-using FenteRio.Data.Models.LunchTypeModel;
-using FenteRio.Data.Models.LunchTypeListDef;
-using FenteRio.Data.Models.GroupJobTaskMapModel;
-using FenteRio.Data.Models.OrgGroupMapModel;
-using FenteRio.Data.Models.SiteModel;
-using FenteRio.Data.Models.SiteListDef;
-using FenteRio.Data.Models.BUMasterModel;
-using FenteRio.Data.Models.BreakTypeModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.UserDetailsListDef;
-using FenteRio.Data.Models.EmployeeSync;
-using FenteRio.Data.Statics;
 using FenteRio.Data.Models.Base.RegistrationModel;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.Base.RestModel;
 using FenteRio.Data.Models.AuthenticationModel;
 
 using FenteRio.Data.Models.Base.EmployeeModel;
-using FenteRio.Data.ViewModels;
 
-using FenteRio.Data.Enumerations.Messages;
 
 using System.Runtime.CompilerServices;
-using FenteRio.Data.Models.BreakSummaryModel;
 using FenteRio.Data.Models.Base.AuthenticationModel;
-using FenteRio.Data.Models.DrawerModel;
-using FenteRio.Data.Models.ShiftDefinationModel;
-using FenteRio.Data.Enumerations.Pages;
-using MsgEnum = FenteRio.Data.Enumerations.Messages;
 using Registration = FenteRio.Data.Models.RegistrationModel.Registration;
 
 using Org.BouncyCastle.Pkcs;
-using FenteRio.Data.Models.IVRUserConfigModel;
 
 using System.Runtime.InteropServices;
 using BCrypt.Net;
 using System.Web;
 using Org.BouncyCastle.Utilities.Zlib;
 
-using FenteRio.Data.Models.VolunteerListDef;
-using FenteRio.Data.Models.LunchDefinationModel;
-using FenteRio.Data.Models.JobTaskDefModel;
-using FenteRio.Data.Models.NfcCardModel;
-using OrgUnitListDef = FenteRio.Data.Models.EmployeeSync.OrgUnitListDef;
-using FenteRio.Data.Models.MileageExpenseAllowanceModel;
 using Org.BouncyCastle.Crypto.Digests;
-using FenteRio.Data.Models.ExpenseTypeModel;
 using FenteRio.Data.Models.ExpenseModel;
 using static System.Collections.Specialized.BitVector32;
-using FenteRio.Data.Models.LocationModel;
 using SQLite;
 
-using FenteRio.Data.Models.FloatingAllowanceModel;
-using FenteRio.Data.Models.ServiceSummaryModel;
-using FenteRio.Data.Models.ProjectTaskModel;
-using FenteRio.Data.Models.JobCategoryModel;
-using FenteRio.Data.Models.JobDetailsModel;
-using FenteRio.Data.Models.JobClassModel;
-using FenteRio.Data.Models.JobTransferModel;
-using FenteRio.Data.Models.JoblistModel;
-using FenteRio.Data.Models.TaskReservationCount;
-using FenteRio.Data.Models.VolTransferModel;
-using FenteRio.WebApiAccess;
-using FenteRio.Data.Models.AbsenceReasonModel;
 
 using System.Text.RegularExpressions; using System.Text.RegularExpressions;
-using FenteRio.Data.Models.PatchPayRateAllocationModel;
-using FenteRio.Data.Models.CrewSheetModel;
-using FenteRio.Data.ViewModels.CrewSheetViewModel;
-using FenteRio.Data.Models.JobHistoryModel;
 
 
 namespace FenteRio.DataAccess

@@ -5,8 +5,6 @@ namespace FenteRio.DataAccess
     using Location = Plugin.Geolocator.Abstractions;
     using Microsoft.AppCenter.Crashes;
     using NLog;
-    using Sockets.Plugin;
-    using NetworkInterface = Sockets.Plugin.Abstractions;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -18,7 +16,6 @@ namespace FenteRio.DataAccess
     using FenteRio.Data.Models.WebApiModel;
     using FenteRio.Data.Models.PunchModel;
     using FenteRio.Data.Enumerations;
-    using FenteRio.Data.Interfaces;
 
     public partial class DataContext : IDataContext
     {

@@ -17,16 +17,11 @@ using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.MessageModel;
 using FenteRio.Data.Models.LockoutModel;
-using FenteRio.Data.Models.JobModel;
-using FenteRio.Data.Models.TimecardModel;
 using FenteRio.Data.Models.ProfileModel;
-using FenteRio.Data.Models.RequestModel;
-using FenteRio.Data.Models.NotificationModel;
 using FenteRio.Data.Models.AuthenticationModel;
 using FenteRio.Data.Models.PayPolicyModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Models.SystemSettingModel;
-using FenteRio.Data.Models.AbsenceModel;
 using FenteRio.Data.Models.ReasonModel;
 
 namespace FenteRio.DataAccess
@@ -34,18 +29,6 @@ namespace FenteRio.DataAccess
 	public partial class DataContext : IDataContext
 	{
 		#region Registration Web Service
-
-		/// <summary>
-		/// GetDeviceSetupList Web Request Call
-		/// </summary>
-		public async Task<DataResponseList<RegistrationDeviceSetup>> GetDeviceSetupList(Registration pRegistration, string pPassword, string pModelType)
-		{
-			// The service access is chosen from the stored Registration, not from pRegistration.
-			// InitRegForASC or RefreshLocalRegistration should have set it before these
-			// registration calls run.
-			var oServiceAccess = getServiceAccess(Registration);
-			return await oServiceAccess.GetDeviceSetupList(pRegistration, pPassword, pModelType);
-		}
 
 		/// <summary>
 		/// RegistrationValidate Web Request Call
@@ -97,17 +80,6 @@ namespace FenteRio.DataAccess
 		}
 
 		/// <summary>
-		/// UnRegisterDevice Web Request Call
-		/// </summary>
-		public async Task<DataResponse<string>> UnRegisterDevice(string pPassword)
-		{
-			// Unregistration takes only the password. The device identity comes from the stored
-			// Registration used to pick the service access.
-			var oServiceAccess = getServiceAccess(Registration);
-			return await oServiceAccess.UnRegisterDevice(pPassword);
-		}
-
-		/// <summary>
 		/// UnRegisterDeviceLogin Web Request Call
 		/// </summary>
 		public async Task<DataResponse<string>> UnRegisterDeviceLogin(string pPassword)
@@ -131,52 +103,12 @@ namespace FenteRio.DataAccess
 		#region Provisioning Web Service
 
 		/// <summary>
-		/// GetHRTenant Web Request Call
-		/// </summary>
-		public async Task<HrTenant> GetHRTenant(string pClientID)
-		{
-            // Tenant lookup goes to the ServiceAccess endpoint first. A null result or a tenant
-            // flagged isMaintenance counts as unusable and triggers one retry against
-            // ServiceAccessProd.
-            ServiceAccess oServiceAccess = new ServiceAccess();
-            var result = await oServiceAccess.GetHRTenant(pClientID);
-            if (result == null || result.isMaintenance)
-            {
-                // The retry result is returned as is, even if it is also null or in maintenance.
-                // Callers must still check for null.
-                oServiceAccess = new ServiceAccessProd();
-                result = await oServiceAccess.GetHRTenant(pClientID);
-            }
-            return result;
-        }
-
-		/// <summary>
-		/// EmployeeContactInfo Web Request Call
-		/// </summary>
-		public async Task<RegistrationValidateResponse> EmployeeContactInfo(Registration pRegistration, string pPassword)
-		{
-			// These provisioning calls use getServiceAccess without a registration, unlike the
-			// registration calls above, so they do not depend on the stored Registration.
-			var oServiceAccess = getServiceAccess();
-			return await oServiceAccess.EmployeeContactInfo(pRegistration, pPassword);
-		}
-
-		/// <summary>
 		/// RequestSecurityCode Web Request Call
 		/// </summary>
 		public async Task<DataResponse<string>> RequestSecurityCode(Registration pRegistration, string pSendTokenTo, string pPassword)
 		{
 			var oServiceAccess = getServiceAccess();
 			return await oServiceAccess.RequestSecurityCode(pRegistration, pSendTokenTo, pPassword);
-		}
-
-		/// <summary>
-		/// ValidateSecurityCode Web Request Call
-		/// </summary>
-		public async Task<RegistrationConfirmResponse> ValidateSecurityCode(Registration pRegistration, string pRegToken, string pPassword, string pDeviceOSType)
-		{
-			var oServiceAccess = getServiceAccess();
-			return await oServiceAccess.ValidateSecurityCode(pRegistration, pRegToken, pPassword, pDeviceOSType);
 		}
 
         public async Task InitRegForASC(Registration pRegistration, string pPassword)
@@ -244,29 +176,8 @@ namespace FenteRio.DataAccess
 			return await oServiceAccess.GetProvisioning(jwtToken);
 		}
 
-        /// <summary>
-        /// Get HR Authentication Detail
-        /// </summary>
-        public async Task<HRAuthentication> GetHRAuthentication(string jwtToken = "")
-		{
-            // jwtToken defaults to an empty string and is passed on unchanged.
-            ServiceAccess oServiceAccess = new ServiceAccess();
-			return await oServiceAccess.GetHRAuthentication(jwtToken);
-		}
-
 		#endregion
 		#region HCM Web Service
-
-		/// <summary>
-		/// UnRegisterHCMDevice Web Request Call
-		/// </summary>
-		public async Task<DataResponse<string>> UnRegisterHCMDevice(string pDeviceId)
-		{
-			// The HCM unregistration is routed by the stored Registration. pDeviceId only names
-			// the device to remove.
-			var oServiceAccess = getServiceAccess(Registration);
-			return await oServiceAccess.UnRegisterHCMDevice(pDeviceId);
-		}
 
 		#endregion
 		#region Local Service
@@ -296,7 +207,7 @@ namespace FenteRio.DataAccess
 		/// </summary>
 		public async Task<DataResponse<MobileProfile>> GetMobileProfileFromLocal()
 		{
-			return await _localAccess.GetMobileProfile();
+			return await _localAccess.GetMobileProfile<MobileProfile>();
 		}
 
 		/// <summary>
@@ -359,7 +270,7 @@ namespace FenteRio.DataAccess
 		{
 			// Zero for the primary group number and sequence is the default passed when no primary
 			// group filters the values.
-			return await _localAccess.GetCurrentGroupValues(pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq);
+			return await _localAccess.GetCurrentGroupValuesFromLocal(pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq);
 		}
 
 		/// <summary>
@@ -376,7 +287,7 @@ namespace FenteRio.DataAccess
 		public async Task<ObservableCollection<Team>> GetTeamsFromLocal(int pTeamSeq = 0)
 		{
 			// pTeamSeq defaults to 0, which is passed through to the local query unchanged.
-			return await _localAccess.GetTeams(pTeamSeq);
+			return await _localAccess.GetTeamsFromLocal(pTeamSeq);
 		}
 
 		/// <summary>
@@ -411,7 +322,7 @@ namespace FenteRio.DataAccess
 		{
 			// Members are keyed by cKeyCode unless another EmployeeKeyType is given. The same
 			// default applies to the other employee lookups.
-			return await _localAccess.GetTeamMembers(pTeamSeq, pKeyType);
+			return await _localAccess.GetTeamMembersFromLocal(pTeamSeq, pKeyType);
 		}
 
 		/// <summary>
@@ -445,7 +356,7 @@ namespace FenteRio.DataAccess
 		/// </summary>
 		public async Task<ObservableCollection<TransferTemplate>> GetTransferTemplatesFromLocal(int pTeamSeq)
 		{
-			return await _localAccess.GetTransferTemplates(pTeamSeq);
+			return await _localAccess.GetTransferTemplatesFromLocal(pTeamSeq);
 		}
 
 		/// <summary>
@@ -470,15 +381,7 @@ namespace FenteRio.DataAccess
 		/// </summary>
 		public async Task<ObservableCollection<GroupValue>> GetTemplatesGroupValuesFromLocal(int pTransferTemplateSeq)
 		{
-			return await _localAccess.GetTemplatesGroupValues(pTransferTemplateSeq);
-		}
-
-		/// <summary>
-		/// Gets additional employees from local table
-		/// </summary>
-		public async Task<ObservableCollection<AdditionalEmployee>> GetAdditionalEmployeesFromLocal(EmployeeKeyType pKeyType = EmployeeKeyType.cKeyCode)
-		{
-			return await _localAccess.GetAdditionalEmployees(pKeyType);
+			return await _localAccess.GetTemplatesGroupValuesFromLocal(pTransferTemplateSeq);
 		}
 
 		/// <summary>
@@ -513,7 +416,7 @@ namespace FenteRio.DataAccess
 		/// </summary>
 		public async Task<ObservableCollection<Employee>> GetEmployeeListFromLocal(EmployeeKeyType pKeyType = EmployeeKeyType.cKeyCode)
 		{
-			return await _localAccess.GetEmployeeList(pKeyType);
+			return await _localAccess.GetEmployeeListFromLocal(pKeyType);
 		}
 
 		/// <summary>
@@ -539,25 +442,6 @@ namespace FenteRio.DataAccess
 		public async Task<DataResponse<GlobalLockout>> GetGlobalLockoutFromLocal()
 		{
 			return await _localAccess.GetGlobalLockout();
-		}
-
-		/// <summary>
-		/// Gets GlobalLockout from global lockout
-		/// </summary>
-		public async Task<GlobalLockout> GetGlobalLockout()
-		{
-			// This returns the lockout object itself, while GetGlobalLockoutFromLocal wraps it in
-			// a DataResponse.
-			return await _localAccess.GetGlobalLockoutInfo();
-		}
-
-		/// <summary>
-		/// Gets the employee lockouts.
-		/// </summary>
-		/// <returns>The employee lockout.</returns>
-		public async Task<ObservableCollection<EmployeeLockout>> GetEmployeeLockout()
-		{
-			return await _localAccess.GetEmployeeLockout();
 		}
 
 		/// <summary>

@@ -14,6 +14,7 @@ using FenteRio.Data.Models.PayPolicyModel;
 using FenteRio.Data.Models.ReasonModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.WebApiModel;
+using ExpensePeriod = FenteRio.Data.Models.Base.ExpenseModel.ExpensePeriod;
 
 namespace FenteRio.DataAccess
 {
@@ -39,11 +40,6 @@ namespace FenteRio.DataAccess
             }
         }
 
-        public async Task<DataResponse<int>> UpdateNotificationToken(string pNotificationToken, bool pClearToken = false, AppType pSource = AppType.Floater)
-        {
-            // pClearToken and pSource are passed through unchanged; the default source is Floater.
-            return await _remoteAccess.UpdateEmployeeToken(pNotificationToken, pClearToken, pSource);
-        }
         public async Task<ObservableCollection<Employee>> GetEmployeeListWithMonkeys<T>()
         {
             // This starting value is always replaced below; only the ToList result reaches the
@@ -227,12 +223,6 @@ namespace FenteRio.DataAccess
             var _empHRProfile = await _remoteAccess.GetEmployeeHRProfileByID(pEmployeeID).ConfigureAwait(false);
             return _empHRProfile;
         }
-        public async Task<DataResponse<int>> SendPunchNotification(int pRecipientSeq, UserType pRecipientType, PunchType PunchType)
-        {
-            var lResult = new DataResponse<int>();
-            lResult = await _remoteAccess.SendPunchNotification(pRecipientSeq, pRecipientType, PunchType);
-            return lResult;
-        }
 
         public async Task<DataResponse<GlobalLockout>> SyncGlobalLockout()
         {
@@ -305,23 +295,6 @@ namespace FenteRio.DataAccess
             }
             return lResult;
         }
-        public async Task<DataResponseList<PayPolicy>> GetPayPolicies()
-        {
-            // On failure the default empty response is returned after logging, so callers cannot
-            // tell an error from having no policies.
-            DataResponseList<PayPolicy> lResult = new DataResponseList<PayPolicy>();
-            try
-            {
-                IEnumerable<PayPolicy> _paypolicyHistList = new ObservableRangeCollection<PayPolicy>();
-                _paypolicyHistList = await _localAccess.GetAllPayPolicyList();
-                lResult = new DataResponseList<PayPolicy>(_paypolicyHistList.ToList());
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-            }
-            return lResult;
-        }
 
         public async Task<DataResponseList<TimesheetSummary>> GetTimesheetSummary<T>(PayPeriod pPayPeriod = PayPeriod.Current, string pPayCycleDescription = "", int pEmployeeSeq = 0, List<GroupValue> pGroupValueList = null, int pAccessSeq = 0)
         {
@@ -329,25 +302,6 @@ namespace FenteRio.DataAccess
             // Every filter parameter is ignored; the whole local summary table comes back.
             _timesheetSummaryList = await _localAccess.GetTimesheetSummary<T>();
             return new DataResponseList<TimesheetSummary>(_timesheetSummaryList.ToList());
-        }
-        public async Task<DataResponse<PagedResponse<TimesheetSummary>>> GetPagedTimesheetSummary<T>(int pPageNumber, int pPageSize, int pSortBy, PayPeriod pPayPeriod = PayPeriod.Current, string pPayCycleDescription = "", int pEmployeeSeq = 0, List<GroupValue> pGroupValueList = null, int pAccessSeq = 0, string pFirstNameFilter = "", string pLastNameFilter = "", List<int> pPayTypeFilter = null, bool? pTardyException = null, bool? pAbsentException = null, bool? pMissingPunchException = null, bool? pOvertimeException = null, bool? pEarlyOutException = null)
-        {
-            // Only the page and sort arguments reach the local query; the period, employee, group,
-            // name, pay type and exception filters have no effect here.
-            var _timesheetSummaryList = await _localAccess.GetTimeSummary<T>(pPageNumber, pPageSize, pSortBy);
-            // TotalPages is set to the requested page number and TotalRecords to the size of this
-            // page only, not of the whole set. For example, page 3 of size 20 holding 20 rows
-            // reports TotalPages 3 and TotalRecords 20.
-            var DataRes = new DataResponse<PagedResponse<TimesheetSummary>>(new PagedResponse<TimesheetSummary>
-            {
-                PageNumber = pPageNumber,
-                PageSize = pPageSize,
-                TotalPages = pPageNumber,
-                Value = _timesheetSummaryList,
-                TotalRecords = _timesheetSummaryList.Count()
-            });
-            return DataRes;
-
         }
         public async Task<DataResponseList<T>> GetTimesheetApprovals<T>(DateTime pPayPeriodStart, DateTime pPayPeriodEnd, int pEmployeeSeq)
         {
@@ -415,12 +369,6 @@ namespace FenteRio.DataAccess
 
             return lResult;
         }
-        public async Task<DataResponseList<T>> GetAllEmpTimesheetDetail<T>(int pUserSeq, int nStatus, List<GroupValue> pGroupValueList = null, PayPeriod pPayPeriod = PayPeriod.Current, string pPayCycle = "", string pFirstName = "", string pLastName = "", bool pPayType1 = false, bool pPayType2 = false, bool pPayType3 = false)
-        {
-            // Returns an empty list without reading any store, whatever the arguments.
-            return new DataResponseList<T>();
-
-        }
         public async Task<DataResponse<T>> GetTimesheetDetailById<T>(int pTimeSeq)
         {
             var startTime = DateTime.UtcNow;
@@ -463,18 +411,9 @@ namespace FenteRio.DataAccess
         {
             return await _remoteAccess.GetExpenseCategories<T>();
         }
-        public async Task<DataResponseList<T>> GetExpenseTypes<T>()
-        {
-            var result = await _remoteAccess.GetExpenseTypes<T>();
-            return result;
-        }
         public async Task<DataResponseList<T>> GetExpenseChargeSources<T>()
         {
             return await _remoteAccess.GetExpenseChargeSources<T>();
-        }
-        public async Task<DataResponse<ExpensePeriod>> GetInitExpensePeriodDates<T>()
-        {
-            return await _remoteAccess.GetInitExpensePeriodDates<T>();
         }
         public async Task<DataResponse<ExpensePeriod>> GetExpSummaryDateRange<T>(string ExpnStartDate, string ExpnEndDate)
         {
@@ -485,10 +424,6 @@ namespace FenteRio.DataAccess
             return await _remoteAccess.GetExpPeriod<T>(ExpnDate);
         }
 
-        public async Task<DataResponseList<T>> GetPayCodes<T>(int pEmployeeSeq = 0)
-        {
-            return await _remoteAccess.GetPayCodes<T>(pEmployeeSeq);
-        }
         public async Task<DataResponse<PayCode>> GetSinglePayCode(int nPayCode)
         {
             return await _remoteAccess.GetSinglePayCode(nPayCode);

@@ -4,10 +4,8 @@ using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net;
 using NLog;
-using FenteRio.Data.Models.RESTModels;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.TimesheetModel;
-using FenteRio.Data.Models.Common;
 using FenteRio.Data.Models.CompTimeModel;
 using FenteRio.Data.Models.DependentModel;
 using FenteRio.Data.Models.PersonalInformationModel;
@@ -16,18 +14,13 @@ using FenteRio.Data.Models.CompensationInformationModel;
 using FenteRio.Data.Models.PaycheckModel;
 using FenteRio.Data.Models.FieldConfigurationModel;
 using FenteRio.Data.Models.MyCompanyModel;
-using FenteRio.Data.Interfaces;
 using FenteRio.Data.Models.Base;
 using FenteRio.Data.Models.TimeOffHRModel;
 using FenteRio.Data.Models.AnnouncementModel;
 using FenteRio.Data.Models.SubmitRuleModel;
 using FenteRio.Data.Models.EmergencyContactModel;
-using FenteRio.Data.Models.Mobile;
-using FenteRio.Data.Models.Services;
 using System.Globalization;
-using FenteRio.Data.Interfaces.DataAccess;
 using FenteRio.Data.Models.EmploymentInformationModel;
-using PrivateSQLite.PreCode;
 using FenteRio.Data.Enumerations;
 using Xamarin.Essentials;
 
@@ -45,50 +38,10 @@ namespace FenteRio.DataAccess
             return returnObject;
         }
 
-        public async Task<DataResponse<AvailableBalance>> GetAvailableBalances(int pPaycheckSeq)
-        {
-            DataResponse<AvailableBalance> returnObject = await GetAsync<AvailableBalance>(PaycheckApi.GetAvailBalancesApi(pPaycheckSeq));
-            return returnObject;
-        }
-
-        public async Task<DataResponseList<NetPayAccount>> GetNetPayAccounts(int pPaycheckSeq)
-        {
-            DataResponseList<NetPayAccount> returnObject = await GetListAsync<NetPayAccount>(PaycheckApi.GetNetPayAccountsApi(pPaycheckSeq));
-            return returnObject;
-        }
-
-        public async Task<DataResponseList<Earnings>> GetEarnings(int pPaycheckSeq)
-        {
-            DataResponseList<Earnings> returnObject = await GetListAsync<Earnings>(PaycheckApi.GetEarnsApi(pPaycheckSeq));
-            return returnObject;
-        }
-
-        public async Task<DataResponseList<NonEarningsPay>> GetNonEarningsPay(int pPaycheckSeq)
-        {
-            DataResponseList<NonEarningsPay> returnObject = await GetListAsync<NonEarningsPay>(PaycheckApi.GetNonErrPayApi(pPaycheckSeq));
-            return returnObject;
-        }
-
         public async Task<DataResponseList<Deduction>> GetDeductions(int pPaycheckSeq)
         {
             DataResponseList<Deduction> returnObject = await GetListAsync<Deduction>(PaycheckApi.GetDeductionsApi(pPaycheckSeq));
             return returnObject;
-        }
-
-        public async Task<DataResponse<MyCompanyConfig>> GetMyCompanyConfig()
-        {
-            DataResponse<MyCompanyConfig> returnObject = await GetAsync<MyCompanyConfig>(MyCompanyApi.GetMyCompanyConfigApi());
-            return returnObject;
-        }
-
-        public async Task<DataResponse<PersonalInformationResponse>> GetPersonalInformation()
-        {
-            return await GetAsync<PersonalInformationResponse>(MyPersonalInformationApi.GetMyPersonalInformation());
-        }
-
-        public async Task<DataResponse<PersonalInformationResponse>> GetPersonalInformationByEmpUID(int empUID)
-        {
-            return await GetAsync<PersonalInformationResponse>(MyPersonalInformationApi.GetPersonalInformationByEmpUID(empUID));
         }
 
         /// <summary>
@@ -142,15 +95,6 @@ namespace FenteRio.DataAccess
 
         }
 
-        /// <summary>
-        /// Plain pass-throughs such as this one return the helper's response unchanged and add no
-        /// handling of their own.
-        /// </summary>
-        public async Task<DataResponse<DependentResponseList>> GetDependentList()
-        {
-            return await GetAsync<DependentResponseList>(DependentsApi.GetDependentList());
-        }
-
         public async Task<DataResponse<DependentResponse>> GetDependentDetail(string pIDToken)
         {
             return await GetAsync<DependentResponse>(DependentsApi.GetDependentDetail(pIDToken));
@@ -192,38 +136,11 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// Deletion goes through an HTTP DELETE keyed by the dependent's id token.
-        /// </summary>
-        public async Task<DataResponse<bool>> DeleteDependent(string pIDToken)
-        {
-            return await DeleteAsync<bool>(DependentsApi.DeleteDependent(pIDToken));
-        }
-
-        public async Task<DataResponse<EmergencyContactListDto>> GetEmergencyContactList()
-        {
-            return await GetAsync<EmergencyContactListDto>(EmergencyContactApi.GetEmergencyContactList());
-        }
-
-        /// <summary>
-        /// The fully qualified type names are needed because two imported namespaces each define
-        /// EmergencyContact and FieldConfiguration.
-        /// </summary>
-        public async Task<DataResponseList<Data.Models.EmergencyContactModel.EmergencyContact>> GetEmergencyContactListByEmpUID(int empUID)
-        {
-            return await GetListAsync<Data.Models.EmergencyContactModel.EmergencyContact>(EmergencyContactApi.GetEmergencyContactListByEmpUID(empUID));
-        }
-
-        /// <summary>
         /// The section string is passed to the route builder without checking.
         /// </summary>
         public async Task<DataResponseList<Data.Models.FieldConfigurationModel.FieldConfiguration>> GetMyTeamFieldConfiguration(string section)
         {
             return await GetListAsync<Data.Models.FieldConfigurationModel.FieldConfiguration>(MyTeamApi.GetMyTeamFieldConfiguration(section));
-        }
-
-        public async Task<DataResponseList<Data.Models.EmergencyContactModel.FieldConfiguration>> GetEmergencyContactFieldConfiguration()
-        {
-            return await GetListAsync<Data.Models.EmergencyContactModel.FieldConfiguration>(EmergencyContactApi.GetEmergencyContactFieldConfiguration());
         }
 
         /// <summary>
@@ -233,15 +150,6 @@ namespace FenteRio.DataAccess
         public async Task<DataResponse<EmergencyContactListDto>> SaveMyEmergencyContact(Data.Models.EmergencyContactModel.EmergencyContact emergencyContact)
         {
             return await PostAsync<EmergencyContactListDto>(EmergencyContactApi.SaveMyEmergencyContact(), emergencyContact);
-        }
-
-        /// <summary>
-        /// Removing an emergency contact posts the whole contact to the delete route instead of
-        /// sending an HTTP DELETE, and returns the updated list type.
-        /// </summary>
-        public async Task<DataResponse<EmergencyContactListDto>> DeleteMyEmergencyContact(Data.Models.EmergencyContactModel.EmergencyContact emergencyContact)
-        {
-            return await PostAsync<EmergencyContactListDto>(EmergencyContactApi.DeleteMyEmergencyContact(), emergencyContact);
         }
 
         public async Task<DataResponse<EmployeeEmploymentInformation>> GetEmploymentInformation(int empUID)
@@ -257,23 +165,6 @@ namespace FenteRio.DataAccess
         public async Task<DataResponse<JobInformation>> GetJobInformation(int empUID)
         {
             return await GetAsync<JobInformation>(JobInformationApi.GetJobInformation(empUID));
-        }
-
-        /// <summary>
-        /// The as-of date is handed to the route builder; how it is formatted into the request is
-        /// decided there.
-        /// </summary>
-        public async Task<DataResponse<TimeOffModelHR>> GetHRTimeOffAvailableList(DateTime pAsOfDate)
-        {
-            return await GetAsync<TimeOffModelHR>(LeaveRequestApi.GetLeaveRequestCBPByDate(pAsOfDate));
-        }
-
-        /// <summary>
-        /// Cancellation is an HTTP DELETE keyed by the leave token.
-        /// </summary>
-        public async Task<DataResponse<bool>> CancelLeaveRequest(string pLeaveToken)
-        {
-            return await DeleteAsync<bool>(LeaveRequestApi.CancelLeaveRequest(pLeaveToken));
         }
 
         public async Task<DataResponse<LeaveRequestHR>> GetRequestHRTimeOff()
@@ -293,16 +184,6 @@ namespace FenteRio.DataAccess
         public async Task<DataResponse<LeaveRequestHR>> CalculateLeaveAmount(LeaveRequestHR pLeaveRequest)
         {
             return await PostAsync<LeaveRequestHR>(LeaveRequestApi.CalculateLeaveAmount(), pLeaveRequest);
-        }
-
-        public async Task<DataResponse<Announcement>> GetAnnouncement()
-        {
-            return await GetAsync<Announcement>(AnnouncementApi.Get());
-        }
-
-        public async Task<DataResponseList<DirectDeposit>> GetDirectDeposits(int pEmployeeSeq)
-        {
-            return await GetListAsync<DirectDeposit>(DirectDepositApi.GetDirectDepositListAPIEmployeeSeq(pEmployeeSeq));
         }
 
         public async Task<DataResponseList<SubmitRule>> GetSubmitRuleQuestions()
@@ -394,210 +275,6 @@ namespace FenteRio.DataAccess
                     {
                         bResult = false,
                         oData = null,
-                        nCode = (int)HttpStatusCode.ServiceUnavailable,
-                        sMessage = HttpStatusCode.ServiceUnavailable.ToString()
-                    };
-                }
-            });
-        }
-
-        public async Task<DataResponseList<PostResponseObject>> DailyApproveSubmitTimesheets(string pTimesheetSeqs, string pTimeSeqs, bool pConnected, string pApproveComment = "", string pMultiTimesheetSeqs = "")
-        {
-            // This runs the same connected/offline/exception flow as ApproveTimesheets, including
-            // its log label.
-            return await Task.Run(async () =>
-            {
-                try
-                {
-                    if (pConnected)
-                    {
-                        TeamTimesheetModel breezeTimesheetModel = new TeamTimesheetModel();
-                        // The request carries pTimeSeqs and the multi-timesheet string, not
-                        // pTimesheetSeqs, and it posts to the same approve endpoint as
-                        // ApproveTimesheets.
-                        breezeTimesheetModel.pTimeSeqsString = pTimeSeqs;
-                        breezeTimesheetModel.pApprovalComment = pApproveComment;
-                        // The multi-timesheet string defaults to empty, so a caller that omits it
-                        // sends an empty value rather than leaving the field out.
-                        breezeTimesheetModel.pTimesheetMultiSeqsString = pMultiTimesheetSeqs;
-                        return await PostListAsync<PostResponseObject>(TeamTimesheetApi.ApproveTimesheets(), breezeTimesheetModel);
-                    }
-                    else
-                    {
-                        return new DataResponseList<PostResponseObject>
-                        {
-                            bResult = false,
-                            oData = null,
-                            nCode = (int)HttpStatusCode.ServiceUnavailable,
-                            sMessage = NovaUtilities.GetPhoneStatus(false, NetworkAccess.None)
-                        };
-                    }
-                }
-                catch (Exception ex)
-                {
-                    GlobalLogger.LogDebug("ex: ApproveTimesheets()", LogLevel.Error, ex);
-                    return new DataResponseList<PostResponseObject>
-                    {
-                        bResult = false,
-                        oData = null,
-                        nCode = (int)HttpStatusCode.ServiceUnavailable,
-                        sMessage = HttpStatusCode.ServiceUnavailable.ToString()
-                    };
-                }
-            });
-        }
-
-        public async Task<DataResponse<int>> SubmitTimesheet(string pTimesheetSeq, bool pConnected, string pSubmitComment = "")
-        {
-            // The flow matches the other timesheet posts: the model is built, the post is made
-            // only when connected, and any exception is mapped to 503.
-            return await Task.Run(async () =>
-            {
-                try
-                {
-                    // rValue starts as a default response; on the offline path only nCode,
-                    // sMessage and oData are set, so bResult keeps its default value.
-                    DataResponse<int> rValue = new DataResponse<int>();
-
-                    TeamTimesheetModel breezeTimesheetModel = new TeamTimesheetModel();
-                    // ToInteger(0) turns the sequence string into an int and falls back to 0, so a
-                    // non-numeric or empty value posts timesheet sequence 0 instead of failing
-                    // here.
-                    breezeTimesheetModel.pTimesheetSeq = pTimesheetSeq.ToInteger(0);
-                    breezeTimesheetModel.pSubmissionComment = pSubmitComment;
-
-                    if (pConnected)
-                    {
-                        // The submit request posts to the save-timesheet endpoint, carrying the
-                        // submission comment, and returns the server's int result.
-                        rValue = await PostAsync<int>(TeamTimesheetApi.SaveTimesheet(), breezeTimesheetModel);
-                    }
-                    else
-                    {
-                        rValue.nCode = (int)HttpStatusCode.ServiceUnavailable;
-                        rValue.sMessage = NovaUtilities.GetPhoneStatus(false, NetworkAccess.None);
-                        rValue.oData = 0;
-                    }
-
-                    return rValue;
-                }
-                catch (Exception ex)
-                {
-                    GlobalLogger.LogDebug("ex: SubmitTimesheet()", LogLevel.Error, ex);
-                    return new DataResponse<int>
-                    {
-                        bResult = false,
-                        oData = 0,
-                        nCode = (int)HttpStatusCode.ServiceUnavailable,
-                        sMessage = HttpStatusCode.ServiceUnavailable.ToString()
-                    };
-                }
-            });
-        }
-
-        public async Task<DataResponse<int>> SendTimesheetSubmitEmail(int pEmployeeSeq, int pTimesheetSeq, bool pIsAccepted, string pDeclineComment = "")
-        {
-            // No connectivity flag is taken here; the post is always attempted, and exceptions
-            // become a 503 response with zero data.
-            return await Task.Run(async () =>
-            {
-                try
-                {
-                    TeamSubmitTimesheetModel emailPostModel = new TeamSubmitTimesheetModel();
-                    emailPostModel.pEmployeeSeq = pEmployeeSeq;
-                    emailPostModel.pTimesheetSeq = pTimesheetSeq;
-                    emailPostModel.pIsAccepted = pIsAccepted;
-                    emailPostModel.pDeclineComment = pDeclineComment;
-
-                    return await PostAsync<int>(TeamTimesheetApi.SendTimesheetSubmitEmail(), emailPostModel);
-                }
-                catch (Exception ex) 
-                {
-                    GlobalLogger.LogDebug("ex: SendTimesheetSubmitEmail()", LogLevel.Error, ex);
-                    return new DataResponse<int>
-                    {
-                        bResult = false,
-                        oData = 0,
-                        nCode = (int)HttpStatusCode.ServiceUnavailable,
-                        sMessage = HttpStatusCode.ServiceUnavailable.ToString()
-                    };
-                }
-            });
-        }
-
-        public async Task<DataResponse<int>> SaveTimesheetDetail(TimesheetDetail pTimesheetDetailObject, bool pConnected)
-        {
-            // The detail object is posted exactly as given; no fields are copied or changed before
-            // sending.
-            return await Task.Run(async () =>
-            {
-                try
-                {
-                    // Offline callers get this default response with code 503 and a phone-status
-                    // message; bResult is never set on that path, so it keeps the type's default.
-                    DataResponse<int> rValue = new DataResponse<int>();
-
-                    if (pConnected)
-                    {
-                        rValue = await PostAsync<int>(TeamTimesheetApi.SaveTimesheetDetail(), pTimesheetDetailObject);
-                    }
-                    else
-                    {
-                        rValue.nCode = (int)HttpStatusCode.ServiceUnavailable;
-                        rValue.sMessage = NovaUtilities.GetPhoneStatus(false, NetworkAccess.None);
-                        rValue.oData = 0;
-                    }
-
-                    return rValue;
-                }
-                catch (Exception ex)
-                {
-                    GlobalLogger.LogDebug("ex: SaveTimesheetDetail()", LogLevel.Error, ex);
-                    return new DataResponse<int>
-                    {
-                        bResult = false,
-                        oData = 0,
-                        nCode = (int)HttpStatusCode.ServiceUnavailable,
-                        sMessage = HttpStatusCode.ServiceUnavailable.ToString()
-                    };
-                }
-            });
-        }
-
-        public async Task<DataResponse<int>> DeleteTimesheetDetail(string pTimeSeqs, bool pConnected)
-        {
-            // The time sequences are sent as one string, the same as for approve and reject.
-            return await Task.Run(async () =>
-            {
-                try
-                {
-                    // As in the other offline branches, only the code, message and zero data are
-                    // set here; bResult is left at its default.
-                    DataResponse<int> rValue = new DataResponse<int>();
-
-                    TeamTimesheetModel breezeTimesheetModel = new TeamTimesheetModel();
-                    breezeTimesheetModel.pTimeSeqsString = pTimeSeqs;
-
-                    if (pConnected)
-                    {
-                        rValue = await PostAsync<int>(TeamTimesheetApi.DeleteTimesheetDetail(), breezeTimesheetModel);
-                    }
-                    else
-                    {
-                        rValue.nCode = (int)HttpStatusCode.ServiceUnavailable;
-                        rValue.sMessage = NovaUtilities.GetPhoneStatus(false, NetworkAccess.None);
-                        rValue.oData = 0;
-                    }
-
-                    return rValue;
-                }
-                catch (Exception ex)
-                {
-                    GlobalLogger.LogDebug("ex: DeleteTimesheetDetail()", LogLevel.Error, ex);
-                    return new DataResponse<int>
-                    {
-                        bResult = false,
-                        oData = 0,
                         nCode = (int)HttpStatusCode.ServiceUnavailable,
                         sMessage = HttpStatusCode.ServiceUnavailable.ToString()
                     };

@@ -11,8 +11,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.Base.RequestModel;
-using FenteRio.Data.Enumerations.Common;
 using FenteRio.Data.Models.Base.ConfigModel;
 using FenteRio.Data.Models.Base.ProvisionModel;
 using FenteRio.Data.Models.WebApiModel;
@@ -20,21 +18,13 @@ using FenteRio.Data.Models.AuthenticationModel;
 using FenteRio.Data.Models.ProvisionModel;
 using System.Net.NetworkInformation;
 using Microsoft.AppCenter.Crashes;
-using FenteRio.Data.Constants;
 using FenteRio.Data.Models.MessageModel;
-using FenteRio.Data.Models.Base.InboxModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.HRModel;
 using FenteRio.Data.Models.TimeOffRequestModel;
-using FenteRio.Data.Models.Enumerations;
-using FenteRio.Data.Models.PayrollModel;
 using FenteRio.Data.Models.SettingModel;
 using FenteRio.Data.Models.Base.RegistrationModel;
-using FenteRio.Data.Models.Interface;
-using FenteRio.Data.Extensions;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.ExpenseModel;
-using FenteRio.Data.Models.TrainingModel;
 using FenteRio.Data.Models.ProfileModel;
 using FenteRio.Data.Models.ScheduleModel;
 
@@ -67,56 +57,6 @@ namespace FenteRio.DataAccess
             catch (Exception ex)
             {
                 ErrorLogging.LogError(ex, "DataContext.SaveExpenseDetail");
-                new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
-            }
-            return DataResponseObject;
-        }
-
-        public async Task<DataResponse<int>> DeleteExpenseDetail(string pExpenseSeqs, bool pConnected)
-        {
-            DataResponse<int> DataResponseObject = new DataResponse<int>();
-            try
-            {
-                if (true)
-                {
-
-                    Dictionary<string, string> ExpenseDetailParams = new Dictionary<string, string>()
-                    {
-                        {"pObject", (pExpenseSeqs != "") ? pExpenseSeqs : "0"}
-                    };
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.DeleteExpenseDetail, ParentServices.ExpenseService, "", Auth.JWTToken.access_token, "YOUR_API_KEY", ExpenseDetailParams);
-
-                }
-
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex, "DataContext.DeleteExpenseDetail");
-                new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
-            }
-            return DataResponseObject;
-        }
-
-        public async Task<DataResponse<int>> SubmitExpenseSheet(int pExpenseSheetSeq, GroupValue pGroupValue, bool pConnected)
-        {
-            DataResponse<int> DataResponseObject = new DataResponse<int>();
-            try
-            {
-                if (true)
-                {
-                    var parameters = new Dictionary<string, string>()
-                    {
-                        {"pExpenseSheetSeq", pExpenseSheetSeq.ToString()},
-                        {"pGroupValue", JsonConvert.SerializeObject(pGroupValue)},
-                        {"pComment", ""}
-                    };
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.SubmitExpenseSheet, ParentServices.ExpenseService, "", Auth.JWTToken.access_token, "YOUR_API_KEY", parameters);
-                }
-
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex, "DataContext.SubmitExpenseSheet");
                 new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
             }
             return DataResponseObject;
@@ -207,79 +147,6 @@ namespace FenteRio.DataAccess
             return DataResponseObject;
         }
 
-        public async Task<DataResponseList<PostResponseObject>> SaveTimeOffRequest(string pScheduleSeqs, bool pConnected, int pStatus = 1, string pComment = "", int pApprvLvl = -1, bool isSaveCommentOnly = false)
-        {
-            DataResponseList<PostResponseObject> foreignkeycheckError = new DataResponseList<PostResponseObject>();
-            DataResponseList<PostResponseObject> DataResponseObject = new DataResponseList<PostResponseObject>();
-
-            DataResponseObject = await GetPostListCoreMethodAsync<PostResponseObject>(WebServiceType.UpdateTimeOffRequest, ParentServices.ScheduleService, (pScheduleSeqs != "") ? pScheduleSeqs : "0", Auth.JWTToken.access_token, "YOUR_API_KEY", new Dictionary<string, string>
-            {
-                    {"pStatus", (int)pStatus+""},
-                    {"pComment", pComment},
-                    {"pApprvLvl", pApprvLvl+""}
-            });
-
-            if (DataResponseObject.ResultSet?.Count > 0)
-            {
-
-                List<PostResponseObject> ResponseListSanitizeForeignKey = DataResponseObject.ResultSet.FindAll(x => x.ResponseCode == 0);// Error code = 0 Success
-                List<PostResponseObject> ResponseListResultForeignKey = DataResponseObject.ResultSet.FindAll(x => x.ResponseCode == -121);//Found error code = -121
-
-                if (ResponseListSanitizeForeignKey != null && ResponseListSanitizeForeignKey.Count > 0)
-                {
-                    foreignkeycheckError.ResultSet = ResponseListSanitizeForeignKey;
-                    foreignkeycheckError.PostAction = PostActions.UPDATE;
-                }
-
-                if (ResponseListResultForeignKey != null && ResponseListResultForeignKey.Count > 0)
-                {
-                    foreignkeycheckError.ResultSet = ResponseListResultForeignKey;
-                    foreignkeycheckError.PostAction = PostActions.UPDATE;
-                }
-            }
-
-            if (foreignkeycheckError.ResultSet?.Count == 0)
-                foreignkeycheckError = DataResponseObject;
-
-            return foreignkeycheckError;
-        }
-
-        public async Task<DataResponseList<PostResponseObject>> UndoMultiLevelTimeOffRequests(string pScheduleSeqs, bool pConnected, int pStatus = 1, int pApprvLvl = -1)
-        {
-            DataResponseList<PostResponseObject> foreignkeycheckError = new DataResponseList<PostResponseObject>();
-            DataResponseList<PostResponseObject> DataResponseObject = new DataResponseList<PostResponseObject>();
-
-            DataResponseObject = await GetPostListCoreMethodAsync<PostResponseObject>(WebServiceType.UndoTimeOffRequest, ParentServices.ScheduleService, (pScheduleSeqs != "") ? pScheduleSeqs : "0", Auth.JWTToken.access_token, "YOUR_API_KEY", new Dictionary<string, string>
-            {
-                {"pStatus", (int)pStatus+""},
-                {"pApprvLvl", (int)pApprvLvl+""}
-            });
-
-            if (DataResponseObject.ResultSet?.Count > 0)
-            {
-
-                List<PostResponseObject> ResponseListSanitizeForeignKey = DataResponseObject.ResultSet.FindAll(x => x.ResponseCode == 0);// Error code = 0 Success
-                List<PostResponseObject> ResponseListResultForeignKey = DataResponseObject.ResultSet.FindAll(x => x.ResponseCode == -121);//Found error code = -121
-
-                if (ResponseListSanitizeForeignKey != null && ResponseListSanitizeForeignKey.Count > 0)
-                {
-                    foreignkeycheckError.ResultSet = ResponseListSanitizeForeignKey;
-                    foreignkeycheckError.PostAction = PostActions.UPDATE;
-                }
-
-                if (ResponseListResultForeignKey != null && ResponseListResultForeignKey.Count > 0)
-                {
-                    foreignkeycheckError.ResultSet = ResponseListResultForeignKey;
-                    foreignkeycheckError.PostAction = PostActions.UPDATE;
-                }
-            }
-
-            if (foreignkeycheckError.ResultSet?.Count == 0)
-                foreignkeycheckError = DataResponseObject;
-
-            return foreignkeycheckError;
-        }
-       
         public async Task<DataResponse<EmployeeProfile>> SaveEmployeeProfile(EmployeeProfile pEmployeeProfile, bool pConnected)
         {
             DataResponse<EmployeeProfile> DataResponseObject = new DataResponse<EmployeeProfile>();
@@ -314,45 +181,6 @@ namespace FenteRio.DataAccess
             catch (Exception ex)
             {
                 ErrorLogging.LogError(ex, "DataContext.PostSubmitRuleAnswers");
-                new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
-            }
-            return DataResponseObject;
-        }
-
-        public async Task<DataResponse<int>> SendSubmitRuleEmail(List<SubmitRule> pEmailList)
-        {
-            DataResponse<int> DataResponseObject = new DataResponse<int>();
-            try
-            {
-                if (true)
-                {
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.SendSubmitResultEmail, ParentServices.ComplianceService, JsonConvert.SerializeObject(pEmailList), Auth.JWTToken.access_token);
-                }
-
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex, "DataContext.SendSubmitRuleEmail");
-                new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
-            }
-            return DataResponseObject;
-        }
-
-        public async Task<DataResponse<int>> SubmitOpenSchedulePickupRequest(int OpenScheduleSeq)
-        {
-            DataResponse<int> DataResponseObject = new DataResponse<int>();
-            try
-            {
-                if (true)
-                {
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.SubmitOpenSchedulePickupRequest, ParentServices.ScheduleService,
-                        JsonConvert.SerializeObject(new { OpenScheduleSeq = OpenScheduleSeq }), Auth.JWTToken.access_token);
-                }
-
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex, "DataContext.SubmitOpenSchedulePickupRequest");
                 new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
             }
             return DataResponseObject;
@@ -665,13 +493,6 @@ namespace FenteRio.DataAccess
             return await GetJWTTokenAsync(WebServiceType.GetJWTToken, credentials, pRegistration.cApiUrl, pRegistration.cHCMVersion, pRegistration.cUsername, pPassword, "", true, false, "clockinoutapi", HttpMethod.Post);
         }
 
-        public async Task<DataResponseList<PrivateMessage>> SyncPrivateMessages()
-        {
-            DataResponseList<PrivateMessage> SyncResult = await GetCoreSyncAsync(WebServiceType.GetPrivateMessage, ParentServices.MessageService, SyncType.Private_Message);
-
-            return SyncResult;
-        }
-
         public async Task<DataResponseList<PublicMessage>> SyncPublicMessage()
         {
             DataResponseList<PublicMessage> SyncResult = await GetCoreSyncAsync(WebServiceType.GetCompanyNews, ParentServices.MessageService, SyncType.Public_Message);
@@ -714,15 +535,6 @@ namespace FenteRio.DataAccess
             return item;
         }
 
-        public async Task<DataResponseList<Group>> GetGroups<T>()
-        {
-            string whereCondition = "";
-
-            var item = await GetDataResponseNotConnected<DataResponseList<Group>>("", "", whereCondition, "iGroupNumber ASC");
-
-            return item;
-        }
-
         public async Task<DataResponseList<Group>> SyncGroups()
         {
             DataResponseList<Group> SyncResult = await GetCoreGroupSyncAsync(WebServiceType.GetGroup, ParentServices.GroupService, SyncType.Group);
@@ -734,13 +546,6 @@ namespace FenteRio.DataAccess
             string whereCondition = " iGroupNumber = " + pGroupNumber;
 
             var item = await GetGroupValueRecordListAsync(whereCondition, "iGroupNumber ASC, cValue ASC");
-
-            return item;
-        }
-        public async Task<DataResponseList<GroupValue>> GetGroupValues<T>(int pGroupNumber, int pPrimaryGroupNumber = 0, int pPrimaryGroupValueSeq = 0)
-        {
-            string whereCondition = " iGroupNumber = " + pGroupNumber + " AND iPrimaryGroupNumber = " + pPrimaryGroupNumber + " AND iPrimaryGroupValueSeq = " + pPrimaryGroupValueSeq;
-            var item = await GetDataResponseNotConnected<DataResponseList<GroupValue>>("", "", whereCondition, "iGroupNumber ASC, cValue ASC");
 
             return item;
         }
@@ -925,13 +730,6 @@ namespace FenteRio.DataAccess
             return DataResponseObject;
         }
 
-        public async Task<DataResponseList<GroupLinkage>> GetGroupLinkages<T>()
-        {
-            var dataResponseObject = await GetDataResponseOnline<DataResponseList<GroupLinkage>>(WebServiceType.GetGroupLinkage, ParentServices.BaseGroupService);
-            await OnlineConnected(dataResponseObject, true);
-
-            return dataResponseObject;
-        }
         public async Task<DataResponseList<GroupLinkage>> GetCascadeGroupLinkages<T>()
         {
             var dataResponseObject = await GetDataResponseOnline<DataResponseList<GroupLinkage>>(WebServiceType.GetCascadeGroupLinkages, ParentServices.BaseGroupService);

@@ -20,120 +20,15 @@ using FenteRio.Data.Models.Base.FunctionKeyModel;
 using FenteRio.Data.Models.Base.SystemSettingModel;
 using FenteRio.Data.Models.ProfileModel;
 using GroupLinkage = FenteRio.Data.Models.GroupModel.GroupLinkage;
-using FenteRio.Data.Models.Admin;
-using FenteRio.Data.Models.Notification;
 using System.Data;
 using System.Data.Common;
 using System.IO;
 using FenteRio.Data.Models.PayPeriodModel;
-using FenteRio.Data.Models.Work;
-using FenteRio.Data.Models.WorkOrder;
-using FMLARequestResult = FenteRio.Data.Models.FMLAModel.FMLARequestResult;
-using FenteRio.Data.Tables.Notification;
-using FenteRio.Data.Communication;
 
 namespace FenteRio.DataAccess
 {
     public partial class DataContext : IDataContext
     {
-        public async Task<DataResponseList<GroupLinkageDetails>> GetGroupLinkageDetails<T>()
-        {
-            DataResponseList<GroupLinkageDetails> response = new DataResponseList<GroupLinkageDetails>();
-
-            try
-            {
-                response = await this.GetWebResponseList<GroupLinkageDetails>("GetGroupLinkages", new Dictionary<string, string>(), true, false);
-                if (response.Status == Status.OK)
-                {
-                    response.IdentityTransactionId = await IdentityTransaction("GetGroupLinkageDetails", "Start");
-
-                    // Only rows with GroupNumber greater than 0 are loaded for the comparison, so
-                    // rows at 0 are never deleted by this sync.
-                    GroupLinkageDetails = new ObservableCollection<GroupLinkageDetails>(
-                        await _localAccess.GetData<GroupLinkageDetails>(new string[] { "GroupNumber" }, new string[] { ">" }, new object[] { "0" })); // From SQlite
-
-                    // This reconciles local rows with the server list. A row counts as the same
-                    // only when GroupNumber, GroupValue and PrimaryGroupNum all match. When the
-                    // lists are already equal, nothing is written.
-                    if (!IsListEquals(GroupLinkageDetails, response.Results))
-                    {
-                        // Delete no longer existing GroupLinkageDetails classlists
-                        for (int i = 0; i < GroupLinkageDetails.Count; i++)
-                        {
-                            bool found = false;
-                            for (int j = 0; j < response.Results.Count; j++)
-                            {
-                                if (GroupLinkageDetails[i].GroupNumber == response.Results[j].GroupNumber
-                                    & GroupLinkageDetails[i].GroupValue == response.Results[j].GroupValue
-                                    & GroupLinkageDetails[i].PrimaryGroupNum == response.Results[j].PrimaryGroupNum)
-                                {
-                                    found = true;
-                                    break;
-                                }
-                            }
-                            if (!found)
-                            {
-                                _localAccess.Delete(GroupLinkageDetails[i]);
-                                GroupLinkageDetails.RemoveAt(i);
-                                // The step back keeps the loop from skipping the element that
-                                // moved into slot i after RemoveAt.
-                                i--;
-                            }
-                        }
-                        // Additional GroupLinkage classlists
-                        for (int i = 0; i < response.Results.Count; i++)
-                        {
-                            bool found = false;
-                            for (int j = 0; j < GroupLinkageDetails.Count; j++)
-                            {
-                                if (GroupLinkageDetails[j].GroupNumber == response.Results[i].GroupNumber
-                                    & GroupLinkageDetails[j].GroupValue == response.Results[i].GroupValue
-                                    & GroupLinkageDetails[j].PrimaryGroupNum == response.Results[i].PrimaryGroupNum)
-                                {
-                                    found = true;
-                                    break;
-                                }
-                            }
-                            if (!found)
-                            {
-                                // New server rows are written to SQLite and also added to the
-                                // in-memory list, so both stay the same without a reload.
-                                _localAccess.InsertOrReplace(response.Results[i]);
-                                GroupLinkageDetails.Add(response.Results[i]);
-                            }
-                        }
-                    }
-                    await IdentityTransaction("GetGroupLinkageDetails", "Stop");
-                }
-                else
-                {
-                    OnWebServiceError(response.Message);
-                }
-            }
-            catch (Exception ex)
-            {
-
-            }
-
-            return response;
-        }
-
-        public async Task<DataResponse<string>> GetCascadingGroupValue<T>(int pPrimaryGroupNumber, string pPrimaryGroupValue, int pSecondaryGroupNumber)
-        {
-            DataResponse<string> response = new DataResponse<string>();
-
-            var groupValueParams = new Dictionary<string, string>();
-            groupValueParams.Add("lFromWeb", "0");
-            groupValueParams.Add("pPrimaryGroupNumber", pPrimaryGroupNumber.ToString());
-            // A null primary value is left out of the request rather than sent as empty text.
-            if (pPrimaryGroupValue != null) groupValueParams.Add("pPrimaryGroupValue", pPrimaryGroupValue);
-            groupValueParams.Add("iSecondaryGroupNumber", pSecondaryGroupNumber.ToString());
-
-            // Try to get the data from the webservice
-            response = await GetWebResponse<string>("GetCascadingGroupList", groupValueParams, SendToWebAndReceiveAString: true);
-
-            return response;
-        }
 
         public async Task<DataResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage>> GetGroupLinkages_Offline<T>()
         {
@@ -236,21 +131,6 @@ namespace FenteRio.DataAccess
             }
 
             return response;
-        }
-
-        public async Task<ObservableCollection<FunctionKey>> GetFunctionKey()
-        {
-            ObservableCollection<FunctionKey> FunctionKeyList = new ObservableCollection<FunctionKey>();
-            try
-            {
-                FunctionKeyList = new ObservableCollection<FunctionKey>(await _localAccess.GetData<FunctionKey>());
-            }
-            catch (Exception ex)
-            {
-
-            }
-
-            return FunctionKeyList;
         }
 
         public async Task<ObservableCollection<Reason>> GetReasonCodeList()
@@ -376,52 +256,6 @@ namespace FenteRio.DataAccess
             myDictionary.Add("iSITIAccessLevel", (FMLARequestFields.iSITIAccessLevel > 0) ? FMLARequestFields.iSITIAccessLevel.ToString() : "3");
 
             response = await this.GetWebResponse<FMLARequestEligibilityInfo>("FMLA_GetRequestEligibilityInfo", myDictionary, false, true);
-
-            return response;
-        }
-        public async Task<DataResponse<int>> SubmitFMLARequest<T>(FMLARequestFields FMLARequestFields, int activefmlaPC)
-        {
-            DataResponse<int> response = new DataResponse<int>();
-
-            // make a dictionary
-            var myDictionary = new Dictionary<string, string>();
-            myDictionary.Add("sStartDate", FMLARequestFields.fmlaRequest.sStartDate.ToString("yyyy-MM-ddTHH:mm:ss"));
-            myDictionary.Add("sReturnDate", FMLARequestFields.fmlaRequest.sReturnDate.ToString("yyyy-MM-ddTHH:mm:ss"));
-            myDictionary.Add("lReturnDateIsUnlikely", FMLARequestFields.fmlaRequest.lReturnDateIsUnlikely == true ? "1" : "0");
-            myDictionary.Add("iReasonID", FMLARequestFields.fmlaRequest.iReasonID.ToString());
-            myDictionary.Add("lIllnessOrInjury", FMLARequestFields.fmlaRequest.lIllnessOrInjury == true ? "1" : "0");
-            myDictionary.Add("lMedicalProvider", FMLARequestFields.fmlaRequest.lMedicalProvider == true ? "1" : "0");
-            myDictionary.Add("sProviderName", FMLARequestFields.fmlaRequest.sProviderName);
-            myDictionary.Add("sProviderPhoneNumber", FMLARequestFields.fmlaRequest.sProviderPhoneNumber);
-            myDictionary.Add("iMaritalStatus", FMLARequestFields.fmlaRequest.iMaritalStatus.ToString());
-            myDictionary.Add("iGender", FMLARequestFields.fmlaRequest.iGender.ToString());
-            myDictionary.Add("dateBirthdate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss"));
-            myDictionary.Add("iCaseID", FMLARequestFields.fmlaRequest.iCaseID.ToString());
-            myDictionary.Add("lIsEmployee", FMLARequestFields.fmlaRequest.lIsEmployee == true ? "1" : "0");
-            myDictionary.Add("iFamilyMemberRelationID", FMLARequestFields.fmlaRequest.iFamilyMemberRelationID.ToString());
-            myDictionary.Add("sFirstname", FMLARequestFields.fmlaRequest.sFirstname);
-            myDictionary.Add("sLastname", FMLARequestFields.fmlaRequest.sLastname);
-            myDictionary.Add("iActiveFmlaPC", activefmlaPC.ToString());
-            myDictionary.Add("sFirstDayMissed", FMLARequestFields.sFirstDayMissed.ToString("yyyy-MM-ddTHH:mm:ss"));
-            // The value is formatted with two decimals and any comma is changed to a dot, so 7.5
-            // sends "7.50" in every culture. The format has no grouping separator.
-            myDictionary.Add("sMissedHours", FMLARequestFields.iMissedHours.ToString("########0.00").Replace(',', '.') + "");
-            myDictionary.Add("lAppointment", FMLARequestFields.lHadHealthAppointment == true ? "1" : "0");
-            myDictionary.Add("lIsMilitaryRelated", FMLARequestFields.fmlaRequest.lIsMilitaryRelated == true ? "1" : "0");
-            myDictionary.Add("iLeaveType", FMLARequestFields.fmlaRequest.iLeaveType.ToString());
-            myDictionary.Add("iReducedLeaveType", FMLARequestFields.fmlaRequest.iLeaveType_1.ToString());
-            myDictionary.Add("lTreatmentPlan", FMLARequestFields.lIsTreatingDoctor == true ? "1" : "0");
-            myDictionary.Add("lTransferType", FMLARequestFields.lTransferType == true ? "1" : "0");
-            myDictionary.Add("iFMLAScheduleTemplateType", FMLARequestFields.fmlaRequest.iFMLAScheduleTemplateType.ToString());
-            myDictionary.Add("iFMLAScheduleTemplateID", FMLARequestFields.fmlaRequest.iFMLAScheduleTemplateID.ToString());
-            myDictionary.Add("FormData", FormDataKeyValues(FMLARequestFields));
-            myDictionary.Add("iCargoAccessLevel", (FMLARequestFields.iCargoAccessLevel > 0) ? FMLARequestFields.iCargoAccessLevel.ToString() : "3");
-            myDictionary.Add("iEmployeeNumberAccessLevel", (FMLARequestFields.iEmployeeNumberAccessLevel > 0) ? FMLARequestFields.iEmployeeNumberAccessLevel.ToString() : "1");
-            myDictionary.Add("iSITIAccessLevel", (FMLARequestFields.iSITIAccessLevel > 0) ? FMLARequestFields.iSITIAccessLevel.ToString() : "3");
-            // A null or empty country code is sent as "US".
-            myDictionary.Add("sCountryCode", (FMLARequestFields.sCountryCode != null &&  FMLARequestFields.sCountryCode != "")  ? FMLARequestFields.sCountryCode : "US");
-
-            response = await this.GetWebResponse<int>("FMLA_SubmitRequestCase", myDictionary, false, true);
 
             return response;
         }
@@ -1141,76 +975,6 @@ namespace FenteRio.DataAccess
             }
 
             ReleaseDBLock();
-
-            return response;
-        }
-
-        public async Task<DataResponseList<PayCycleDescription>> GetPayCycleDescriptions<T>()
-        {
-            DataResponseList<PayCycleDescription> response = new DataResponseList<PayCycleDescription>();
-
-            try
-            {
-                response = await this.GetWebResponseList<PayCycleDescription>("GetDevicePayCycleDescription", new Dictionary<string, string>());
-
-                if (response.Status == Status.OK)
-                {
-                    // An empty or missing list leaves the stored pay cycles as they are, instead
-                    // of clearing them.
-                    if (response.Results != null && response.Results.Count > 0)
-                    {
-                        // Identify when the last exchange between the device and the web service took place.
-                        response.IdentityTransactionId = await IdentityTransaction("SyncPayCycleDescriptions", "Start");
-
-                        _localAccess.DeleteAllData<PayCycleDescription>();
-
-                        // The first pay cycle from the server is marked as index 1 before it is
-                        // saved.
-                        response.Results[0].iPayPeriodIndex = 1;
-
-                        _localAccess.InsertOrReplace(response.Results);
-                        _localAccess.InsertOrReplace(response.IdentityTransaction);
-                    }
-                }
-                else
-                {
-                    OnWebServiceError(response.Message);
-                }
-            }
-            catch (Exception ex)
-            {
-
-            }
-
-            return response;
-        }
-
-        public async Task<DataResponseList<LockoutSchedule>> GetSchedulesForLockout<T>(string pEmployeeSeqs)
-        {
-            DataResponseList<LockoutSchedule> response = new DataResponseList<LockoutSchedule>();
-
-            try
-            {
-                response = await this.GetWebResponseList<LockoutSchedule>("GetSchedulesForLockout", new Dictionary<string, string>()
-                {
-                    { "pEmployeeSeqs", pEmployeeSeqs  },
-                });
-
-
-                if (response.Status == Status.OK)
-                {
-                }
-                else
-                {
-                    OnWebServiceError(response.Message);
-                }
-
-
-            }
-            catch (Exception ex)
-            {
-
-            }
 
             return response;
         }

@@ -10,19 +10,12 @@ using FenteRio.Data.Models.Base.FunctionKeyModel;
 using FenteRio.Data.Models.ProfileModel;
 using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.Base.SystemSettingModel;
-using FenteRio.Data.Models.ClockValue;
-using FenteRio.Data.Models.DownloadingModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.HelperModel;
-using FenteRio.Data.Models.IndexModel;
 using FenteRio.Data.Models.LockoutModel;
 using FenteRio.Data.Models.LogModel;
 using FenteRio.Data.Models.MessageModel;
-using FenteRio.Data.Models.PayPolicy;
 using FenteRio.Data.Models.PunchModel;
-using FenteRio.Data.Models.ReasonCode;
-using FenteRio.Data.Models.RegistrationModel.Response;
 using FenteRio.Data.Models.SignUpModel;
 using FenteRio.Data.Models.WebApiModel;
 
@@ -605,11 +598,6 @@ namespace FenteRio.DataAccess
             return networkTime;
         }
         #endregion
-
-        public async Task<DataResponse<int>> UploadLogFile(string ClientId, string cDeviceID, string cDeviceVersion, List<LogFile> LogFileList)
-        {
-            return null;
-        }
 
         public async Task<List<KeyValuePair<int, string>>> GetSecurityQuestionList(Registration pRegistration, string pPassword)
         {

@@ -1,7 +1,6 @@
 using Microsoft.AppCenter.Crashes;
 using FenteRio.Data;
-using static FenteRio.Data.Enumerations;
-using FenteRio.Data.Extensions;
+using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.AuthenticationModel;
 using FenteRio.Data.Models.Base;
 using FenteRio.Data.Models.Base.AccessModel;
@@ -11,7 +10,6 @@ using FenteRio.Data.Models.Base.EmployeeModel;
 using FenteRio.Data.Models.Base.FunctionKeyModel;
 using FenteRio.Data.Models.Base.GroupModel;
 using FenteRio.Data.Models.Base.MyCompanyModel;
-using FenteRio.Data.Models.Base.PayrollUserOptions;
 using FenteRio.Data.Models.Base.ProfileModel;
 using FenteRio.Data.Models.Base.ProvisionModel;
 using FenteRio.Data.Models.Base.RegistrationModel;
@@ -40,6 +38,18 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using TimesheetField = FenteRio.Data.Models.TimesheetModel.TimesheetField;
+using MobileAuthentication = FenteRio.Data.Models.AuthenticationModel.MobileAuthentication;
+using ClockAuthentication = FenteRio.Data.Models.AuthenticationModel.ClockAuthentication;
+using HRAuthentication = FenteRio.Data.Models.AuthenticationModel.HRAuthentication;
+using EmployeeGroup = FenteRio.Data.Models.GroupModel.EmployeeGroup;
+using Group = FenteRio.Data.Models.GroupModel.Group;
+using GroupAccess = FenteRio.Data.Models.GroupModel.GroupAccess;
+using GroupEmployee = FenteRio.Data.Models.GroupModel.GroupEmployee;
+using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
+using Employee = FenteRio.Data.Models.EmployeeModel.Employee;
+using GroupLinkage = FenteRio.Data.Models.GroupModel.GroupLinkage;
+using GroupLinkageDetails = FenteRio.Data.Models.GroupModel.GroupLinkageDetails;
+using MobileProfile = FenteRio.Data.Models.ProfileModel.MobileProfile;
 
 namespace FenteRio.DataAccess
 {
@@ -425,6 +435,7 @@ namespace FenteRio.DataAccess
         public DataContext(SQLiteAsyncConnection pConnection, string pVersion = "", DeviceType pDeviceType = DeviceType.Other)
         {
             PositionLocator = CrossGeolocator.Current;
+            SetServerUriFromSetting();
             // The accessors receive this instance, so they are created after the locator and
             // before self is published.
             _localAccess = new LocalAccess(this, pConnection, pVersion, pDeviceType);

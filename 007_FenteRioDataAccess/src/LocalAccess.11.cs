@@ -224,34 +224,6 @@ using Xamarin.Essentials;
         }
 
         /// <summary>
-        /// On success no status is set, so the response keeps the defaults from
-        /// GetDefaultResponseList.
-        /// </summary>
-        public async Task<DataResponseList<PayCycleDescription>> GetPayCycleDescriptions<T>()
-        {
-            DataResponseList<PayCycleDescription> dataResponse = Tools.GetDefaultResponseList<PayCycleDescription>();
-            try
-            {
-                List<FenteRio.Data.Models.PayPeriodModel.PayCycleDescription> descriptions = await _db.Table<PayCycleDescription>().ToListAsync();
-
-                if (descriptions != null)
-                {
-                    dataResponse.DataList = new ObservableCollection<PayCycleDescription>(descriptions);
-                }
-                else
-                {
-                    Tools.SetDataResponseList(ref dataResponse, ErrorCodes.INTERNAL_APP_ERROR, Interfaces.DataAccess);
-                }
-            }
-            catch (Exception e)
-            {
-                Tools.SetDataResponseList(ref dataResponse, ErrorCodes.INTERNAL_APP_ERROR, Interfaces.DataAccess);
-                Tools.PostError(e);
-            }
-            return dataResponse;
-        }
-
-        /// <summary>
         /// Returns all stored pay policies; an empty table gives an empty list with OK.
         /// </summary>
         public async Task<DataResponseList<PayPolicy>> GetPayPolicies<T>()

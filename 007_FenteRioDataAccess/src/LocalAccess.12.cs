@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using FenteRio.Data.Models.ReasonModel;
 using FenteRio.Data.Models.PunchModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.ResultModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Enumerations;
 using System.Collections.ObjectModel;

@@ -4,13 +4,11 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using FenteRio.Data.Models;
-using FenteRio.Data.Endpoint;
 using FenteRio.Data.Models.TeamModel;
 using Newtonsoft.Json;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.EmployeeModel;
-using FenteRio.Data.Models.TeamModel.BlockRule;
 
 namespace FenteRio.DataAccess
 {

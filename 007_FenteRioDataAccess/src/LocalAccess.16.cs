@@ -17,11 +17,6 @@ using FenteRio.Data.Models.WebApiModel;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using Microsoft.AppCenter.Crashes;
-using FenteRio.Data.Models.DateModel;
-using FenteRio.Data.Models.PinModel;
-using FenteRio.Data.Models.SupportModel;
-using FenteRio.Data.Models.TimeSheetModel;
-using FenteRio.Data.Models.ExpenseReportModel;
 
 namespace FenteRio.DataAccess
 {

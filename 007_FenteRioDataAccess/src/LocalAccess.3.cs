@@ -1,4 +1,3 @@
-using FenteRio.Data.Constants;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.EmployeeModel;
@@ -10,9 +9,6 @@ using FenteRio.Data.Models.ProfileModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Models.TeamModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.SharedClasses;
-using FenteRio.DataAccess.Constants;
-using FenteRio.DataAccess.SharedClasses;
 using SQLite;
 using System;
 using System.Collections.Generic;
@@ -162,36 +158,6 @@ namespace FenteRio.DataAccess
                 else if ((typeof(T) == typeof(PublicMessage)))
                     messages = (await _db.Table<PublicMessage>().Where(m => m.iRecipientGroupSeq == _context.ToId).Where(m => m.iSenderType == (int)pUserType && m.iSenderSeq != _context.FromId).ToListAsync()).ToList<Message>();
                 return new DataResponseList<Message> { DataList = messages, _errorCode = ErrorCodes.Success };
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                throw ex;
-            }
-        }
-        public async Task<DataResponseList<PrivateMessage>> GetPrivateMessages()
-        {
-            try
-            {
-                // The sender type is fixed to TabletUser here; GetMessages takes it as a parameter
-                // instead.
-                var privateMessages = await _db.Table<PrivateMessage>().Where(m => m.iSenderSeq == _context.ToId && m.iRecipientSeq == _context.FromId).Where(m => m.iSenderType == (int)UserType.TabletUser && m.iRecipientType == (int)(_context.FromId == 0 ? UserType.TabletUser : UserType.AdminUser)).ToListAsync();
-                return new DataResponseList<PrivateMessage> { DataList = privateMessages, _errorCode = ErrorCodes.Success };
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                throw ex;
-            }
-        }
-        public async Task<DataResponseList<PublicMessage>> GetPublicMessages()
-        {
-            try
-            {
-                // Messages whose sender is FromId are left out, so a user does not get their own
-                // public posts back.
-                var publicMessages = await _db.Table<PublicMessage>().Where(m => m.iRecipientGroupSeq == _context.ToId).Where(m => m.iSenderType == (int)UserType.TabletUser && m.iSenderSeq != _context.FromId).ToListAsync();
-                return new DataResponseList<PublicMessage> { DataList = publicMessages, _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {

@@ -6,7 +6,6 @@ using System.Threading.Tasks;	//2019.05.22 - use Task
 using SQLite;					//data access layer
 using Newtonsoft.Json;
 using FenteRio.Data;
-using FenteRio.Data.WebApiProperty;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.ReasonModel;
 using FenteRio.Data.Models.GroupModel;
@@ -19,12 +18,10 @@ using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.FunctionKeyModel;
 using FenteRio.Data.Models.ProfileModel;
 using FenteRio.Data.Models.SettingModel;
-using FenteRio.Data.DataResponseless;
 using Xamarin.Essentials;
 using System.Linq.Expressions;
 
 using FenteRio.Data.Models.TeamModel;
-using FenteRio.Data.UserError;
 
 
 

@@ -24,7 +24,7 @@ namespace FenteRio.DataAccess
     /// errors are passed to Tools.PostError and never rethrown, so callers cannot tell a failed
     /// refresh from a successful one.
     /// </summary>
-    internal class LocalAccess
+    internal partial class LocalAccess
     {
         SQLiteAsyncConnection _db;
 

@@ -20,11 +20,8 @@ namespace FenteRio.DataAccess
     using FenteRio.Data.Models.AccessModel;
     using FenteRio.Data.Models.GroupModel;
     using FenteRio.Data.Models.PunchModel;
-    using FenteRio.Data.Models.NotificationModel;
     using System.Resources;
-    using FenteRio.Data.Models.WorkSiteModel;
     using Plugin.Geolocator;
-    using FenteRio.Data.Models.ExceptionModel;
 
     internal partial class LocalAccess
     {
@@ -68,45 +65,7 @@ namespace FenteRio.DataAccess
             return oResult;
         }
 
-        public async Task<ClockProfile> GetClockProfile()
-        {
-            ClockProfile oProfile = DefaultClockProfile();
-            try
-            {
-                List<ClockProfile> oProfileList = await _db.Table<ClockProfile>().ToListAsync();
-                // With no stored profile the default profile is returned, so callers never get
-                // null from this method.
-                if (oProfileList == null || oProfileList.Count == 0)
-                    return oProfile;
-
-                // Only the first row is used; any further rows are ignored.
-                oProfile = oProfileList[0];
-
-                if(!string.IsNullOrEmpty(oProfile.cPassword))
-                {
-                    // Each password is stored as Base64 of encrypted bytes and is replaced in
-                    // place by its decrypted text before the profile is returned.
-                    oProfile.cPassword = _context.OnKeystoreDecryptionEvent(Convert.FromBase64String(oProfile.cPassword), EventArgs.Empty);
-                    Tools.SaveText("Authentication password: ######### retrieved and descrypted from table clockProfile under the function GetClockProfile");
-                }
-
-                if(!string.IsNullOrEmpty(oProfile.cAdminPassword))
-                {
-                    oProfile.cAdminPassword = _context.OnKeystoreDecryptionEvent(Convert.FromBase64String(oProfile.cAdminPassword), EventArgs.Empty);
-                    Tools.SaveText("Admin password: ######### retrieved and descrypted from table clockProfile under the function GetClockProfile");
-                }
-            }
-            catch (Exception ex)
-            {
-                // Errors are only posted, so the caller may receive a profile with one password
-                // already decrypted and the other still encrypted.
-                Tools.PostError(ex);
-            }
-
-            return oProfile;
-        }
-
-        public async Task<DataResponse<ClockAuthentication>> ClockAuthenticate<T>(string pPassword) where T : BaseProfile
+        public async Task<DataResponse<ClockAuthentication>> ClockAuthenticate<T>(string pPassword)
         {
             DataResponse<ClockAuthentication> oResult = Tools.GetDefaultResponse<ClockAuthentication>();
             try

@@ -4,7 +4,6 @@ using FenteRio.Data.Models.Base.FunctionKeyModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.LockoutModel;
-using FenteRio.Data.Models.Mobile.Configuration;
 using FenteRio.Data.Models.WebApiModel;
 using SQLite;
 using System;

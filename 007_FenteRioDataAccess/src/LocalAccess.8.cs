@@ -6,16 +6,10 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
-using FenteRio.Data.Models.AboutModel;
-using FenteRio.Data.Models.EventModel;
-using FenteRio.Data.Models.FormModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.IOModel;
-using FenteRio.Data.Models.LocationModel;
 using FenteRio.Data.Models.LockoutModel;
 using FenteRio.Data.Models.MessageModel;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.Settings;
 using FenteRio.Data.Models.WebApiModel;
 using SQLite;
 
@@ -24,39 +18,6 @@ namespace FenteRio.DataAccess
     internal partial class LocalAccess
     {
         #region Lockout
-        /// <summary>
-        /// Get Global Lockout
-        /// </summary>
-        /// <returns></returns>
-        public async Task<DataResponse<GlobalLockout>> GetGlobalLockout()
-        {
-            DataResponse<GlobalLockout> DataResponse = Tools.GetDefaultResponse<GlobalLockout>();
-            try
-            {
-                // Only the first row is read; any further GlobalLockout rows are ignored, and
-                // because no order is given the row chosen is whichever the query returns first.
-                GlobalLockout GlobalLockout = (await _db.Table<GlobalLockout>().FirstOrDefaultAsync());
-
-                if (GlobalLockout != null)
-                {
-                    DataResponse.Data = GlobalLockout;
-                    Tools.SetDataResponse(ref DataResponse, ErrorCodes.OK, Interfaces.IF0209);
-                }
-                else
-                {
-                    Tools.SetDataResponse(ref DataResponse, ErrorCodes.ClientErrorNoData, Interfaces.IF0207);
-                }
-            }
-            catch (Exception Error)
-            {
-                // A database exception is reported with the same ClientErrorNoData and IF0207 pair
-                // as a missing row, so callers cannot tell the two apart from the status alone.
-                Tools.SetDataResponse(ref DataResponse, ErrorCodes.ClientErrorNoData, Interfaces.IF0207);
-                Tools.PostError(Error, "");
-            }
-
-            return DataResponse;
-        }
         #endregion Lockout
         #region Message
         /// <summary>

@@ -10,19 +10,17 @@ using FenteRio.Data.Models.MessageModel;
 using FenteRio.Data.Models.ProfileModel;
 using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.SystemSettingModel;
-using FenteRio.Data.Models.TimekeepingModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.DataAccess.Base;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using static FenteRio.Data.Enumerations.Interfaces;
-using static FenteRio.Data.Models.Base.TimekeepingModel.EmployeeTimekeepingUtility;
-using static FenteRio.Data.Models.Base.WebApiModel.DataResponse;
-using static FenteRio.Data.Models.Base.WebApiModel.DataResponseList;
-using static FenteRio.Data.Models.TimekeepingModel.EmployeeTimekeepingUtility;
+using MobileAccess = FenteRio.Data.Models.AccessModel.MobileAccess;
+using MobileAuthentication = FenteRio.Data.Models.AuthenticationModel.MobileAuthentication;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
+using Access = FenteRio.Data.Models.AccessModel.Access;
 
 namespace FenteRio.DataAccess
 {

@@ -22,11 +22,9 @@ using FenteRio.Data.Models.TeamModel;
 using FenteRio.Data.Models.SystemSettingModel;
 using FenteRio.Data.Models.PayPolicyModel;
 using FenteRio.Data.Models.PayPeriodModel;
-using FenteRio.Data.Models.ReceiveError;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.SystemModel;
 
 namespace FenteRio.DataAccess
 {

@@ -9,10 +9,8 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Xml;
 using NLog.Config;
-using FenteRio.Data.Database;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.SettingModel;
-using FenteRio.Data.Resources;
 using Xamarin.Essentials;
 
 namespace FenteRio.DataAccess

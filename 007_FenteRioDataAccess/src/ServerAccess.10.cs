@@ -1,15 +1,10 @@
 using Newtonsoft.Json;
-using FenteRio.Data.Exceptions;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.WebApi;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.DocLibraryFileModel;
 using FenteRio.Data.Models.EmergencyContactModel;
-using FenteRio.Data.Models.Geofencing;
-using FenteRio.Data.Models.PersonalAccount;
 using FenteRio.Data.Models.RegistrationModel;
-using FenteRio.Data.Models.RosterAssignmentsModel;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

@@ -6,10 +6,9 @@ using Newtonsoft.Json;
 using Plugin.Geolocator;
 using FenteRio.Data.Models;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Parameters;
-using FenteRio.Data.Models.Interfaces;
-using FenteRio.Data.Parameters.RadFileList;
-using FenteRio.Data.Parameters.Base.RadFileList;
+using WebApiModel = FenteRio.Data.Models.WebApiModel;
+using RegistrationModel = FenteRio.Data.Models.RegistrationModel;
+using GroupModel = FenteRio.Data.Models.GroupModel;
 
 namespace FenteRio.DataAccess
 {

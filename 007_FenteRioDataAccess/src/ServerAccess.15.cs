@@ -4,7 +4,6 @@ using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.SecurityProfile;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.WebApiModel;
 using System;
@@ -170,64 +169,6 @@ namespace FenteRio.DataAccess
         }
         
         /// <summary>
-        /// Get Wep API Data
-        /// </summary>
-        /// <typeparam name="T"></typeparam>
-        /// <param name="pController"></param>
-        /// <param name="pAction"></param>
-        /// <param name="pParameterList"></param>
-        /// <param name="pWebApiUri"></param>
-        /// <param name="pPostJsonData"></param>
-        /// <returns></returns>
-        private async Task<DataResponse<T>> GetData<T>(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", WebApiUri pWebApiUri = WebApiUri.DomainClockApi)
-        {
-            string response = "";
-            try
-            {
-                // build Uri
-                string path = _context.GetWebApiUri(pController, pAction, pParameterList, pWebApiUri);
-
-                // A non-empty JSON body selects POST. A null or empty body selects GET.
-                if (pPostJsonData != null && pPostJsonData != "")
-                {
-                    response = await PostJsonData(path, pPostJsonData);
-                }
-                else
-                {
-                    response = await GetJsonData(path);
-                }
-                // An empty reply string is not deserialized. It becomes WebApiEmptyResponse so
-                // callers can tell "no answer" from a server-side error.
-                if (response != "")
-                    return JsonConvert.DeserializeObject<DataResponse<T>>(response);
-                else
-                {
-                    var tRes = new DataResponse<T>();
-                    tRes.ErrorCode = ErrorCodes.WebApiEmptyResponse; 
-                    return tRes;
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                var tRes = new DataResponse<T>();
-                // Connection and receive failures keep the raw response text as the description so
-                // the caller can show it. Any other failure, such as bad JSON, becomes
-                // WebApiContainError.
-                if (response.ToUpper().Contains("CONNECTFAILURE") || response.ToUpper().Contains("RECEIVEFAILURE"))
-                {
-                    tRes.ErrorCode = ErrorCodes.WebApiEmptyResponse;
-                    tRes.ErrorDescription = response;
-                }
-                else
-                {
-                    tRes.ErrorCode = ErrorCodes.WebApiContainError;
-                }
-                return tRes;
-            }
-        }
-
-        /// <summary>
         /// Get Web API Data List
         /// </summary>
         /// <typeparam name="T"></typeparam>
@@ -237,7 +178,7 @@ namespace FenteRio.DataAccess
         /// <param name="pWebApiUri"></param>
         /// <param name="pPostJsonData"></param>
         /// <returns></returns>
-        private async Task<DataResponseList<T>> GetDataList<T>(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", WebApiUri pWebApiUri = WebApiUri.DomainClockApi, int timeoutSeconds = 0)
+        private async Task<DataResponseList<T>> GetDataList<T>(string pController, string pAction, string pParameterList, string pPostJsonData, WebApiUri pWebApiUri, int timeoutSeconds)
         {
             string response = "",path="";
             try

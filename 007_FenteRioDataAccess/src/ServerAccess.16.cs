@@ -2,7 +2,6 @@ using FenteRio.Data;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base.RegistrationModel;
-using FenteRio.Data.Models.CheckClockModel;
 using FenteRio.Data.Models.WebApiModel;
 using Newtonsoft.Json;
 using System;
@@ -73,55 +72,6 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// Gets the Direct Deposits for a specific Employee.
-        /// </summary>
-        /// <param name="EmployeeSeq">Employee Sequence Number</param>
-        /// <returns>DataResponseList of DirectDeposit or new DataResponseList.</returns>
-        public async Task<DataResponseList<Models.PaycheckModel.DirectDeposit>> GetDirectDeposits(int EmployeeSeq)
-        {
-            DataResponseList<Models.PaycheckModel.DirectDeposit> PaycheckDirectDeposit = Tools.GetDefaultResponseList<Models.PaycheckModel.DirectDeposit>();
-
-            // Same gates as GetDeductions. A missing token or profile returns an error response
-            // without any call to the server.
-            if (_context.Auth.uAuthToken != null || _context.ClockAuth.uAuthToken != null)
-            {
-                if (_context.Profile != null && (_context.Profile.Employee != null || _context.Profile.User != null || _context.ClockProfile != null))
-                {
-                    try
-                    {
-                        string Params = "EmployeeSeq=" + EmployeeSeq.ToString();
-
-                        var result = await GetDataList<Models.PaycheckModel.DirectDeposit>("Paycheck", "GetDirectDeposits", Params, "", WebApiUri.HCMv2, 0);
-
-                        if (result != null)
-                        {
-                            PaycheckDirectDeposit = result;
-                        }
-                        else
-                        {
-                            Tools.SetDataResponseList<Models.PaycheckModel.DirectDeposit>(ref PaycheckDirectDeposit, ErrorCodes.NotFoundOrNoData, Interfaces.RegistrationInterface);
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        Tools.SetDataResponseList<Models.PaycheckModel.DirectDeposit>(ref PaycheckDirectDeposit, ErrorCodes.NotFoundOrNoData, Interfaces.RegistrationInterface);
-                        Tools.PostError(ex);
-                    }
-                }
-                else
-                {
-                    Tools.SetDataResponseList<Models.PaycheckModel.DirectDeposit>(ref PaycheckDirectDeposit, ErrorCodes.NotFoundOrUserCode, Interfaces.RegistrationInterface);
-                }
-            }
-            else
-            {
-                Tools.SetDataResponseList<Models.PaycheckModel.DirectDeposit>(ref PaycheckDirectDeposit, ErrorCodes.NotFoundOrNoData, Interfaces.RegistrationInterface);
-            }
-
-            return PaycheckDirectDeposit;
-        }
-
-        /// <summary>
         /// Gets the Earnings for a specific Paycheck.
         /// </summary>
         /// <param name="PaycheckSeq">Paycheck Sequence Number</param>
@@ -183,7 +133,7 @@ namespace FenteRio.DataAccess
                 // query string.
                 string Params = "idToken=" + pIDToken;
 
-                Uri uri = _context.GetWebApiUri("Dependents", "Details", Params, WebApiUri.HCMv3);
+                string uri = _context.GetWebApiUri("Dependents", "Details", Params, WebApiUri.HCMv3);
 
                 string jsonData = await GetHCMJsonData(uri);
 
@@ -192,45 +142,6 @@ namespace FenteRio.DataAccess
                 if (jsonData != "")
                 {
                     var result = JsonConvert.DeserializeObject<Models.DependentModel.DependentResponse>(jsonData);
-                    data.Data = result;
-                    data._errorCode = ErrorCodes.None;
-                    data._interfaceID = Interfaces.None;
-                }
-                else
-                {
-                    Tools.SetDataResponse(ref data, ErrorCodes.NotFoundOrNoData, Interfaces.RegistrationInterface);
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse(ref data, ErrorCodes.NotFoundOrNoData, Interfaces.RegistrationInterface);
-                Tools.PostError(ex);
-            }
-
-            return data;
-        }
-
-        /// <summary>
-        /// Gets the list of Dependents.
-        /// </summary>
-        /// <returns>Data populated with the Dependent list.</returns>
-        public async Task<DataResponse<Models.DependentModel.DependentResponseList>> GetDependentList()
-        {
-            DataResponse<Models.DependentModel.DependentResponseList> data = Tools.GetDefaultResponse<Models.DependentModel.DependentResponseList>();
-
-            try
-            {
-                // The parameter list is empty because the server picks the dependents from the
-                // current session.
-                Uri uri = _context.GetWebApiUri("Dependents", "Get", "", WebApiUri.HCMv3);
-
-                string jsonData = await GetHCMJsonData(uri);
-
-                // Same rule as GetDependentDetails: an empty body is NotFoundOrNoData, and
-                // anything else is deserialized and marked ErrorCodes.None.
-                if (jsonData != "")
-                {
-                    var result = JsonConvert.DeserializeObject<Models.DependentModel.DependentResponseList>(jsonData);
                     data.Data = result;
                     data._errorCode = ErrorCodes.None;
                     data._interfaceID = Interfaces.None;

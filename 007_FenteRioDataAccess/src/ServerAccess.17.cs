@@ -115,63 +115,6 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// Gets select employee HCM data used to determine data entry requirements (who to notify).
-        /// </summary>
-        public async Task<Data.Models.WebApiModel.DataResponse<string>> GetEmpTimesheetFields(int EmpSeq)
-        {
-            var result = Tools.GetDefaultResponse<string>();
-            try
-            {
-                // Both the profile and the clock profile must be loaded before the call. Without
-                // them the result is AuthorizationFailure and the server is not contacted.
-                if (_context.Profile != null && _context.ClockProfile != null)
-                {
-                    // Example: EmpSeq 57 gives the query string "EmpSeq=57".
-                    string paramList = "EmpSeq=" + EmpSeq.ToString();
-                    var responseData = await GetData<string>("ClockProfile", "GetEmpTimesheetFields", paramList, "", WebApiUri.ESS_COMPASS);
-                    //Check if JWT credentials failure has occurred. Get a new JWT and try again.
-                    if (responseData != null)
-                    {
-                        // These two ADO codes are read as a sign that the JWT was rejected. Any
-                        // other error code, OK included, is copied through unchanged.
-                        if (responseData._errorCode == ErrorCodes.E_ADO_Exception || responseData._errorCode == ErrorCodes.E_ADO_NoRowsAffected)
-                        {
-                            //Update credentials
-                            var respCred = await RefreshAuthToken("");
-                            if (respCred != null && respCred.Data != null)
-                            {
-                                // The nested call runs this whole method again, including the same
-                                // error check and token refresh, so a second credential failure
-                                // leads to another refresh and call rather than stopping here.
-                                responseData = await GetEmpTimesheetFields(EmpSeq);
-                            }
-                            else
-                            {
-                                // When the refresh gives back no token, the original error code is
-                                // kept so the caller sees why the first call failed, not a generic
-                                // code.
-                                Tools.SetDataResponse(ref result, responseData._errorCode, Interfaces.ESS_InjuryIllnessReporting);
-                                return result;
-                            }
-                        }
-                        //Copy result
-                        result = responseData;
-                    }
-                    else
-                        Tools.SetDataResponse(ref result, ErrorCodes.ES_NoEmployeeData, Interfaces.ESS_InjuryIllnessReporting);
-                }
-                else //Exception
-                    Tools.SetDataResponse(ref result, ErrorCodes.AuthorizationFailure, Interfaces.ESS_InjuryIllnessReporting);
-            }
-            catch (Exception excep)
-            {
-                Tools.SetDataResponse(ref result, ErrorCodes.ES_NoEmployeeData, Interfaces.ESS_InjuryIllnessReporting);
-                Tools.PostError(excep);
-            }
-            return result;
-        }
-
-        /// <summary>
         /// Used to call a Web Api Post Controller.
         /// </summary>
         /// <param name="pController">The Web Api controller to call.</param>

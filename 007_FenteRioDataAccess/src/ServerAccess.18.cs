@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Sockets.Plugin;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using FenteRio.Data;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.EmployeeModel;
-using FenteRio.Data.Models.MyLibraryModel;
 
 
 namespace FenteRio.DataAccess
@@ -32,7 +30,7 @@ namespace FenteRio.DataAccess
 
                 // Managers page through their own direct reports and everyone else through the
                 // whole directory. Both calls use the same paging and search parameters.
-                WebApiUri uri = _context.GetWebApiUri("CompanyDirectoryEmpInfo", _context.CurrentProfileType == ProfileType.Manager ? "DirectReports" : "get", parameterString, WebApiUri.Hcm);
+                string uri = _context.GetWebApiUri("CompanyDirectoryEmpInfo", _context.CurrentProfileType == ProfileType.Manager ? "DirectReports" : "get", parameterString, WebApiUri.Hcm);
 
                 string responseString = await GetHCMJsonData(uri);
 
@@ -123,7 +121,7 @@ namespace FenteRio.DataAccess
             {
                 string parameterString = "EmployeeID=" + pEmployeeID;
 
-                WebApiUri uri = _context.GetWebApiUri("CompanyDirectoryEmpInfo", "GetCompanyDirectoryEmployeeById", parameterString, WebApiUri.Hcm);
+                string uri = _context.GetWebApiUri("CompanyDirectoryEmpInfo", "GetCompanyDirectoryEmployeeById", parameterString, WebApiUri.Hcm);
 
                 string responseString = await GetHCMJsonData(uri);
 

@@ -13,6 +13,8 @@ using FenteRio.Data.Models.AuthenticationModel;
 using FenteRio.Data.Models.AccessModel;
 using FenteRio.Data.Models.ProfileModel;
 using Registration = FenteRio.Data.Models.RegistrationModel.Registration;
+using RegistrationDeviceSetup = FenteRio.Data.Models.RegistrationModel.RegistrationDeviceSetup;
+using AddHCMDeviceRegistrationPostObject = FenteRio.Data.Models.RegistrationModel.AddHCMDeviceRegistrationPostObject;
 
 namespace FenteRio.DataAccess
 {
@@ -38,7 +40,7 @@ namespace FenteRio.DataAccess
                     NotificationToken = pNotificationToken,
                 });
 
-                Uri address = _context.GetWebApiUri("STS/DeviceRegistration", "AddDeviceRegistration", "", WebApiUri.HCM_API);
+                string address = _context.GetWebApiUri("STS/DeviceRegistration", "AddDeviceRegistration", "", WebApiUri.HCM_API);
 
                 string x = String.Empty;
                 bool response = false;
@@ -79,7 +81,7 @@ namespace FenteRio.DataAccess
             { 
                 string x = String.Empty;
 
-                Uri address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
+                string address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
 
                 x = await PostJsonData(address, pPostJsonData);
 
@@ -110,7 +112,7 @@ namespace FenteRio.DataAccess
 			{ 
 				string x = String.Empty;
 
-                Uri address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.HRAPPSTORE);
 
 				x = await PostJsonDataHttpClient(address, pPostJsonData, pJWT);
 
@@ -139,7 +141,7 @@ namespace FenteRio.DataAccess
             { 
                 string x = String.Empty;
 
-                Uri address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
+                string address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
 
                 x = await PostJsonData(address, pPostJsonData);
 
@@ -168,7 +170,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore/Registration", "DeviceLookup", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore/Registration", "DeviceLookup", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -189,7 +191,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetProvisionClientFarm", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetProvisionClientFarm", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -214,7 +216,7 @@ namespace FenteRio.DataAccess
 
             try
             {
-                Uri address = _context.GetWebApiUri("AppStore", "GetHRClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri("AppStore", "GetHRClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
 
                 string postString = "";
                 var sharedDevice = GetSharedDevice();
@@ -245,7 +247,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri("AppStore", "GetClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
                 string postString = "";
                 var sharedDevice = GetSharedDevice();
                 if (sharedDevice != null)
@@ -275,7 +277,7 @@ namespace FenteRio.DataAccess
 
             try
             {
-                Uri address = _context.GetWebApiUri("AppStore", "GetClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri("AppStore", "GetClientFarm", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
                 string postString = "";
                 var sharedDevice = GetSharedDevice();
                 if (sharedDevice != null)
@@ -301,7 +303,7 @@ namespace FenteRio.DataAccess
 
 			try
 			{ 
-                Uri address = _context.GetWebApiUri("AppStore", "UpdateClientFarm", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "UpdateClientFarm", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
 				// The empty string and -1 fill the positional slots before the product code and
@@ -324,7 +326,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetSSOURL", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetSSOURL", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -349,7 +351,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetVerificationToken", pSAMLResponse, 
+                string address = _context.GetWebApiUri("AppStore", "GetVerificationToken", pSAMLResponse, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -371,7 +373,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetDeviceSetupList", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetDeviceSetupList", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 // Convert.ToInt32 turns a null cDeviceSetupSeq into 0. Non-numeric text throws,
@@ -396,7 +398,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "RegistrationValidate", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "RegistrationValidate", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 // pDeviceSetupSeq defaults to "0". Non-numeric text throws before any request is
@@ -420,7 +422,7 @@ namespace FenteRio.DataAccess
             
             try
             {
-                Uri address = _context.GetWebApiUri("AppStore", "RegisterDevice", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "RegisterDevice", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 // The enum is sent by its name, not its numeric value, so renaming a SendTokenTo
@@ -451,7 +453,7 @@ namespace FenteRio.DataAccess
                 // The hashed value replaces pPassword.
                 pPassword = Cryptography.HashPassword(pPassword);
 
-                Uri address = _context.GetWebApiUri("AppStore", "RegistrationConfirm", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "RegistrationConfirm", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 // In this call the registration token takes the slot that other calls fill with a
@@ -479,7 +481,7 @@ namespace FenteRio.DataAccess
                 // The password is hashed before it is sent as the last argument.
                 pPassword = Cryptography.HashPassword(pPassword);
 
-                Uri address = _context.GetWebApiUri("AppStore", "RegistrationConfirmForASC", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "RegistrationConfirmForASC", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 // ClientID must parse as an integer. Otherwise the request is never sent and an
@@ -488,100 +490,6 @@ namespace FenteRio.DataAccess
                                               pPassword);
 
                 response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex, "");
-            }
-
-            return response;
-        }
-
-        /// <summary>
-        /// UnRegisterDevice and UnRegisterDeviceLogin differ only in the action name. Both send the
-        /// device ID and the password.
-        /// </summary>
-        public async Task<DataResponse<string>> UnRegisterDevice(string pPassword)
-        {
-            DataResponse<string> response = new DataResponse<string>();
-
-            try
-            { 
-                Uri address = _context.GetWebApiUri("AppStore", "UnRegisterDevice", _context.Registration.cDeviceID, 
-                                                    WebApiUri.HRAPPSTORE);
-
-                string x = await PostJsonData(address, "", pPassword);
-
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex, "");
-            }
-
-            return response;
-        }
-
-        public async Task<DataResponse<string>> UnRegisterDeviceLogin(string pPassword)
-        {
-            DataResponse<string> response = new DataResponse<string>();
-
-            try
-            { 
-                Uri address = _context.GetWebApiUri("AppStore", "UnRegisterDeviceLogin", _context.Registration.cDeviceID, 
-                                                    WebApiUri.HRAPPSTORE);
-
-                string x = await PostJsonData(address, "", pPassword);
-
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex, "");
-            }
-
-            return response;
-        }
-
-        public async Task<DataResponse<string>> UnRegisterHCMDevice(string pDeviceId)
-        {
-            DataResponse<string> response = new DataResponse<string>();
-
-            try
-            {
-                // The parameter list is empty, so the request identifies the device only through
-                // whatever PostHCMJsonData adds.
-                Uri address = _context.GetWebApiUri("STS/DeviceRegistration", "DeleteDeviceRegistration", "", WebApiUri.HCM_API);
-
-                string x = await PostHCMJsonData(address, "");
-
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex, "");
-            }
-
-            return response;
-        }
-
-        /// <summary>
-        /// The recipient type is sent as the enum's integer value. The final empty string is passed
-        /// through to GetNotificationJson.
-        /// </summary>
-        public async Task<DataResponse<int>> SendNotification(string pTitle, string pMessage, int pRecipientSeq, UserType pRecipientType)
-        {
-            DataResponse<int> response = new DataResponse<int>();
-
-            try
-            { 
-                Uri address = _context.GetWebApiUri("AppStore", "SendNotification", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
-
-                string postString = GetNotificationJson(_context, pTitle, pMessage, pRecipientSeq, (int)pRecipientType, "");
-
-                string x = await PostJsonData(address, postString);
-
-                response = JsonConvert.DeserializeObject<DataResponse<int>>(x);
             }
             catch (Exception ex)
             {
@@ -601,7 +509,7 @@ namespace FenteRio.DataAccess
 
             try
             {
-                Uri address = _context.GetWebApiUri("AppStore", "SendNotification", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri("AppStore", "SendNotification", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
 
                 string postString = GetPunchNotificationJson(_context, "Supervisor Approval", "Request for punch supervisor approval", pRecipientSeq,
                                               (int)pRecipientType, "", PunchType);
@@ -628,7 +536,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "UpdateNotificationToken", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri("AppStore", "UpdateNotificationToken", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
 
                 string postString = JsonConvert.SerializeObject(new GCM_Token
                 {
@@ -667,7 +575,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetMobileAuthentication", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetMobileAuthentication", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string jsonContent = JsonConvert.SerializeObject(new MobileAuthenticationPostObject<T>(pUsername, pPassword, 
@@ -685,48 +593,13 @@ namespace FenteRio.DataAccess
             return response;
         }
 
-        public async Task<DataResponse<ClockAuthentication>> GetClockAuthentication<T>(string pUsername, string pPassword, 
-                                                                                       string pDeviceID, string pClientID = "",
-                                                                                       string pClockVersion = "")
-        {
-            DataResponse<ClockAuthentication> response = new DataResponse<ClockAuthentication>();
-
-            try
-            { 
-                // Clock sign-in reuses the GetMobileAuthentication action, with an empty parameter
-                // list. The device ID travels in the body instead.
-                Uri address = _context.GetWebApiUri("AppStore", "GetMobileAuthentication", "", WebApiUri.HRAPPSTORE);
-
-                string JsonData = "";
-
-                JsonData = JsonConvert.SerializeObject(new ClockAuthenticationPostObject<T>
-                {
-                    LoginID = pUsername,
-                    Password = pPassword,
-                    DeviceID = pDeviceID,
-                    ClientID = pClientID,
-                    ClockVersion = pClockVersion,
-                });
-
-                string x = await PostJsonData(address, JsonData);
-
-                response = JsonConvert.DeserializeObject<DataResponse<ClockAuthentication>>(x);
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex, "");
-            }
-
-            return response;
-        }
-
         public async Task<DataResponse<MobileAccess>> GetMobileAccess<T>()
         {
             DataResponse<MobileAccess> response = new DataResponse<MobileAccess>();
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetMobileAccess", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetMobileAccess", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -747,7 +620,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetMobileProfile", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetMobileProfile", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -769,7 +642,7 @@ namespace FenteRio.DataAccess
             try
             { 
                 // The clock calls send an empty parameter list instead of the device ID.
-                Uri address = _context.GetWebApiUri("AppStore", "GetClockProfile", "", WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri("AppStore", "GetClockProfile", "", WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
 
@@ -789,7 +662,7 @@ namespace FenteRio.DataAccess
 
             try
             {
-                Uri address = _context.GetWebApiUri("AppStore", "GetClockFunctionKeyList", "", WebApiUri.HRAPPSTORE);
+                string address = _context.GetWebApiUri("AppStore", "GetClockFunctionKeyList", "", WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
 
@@ -809,7 +682,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -834,7 +707,7 @@ namespace FenteRio.DataAccess
 
 			try
 			{ 
-                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
 				string x = await PostJsonData(address, "");
@@ -860,41 +733,6 @@ namespace FenteRio.DataAccess
             return response;
 		}
 
-        /// <summary>
-        /// This uses the same GetEmployeeList action, with a body that carries the user and the
-        /// paging values. It returns a paged shape instead of a plain list.
-        /// </summary>
-        public async Task<DataResponse<PagedResponse<Employee>>> GetPagedEmployeeList(int PageNumber, int PageSize)
-        {
-            DataResponse<PagedResponse<Employee>> response = new DataResponse<PagedResponse<Employee>>();
-
-            try
-            { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, WebApiUri.HRAPPSTORE);
-
-                // A non-numeric cUserSeq throws before the request is sent, and the empty response
-                // is returned.
-                int UserSeq = Convert.ToInt32(_context.Registration.cUserSeq);
-
-                string jsonPost = JsonConvert.SerializeObject(new UserEmployeeListPostObject
-                {
-                    UserSeq = UserSeq,
-                    PageNumber = PageNumber,
-                    PageSize = PageSize
-                });
-
-                string x = await PostJsonData(address, jsonPost);
-
-                response = JsonConvert.DeserializeObject<DataResponse<PagedResponse<Employee>>>(x);
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex, "");
-            }
-
-            return response;
-        }
-
 		/// <summary>
 		/// Images come from the GetEmployeeList action. The reply is read through the EmployeeImage
 		/// shape.
@@ -905,7 +743,7 @@ namespace FenteRio.DataAccess
 
 			try
 			{ 
-                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
 				string x = await PostJsonData(address, "");
@@ -927,7 +765,7 @@ namespace FenteRio.DataAccess
 			try
 			{ 
 				// Only EmployeeSeq is set in the post object. The parameter list is left empty.
-				Uri address = _context.GetWebApiUri("AppStore", "GetSingleEmployeeImage", "", WebApiUri.HRAPPSTORE);
+				string address = _context.GetWebApiUri("AppStore", "GetSingleEmployeeImage", "", WebApiUri.HRAPPSTORE);
 
 				var jsonPost = JsonConvert.SerializeObject(new EmployeeListPostObject()
 				{
@@ -952,7 +790,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeProfileBySeq", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetEmployeeProfileBySeq", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 string x = await PostJsonData(address, "");
@@ -973,7 +811,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeHRProfileBySeq", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetEmployeeHRProfileBySeq", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 // The employee sequence fills the integer slot after an empty string, matching
@@ -996,7 +834,7 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                Uri address = _context.GetWebApiUri("AppStore", "GetEmployeeHRProfileByID", _context.Registration.cDeviceID, 
+                string address = _context.GetWebApiUri("AppStore", "GetEmployeeHRProfileByID", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
                 // The employee ID is sent in the same string slot that other calls use for a

@@ -17,21 +17,10 @@ using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.EmployeeModel;
-using FenteRio.Data.Models.PunchEditModel;
-using FenteRio.Data.Models.ReqApprModel;
-using FenteRio.Data.Models.LeaveCalendar;
-using FenteRio.Data.Models.NovaPayProcessing;
-using FenteRio.Data.Models.BoardingService;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Models.Geolocation;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.Weather;
-using FenteRio.Data.Models.GeofenceModel;
-using FenteRio.Data.Geolocation;
 using Org.BouncyCastle.Crypto.Digests;
 using FenteRio.Data.Models.EmploymentInformationModel;
-using FenteRio.Data.Models.SupportModel;
-using FenteRio.Data.Models.EmployeGoalsModel;
 using FenteRio.Data.Models.LockoutModel;
 using System.Security.Authentication;
 
@@ -40,50 +29,6 @@ namespace FenteRio.DataAccess
     internal partial class ServerAccess
     {
         #region Lockout
-
-        /// <summary>
-        /// Fetches the lockout list for the logged-in session. The caller always gets a response
-        /// object; failures are carried in its error code, never thrown.
-        /// </summary>
-        public async Task<DataResponseList<EmployeeLockout>> GetEmployeeLockout()
-        {
-            DataResponseList<EmployeeLockout> dr;
-
-            dr = Tools.GetDefaultResponseList<EmployeeLockout>();
-
-            try
-            {
-                DataResponseList<EmployeeLockout> drTemp = await GetDataList<EmployeeLockout>("Lockout", "GetEmployeeLockout");
-
-                // Only these two not-logged-in codes trigger a token refresh; any other error code
-                // from the server is passed back to the caller unchanged.
-                if (drTemp != null && (drTemp._errorCode == ErrorCodes.NotLoggedInCSeq || drTemp._errorCode == ErrorCodes.NotLoggedInHSeq))
-                {
-                    DataResponse<Guid?> kyCompany = await RefreshAuthToken("");
-
-                    // A refresh counts as successful only when it returns a company key. The whole
-                    // call is then repeated from the start with the new token. On failure the
-                    // caller gets the original not-logged-in code rather than a refresh error.
-                    if (kyCompany != null && kyCompany.Data.HasValue)
-                        dr = await GetEmployeeLockout();
-                    else
-                        Tools.SetDataResponseList(ref dr, drTemp._errorCode, Interfaces.EMPLOYEE);
-                }
-                else if (drTemp != null)
-                    dr = drTemp;
-                else
-                    Tools.SetDataResponseList(ref dr, ErrorCodes.Unknown, Interfaces.EMPLOYEE);
-            }
-            catch (Exception ex)
-            {
-                // Any exception, including one from the token refresh or the retry, becomes
-                // Unknown and is also reported through PostError.
-                Tools.SetDataResponseList(ref dr, ErrorCodes.Unknown, Interfaces.EMPLOYEE);
-                Tools.PostError(ex);
-            }
-
-            return dr;
-        }
 
         #endregion
 

@@ -5,11 +5,9 @@ namespace FenteRio.DataAccess
     using Microsoft.AppCenter.Crashes;
     using FenteRio.Data;
     using FenteRio.Data.Enumerations;
-    using FenteRio.Data.Extensions;
     using FenteRio.Data.Models.AuthenticationModel;
     using FenteRio.Data.Models.Base.ProfileModel;
     using FenteRio.Data.Models.Base.WebApiModel;
-    using FenteRio.Data.Models.BiometricModel;
     using FenteRio.Data.Models.ClockInModel;
     using FenteRio.Data.Models.EmployeeModel;
     using FenteRio.Data.Models.WebApiModel;

@@ -18,6 +18,7 @@ using FenteRio.Data.Models.Base.ExpenseModel;
 using FenteRio.Data.Models.Base.RegistrationModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Enumerations;
+using ExpensePeriod = FenteRio.Data.Models.Base.ExpenseModel.ExpensePeriod;
 
 
 namespace FenteRio.DataAccess
@@ -77,42 +78,6 @@ namespace FenteRio.DataAccess
             }
 
             return tDataResponse;            
-        }
-
-        public async Task<DataResponse<JobInformation>> GetJobInformation(int empUID)
-        {
-            DataResponse<JobInformation> tDataResponse = Tools.GetDefaultResponse<JobInformation>();
-
-            try
-            {
-                string tTail = "empUID=" + empUID.ToString();
-                string tURL = _context.GetWebApiUri("JobInformation", "GetJobInformation", tTail, WebApiUri.TLM_PROD_JHCM);
-
-                string tResponse = await GetHCMJsonData(tURL, "");
-                // An empty body is treated as a failed call; this path has no token refresh or
-                // retry, unlike the other calls.
-                if (tResponse != "")
-                {
-                    // If the body is the JSON literal null this yields null Data while still
-                    // reporting No_Error.
-                    JobInformation tJobInformation = JsonConvert.DeserializeObject<JobInformation>(tResponse);
-
-                    tDataResponse.Data = tJobInformation;
-                    tDataResponse._errorCode = ErrorCodes.No_Error;
-                    tDataResponse._interfaceID = Interfaces.None;
-                }
-                else
-                {
-                    Tools.SetDataResponse<JobInformation>(ref tDataResponse, ErrorCodes.API_SERVICE_CALL_FAILURE, Interfaces.VisionMobileIF);
-                }
-            }
-            catch (Exception wEx)
-            {
-                Tools.SetDataResponse<JobInformation>(ref tDataResponse, ErrorCodes.API_SERVICE_CALL_FAILURE, Interfaces.VisionMobileIF);
-                Tools.PostError(wEx, "");
-            }
-
-            return tDataResponse;
         }
 
         public async Task<DataResponseList<LockoutSchedule>> GetLockoutSchedules(DateTime pStartDate, DateTime pEndDate, int pClockSeq)

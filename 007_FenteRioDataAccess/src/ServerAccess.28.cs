@@ -10,23 +10,11 @@ using Plugin.Geolocator;
 using Newtonsoft.Json;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.AuthenticationModel;
-using FenteRio.Data.Models.BadgeModel;
 using FenteRio.Data.Models.Base.ProfileModel;
-using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.ContactModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.LicenseModel;
-using FenteRio.Data.Models.LocationModel;
-using FenteRio.Data.Models.NoticeModel;
 using FenteRio.Data.Models.ProfileModel;
-using FenteRio.Data.Models.ReportModel;
-using FenteRio.Data.Models.RequestModel;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.SecurityModel;
-using FenteRio.Data.Models.SetupModel;
-using FenteRio.Data.Models.StatusModel;
-using FenteRio.Data.Models.SubstituteModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.WebApiModel;
 
@@ -121,87 +109,6 @@ namespace FenteRio.DataAccess
         }
         #endregion
         #region GetPagedGroupValues
-        public async Task<DataResponse<PagedResponse<GroupValue>>> GetPagedGroupValues(int PageNumber, int PageSize, int pGroupNumber, int pPrimaryGroupNumber, int pPrimaryGroupValueSeq)
-        {
-            DataResponse<PagedResponse<GroupValue>> oResponse = Tools.GetDefaultResponse<PagedResponse<GroupValue>>();
-            int lAccessSeq = 0;
-            int eAccessSeq = 0;
-            int lClockSeq = 0;
-
-            // Unlike the employee list, this method checks no auth token before calling the
-            // server. It relies on the expired-token path below to get a fresh token.
-            if (_context.Profile != null)
-            {
-                if (_context.Profile.User != null)
-                {
-                    lAccessSeq = _context.Profile.User.iAccessSeq;
-                }
-
-                if (_context.Profile.Employee != null)
-                {
-                    eAccessSeq = _context.Profile.Employee.iAccessSeq;
-                }
-
-                if (_context.ClockProfile != null)
-                {
-                    lClockSeq = _context.ClockProfile.iClockID;
-                }
-
-                try
-                {
-                    // Missing access or clock values go out as 0, not as a failure. Only a null
-                    // profile stops the call. UserSeq and EmployeeSeq are always 0 and access
-                    // bypass is always false in this query.
-                    string query = "GroupNumber=" + pGroupNumber.ToString() +
-                        "&UserAccessSeq=" + lAccessSeq.ToString() +
-                        "&EmployeeAccessSeq=" + eAccessSeq.ToString() +
-                        "&PrimaryGroupNumber=" + pPrimaryGroupNumber.ToString() +
-                        "&PrimaryGroupValueSeq=" + pPrimaryGroupValueSeq.ToString() +
-                        "&UserSeq=0&EmployeeSeq=0&isBypassAccess=false" +
-                        "&ClockSeq=" + lClockSeq.ToString() +
-                        "&PageNumber=" + PageNumber.ToString() +
-                        "&PageSize=" + PageSize.ToString();
-
-                    DataResponse<PagedResponse<GroupValue>> oTempResponse = await GetData<PagedResponse<GroupValue>>("Group", "GetPagedGroupValues", query, "", WebApiUri.WebApi);
-                    if (oTempResponse != null && (oTempResponse._errorCode == ErrorCodes.AccessTokenExpired || oTempResponse._errorCode == ErrorCodes.AccessTokenExpiring))
-                    {
-                        DataResponse<Guid?> oAuthToken = await RefreshAuthToken();
-                        if (oAuthToken != null && oAuthToken.Data != null)
-                        {
-                            oTempResponse = await GetPagedGroupValues(PageNumber, PageSize, pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq);
-                        }
-                        else
-                        {
-                            // The refresh failed, so the caller gets the original token error
-                            // code, not the refresh's own result. The method returns at once and
-                            // skips the null check below.
-                            Tools.SetDataResponse(ref oResponse, oTempResponse._errorCode);
-                            return oResponse;
-                        }
-                    }
-
-                    if (oTempResponse != null)
-                    {
-                        oResponse = oTempResponse;
-                    }
-                    else
-                    {
-                        Tools.SetDataResponse(ref oResponse, ErrorCodes.InvalidResponseData);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Tools.SetDataResponse(ref oResponse, ErrorCodes.InvalidResponseData);
-                    Tools.PostError(ex);
-                }
-            }
-            else
-            {
-                Tools.SetDataResponse(ref oResponse, ErrorCodes.InvalidProfile);
-            }
-
-            return oResponse;
-        }
         #endregion
         #region GetPagedUserTimesheetsByPayPeriod
         public async Task<DataResponse<PagedResponse<TimesheetSummary>>> GetPagedTimesheetListByPayPeriod(List<GroupValue> pGroupValueList, int pAccessSeq, PayPeriod pPayPeriod,

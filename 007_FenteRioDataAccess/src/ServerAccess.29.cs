@@ -10,22 +10,20 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
 using Xamarin.Essentials;
-using FenteRio.DataAccess.Data;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.KioskModel;
 using FenteRio.Data.Models.PayPeriodModel;
 using FenteRio.Data.Models.PayInformationModel;
-using FenteRio.Data.Models.Base.ClassInfoModel;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Enumerations;
 using Newtonsoft.Json;
 
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
+using PayPeriod = FenteRio.Data.Enumerations.PayPeriod;
 
 #endregion
 
@@ -343,97 +341,6 @@ namespace FenteRio.DataAccess
             }
 
             return tDataResponseList;
-        }
-
-        public async Task<DataResponseList<PayCycleDescription>> GetPayCycleDescriptions<T>()
-        {
-            DataResponseList<PayCycleDescription> tDataResponseList = Tools.GetDefaultResponseList<PayCycleDescription>();
-
-            int tUserSeq = 0;
-
-            // Only a User profile can request pay cycle descriptions. An Employee profile gets
-            // ProfileIsNull_303 even though its profile exists.
-            if ((_context.Profile != null) &&
-                (_context.Profile.User != null))
-            {
-                tUserSeq = _context.Profile.User.iSeq;
-            }
-            else
-            {
-                Tools.SetDataResponseList(ref tDataResponseList, ErrorCodes.ProfileIsNull_303, Interfaces.ServerAccess_207);
-                return tDataResponseList;
-            }
-
-            try
-            {
-                string queryData = String.Concat("UserSeq=", tUserSeq.ToString());
-
-                DataResponseList<T> tData = await GetDataList<T>
-                                                   (WebApiObjectType.PayPolicy.ToString(),
-                                                    WebApiMethodType.GetPayCycleDescriptions.ToString(),
-                                                    queryData,
-                                                    "",
-                                                    WebApiUri.WebApiUri2,
-                                                    0);
-
-                if (tData != null)
-                {
-                    // The "as" cast gives null whenever the list T fills is not an
-                    // ObservableCollection<PayCycleDescription>. The error code is left at its
-                    // default in that case. The token error codes are not checked here, unlike the
-                    // other methods.
-                    tDataResponseList.DataList = tData.DataList as ObservableCollection<PayCycleDescription>;
-                }
-                else
-                {
-                    Tools.SetDataResponseList(ref tDataResponseList, ErrorCodes.WebRequestFailed_501, Interfaces.ServerAccess_207);
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponseList(ref tDataResponseList, ErrorCodes.WebRequestFailed_501, Interfaces.ServerAccess_207);
-                Tools.PostError(ex, "");
-            }
-
-            return tDataResponseList;
-        }
-
-        public async Task<DataResponse<PayInformation>> GetPayInformation()
-        {
-            DataResponse<PayInformation> tDataResponse = Tools.GetDefaultResponse<PayInformation>();
-
-            try
-            {
-                // Pay information comes from a different service base URI as raw JSON. It goes
-                // through neither the token check nor the refresh path.
-                string tData = await GetHCMJsonData(_context.GetWebApiUri("payroll_paystub/client/payroll",
-                                                                      WebApiMethodType.payInfo.ToString(),
-                                                                      "",
-                                                                      WebApiUri.WebApiUri4), "");
-
-                // An empty body counts as a failure. A non-empty body is deserialized directly,
-                // and a malformed body falls through to the catch block as 501.
-                if (tData != "")
-                {
-                    PayInformation tPayInformation = JsonConvert.DeserializeObject<PayInformation>(tData);
-                    tDataResponse.Data = tPayInformation;
-                    // On success the response is marked with LoginSuccess_1 and the DataAccess
-                    // interface, not ServerAccess_207.
-                    tDataResponse._errorCode = ErrorCodes.LoginSuccess_1;
-                    tDataResponse._interfaceID = Interfaces.DataAccess;
-                }
-                else
-                {
-                    Tools.SetDataResponse(ref tDataResponse, ErrorCodes.WebRequestFailed_501, Interfaces.ServerAccess_207);
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse(ref tDataResponse, ErrorCodes.WebRequestFailed_501, Interfaces.ServerAccess_207);
-                Tools.PostError(ex, "");
-            }
-
-            return tDataResponse;
         }
 
 

@@ -6,127 +6,25 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
-using FenteRio.BusinessLogic;
 using FenteRio.Data.Models.AccessModel;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.ProfileModel;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Enumerations;
-using FenteRio.BusinessLogic.Configuration;
 using FenteRio.Data.Models.MessageModel;
 using FenteRio.Data.Models.LockoutModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.CompTimeModel;
-using FenteRio.Data.Models.PayPolicyModel.RootModel;
-using FenteRio.Data.Models.ExpenseSheetModel;
-using FenteRio.Data.Models.ExpenseDetailModel;
-using FenteRio.Data.Models.ExpenseCategoriesModel;
-using FenteRio.Data.Models.ExpenseTypesModel;
-using FenteRio.Data.Models.ExpenseChargeModel;
+using Group = FenteRio.Data.Models.GroupModel.Group;
 
 namespace FenteRio.DataAccess
 {
     internal partial class ServerAccess
     {
         #region xxxPunch
-        /// <summary>
-        /// Posts one clock punch and returns the server's response list. The defaults send empty
-        /// strings and key type 3 when the caller omits them.
-        /// </summary>
-        public async Task<DataResponseList<PostResponseObject>> AutoPostPunch(string UUID
-                            , string MajorSeq
-                            , int pEmployeeSeq
-                            , bool pIsTransfer
-                            , string pPunchType = ""
-                            , string pGroups = ""
-                            , string pPunchDate = ""
-                            , string pGPS = ""
-                            , string pMealLockoutEnabled = ""
-                            , int pEmployeeKeyType = 3
-                            , string[] CellTowerData = null
-                            , string PunchException = ""
-            ) {
-
-            Log.Debug("ServerAccess", "[+++START of AutoPostPunch] -> pEmployeeSeq: {0}; pPunchDate: {1}; UUID: {2}; MajorSeq: {3};", pEmployeeSeq, pPunchDate, UUID, MajorSeq);
-            using (var httpClient = new HttpClient())
-            {
-                var request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(ServiceURL.URL_AutoPostPunch),
-                    Method = HttpMethod.Post
-                };
-
-                // The body is built by hand with single quotes and some unquoted keys, and values
-                // are spliced in as-is. A quote or backslash inside any string argument changes
-                // the JSON structure, so callers must pass plain values.
-                request.Content = new StringContent("{'UUID': '" + UUID + "'," +
-                                                    "'MajorSeq': '"+MajorSeq+"', " +
-                                                    "pEmployeeSeq: "+pEmployeeSeq+", " +
-                                                    "pPunchType: '" + pPunchType + "', " +
-                                                    "pGroups:     '" + pGroups + "', " +
-                                                    "pPunchDate:  '" + pPunchDate + "', " +
-                                                    "pGPS:        '" + pGPS + "', " +
-                                                    "pIsTransfer: " + pIsTransfer + ", " +
-                                                    "pMealLockoutEnabled:  '" + pMealLockoutEnabled + "', " +
-                                                    "pEmployeeKeyType: " + pEmployeeKeyType + ", " +
-                                                    "CellTowerData: '" + (CellTowerData == null ? "" : string.Join(",", CellTowerData)) + "', " +
-                                                    "PunchException: '"+PunchException+"', " +
-
-                                                    // New parameter in a newly modified WEbAPI service.
-                                                    "ClientTransactionGuid: '" + BusinessLogic.DeviceHelper.GenerateTransactionGuid() + "'" +
-                                                    "}"
-                                                    , Encoding.UTF8, "application/json");
-
-                HttpResponseMessage response = await httpClient.SendAsync(request);
-
-                // A non-success status throws HttpRequestException before the body is read or
-                // logged.
-                response.EnsureSuccessStatusCode();
-
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-
-                Log.Debug("ServerAccess", "[AutoPostPunch] -> pEmployeeSeq: {0}; pPunchDate: {1}; dataJsonString: {2}", pEmployeeSeq, pPunchDate, dataJsonString);
-
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<PostResponseObject>>(dataJsonString);
-                // GetHashCode on an enum returns its underlying integer, so this compares Code
-                // with the numeric value of Failed.
-                if (returnData.Code == ResponseCode.Failed.GetHashCode())
-                {
-                    // A Failed code becomes an exception with no message; callers cannot tell it
-                    // from other failures by text and never see the returned Code.
-                    throw new Exception();
-                }
-
-                return returnData;
-
-            }
-        }
         #endregion
 
         #region xxxLockout
-        /// <summary>
-        /// Fetches the lockout settings that apply to everyone, returning a single object rather
-        /// than a list.
-        /// </summary>
-        public async Task<DataResponse<GlobalLockout>> GetGlobalLockout()
-        {
-            AppLog.Info("++++START of GetGlobalLockout");
-            using (var httpClient = new HttpClient())
-            {
-                var request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(ServiceURL.URL_GetGlobalLockout),
-                    Method = HttpMethod.Get
-                };
-                var response = await httpClient.SendAsync(request);
-                response.EnsureSuccessStatusCode();
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-                AppLog.Debug(JsonToString("GetGlobalLockout", dataJsonString));
-
-                var returnData = JsonConvert.DeserializeObject<DataResponse<GlobalLockout>>(dataJsonString);
-                return returnData;
-            }
-        }
         #endregion
 
         #region xxxEmployeeLockout
@@ -225,29 +123,6 @@ namespace FenteRio.DataAccess
         #endregion
 
         #region xxxRead
-        public async Task<DataResponseList<Message>> GetMessages<T>(UserType pUserType)
-        {
-            // Same port gate; when it passes, the user type chooses the private or public message
-            // URL and both deserialize into Message.
-            if (!AppConfiguration.Current.Port.ToString().StartsWith("9"))
-            {
-                return new DataResponseList<Message>();
-            }
-
-            using (var httpClient = new HttpClient())
-            {
-                var request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(pUserType == UserType.Private ? ServiceURL.URL_GetPrivateMessages : ServiceURL.URL_GetPublicMessages),
-                    Method = HttpMethod.Get
-                };
-                var response = await httpClient.SendAsync(request);
-                response.EnsureSuccessStatusCode();
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<Message>>(dataJsonString);
-                return returnData;
-            }
-        }
         #endregion
         #endregion
 
@@ -315,29 +190,6 @@ namespace FenteRio.DataAccess
                 var returnData = JsonConvert.DeserializeObject<DataResponseList<Group>>(dataJsonString);
                 // The cast is an identity cast; the type parameter T plays no part in the request
                 // or result.
-                return (DataResponseList<Group>)returnData;
-            }
-        }
-
-        public async Task<DataResponseList<Group>> GetTransferGroups<T>(int pFunctionKeySeq)
-        {
-            // The function key number is appended to the base path with no separator.
-            string _url = ServiceURL.URL_GetTransferGroups + pFunctionKeySeq;
-
-            Log.Debug("ServerAccess", "[+++START of GetTransferGroups] -> URL: {0}", _url);
-
-            using (var httpClient = new HttpClient())
-            {
-                HttpRequestMessage request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(_url),
-                    Method = HttpMethod.Get
-                };
-                HttpResponseMessage response = await httpClient.SendAsync(request);
-                response.EnsureSuccessStatusCode();
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<Group>>(dataJsonString);
                 return (DataResponseList<Group>)returnData;
             }
         }
@@ -747,27 +599,6 @@ namespace FenteRio.DataAccess
 
         #region xxxTimesheetDetail
 
-        public async Task<DataResponseList<T>> GetTimesheetDetail<T>(int pEmployeeSeq, PayPeriod pPayPeriod = PayPeriod.CurrentPeriod, DateTime? pLastPunchDate = null)
-        {
-
-            Log.Debug("ServerAccess", "[+++START of GetTimesheetDetail] -> pEmployeeSeq: {0}; pPayPeriod: {1};", pEmployeeSeq, pPayPeriod);
-
-            using (var httpClient = new HttpClient())
-            {
-                var request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(ServiceURL.URL_GetTimesheetDetail + pEmployeeSeq + "?PayPeriod=" + (int)pPayPeriod),
-                    Method = HttpMethod.Get
-                };
-                var response = await httpClient.SendAsync(request);
-                response.EnsureSuccessStatusCode();
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
-                return returnData;
-            }
-        }
-
         public async Task<DataResponseList<T>> GetTimesheetDetailWithDateRange<T>(int iAccessSeq, int pEmployeeSeq, DateTime StartDate, DateTime EndDate)
         {
 
@@ -920,26 +751,6 @@ namespace FenteRio.DataAccess
         #endregion
 
         #region xxxCompTime
-        public async Task<DataResponse<CompTimeDto>> GetCompTime(int pEmpSeq, int pTimeSeq)
-        {
-            Log.Debug("ServerAccess", "[+++START of GetCompTime] -> pEmpSeq: {0}; pTimeSeq: {1}", pEmpSeq, pTimeSeq);
-
-            using (var httpClient = new HttpClient())
-            {
-                var request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(ServiceURL.URL_GetCompTime + pEmpSeq + "?timeseq=" + pTimeSeq),
-                    Method = HttpMethod.Get
-                };
-                var response = await httpClient.SendAsync(request);
-                response.EnsureSuccessStatusCode();
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-                Log.Debug(LogKey.System.ToString(), JsonToString("GetCompTime", dataJsonString));
-
-                var returnData = JsonConvert.DeserializeObject<DataResponse<CompTimeDto>>(dataJsonString);
-                return returnData;
-            }
-        }
         #endregion
 
         #region xxxExpense Claim

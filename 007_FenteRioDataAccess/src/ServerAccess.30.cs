@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading.Tasks;
 using FenteRio.Data;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.PaycheckModel;
 using FenteRio.DataAccess;
 using FenteRio.Data.Models.WebApiModel;
@@ -109,87 +108,6 @@ namespace FenteRio.DataAccess
             }
 
             return lResponse;
-        }
-
-        internal async Task<DataResponseList<T>> GetPayPolicies<T>()
-        {
-            DataResponseList<T> lResponse = Tools.GetDefaultResponseList<T>();
-
-            int _userSeq = 0;
-            int _iEmpSeq = 0;
-            int _clockSeq = 0;
-
-            // A Kiosk profile may proceed with no Profile at all, in which case user and employee
-            // sequences both stay 0 and only the clock sequence can be set.
-            if (_context.Profile != null ||  _context.CurrentProfileType == ProfileType.Kiosk)
-            {
-                // setup default parameters
-                if (_context.Profile != null && _context.Profile.User != null && _context.CurrentProfileType == ProfileType.WEB)
-                {
-                    _userSeq = _context.Profile.User.iSeq;
-                }
-                else if (_context.Profile != null && _context.Profile.Employee != null && _context.CurrentProfileType == ProfileType.Mobile)
-                {
-                    _iEmpSeq = _context.Profile.Employee.iSeq;
-                }
-
-                // check if we are a clocking profile
-                if (_context.ClockProfile != null && _context.ClockProfile.iClockID != 0)
-                {
-                    _clockSeq = _context.ClockProfile.iClockID;
-                }
-
-                try
-                {
-
-                    // call the base getdatalist method and return
-                    string lParams = "UserSeq=" + _userSeq.ToString() +
-                        "&EmployeeSeq=" + _iEmpSeq.ToString() +
-                        "&clockSeq=" + _clockSeq.ToString();
-
-                    DataResponseList<T> lResult = await GetDataList<T>("PayPolicy", "GetPayPolicies", lParams, "");
-
-                    if (lResult != null && (lResult._errorCode == ErrorCodes.UserNotSetup || lResult._errorCode == ErrorCodes.UserNotActive))
-                    {
-                        // attempt login to get a refreshed auth token
-                        DataResponse<Guid?> lToken = await RefreshAuthToken("");
-                        if (lToken != null && lToken.Data.HasValue)
-                        {
-                            // request retry
-                            lResult = await GetPayPolicies<T>();
-                        }
-                        else
-                        {
-                            Tools.SetDataResponseList<T>(ref lResponse, lResult._errorCode, Interfaces.ServerAccess);
-                            return lResponse;
-                        }
-                    }
-
-                    if (lResult != null)
-                    {
-                        lResponse = lResult;
-                    }
-                    else
-                    {
-                        Tools.SetDataResponseList<T>(ref lResponse, ErrorCodes.InternalException, Interfaces.ServerAccess);
-                    }
-                }
-                catch (Exception lEx)
-                {
-                    Tools.SetDataResponseList<T>(ref lResponse, ErrorCodes.InternalException, Interfaces.ServerAccess);
-                    Tools.PostError(lEx);
-                }
-            }
-
-            else
-            {
-                // Without a profile, and when not in Kiosk mode, no request is made and
-                // SettingsNotSet is returned.
-                Tools.SetDataResponseList<T>(ref lResponse, ErrorCodes.SettingsNotSet, Interfaces.ServerAccess);
-            }
-
-            return lResponse;
-            
         }
 
         internal async Task<DataResponseList<T>> GetPayTypes<T>()

@@ -5,49 +5,16 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using FenteRio.Data.Constants;
-using FenteRio.Data.DataBindings;
-using FenteRio.Data.DataInputs;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.ApplicationModel;
-using FenteRio.Data.Models.AuthorizationModel;
-using FenteRio.Data.Models.BeneficiariesModel;
-using FenteRio.Data.Models.BenefitPlan;
-using FenteRio.Data.Models.CompanyHolidayModel;
-using FenteRio.Data.Models.CompensationGroupModel;
-using FenteRio.Data.Models.CorrectionModel;
-using FenteRio.Data.Models.CountryModel;
-using FenteRio.Data.Models.CoverageModel;
-using FenteRio.Data.Models.Dependent;
-using FenteRio.Data.Models.DeviceModel;
-using FenteRio.Data.Models.DownloadModel;
-using FenteRio.Data.Models.Employee;
-using FenteRio.Data.Models.EventTypeModel;
-using FenteRio.Data.Models.ExceptionReportModel;
-using FenteRio.Data.Models.HolidayModel;
-using FenteRio.Data.Models.LoginTokenModel;
-using FenteRio.Data.Models.NocModel;
-using FenteRio.Data.Models.NotificationModel;
-using FenteRio.Data.Models.PasswordManagementModel;
 using FenteRio.Data.Models.PaycheckModel;
-using FenteRio.Data.Models.PayCompModel;
 using FenteRio.Data.Models.PayrollUserOptionsModel;
 using FenteRio.Data.Models.PayTypeModel;
-using FenteRio.Data.Models.PermissionModel;
 using FenteRio.Data.Models.PersonalInformationModel;
 using FenteRio.Data.Models.PointModel;
-using FenteRio.Data.Models.PTOTrackingModel;
-using FenteRio.Data.Models.ReportingModel;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.ScheduleRecordModel;
-using FenteRio.Data.Models.TimecardModel;
-using FenteRio.Data.Models.TypeOfLeaveModel;
 using FenteRio.Data.Models.WebApiModel;
 using Newtonsoft.Json;
 using PCLCrypto;
-using FenteRio.Data.Models.PerformanceManagementModel;
-using FenteRio.Data.Constants.Enumerations;
-using FenteRio.Data.Models.NotificationSystemModel;
 
 namespace FenteRio.DataAccess
 {
@@ -220,44 +187,6 @@ namespace FenteRio.DataAccess
                     "", 
                     WebApiUri.HCM), "");
 
-                if (json != "")
-                {
-                    var responseData = JsonConvert.DeserializeObject<PersonalInformationResponse>(json);
-                    output.Data = responseData;
-                    output._errorCode = ErrorCodes.NOERROR;
-                    output._interfaceID = Interfaces.Authorization;
-                }
-                else
-                    Tools.SetDataResponse(ref output, ErrorCodes.AccessNotAllowed, Interfaces.DataManager);
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse(ref output, ErrorCodes.AccessNotAllowed, Interfaces.DataManager);
-                Tools.PostError(ex);
-            }
-
-            return output;
-        }
-
-        /// <summary>
-        /// Get Personal Information data from HCM by PersoanlInformation interface
-        /// </summary>
-        internal async Task<DataResponse<PersonalInformationResponse>> GetPersonalInformationByEmpUID(int empUID)
-        {
-            var output = Tools.GetDefaultResponse<PersonalInformationResponse>();
-            try
-            {
-                // The employee id is sent as given. Zero or a negative id is not rejected here and
-                // is left to the server.
-                string addPar = "empUID=" + empUID.ToString();
-                string json = await GetHCMJsonData(_context.GetWebApiUri(
-                    "PersonalInformation",
-                    "GetPersonalInformationByEmpUID",
-                    addPar,
-                    WebApiUri.HCM), "");
-
-                // Unlike point details, none of these HCM calls refresh the sign-in. Any empty
-                // body is reported as AccessNotAllowed.
                 if (json != "")
                 {
                     var responseData = JsonConvert.DeserializeObject<PersonalInformationResponse>(json);

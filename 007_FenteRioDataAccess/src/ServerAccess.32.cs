@@ -4,31 +4,13 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
-using FenteRio.Data.Models.AuthModel;
-using FenteRio.Data.Models.ClientLogModel;
-using FenteRio.Data.Models.CodeModel;
-using FenteRio.Data.Models.DeviceModel;
-using FenteRio.Data.Models.EquipmentModel;
-using FenteRio.Data.Models.EulaModel;
-using FenteRio.Data.Models.GeolocModel;
-using FenteRio.Data.Models.JobModel;
-using FenteRio.Data.Models.LeaveModel;
 using FenteRio.Data.Models.MessageModel;
-using FenteRio.Data.Models.NewsModel;
 using FenteRio.Data.Models.PayPolicyModel;
-using FenteRio.Data.Models.PayrollModel;
-using FenteRio.Data.Models.PayslipModel;
-using FenteRio.Data.Models.PLUModel;
 using FenteRio.Data.Models.PointModel;
 using FenteRio.Data.Models.ProfileModel;
-using FenteRio.Data.Models.PropertyModel;
-using FenteRio.Data.Models.PushModel;
 using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.ShiftModel;
 using FenteRio.Data.Models.TimesheetModel;
-using FenteRio.Data.Models.TimezoneModel;
-using FenteRio.Data.Models.UserModel;
-using FenteRio.Data.Models.VersionModel;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.ProvisionModel;
 
@@ -108,98 +90,6 @@ namespace FenteRio.DataAccess
                 Tools.PostError(ex);
             }
             return Tools.GetDefaultResponse<string>();
-        }
-
-        /// <summary>
-        /// Reads private messages for whichever identity the context holds. The seq, IsUser and
-        /// IsClock flags are filled in from the context before the call.
-        /// </summary>
-        internal async Task<DataResponseList<PrivateMessage>> GetPrivateMessages()
-        {
-            DataResponseList<PrivateMessage> dataResponse = Tools.GetDefaultResponseList<PrivateMessage>();
-            try
-            {
-                int iSeq = 0;
-                bool isClock = false;
-                bool isUser = false;
-                // These locals are overwritten by reference, so the initial values only matter if
-                // the helper leaves them untouched.
-                Tools.ProcessDeviceOrUserOrEmployeeSeq(_context, ref iSeq, ref isUser, ref isClock);
-
-                // Boolean.ToString gives "True" or "False", and Convert.ToString does the same
-                // here, so both flags have the same format in the query.
-                string UriArg = $"Seq={iSeq.ToString()}&IsUser={isUser.ToString()}&IsClock={System.Convert.ToString(isClock)}";
-                FenteRio.Data.Models.WebApiModel.DataResponseList<PrivateMessage> dataResponseList = await GetDataList<PrivateMessage>("MobileMessage", "GetPrivateMessages", UriArg);
-                if (dataResponseList != null)
-                {
-                    // Same single renew-and-retry rule as the point summary. A failed renewal
-                    // returns the original token error code.
-                    if (dataResponseList._errorCode == ErrorCodes.EXCEPTION_EXP_TOKEN_INVALID
-                        || dataResponseList._errorCode == ErrorCodes.VALIDATION_VALTOKEN_INVALID)
-                    {
-                        DataResponse<Guid?> refreshAuthToken = await RefreshAuthToken("");
-                        if (refreshAuthToken != null && refreshAuthToken.Data != null)
-                            dataResponseList = await GetPrivateMessages();
-                        else
-                        {
-                            Tools.SetDataResponseList(ref dataResponse, dataResponseList._errorCode, Interfaces.SERVERACCESS);
-                            return dataResponse;
-                        }
-                    }
-                    dataResponse = dataResponseList;
-                }
-                else
-                    Tools.SetDataResponseList(ref dataResponse, ErrorCodes.EXCEPTION_CIL, Interfaces.SERVERACCESS);
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponseList(ref dataResponse, ErrorCodes.EXCEPTION_CIL, Interfaces.SERVERACCESS);
-                Tools.PostError(ex);
-            }
-            return dataResponse;
-        }
-
-        /// <summary>
-        /// Same flow as GetPrivateMessages, but against the MobileProfile endpoint. Token errors
-        /// renew once and retry recursively.
-        /// </summary>
-        internal async Task<DataResponseList<MobileProfile>> GetProfile()
-        {
-            var result = Tools.GetDefaultResponseList<MobileProfile>();
-            try
-            {
-                var iSeq = 0;
-                var isClock = false;
-                var isUser = false;
-                Tools.ProcessDeviceOrUserOrEmployeeSeq(_context, ref iSeq, ref isUser, ref isClock);
-
-                var UriArg = $"Seq={iSeq.ToString()}&IsUser={isUser.ToString()}&IsClock={System.Convert.ToString(isClock)}";
-                var dataResponse = await GetDataList<FenteRio.Data.Models.ProfileModel.MobileProfile>("MobileProfile", "GetProfile", UriArg);
-                if (dataResponse != null)
-                {
-                    if (dataResponse._errorCode == ErrorCodes.EXCEPTION_EXP_TOKEN_INVALID ||
-                        dataResponse._errorCode == ErrorCodes.VALIDATION_VALTOKEN_INVALID)
-                    {
-                        var refreshAuthToken = await RefreshAuthToken("");
-                        if (refreshAuthToken != null && refreshAuthToken.Data != null)
-                            dataResponse = await GetProfile();
-                        else
-                        {
-                            Tools.SetDataResponseList(ref result, dataResponse._errorCode, Interfaces.SERVERACCESS);
-                            return result;
-                        }
-                    }
-                    result = dataResponse;
-                }
-                else
-                    Tools.SetDataResponseList(ref result, ErrorCodes.EXCEPTION_CIL, Interfaces.SERVERACCESS);
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponseList(ref result, ErrorCodes.EXCEPTION_CIL, Interfaces.SERVERACCESS);
-                Tools.PostError(ex);
-            }
-            return result;
         }
 
         /// <summary>

@@ -2,23 +2,13 @@ using Newtonsoft.Json;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.AuthenticationModel;
-using FenteRio.Data.Models.AvailabilityModel;
-using FenteRio.Data.Models.AvailabilityTemplateModel;
 using FenteRio.Data.Models.Base.RegistrationModel;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.LaborModel;
-using FenteRio.Data.Models.LaborPreviewModel;
-using FenteRio.Data.Models.LocationModel;
 using FenteRio.Data.Models.MessageModel;
-using FenteRio.Data.Models.MyWork;
-using FenteRio.Data.Models.RosterTemplateModel;
-using FenteRio.Data.Models.ScheduleCommentModel;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.SwapRequestModel;
 using FenteRio.Data.Models.TimeOffHRModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Provider;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -28,53 +18,6 @@ namespace FenteRio.DataAccess
 {
 	internal partial class ServerAccess
 	{
-        public async Task<DataResponse<LeaveRequestHR>> SaveLeaveRequest(LeaveRequestHR pLeaveRequest)
-        {
-            var lResponse = Tools.GetDefaultResponse<LeaveRequestHR>();
-
-            try
-            {
-                // Any non-empty reply is taken as the leave request. An empty string is treated as
-                // a service error rather than as "no data".
-                var lJsonResponse = await GetHCMJsonData(_context.GetWebApiUri("Leave", "LeaveRequest", "", WebApiUri.HCMUri), "");
-                if (lJsonResponse != "")
-                {
-                    lResponse.Data = JsonConvert.DeserializeObject<LeaveRequestHR>(lJsonResponse);
-                    lResponse._errorCode = ErrorCodes.NoError;
-                    lResponse._interfaceID = Interfaces.NA;
-                }
-                else
-                    Tools.SetDataResponse<LeaveRequestHR>(ref lResponse, ErrorCodes.WebServiceError, Interfaces.WebServiceError);
-            }
-            catch(Exception Ex)
-            {
-                // Every exception becomes a WebServiceError response, so callers always get a
-                // response object instead of an exception.
-                Tools.SetDataResponse<LeaveRequestHR>(ref lResponse, ErrorCodes.WebServiceError, Interfaces.WebServiceError);
-                Tools.PostError(Ex);
-            }
-            return lResponse;
-			
-		}
-
-		public async Task<DataResponse<string>> GetSSOURL(Registration pRegistration)
-        {
-            try
-            {
-                // The validation key is sent as a query parameter. This call needs no login
-                // context, so no token renewal is attempted here.
-                var lParam = "ValidationCode=" + pRegistration.cNEWSValidationKey;
-                var lResponse = await GetData<string>("DeviceRegistration", "GetSSOURL", lParam, "", WebApiUri.RegistrationUri);
-                return lResponse;
-            }
-            catch (Exception Ex)
-            {
-                Tools.PostError(Ex);
-                // Exceptions here are reported as ServerNotAvailable, unlike the other methods,
-                // which report WebServiceError.
-                return new DataResponse<string>() { _interfaceID = Interfaces.WebServiceError, _errorCode = ErrorCodes.ServerNotAvailable, _errorDescription = "" };
-            }
-        }
 
 		public async Task<DataResponseList<T>> GetScheduleRequestPayCodes<T>()
 		{

@@ -5,15 +5,15 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base;
-using FenteRio.DataAccess.Exceptions;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.DataAccess.WebApiH;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Models.SubmitRuleModel;
+using SignUpModel = FenteRio.Data.Models.SignUpModel;
+using PayCodeModel = FenteRio.Data.Models.PayCodeModel;
 
 namespace FenteRio.DataAccess
 {

@@ -2,13 +2,11 @@ using System;
 using System.Threading.Tasks;
 using FenteRio.Data;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.AuthModel;
 using FenteRio.Data.Models.Base;
 using System.Diagnostics.Contracts;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Models.MiscModel;
 using FenteRio.Data.Models.TimesheetModel;
 
 namespace FenteRio.DataAccess
@@ -16,75 +14,6 @@ namespace FenteRio.DataAccess
 	internal partial class ServerAccess
 	{
 		#region Misc Methods
-
-		/// <summary>
-		/// Fetches the approvals for one employee and pay period. On an auth failure or expired
-		/// token it refreshes the token once, then runs this whole method again with the same
-		/// arguments.
-		/// </summary>
-		public async Task<DataResponseList<T>> GetTimesheetApprovals<T>(DateTime pPayPeriodStart, DateTime pPayPeriodEnd, int pEmployeeSeq)
-		{
-			DataResponseList<T> response = Tools.GetDefaultResponseList<T>();
-			DataResponseList<T> getTimesheetApprovalsResponse = null;
-
-			try
-			{
-				string queryString =
-					"PayPeriodStart=" + pPayPeriodStart +
-					"&PayPeriodEnd=" + pPayPeriodEnd +
-					"&EmployeeSeq=" + pEmployeeSeq;
-
-				// The date values go into the query with the default DateTime string conversion,
-				// which follows the device's current culture. The empty last argument is passed
-				// the same way by every method here except GetTimesheetsByTagId.
-				getTimesheetApprovalsResponse = await GetDataList<T>("TimesheetSummary", "GetTimesheetApprovals", queryString, "");
-
-				// A null from GetDataList means no response object came back at all. It is
-				// reported as CantRetrieveData before any auth check, because there is no error
-				// code to read.
-				if (getTimesheetApprovalsResponse == null)
-				{
-					Tools.SetDataResponseList(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-					return response;
-				}
-
-				//Check API server for auth failure
-				if (getTimesheetApprovalsResponse._errorCode == ErrorCodes.ApiAuthenticationFailure ||
-					getTimesheetApprovalsResponse._errorCode == ErrorCodes.ApiAuthTokenExpired)
-				{
-					//Try one refresh
-					var refreshResponse = await RefreshAuthToken("");
-
-					//Validate Response
-					if (refreshResponse != null && refreshResponse.Data.HasValue)
-					{
-						//Refresh Issued, try again
-						getTimesheetApprovalsResponse = await GetTimesheetApprovals<T>(pPayPeriodStart, pPayPeriodEnd, pEmployeeSeq);
-					}
-					else
-					{
-						// If the refresh fails, or returns no Data value, the caller gets the
-						// original auth error code, not the refresh error.
-						Tools.SetDataResponseList(ref response, getTimesheetApprovalsResponse._errorCode, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-						return response;
-					}
-				}
-
-				// For any error code other than the two auth codes, the server's response is
-				// passed through unchanged, so callers see that code rather than CantRetrieveData.
-				response = getTimesheetApprovalsResponse;
-				getTimesheetApprovalsResponse = null;
-			}
-			catch (Exception e)
-			{
-				// Any exception, including one from the refresh or the retry, becomes
-				// CantRetrieveData. The exception is handed to PostError rather than thrown to the
-				// caller.
-				Tools.SetDataResponseList(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-				Tools.PostError(e);
-			}
-			return response;
-		}
 
 		#endregion
 
@@ -171,160 +100,6 @@ namespace FenteRio.DataAccess
 			catch (Exception e)
 			{
 				Tools.SetDataResponseList(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-				Tools.PostError(e);
-			}
-			return response;
-		}
-
-		/// <summary>
-		/// Loads a single timesheet entry by its TimeSeq. Scoping, the one-refresh retry and the
-		/// error mapping work the same way as in GetTimesheetDetail.
-		/// </summary>
-		public async Task<DataResponse<T>> GetTimesheetDetailById<T>(int pTimeSeq)
-		{
-			DataResponse<T> response = Tools.GetDefaultResponse<T>();
-			DataResponse<T> getTimesheetDetailByIdResponse = null;
-
-			try
-			{
-				int iAccessSeq = 0;
-				if (this._context.Access != null)
-				{
-					if (this._context.CurrentProfileType == ProfileType.User)
-					{
-						if (this._context.Access.User != null)
-						{
-							iAccessSeq = this._context.Access.User.iAccessSeq;
-						}
-					}
-					else
-					{
-						if (this._context.Access.Employee != null)
-						{
-							iAccessSeq = this._context.Access.Employee.iAccessSeq;
-						}
-					}
-
-					string queryString =
-						"AccessSeq=" + iAccessSeq +
-						"&TimeSeq=" + pTimeSeq;
-
-					getTimesheetDetailByIdResponse = await GetData<T>("TimesheetDetail", "GetTimesheetDetailById", queryString, "");
-
-					if (getTimesheetDetailByIdResponse == null)
-					{
-						Tools.SetDataResponse(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-						return response;
-					}
-
-					//Check API server for auth failure
-					if (getTimesheetDetailByIdResponse._errorCode == ErrorCodes.ApiAuthenticationFailure ||
-						getTimesheetDetailByIdResponse._errorCode == ErrorCodes.ApiAuthTokenExpired)
-					{
-						//Try one refresh
-						var refreshResponse = await RefreshAuthToken("");
-
-						//Validate Response
-						if (refreshResponse != null && refreshResponse.Data.HasValue)
-						{
-							//Refresh Issued, try again
-							getTimesheetDetailByIdResponse = await GetTimesheetDetailById<T>(pTimeSeq);
-						}
-						else
-						{
-							Tools.SetDataResponse(ref response, getTimesheetDetailByIdResponse._errorCode, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-							return response;
-						}
-					}
-
-					response = getTimesheetDetailByIdResponse;
-					getTimesheetDetailByIdResponse = null;
-				}
-				else
-				{
-					Tools.SetDataResponse(ref response, ErrorCodes.InvalidAuthToken, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-				}
-			}
-			catch (Exception e)
-			{
-				Tools.SetDataResponse(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-				Tools.PostError(e);
-			}
-			return response;
-		}
-
-		/// <summary>
-		/// Always returns a TimesheetDetailGroup response, whatever T is. T is passed on only to
-		/// the recursive retry call.
-		/// </summary>
-		public async Task<DataResponse<TimesheetDetailGroup>> GetTimesheetDetailGroup<T>(int pTimeSeq)
-		{
-			DataResponse<TimesheetDetailGroup> response = Tools.GetDefaultResponse<TimesheetDetailGroup>();
-			DataResponse<TimesheetDetailGroup> getTimesheetDetailGroupResponse = null;
-
-			try
-			{
-				int iAccessSeq = 0;
-				if (this._context.Access != null)
-				{
-					if (this._context.CurrentProfileType == ProfileType.User)
-					{
-						if (this._context.Access.User != null)
-						{
-							iAccessSeq = this._context.Access.User.iAccessSeq;
-						}
-					}
-					else
-					{
-						if (this._context.Access.Employee != null)
-						{
-							iAccessSeq = this._context.Access.Employee.iAccessSeq;
-						}
-					}
-
-					string queryString =
-						"AccessSeq=" + iAccessSeq +
-						"&TimeSeq=" + pTimeSeq;
-
-					getTimesheetDetailGroupResponse = await GetData<TimesheetDetailGroup>("TimesheetDetail", "GetTimesheetDetailGroup", queryString, "");
-
-					if (getTimesheetDetailGroupResponse == null)
-					{
-						Tools.SetDataResponse(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-						return response;
-					}
-
-					//Check API server for auth failure
-					if (getTimesheetDetailGroupResponse._errorCode == ErrorCodes.ApiAuthenticationFailure ||
-						getTimesheetDetailGroupResponse._errorCode == ErrorCodes.ApiAuthTokenExpired)
-					{
-						//Try one refresh
-						var refreshResponse = await RefreshAuthToken("");
-
-						//Validate Response
-						if (refreshResponse != null && refreshResponse.Data.HasValue)
-						{
-							//Refresh Issued, try again
-							getTimesheetDetailGroupResponse = await GetTimesheetDetailGroup<T>(pTimeSeq);
-						}
-						else
-						{
-							Tools.SetDataResponse(ref response, getTimesheetDetailGroupResponse._errorCode, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-							return response;
-						}
-					}
-
-					response = getTimesheetDetailGroupResponse;
-					getTimesheetDetailGroupResponse = null;
-				}
-				else
-				{
-					Tools.SetDataResponse(ref response, ErrorCodes.InvalidAuthToken, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
-				}
-			}
-			catch (Exception e)
-			{
-				Tools.SetDataResponse(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
 				Tools.PostError(e);
 			}
 			return response;

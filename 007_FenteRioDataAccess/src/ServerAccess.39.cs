@@ -9,10 +9,7 @@ using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.PaycheckModel;
-using FenteRio.Data.Models.Base.RequestModel;
 using FenteRio.Data.Models.Base.RegistrationModel;
-using FenteRio.Data.Models.TimeOffModel;
-using FenteRio.Data.Models.Base.SendBirdModel;
 using FenteRio.Data.Models.TimesheetModel;
 
 using Newtonsoft.Json;
@@ -20,25 +17,17 @@ using NLog;
 using Xamarin.Essentials;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.SSOModel;
-using FenteRio.Data.Models.Base.ClockingModel;
-using FenteRio.Data.Models.ValidationModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.Base.HomeModel;
 using FenteRio.Data.Models.Base.SSOModel;
 using Plugin.Geolocator;
-using FenteRio.Data.Models.Dashboard;
 using FenteRio.Data.Models.Base.ProfileModel;
 using System.Numerics;
-using FenteRio.Data.Models.Holiday;
-using FenteRio.Data.Models.BreakPolicy;
-using FenteRio.Data.Models.DashboardEvent;
-using FenteRio.Data.Models.ShiftMarket;
 using FenteRio.Data.Models.W2Model;
-using FenteRio.Data.Models.PayStatementModel;
 using System.Web;
-using FenteRio.Data.DbClasses;
-using Sockets.Plugin;
 using Enumerations = FenteRio.Data.Enumerations;
+using SSOInfo = FenteRio.Data.Models.SSOModel.SSOInfo;
+using PostResponseObject = FenteRio.Data.Models.WebApiModel.PostResponseObject;
+using SAML = FenteRio.Data.Models.SSOModel.SAML;
 
 namespace FenteRio.DataAccess
 {  
@@ -172,74 +161,6 @@ namespace FenteRio.DataAccess
         #endregion
         #region W2 Details
 
-        /// <summary>
-        /// Reads the raw JSON for one tax year and deserializes it here, so success is marked with
-        /// the FenteRio interface ID instead of the library's.
-        /// </summary>
-        public async Task<DataResponse<W2Details>> GetW2Details(int year)
-        {
-            DataResponse<W2Details> loResponse = Tools.GetDefaultResponse<W2Details>();
-            try
-            {
-                   
-                string lcRequestParams = "year=" + year;
-                var loData = await GetHCMJsonData(_context.GetWebApiUri("payroll_paystub/client/payroll", "w2/details",lcRequestParams,Enumerations.WebApiUri.HCM));
-                // An empty body is treated as a failure. A null body is not equal to "" and goes
-                // on to deserialization.
-                if (loData != "")
-                {
-                    W2Details loResult = JsonConvert.DeserializeObject<W2Details>(loData);
-                    loResponse.Data = loResult;
-                    loResponse._errorCode = ErrorCodes.ERROR_SUCCESS;
-                    loResponse._interfaceID = Enumerations.Interfaces.FenteRio;
-                }
-                else
-                {
-                    
-                    Tools.SetDataResponse(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
-            }
-        }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
-                Tools.PostError(ex, "");
-            }
-            return loResponse;
-        }
-
-        /// <summary>
-        /// Returns the tax years available for W-2 lookup. It has no profile or token check and no
-        /// token refresh.
-        /// </summary>
-        public async Task<DataResponseList<W2Years>> GetW2Years()
-        {
-            DataResponseList<W2Years> loResponse = Tools.GetDefaultResponseList<W2Years>();
-            try
-            {
-
-                var loData = await GetHCMJsonData(_context.GetWebApiUri("payroll_paystub/client/payroll", "w2/years","", Enumerations.WebApiUri.HCM));
-                if (loData != "")
-                {
-                    List<W2Years> loResult = JsonConvert.DeserializeObject<List<W2Years>>(loData);
-                    // If the JSON is the literal null, loResult is null and the collection
-                    // constructor throws. The catch then reports 501.
-                    loResponse.DataList = new ObservableCollection<W2Years>(loResult);
-                    loResponse._errorCode = ErrorCodes.ERROR_SUCCESS;
-                    loResponse._interfaceID = Enumerations.Interfaces.FenteRio;
-                }
-                else
-                {
-
-                    Tools.SetDataResponseList(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponseList(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
-                Tools.PostError(ex, "");
-            }
-            return loResponse;
-        }
         #endregion
 
         #region YTD Paycheck
@@ -292,42 +213,6 @@ namespace FenteRio.DataAccess
 
         #endregion
         #region Groups
-
-        /// <summary>
-        /// Group feature flag. Either token is accepted. Without one, 501 is returned and Data
-        /// keeps the default response's value.
-        /// </summary>
-        public async Task<DataResponse<bool>> HasABC()
-        {
-
-            DataResponse<bool> loResponse = Tools.GetDefaultResponse<bool>();
-            if (_context.Auth.uAuthToken != null || _context.ClockAuth.uAuthToken != null)
-            {
-                try
-                {
-                    var loData = await GetData<bool>("Group", "HasABC", "", "", Enumerations.WebApiUri.CMN);
-                    if (loData != null)
-                    {
-                        loResponse = loData;
-                    }
-                    else
-                    {
-
-                        Tools.SetDataResponse(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Tools.SetDataResponse(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
-                    Tools.PostError(ex, "");
-                }
-            }
-            else
-            {
-                Tools.SetDataResponse(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
-            }
-            return loResponse;
-        }
 
         #endregion
         #region Unconfirmed Punch

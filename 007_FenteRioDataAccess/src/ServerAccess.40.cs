@@ -5,20 +5,14 @@ using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base.ProfileModel;
 using FenteRio.Data.Models.Base.PunchModel;
 using FenteRio.Data.Models.Base.ScheduleModel;
-using FenteRio.Data.Models.FetchModel;
-using FenteRio.Data.Models.Request;
-using FenteRio.Data.Models.Response;
 using FenteRio.Data.Models.SubmitRuleModel;
 using FenteRio.Data.Models.WebApiModel;
-using Sockets.Plugin;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static FenteRio.Data.Enumerations;
-using static FenteRio.Utils.Constants;
-using static FenteRio.Utils.CustomResponses;
-using static FenteRio.Utils.Tools;
+using FenteRio.Data.Enumerations;
+using static FenteRio.DataAccess.Tools;
 
 namespace FenteRio.DataAccess
 {

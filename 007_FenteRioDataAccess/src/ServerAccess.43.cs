@@ -7,19 +7,23 @@ using Newtonsoft.Json;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base;
-using FenteRio.Data.Models.Base.ConnectionModel;
 using FenteRio.Data.Models.Base.DependentModel;
 using FenteRio.Data.Models.Base.EmployeeModel;
 using FenteRio.Data.Models.Base.ExpenseModel;
 using FenteRio.Data.Models.Base.RegistrationModel;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.ConnectionModel;
 using FenteRio.Data.Models.DependentModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.ExpenseModel;
 using FenteRio.Data.Models.FeedPostModel;
 using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.WebApiModel;
+using DependentPost = FenteRio.Data.Models.DependentModel.DependentPost;
+using EmployeeProfile = FenteRio.Data.Models.EmployeeModel.EmployeeProfile;
+using ExpenseSheet = FenteRio.Data.Models.ExpenseModel.ExpenseSheet;
+using ExpenseDetail = FenteRio.Data.Models.ExpenseModel.ExpenseDetail;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
+using RequestSecurityCodePostObject = FenteRio.Data.Models.RegistrationModel.RequestSecurityCodePostObject;
 
 namespace FenteRio.DataAccess
 {
@@ -166,71 +170,6 @@ namespace FenteRio.DataAccess
 			{
 				Tools.SetDataResponse<bool>(ref response, ErrorCodes.GetJsonDataError, Interfaces.iClassServerAccess);
 				Tools.PostError(ex, "");
-			}
-			return response;
-		}
-
-		/// <summary>
-		/// Saves the profile through the NOVA API. When offline, no request is sent and
-		/// SendNoNetConnError is returned.
-		/// </summary>
-		public async Task<DataResponse<EmployeeProfile>> SaveEmployeeProfile(
-			EmployeeProfile pEmployeeProfile,
-			bool pConnected)
-		{
-			DataResponse<EmployeeProfile> response = Tools.GetDefaultResponse<EmployeeProfile>();
-			if (pConnected)
-			{
-				try
-				{
-					string requestParam = JsonConvert.SerializeObject(pEmployeeProfile);
-					DataResponse<EmployeeProfile> data = await this.GetData<EmployeeProfile>("EmployeeList", "SaveEmployeeProfile", "", requestParam, WebApiUri.NOVA);
-					DataResponse<EmployeeProfile> dataRec = data;
-					if (dataRec != null )
-					{
-						switch (dataRec._errorCode)
-						{
-							// Only these two codes start a refresh. Every other code, including
-							// NoError, is passed back unchanged by the default branch.
-							case ErrorCodes.AuthTokenMissing:
-							case ErrorCodes.AuthTokenInvalid:
-								DataResponse<Guid?> dataResponse = await this.RefreshAuthToken("");
-								if (dataResponse != null && dataResponse.Data.HasValue)
-								{
-									// Once the token refresh succeeds, the whole save runs again
-									// through this same switch, so a repeated token error triggers
-									// another refresh before the result is returned.
-									data = await this.SaveEmployeeProfile(pEmployeeProfile, true);
-									dataRec = data;
-									response = dataRec;
-								}
-								else
-								{
-									// When the refresh gives no token, the original token error
-									// code is kept, so the caller sees why the save was refused.
-									Tools.SetDataResponse<EmployeeProfile>(ref response, dataRec._errorCode, Interfaces.iClassServerAccess);
-								}
-								break;
-							default:
-								response = dataRec;
-								break;
-						}
-					}
-					else
-					{
-						Tools.SetDataResponse<EmployeeProfile>(ref response, ErrorCodes.GetJsonDataError, Interfaces.iClassServerAccess);
-					}
-				}
-				catch (Exception ex)
-				{
-					Tools.SetDataResponse<EmployeeProfile>(ref response, ErrorCodes.GetJsonDataError, Interfaces.iClassServerAccess);
-					Tools.PostError(ex, "");
-				}
-			}
-			else
-			{
-				// This path is reached without any network call.
-				Tools.SetDataResponse<EmployeeProfile>(ref response, ErrorCodes.SendNoNetConnError, Interfaces.iClassServerAccess);
 			}
 			return response;
 		}

@@ -8,7 +8,6 @@ using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.FeedPostModel;
 using FenteRio.Data.Models.TimeOffHRModel;
 using FenteRio.Data.Models.PayrollUserOptionsModel;
-using FenteRio.Data.Models.Utilites;
 using FenteRio.Data.Models.SignUpModel;
 using FenteRio.Data.Models.EmergencyContactModel;
 using FenteRio.Data.Models.PersonalInformationModel;
@@ -191,41 +190,6 @@ namespace FenteRio.DataAccess
 
 
 		#region PersonalInformation
-
-		/// <summary>
-		/// Sends edited personal details. Data holds the server's boolean reply, so Success here
-		/// only means a reply was received.
-		/// </summary>
-		public async Task<DataResponse<bool>> SavePersonalInformation(PersonalInformationPost pPostObj)
-		{
-			DataResponse<bool> _response = Tools.GetDefaultResponse<bool>();
-
-			try
-			{
-				string requestData = JsonConvert.SerializeObject(pPostObj);
-				string responseData = await PostHCMJsonData(_context.GetWebApiUri("PersonalInformation", "Edit", "", WebApiUri.Google), requestData, "");
-				if (responseData != "")
-				{
-					// A body that is not a JSON boolean throws and is reported as PostError.
-					var response = JsonConvert.DeserializeObject<bool>(responseData);
-					_response.Data = response;
-					_response._errorCode = ErrorCodes.Success;
-					_response._interfaceID = Interfaces.MoNovaGateway;
-				}
-				else
-				{
-					Tools.SetDataResponse(ref _response, ErrorCodes.PostError, Interfaces.PortalApi);
-				}
-			}
-			catch (Exception ex)
-			{
-				Tools.SetDataResponse(ref _response, ErrorCodes.PostError, Interfaces.PortalApi);
-
-				Tools.PostError(ex);
-			}
-
-			return _response;
-		}
 
 		#endregion
 

@@ -1,13 +1,9 @@
 using FenteRio.Data;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.ClockModel;
-using FenteRio.Data.Models.LocationModel;
-using FenteRio.Data.Models.NotificationModel;
 using FenteRio.Data.Models.SubmitRuleModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Services;
 using Newtonsoft.Json;
 using System;
 using System.Net.Http;
@@ -16,6 +12,7 @@ using System.Threading.Tasks;
 using static Org.BouncyCastle.Math.EC.ECCurve;
 using static System.Net.Mime.MediaTypeNames;
 using static Xamarin.Essentials.Permissions;
+using PostResponseObject = FenteRio.Data.Models.WebApiModel.PostResponseObject;
 
 namespace FenteRio.DataAccess
 {
@@ -295,84 +292,6 @@ namespace FenteRio.DataAccess
             return toReturn;
         }
 
-        public async Task<DataResponse<int>> SendPunchNotification(
-            int pRecipientSeq, 
-            UserType pRecipientType,
-            PunchType PunchType)
-        {
-            var toReturn = Tools.GetDefaultResponse<int>();
-
-            // Either the regular auth token or the clock auth token is enough to attempt the call.
-            // Only when both are null is NoConnection returned.
-            if (_context.Auth.uAuthToken != null || _context.ClockAuth.uAuthToken != null)
-            {
-                if (_context.Profile != null)
-                {
-                    
-
-                    try
-                    {
-                        // The parameter names keep the "p" prefix because the endpoint expects
-                        // them in that form. The sender is not sent in this query.
-                        var _queryParams = ""
-                            + "pRecipientSeq=" + pRecipientSeq.ToString()
-                            + "&pRecipientType=" + (int)pRecipientType
-                            + "&PunchType=" + (int)PunchType;
-
-                        var response = await GetData<int>("Notification", "SendPunchNotification", _queryParams, "", WebApiUri.MP);
-
-                        if (response != null)
-                        {
-                            // The session refresh and retry follow the same pattern as the saves
-                            // above, re-entering this method with the same arguments.
-                            if (response._errorCode == ErrorCodes.LoginSessionNotFound || response._errorCode == ErrorCodes.LoginSessionExpired)
-                            {
-                                var authToken = await RefreshAuthToken("");
-
-                                if (authToken != null && authToken.Data.HasValue)
-                                {
-                                    // Retry the save again
-                                    response = await SendPunchNotification(pRecipientSeq, pRecipientType, PunchType);
-                                } else
-                                {
-                                    Tools.SetDataResponse<int>(ref toReturn, response._errorCode, Interfaces.DataAccess_ServerAccess);
-                                    return toReturn;
-                                }
-                            }
-
-                            toReturn = response;
-                        }
-                        else
-                        {
-                            Tools.SetDataResponse<int>(ref toReturn, ErrorCodes.NoDataFound, Interfaces.DataAccess_ServerAccess);
-                            return toReturn;
-
-                        }
-
-                    }
-                    catch (Exception ex)
-                    {
-                        Tools.SetDataResponse<int>(ref toReturn, ErrorCodes.NoDataFound, Interfaces.DataAccess_ServerAccess);
-                        Tools.PostError(ex);
-                        // Errors are logged and reported as NoDataFound, the same as a null
-                        // response.
-                        return toReturn;
-                    }
-                }
-                else
-                {
-                    Tools.SetDataResponse<int>(ref toReturn, ErrorCodes.NoData, Interfaces.DataAccess_ServerAccess);
-                    return toReturn;
-                }
-            }
-            else
-            {
-                Tools.SetDataResponse<int>(ref toReturn, ErrorCodes.NoConnection, Interfaces.DataAccess_ServerAccess);
-                return toReturn;
-            }
-
-            return toReturn;
-        }
         #endregion
     }
 }

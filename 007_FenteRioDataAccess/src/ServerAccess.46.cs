@@ -8,7 +8,6 @@ using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Content;
 
 using Newtonsoft.Json;
 

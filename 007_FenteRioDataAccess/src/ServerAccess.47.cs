@@ -8,12 +8,9 @@ using Newtonsoft.Json.Linq;
 using FenteRio.Data;
 
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.Base.ApprovalModel;
-using FenteRio.Data.Models.Base.ClockModel;
 using FenteRio.Data.Models.Base.RegistrationModel;
 using FenteRio.Data.Models.Base.ScheduleModel;
 using FenteRio.Data.Models.Base.TeamModel;
-using FenteRio.Data.Models.Base.TimeOffModel;
 using FenteRio.Data.Models.WebApiModel;
 
 namespace FenteRio.DataAccess

@@ -26,7 +26,7 @@ namespace FenteRio.DataAccess
     internal partial class ServerAccess
     {       
 
-        public async Task<DataResponseList<PostResponseObject>> SendPostData(List<AccrualModel> AccrualData)
+        public async Task<DataResponseList<PostResponseObject>> SendPostData(List<FenteRio.Data.Models.AccrualModel.Accrual> AccrualData)
         {
             var response = new DataResponseList<PostResponseObject>();
 
@@ -38,7 +38,7 @@ namespace FenteRio.DataAccess
                     NullValueHandling = NullValueHandling.Ignore
                 });
 
-                response = await GetData<PostResponseObject>("Accrual", "AddAccrual", "", json, WebApiUri.Clock);
+                response = await GetDataList<PostResponseObject>("Accrual", "AddAccrual", "", json, WebApiUri.Clock);
             }
             catch (Exception ex)
             {

@@ -9,13 +9,9 @@ using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base.RegistrationModel;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Models.Base.ChattingModel;
-using FenteRio.Data.Models.HCMModel;
 using FenteRio.Data.Models.Base;
 using FenteRio.Data.Models.Base.ProfileModel;
-using FenteRio.Data.Models.Base.HCMModel;
-using FenteRio.Data.Models.Base.ClockModel;
-using FenteRio.Data.Models.Base.DataValidationModel;
+using UploadedPunchReturned = FenteRio.Data.Models.WebApiModel.UploadedPunchReturned;
 
 
 namespace FenteRio.DataAccess

@@ -13,11 +13,9 @@ using FenteRio.Data.Models.Base.ProfileModel;
 using FenteRio.Data.Enumerations;
 using Plugin.Geolocator;
 using Xamarin.Essentials;
-using FenteRio.Data.Models.EmployeeGroupModel;
 using FenteRio.Data.Models.PunchModel;
 using System;
 using FenteRio.Data.Models.Base.PunchModel;
-using FenteRio.Data.Models.DenialCodeModel;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.PayInformationModel;
 using FenteRio.Data.Models.W2Model;
@@ -27,6 +25,9 @@ using FenteRio.Data.Models.DocLibraryFileModel;
 using FenteRio.Data.Models.Base.DocLibraryFileModel;
 using FenteRio.Data.Models.PayrollUserOptionsModel;
 using FenteRio.Data.Models.PayPeriodModel;
+using PostResponseObject = FenteRio.Data.Models.WebApiModel.PostResponseObject;
+using LocationObj = FenteRio.Data.Models.PunchModel.LocationObj;
+using DocLibraryFile = FenteRio.Data.Models.DocLibraryFileModel.DocLibraryFile;
 
 namespace FenteRio.DataAccess
 {
@@ -36,98 +37,6 @@ namespace FenteRio.DataAccess
     internal partial class ServerAccess
     {
         #region Methods
-
-        /// <summary>
-        /// Wraps a single request in a one-element array and delegates to the multi-add method, so
-        /// the server sees the same payload shape in both cases.
-        /// </summary>
-        public async Task<DataResponse<int>> AddTimeOffRequest(TimeOffRequest pTimeOffRequestObject, bool pConnected)
-        {
-            // -1 stays as Data on every failure path; a success carries the server's positive
-            // result.
-            DataResponse<int> lReturnValue = new DataResponse<int>(-1);
-
-            try
-            {
-                if (pConnected)
-                {
-                    if (pTimeOffRequestObject != null)
-                    {
-                        // The cast is redundant because the parameter is already a TimeOffRequest.
-                        TimeOffRequest[] lTimeOffRequestObject = { (TimeOffRequest)pTimeOffRequestObject};
-                        return await AddTimeOffRequestMulti(lTimeOffRequestObject, pConnected);
-                    }
-                    else
-                    {
-                        lReturnValue.AddError(WebApiErrorCode.INVALID_PARAMETER, "TimeOffRequest is a null value");
-                    }
-                }
-                else
-                {
-                    lReturnValue.AddError(WebApiErrorCode.CONNECTION_ERROR, "You are not connected to the server!");
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to save TimeOffRequest. Error: " + ex.Message);
-            }
-            return lReturnValue;
-        }
-
-        /// <summary>
-        /// Success requires the server to return Data greater than 0. A null or empty array adds no
-        /// error and returns -1, so callers must check Data as well as HasErrors.
-        /// </summary>
-        public async Task<DataResponse<int>> AddTimeOffRequestMulti(TimeOffRequest[] pTimeOffRequestObject, bool pConnected)
-        {
-            DataResponse<int> lReturnValue = new DataResponse<int>(-1);
-
-            try
-            {
-                if (pConnected)
-                {
-                    if (pTimeOffRequestObject != null && pTimeOffRequestObject.Length > 0)
-                    {
-                        TimeOffRequestMultiAdd timeOffRequestMultiAdd = new TimeOffRequestMultiAdd();
-                        timeOffRequestMultiAdd.TimeOffRequest = pTimeOffRequestObject;
-                        // New requests always go in as PENDING, whatever status the caller set.
-                        timeOffRequestMultiAdd.Status = 0; // force the status to PENDING
-                        string lSerializedTimeOffRequestMulti = JsonConvert.SerializeObject(timeOffRequestMultiAdd);
-
-                        DataResponse<int> lWebApiReturnValue = await AddData("Employees", "AddTimeOffRequestMulti", lSerializedTimeOffRequestMulti, "", "TimeOffRequest");
-                        // Errors are cleared first so the result carries only the web API's errors
-                        // or the save failure, never leftovers.
-                        lReturnValue.ClearErrors();
-                        if (lWebApiReturnValue.HasErrors)
-                        {
-                            foreach (ErrorInfo lErrorMessage in lWebApiReturnValue.Errors)
-                            {
-                                lReturnValue.AddError(lErrorMessage.ErrorCode, lErrorMessage.ErrorMessage);
-                            }
-                        }
-                        else if (lWebApiReturnValue.Data > 0)
-                        {
-                            lReturnValue.Data = lWebApiReturnValue.Data;
-                        }
-                        else
-                        {
-                            lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to save multiple TimeOffRequest");
-                        }
-                    }
-                }
-                else
-                {
-                    lReturnValue.AddError(WebApiErrorCode.CONNECTION_ERROR, "You are not connected to the server!");
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to save multiple TimeOffRequest. Error: " + ex.Message);
-            }
-            return lReturnValue;
-        }
 
         /// <summary>
         /// pStatus is cast straight to TimeOffRequestStatusCode without validation, and the default
@@ -154,35 +63,6 @@ namespace FenteRio.DataAccess
                     {
                         lReturnValue = await AddDataList<PostResponseObject>("Employees", "SaveTimeOffRequest", lJson, "", "TimeOffRequest");
                     }                    
-                }
-                else
-                {
-                    lReturnValue.AddError(WebApiErrorCode.CONNECTION_ERROR, "You are not connected to the server!");
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to save TimeOffRequest. Error: " + ex.Message);
-            }
-            return lReturnValue;
-        }
-
-        /// <summary>
-        /// The defaults of -1 for status and approval level are sent as they are; the server
-        /// decides what -1 means.
-        /// </summary>
-        public async Task<DataResponseList<PostResponseObject>> UndoMultiLevelTimeOffRequests(string pScheduleSeqs, bool pConnected, int pStatus = -1, int pApprvLvl = -1)
-        {
-
-            DataResponseList<PostResponseObject> lReturnValue = new DataResponseList<PostResponseObject>();
-
-            try
-            {
-                if (pConnected)
-                {
-                    string lJson = JsonConvert.SerializeObject(new TimeOffRequestStatus() { Seqs = pScheduleSeqs, Status = (TimeOffRequestStatusCode)pStatus, ApprovalLevel = pApprvLvl });
-                    lReturnValue = await AddDataList<PostResponseObject>("Employees", "UndoMultiLevelTimeOffRequests", lJson, "", "TimeOffRequest");
                 }
                 else
                 {
@@ -400,25 +280,6 @@ namespace FenteRio.DataAccess
             return result2;
         }
 
-        /// <summary>
-        /// The JSON is passed through unchanged; building it is the caller's job.
-        /// </summary>
-        public async Task<DataResponse<UploadedPunchReturned>> UploadPunches(string pPostJsonData)
-        {
-            DataResponse<UploadedPunchReturned> lReturnValue = new DataResponse<UploadedPunchReturned>();
-
-            try
-            {
-                lReturnValue = await AddData<UploadedPunchReturned>("Employees", "UploadPunches", pPostJsonData, "");
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to retrieve Punch upload results. Error: " + ex.Message);
-            }
-            return lReturnValue;
-        }
-
         public async Task<DataResponse<PayInformation>> GetPayInformation()
         {
             DataResponse<PayInformation> lReturnValue = new DataResponse<PayInformation>();
@@ -493,28 +354,6 @@ namespace FenteRio.DataAccess
             {
                 string parameters = $"feedId={feedId}";
                 lReturnValue = await GetData<FeedPost>("Feed", "GetFeed", parameters);
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to retrieve feed. Error: " + ex.Message);
-            }
-
-            return lReturnValue;
-        }
-
-        /// <summary>
-        /// Uses the same GetFeed action as the single-post call but with paging parameters, and
-        /// deserializes the response as a paged list.
-        /// </summary>
-        public async Task<DataResponse<PagedResponse<FeedPost>>> GetFeedList(int pageNumber, int pageSize)
-        {
-            DataResponse<PagedResponse<FeedPost>> lReturnValue = new DataResponse<PagedResponse<FeedPost>>();
-
-            try
-            {
-                string parameters = $"pageNumber={pageNumber}&pageSize={pageSize}";
-                lReturnValue = await GetData<PagedResponse<FeedPost>>("Feed", "GetFeed", parameters);
             }
             catch (Exception ex)
             {
@@ -641,53 +480,6 @@ namespace FenteRio.DataAccess
             {
                 Tools.PostError(ex);
                 lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to delete a file. Error: " + ex.Message);
-            }
-
-            return lReturnValue;
-        }
-
-        /// <summary>
-        /// Posts straight to the File endpoint with a new HttpClient rather than the shared
-        /// helpers, so no token refresh happens here. The stream is not disposed here, so the
-        /// caller still owns it.
-        /// </summary>
-        public async Task<DataResponse<DocLibraryFile>> UploadFile(Stream image, String filename)
-        {
-            DataResponse<DocLibraryFile> lReturnValue = new DataResponse<DocLibraryFile>();
-
-            try
-            {
-                var url = Globals.MobileWebAPIUrl + "File/UploadFile";
-
-                var formContent = new MultipartFormDataContent();
-                StreamContent fileStreamContent = new StreamContent(image);
-
-                // The server reads the file from the form field named "image".
-                fileStreamContent.Headers.ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data")
-                {
-                    Name = "image",
-                    FileName = filename
-                };
-
-                formContent.Add(fileStreamContent);
-
-                using (var client = new HttpClient())
-                {
-                    HttpResponseMessage lResponseMessage = await client.PostAsync(url, formContent);
-                    String lResult = await lResponseMessage.Content.ReadAsStringAsync();
-                    // The date text is normalized before deserializing, so the JSON date format is
-                    // handled consistently.
-                    lResult = Tools.MobileDataAccess.FixJSONDates(lResult);
-
-                    // CopyBase copies the built record into the typed return value, including any
-                    // errors it carries.
-                    lReturnValue.CopyBase(Tools.MobileDataAccess.BuildDataRecordObject(lResult, typeof(FenteRio.Data.Models.WebApiModel.DataResponse<DocLibraryFile>)));
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                lReturnValue.AddError(WebApiErrorCode.PROCESSING_ERROR, "Failed to save photo. Error: " + ex.Message);
             }
 
             return lReturnValue;

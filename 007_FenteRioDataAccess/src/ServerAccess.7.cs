@@ -1,13 +1,9 @@
 using System;
 using System.Threading.Tasks;
-using FenteRio.Data.Models.AuthModel;
 using Newtonsoft.Json;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.BaseModel;
-using FenteRio.Data.Models.VersionManagementModel;
-using FenteRio.Data.Models.ThirdPartyApiModel;
 using Xamarin.Essentials;
 using System.Net.Http;
 using Plugin.Geolocator;
@@ -15,17 +11,8 @@ using Plugin.Geolocator.Abstractions;
 using System.Security.Cryptography;
 using PCLCrypto;
 using System.IO;
-using FenteRio.Core.Options;
-using FenteRio.Data.Enumerations.EmployeeData;
 using FenteRio.Data.Models.TimeOffRequestModel;
-using FenteRio.Data.Models.LookupItemModel;
-using FenteRio.Data.Models.TimeOffHistoryModel;
 using FenteRio.Data.Models.CompTimeModel;
-using ErrorEventArgs = FenteRio.Core.Options.ErrorEventArgs;
-using SettingsPage = FenteRio.Data.Models.SettingsModel.SettingsPage;
-using TimeOffPolicies = FenteRio.Data.Models.SupervisorsModel.TimeOffPolicies;
-using FenteRio.Data.Models.TimeCardModel;
-using FenteRio.Data.Enumerations.ExpenseManagement;
 using Microsoft.AppCenter.Crashes;
 using FenteRio.Data.Models.ExpenseModel;
 
@@ -91,7 +78,7 @@ namespace FenteRio.DataAccess
                                 }
                                 else
                                 {
-                                    Tools.SetDataResponse(out response, result._errorCode, Interfaces.Server_AddTimeOffRequest);
+                                    Tools.SetDataResponse(ref response, result._errorCode, Interfaces.Server_AddTimeOffRequest);
                                     return response;
                                 }
                             }
@@ -102,7 +89,7 @@ namespace FenteRio.DataAccess
                         {
                             // A null result from GetData is reported as lost connectivity, the
                             // same code used when the caller says it is offline.
-                            Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequest);
+                            Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequest);
                         }
                         #endregion
                     }
@@ -111,7 +98,7 @@ namespace FenteRio.DataAccess
                         // Any exception during serialization or the call is also reported as
                         // NoInternetConnection, and the exception is posted separately so the
                         // cause is not lost.
-                        Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequest);
+                        Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequest);
                         Tools.PostError(ex);
                     }
                 }
@@ -119,12 +106,12 @@ namespace FenteRio.DataAccess
                 {
                     // Without a loaded profile there is no access or employee sequence to send, so
                     // the call is refused as an invalid operation.
-                    Tools.SetDataResponse(out response, ErrorCodes.InvalidOperation, Interfaces.Server_AddTimeOffRequest);
+                    Tools.SetDataResponse(ref response, ErrorCodes.InvalidOperation, Interfaces.Server_AddTimeOffRequest);
                 }
             }
             else
             {
-                Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequest);
+                Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequest);
             }
 
             return response;
@@ -177,7 +164,7 @@ namespace FenteRio.DataAccess
                                 }
                                 else
                                 {
-                                    Tools.SetDataResponse(out response, result._errorCode, Interfaces.Server_AddTimeOffRequestMulti);
+                                    Tools.SetDataResponse(ref response, result._errorCode, Interfaces.Server_AddTimeOffRequestMulti);
                                     return response;
                                 }
                             }
@@ -186,24 +173,24 @@ namespace FenteRio.DataAccess
                         }
                         else
                         {
-                            Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequestMulti);
+                            Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequestMulti);
                         }
                         #endregion
                     }
                     catch (Exception ex)
                     {
-                        Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequestMulti);
+                        Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequestMulti);
                         Tools.PostError(ex);
                     }
                 }
                 else
                 {
-                    Tools.SetDataResponse(out response, ErrorCodes.InvalidOperation, Interfaces.Server_AddTimeOffRequestMulti);
+                    Tools.SetDataResponse(ref response, ErrorCodes.InvalidOperation, Interfaces.Server_AddTimeOffRequestMulti);
                 }
             }
             else
             {
-                Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequestMulti);
+                Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequestMulti);
             }
 
             return response;
@@ -256,13 +243,13 @@ namespace FenteRio.DataAccess
                         }
                         else
                         {
-                            Tools.SetDataResponse(out response, result._errorCode, Interfaces.Server_AdjustCompTime);
+                            Tools.SetDataResponse(ref response, result._errorCode, Interfaces.Server_AdjustCompTime);
                             return response;
                         }
                     }
                     else if (result._errorCode.Equals(ErrorCodes.InvalidDateRange))
                     {
-                        Tools.SetDataResponse(out response, result._errorCode, Interfaces.Server_AdjustCompTime);
+                        Tools.SetDataResponse(ref response, result._errorCode, Interfaces.Server_AdjustCompTime);
                         response._errorDescription = result._errorDescription;
                         return response;
                     }
@@ -270,13 +257,13 @@ namespace FenteRio.DataAccess
                 }
                 else
                 {
-                    Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AdjustCompTime);
+                    Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AdjustCompTime);
                 }
 
             }
             catch (Exception e)
             {
-                Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_AdjustCompTime);
+                Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AdjustCompTime);
                 Tools.PostError(e);
             }
 
@@ -308,7 +295,7 @@ namespace FenteRio.DataAccess
                     }
                     else
                     {
-                        Tools.SetDataResponse(out response, ErrorCodes.InvalidEmployeeCode, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                        Tools.SetDataResponse(ref response, ErrorCodes.InvalidEmployeeCode, Interfaces.Server_ApproveOrRejectExpenseSheet);
                         return response;
                     }
                     // A non-positive employee sequence is rejected as InvalidSeqField without
@@ -339,7 +326,7 @@ namespace FenteRio.DataAccess
                                     }
                                     else
                                     {
-                                        Tools.SetDataResponse(out response, result._errorCode, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                                        Tools.SetDataResponse(ref response, result._errorCode, Interfaces.Server_ApproveOrRejectExpenseSheet);
                                         return response;
                                     }
                                 }
@@ -347,30 +334,30 @@ namespace FenteRio.DataAccess
                             }
                             else
                             {
-                                Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                                Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_ApproveOrRejectExpenseSheet);
                             }
                             #endregion
                         }
                         catch (Exception ex)
                         {
-                            Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                            Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_ApproveOrRejectExpenseSheet);
                             Tools.PostError(ex);
                         }
 
                     }
                     else
                     {
-                        Tools.SetDataResponse(out response, ErrorCodes.InvalidSeqField, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                        Tools.SetDataResponse(ref response, ErrorCodes.InvalidSeqField, Interfaces.Server_ApproveOrRejectExpenseSheet);
                     }
                 }
                 else
                 {
-                    Tools.SetDataResponse(out response, ErrorCodes.InvalidOperation, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                    Tools.SetDataResponse(ref response, ErrorCodes.InvalidOperation, Interfaces.Server_ApproveOrRejectExpenseSheet);
                 }
             }
             else
             {
-                Tools.SetDataResponse(out response, ErrorCodes.NoInternetConnection, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_ApproveOrRejectExpenseSheet);
             }
             return response;
         }

@@ -12,17 +12,15 @@ using Xamarin.Essentials;
 using System.Linq;
 using System.Net.Sockets;
 using FenteRio.Data.Models.Base.ProfileModel;
-using FenteRio.Data.Models.Base.HRModel;
 using FenteRio.Data.Models.Base.PunchModel;
 using System.Net.NetworkInformation;
 
-using FenteRio.Data.Constants;
 using FenteRio.Data.Models.TimeOffHRModel;
-using FenteRio.Data.Models.DCModel;
+using PostResponseObject = FenteRio.Data.Models.WebApiModel.PostResponseObject;
 
 namespace FenteRio.DataAccess
 {
-    internal partial class ServerAccess : BaseVariables
+    internal partial class ServerAccess
     {
         #region Post
         public async Task<DataResponseList<PostResponseObject>> ApproveTimesheets(string pTimesheetSeqs, bool pConnected, string pApproveComment)
@@ -56,7 +54,7 @@ namespace FenteRio.DataAccess
                     {
                         // Codes 202 and 203 mean the login token has expired or is invalid, so the
                         // token is refreshed and the request is sent again.
-                        if (tempResponse._errorCode == 202 || tempResponse._errorCode == 203)
+                        if ((int)tempResponse._errorCode == 202 || (int)tempResponse._errorCode == 203)
                         {
                             DataResponse<Guid?> tokenReponse = await RefreshAuthToken("");
                             if (tokenReponse != null && tokenReponse.Data != null)
@@ -388,7 +386,7 @@ namespace FenteRio.DataAccess
 
                 if (tempResponse != null)
                 {
-                    if (tempResponse._errorCode == 202 || tempResponse._errorCode == 203)
+                    if ((int)tempResponse._errorCode == 202 || (int)tempResponse._errorCode == 203)
                     {
                         DataResponse<Guid?> tokenReponse = await RefreshAuthToken("");
                         if (tokenReponse != null && tokenReponse.Data != null)

@@ -3,24 +3,17 @@ using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.EmployeeAdvanceHRModel;
-using FenteRio.Data.Models.ExpenseHRModel;
 using FenteRio.Data.Models.FeedPostModel;
-using FenteRio.Data.Models.LogoutModel;
-using FenteRio.Data.Models.NovaCloudModel;
-using FenteRio.Data.Models.PerformanceReviewHRModel;
 using FenteRio.Data.Models.TimeOffHRModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.DataAccess.Interface;
 using Newtonsoft.Json;
 using System;
-using System.Collections.Generic.Novamobile;
 using System.Dynamic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
-using static FenteRio.Utilities.HtmlHelpers;
+using PostResponseObject = FenteRio.Data.Models.WebApiModel.PostResponseObject;
 
 namespace FenteRio.DataAccess
 {
@@ -280,48 +273,6 @@ namespace FenteRio.DataAccess
             else
             {
                 Tools.SetDataResponse<int>(ref data, ErrorCodes.NeedInternetAccess, Interfaces.iLeaveRequestHR);
-            }
-
-            return data;
-        }
-
-        /// <summary>
-        /// Deletes the feed post.
-        /// </summary>
-        /// <returns>The feed post.</returns>
-        /// <param name="pPostObj">P post object.</param>
-        public async Task<DataResponse<bool>> DeleteFeedPost(FeedPost pPostObj)
-        {
-            var data = Tools.GetDefaultResponse<bool>();
-
-            try
-            {
-                // Only the post's Version goes in the body; the server can use it to reject a
-                // delete of a post changed since it was loaded.
-                var Parameters = JsonConvert.SerializeObject(pPostObj.Version);
-                // The gateway token is preferred; the JWT is used only when the gateway token is
-                // null. No token refresh is attempted here, so an expired token simply shows as a
-                // failed status.
-                var result = await DeleteHCMRequest(_context.GetWebApiUri("feed", "Posts" + string.Format("/{0}",pPostObj.Id), "", WebApiUri.ApiGateway), Parameters, _context.HRAuth.apiGatewayToken ?? _context.Auth.JwtToken);
-                // Success depends only on the HTTP status; the response body is not read.
-                bool success = result.IsSuccessStatusCode;
-                if (success)
-                {
-                    data.Data = true;
-                    data._errorCode = ErrorCodes.Success;
-                    data._interfaceID = Interfaces.iCRUDKeyActivity;
-                }
-                else
-                {
-                    data.Data = false;
-                    Tools.SetDataResponse<bool>(ref data, ErrorCodes.CantSaveLeaveRequest, Interfaces.iLeaveRequestHR);
-                }
-
-            }
-            catch (Exception er)
-            {
-                Tools.SetDataResponse<bool>(ref data, ErrorCodes.CantSaveLeaveRequest, Interfaces.iLeaveRequestHR);
-                Tools.PostError(er, "");
             }
 
             return data;

@@ -5,7 +5,6 @@ using FenteRio.Data;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Models.Expense;
 
 namespace FenteRio.DataAccess
 {

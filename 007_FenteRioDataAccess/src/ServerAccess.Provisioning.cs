@@ -11,7 +11,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using FenteRio.Data.Models.FMLAModel;
-using FenteRio.Data.Models.TimeOffModel;
 
 
 namespace FenteRio.DataAccess

@@ -3,6 +3,7 @@ using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.WebApiModel;
 using System;
 using System.Threading.Tasks;
+using ProfileTypes = FenteRio.Data.Enumerations.ProfileType;
 
 namespace FenteRio.DataAccess
 {

@@ -10,7 +10,6 @@ using FenteRio.Data.Models.WebApiModel;
 using Xamarin.Essentials;
 using FenteRio.Data.Models.ProvisionModel;
 using System.Runtime.CompilerServices;
-using FenteRio.Data.Helpers;
 using System.Threading;
 using FenteRio.Data.Models.PayrollUserOptionsModel;
 using FenteRio.Data.Models.HRUserOptionsModel;
@@ -610,25 +609,6 @@ namespace FenteRio.DataAccess
         }
 
 
-        public async Task<DataResponseList<T>> GetDataList<T>(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", WebApiUri pWebApiUri = WebApiUri.TimeClockWebApi, int timeoutSeconds = 0)
-        {
-            try
-            {
-                string webServiceUri = WebService.HelperClass.AllUri(pWebApiUri);
-                // timeoutSeconds is passed through only by this variant. The default 0 is handed
-                // on unchanged.
-                string data = await _context.GetJsonResponse(webServiceUri, pController, pAction, pParameterList, pPostJsonData, timeoutSeconds);
-                var result = JsonConvert.DeserializeObject<DataResponseList<T>>(data);
-                return result;
-
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                throw;
-            }
-        }
-
         public async Task<DataResponseList<T>> GetDataListV2<T>(string pController, string pAction, string pParameterList = "", string pPostJsonData = "", WebApiUri pWebApiUri = WebApiUri.TimeClockWebApi)
         {
             try
@@ -685,54 +665,8 @@ namespace FenteRio.DataAccess
             };
             var data = JsonConvert.SerializeObject(loginTokenRequest);
             // The serialised login request travels as the parameter list, not as a post body.
-            DataResponse<string> jwtTokenResult = await GetData<string>("Authorization", "GetJwtToken", data, WebApiUri.LocalWebApi);
+            DataResponse<string> jwtTokenResult = await GetData<string>("Authorization", "GetJwtToken", data, "", WebApiUri.LocalWebApi);
             return jwtTokenResult;
-        }
-
-        /// <summary>
-        /// Gets the Node value by the giving Client Id
-        /// </summary>
-        /// <param name="pClientID">Client Id</param>
-        /// <returns>Node Value</returns>
-        public async Task<HrTenant> GetHRTenant(string pClientID, int deviceType)
-        {
-            try
-            {
-                const string regServer = "tkmobile.timeclock.example";
-                const string regApp = "UKG Pro Mobile";
-                HrTenant result = null;
-                // The stored auth token is reset to the empty GUID string before this
-                // unauthenticated tenant lookup.
-                StorageSetting.AuthToken = Guid.Empty.ToString();
-                // {2:D} writes deviceType as plain decimal digits in the last path segment.
-                string pUri = string.Format("https://{0}/ClientFarm/GetClientFarm/{1}/{2:D}", regServer, regApp, deviceType);
-                string data = await GetJsonData(pUri);
-                // A server-side page exception comes back as markup rather than JSON, so it is
-                // treated as "no tenant".
-                if (data.IndexOf("</HtmlControl:PageException>", 0, StringComparison.Ordinal) > -1)
-                {
-                    return null;
-                }
-                try
-                {
-                    result = JsonConvert.DeserializeObject<HrTenant>(data);
-                    // ClientId is not in the payload. It is stamped from the argument after
-                    // parsing.
-                    result.ClientId = pClientID;
-                }
-                catch (Exception)
-                {
-                    // A body that cannot be parsed also gives null, so callers only need to check
-                    // for null.
-                    return null;
-                }
-                return result;
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                throw;
-            }
         }
 
         /// <summary>
@@ -755,7 +689,7 @@ namespace FenteRio.DataAccess
                     nType = 2,
                 };
                 var data = JsonConvert.SerializeObject(loginCredentials);
-                DataResponse<RegistrationValidateResponse> response = await GetData<RegistrationValidateResponse>("Authorization", "EmployeeContactInfo", data, WebApiUri.LocalWebApi);
+                DataResponse<RegistrationValidateResponse> response = await GetData<RegistrationValidateResponse>("Authorization", "EmployeeContactInfo", data, "", WebApiUri.LocalWebApi);
 
                 result = response.result;
                 // A second call through GetDataV2, this time with AppType, is made only after a
@@ -773,7 +707,7 @@ namespace FenteRio.DataAccess
 
                     };
                     var data1 = JsonConvert.SerializeObject(loginCredentials1);
-                    DataResponse<RegistrationValidateResponse> response1 = await GetDataV2<RegistrationValidateResponse>("Authorization", "EmployeeContactInfo", data1, WebApiUri.LocalWebApi);
+                    DataResponse<RegistrationValidateResponse> response1 = await GetDataV2<RegistrationValidateResponse>("Authorization", "EmployeeContactInfo", data1, "", WebApiUri.LocalWebApi);
                     result.hasTimeCard = response1.result.hasTimeCard;
                 }
 
@@ -787,47 +721,6 @@ namespace FenteRio.DataAccess
                 result.validationStatus = ValidationStatus.Failed;
             }
             return result;
-        }
-
-        /// <summary>
-        /// To request for sending code to user
-        /// </summary>
-        /// <param name="pRegistration"></param>
-        /// <param name="pSendTokenTo"></param>
-        /// <param name="pPassword"></param>
-        /// <returns></returns>
-        public async Task<DataResponse<string>> RequestSecurityCode(FenteRio.Data.Models.RegistrationModel.Registration pRegistration, string pSendTokenTo, string pPassword)
-        {
-            // "EMAIL" selects email delivery and stores the literal "EMAIL". Any other value is
-            // sent as the mobile number, and the unused field gets "NA".
-            var mobilePhone = pSendTokenTo == "EMAIL" ? "NA" : pSendTokenTo;
-            var email = pSendTokenTo == "EMAIL" ? pSendTokenTo : "NA";
-
-            var generateCodeRequest = new GenerateCodeRequest()
-            {
-                regVersion = pRegistration.regVersion,
-                username = pRegistration.regUser,
-                email = email,
-                mobilePhone = mobilePhone,
-                pwd = pPassword,
-                client = pRegistration.regClient,
-                regServer = pRegistration.regServer,
-                regPort = pRegistration.regPort,
-                regApp = pRegistration.regApp,
-                appVersion = StorageSetting.VersionNumber,
-                appBuild = StorageSetting.AppBuild
-            };
-            var data = JsonConvert.SerializeObject(generateCodeRequest);
-            DataResponse<string> regTokenResult = await GetData<string>("Provision", "GetRegToken", data, WebApiUri.LocalWebApi);
-            if (regTokenResult.success)
-            {
-                // The issued code is stored on the registration only when the request succeeds.
-                pRegistration.regToken = regTokenResult.result;
-            }
-
-            return regTokenResult;
-
-
         }
 
         /// <summary>
@@ -860,7 +753,7 @@ namespace FenteRio.DataAccess
                 deviceOSType = pDeviceOSType
             };
             var data = JsonConvert.SerializeObject(validateTokenRequest);
-            DataResponse<RegistrationConfirmResponse> resultResponse = await GetData<RegistrationConfirmResponse>("Provision", "ValidateJwtToken", data, WebApiUri.LocalWebApi);
+            DataResponse<RegistrationConfirmResponse> resultResponse = await GetData<RegistrationConfirmResponse>("Provision", "ValidateJwtToken", data, "", WebApiUri.LocalWebApi);
 
             if (resultResponse.success)
             {
@@ -870,149 +763,9 @@ namespace FenteRio.DataAccess
             return result;
         }
 
-        /// <summary>
-        /// Check whether this is an SSO client
-        /// </summary>
-        /// <returns></returns>
-        public async Task<IsSSOClientResponse> IsSSOClient()
-        {
-            // Same pattern as ValidateSecurityCode: the default is Failed and is replaced only on
-            // success.
-            var result = new IsSSOClientResponse();
-            result.errorMessage = await DataStore.Current.Messages.ApplicationError();
-            result.isSSOClientStatus = IsSSOClientStatus.Failed;
-            DataResponse<IsSSOClientResponse> resultResponse = await GetData<IsSSOClientResponse>("Provision", "IsSSOClient", "", "", WebApiUri.LocalWebApi);
-
-            if (resultResponse.success)
-            {
-                result = resultResponse.result;
-            }
-
-            return result;
-        }
-
-        /// <summary>
-        /// Gets login token
-        /// </summary>
-        /// <param name="pRegistration">Registration</param>
-        /// <param name="pPassword">Password</param>
-        /// <returns>Token</returns>
-        public async Task<JWTTokenResponse> GetLoginToken(Registration pRegistration, string pPassword, string appVersion)
-        {
-            JWTTokenResponse jwtTokenResult;
-            try
-            {
-                string version = appVersion;
-                LoginTokenRequest loginTokenRequest = new LoginTokenRequest()
-                {
-                    regVersion = pRegistration.regVersion,
-                    username = pRegistration.regUser,
-                    pwd = pPassword,
-                    client = pRegistration.regClient,
-                    regServer = pRegistration.regServer,
-                    regPort = pRegistration.regPort,
-                    regApp = pRegistration.regApp,
-                    appVersion = version
-                };
-                var data = JsonConvert.SerializeObject(loginTokenRequest);
-
-                // Goes to the local web API. Its result is what GetHCMJsonData uses to refresh the
-                // HR session.
-                jwtTokenResult = await GetData<JWTTokenResponse>("AppServices", "GetTimeClockLoginToken", data, WebApiUri.LocalWebApi);
-
-            }
-            catch (Exception ex)
-            {
-                // Exceptions become an unsuccessful response with the message, so the retry path
-                // in GetHCMJsonData only needs to check success.
-                jwtTokenResult = new JWTTokenResponse();
-                jwtTokenResult.errorMessage = ex.Message;
-                jwtTokenResult.success = false;
-            }
-
-            return jwtTokenResult;
-
-        }
-
-        /// <summary>
-        /// Gets the Provisioning Data.
-        /// </summary>
-        /// <param name="jwtToken">Jwt Token</param>
-        /// <returns>PRovisioning data</returns>
-        public async Task<Provisioning> GetProvisioning(string jwtToken)
-        {
-            Provisioning result = new Provisioning();
-            string webServiceUri = WebService.HelperClass.AllUri(WebApiUri.LocalWebApi);
-            string data = await _context.GetJsonResponse(webServiceUri, "AppServices", "GetAppInfo");
-            // The preset Provisioning is overwritten by the deserialised value, whatever the
-            // server returns.
-            result = JsonConvert.DeserializeObject<Provisioning>(data);
-            return result;
-        }
         #endregion
 
         #region TC - HCM 
-        public async Task<FenteRio.Data.Models.AuthenticationModel.HRAuthentication> GetHRAuthentication(string jwtToken = "")
-        {
-            FenteRio.Data.Models.AuthenticationModel.HRAuthentication result = new FenteRio.Data.Models.AuthenticationModel.HRAuthentication();
-            try
-            {
-                // The relative path is turned into a Uri in GetHCMResponse. The version endpoint
-                // is called only for its headers, not its body.
-                HttpResponseMessage apiResponse = await GetHCMResponse("/Webclock/api/Timecard/version", jwtToken);
-
-                // The list is assigned before the status check. Once the version call returns, the
-                // result always has a non-null cookie list, even if it is empty.
-                result.cookieList = new List<System.Net.Cookie>();
-                if (apiResponse.IsSuccessStatusCode)
-                {
-                    var headersFromResponse = apiResponse.Headers;
-                    if (null != headersFromResponse)
-                    {
-                        if (headersFromResponse.Contains("x-xsrf-token"))
-                        {
-                            result.xsrfToken = headersFromResponse.GetValues("x-xsrf-token").FirstOrDefault();
-                        }
-                        if (headersFromResponse.Contains("Authorization"))
-                        {
-                            result.jwtToken = headersFromResponse.GetValues("Authorization").FirstOrDefault();
-                            // Drops the first 7 characters, the length of "Bearer ", so only the
-                            // raw token is kept. The value is assumed to be at least that long.
-                            result.jwtToken = result.jwtToken.Substring(7);
-                        }
-                        else
-                        {
-                            result.jwtToken = jwtToken;
-                        }
-
-                        // When the server sends an XSRF token, it also becomes the refresh token.
-                        // Otherwise refreshToken stays unset in this branch.
-                        if (!string.IsNullOrEmpty(result.xsrfToken))
-                        {
-                            result.refreshToken = result.xsrfToken;
-                        }
-                    }
-                    else
-                    {
-                        // With no headers, the JWT (still unset at this point) becomes the refresh
-                        // token.
-                        result.refreshToken = result.jwtToken;
-                    }
-
-                }
-                else
-                {
-                    // On a failed status, or in the catch below, the caller's JWT is kept as the
-                    // refresh token so the caller still has something to use.
-                    result.refreshToken = jwtToken;
-                }
-            }
-            catch
-            {
-                result.refreshToken = jwtToken;
-            }
-            return result;
-        }
 
         /// <summary>
         /// Gets the Payroll user options

@@ -5,27 +5,15 @@ using System.Threading.Tasks;
 using FenteRio.Data;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.PerformanceMonitoring;
-using FenteRio.Data.Models.AchievementModel;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.ClockModel;
-using FenteRio.Data.Enumerations.Chat;
-using FenteRio.Data.Models.Chat;
-using FenteRio.Data.Models.MobileAppSettingsModel;
-using FenteRio.Data.Models.TeamsModel;
-using FenteRio.Data.Models.NotificationsModel;
-using FenteRio.Data.Models.AuditLogs;
 using FenteRio.Data.Models.FeedPostModel;
 using FenteRio.Data.Models.PageModel;
 using FenteRio.Data.Models.AuthenticationModel;
-using FenteRio.Data.Models.FormBuilder;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.FMLAModel;
-using FenteRio.Data.Models.Targets;
-using FenteRio.Data.Models.DocumentManagement;
 
 namespace FenteRio.DataAccess
 {
@@ -149,105 +137,8 @@ namespace FenteRio.DataAccess
 
             return response;
         }
-        /// <summary>
-        /// This asks the server whether the given leave request is eligible.
-        /// </summary>
-        public async Task<DataResponse<FMLARequestEligibilityInfo>> GetFMLARequestEligibility(FMLARequestFields FMLARequestObj)
-        {
-            DataResponse<FMLARequestEligibilityInfo> response = Tools.GetDefaultResponse<FMLARequestEligibilityInfo>();
-            if (_context.Auth.uAuthToken == null && _context.ClockAuth.uAuthToken == null)
-            {
-                Tools.SetDataResponse<FMLARequestEligibilityInfo>(ref response, ErrorCodes.UnableToCreateWebRequest, Interfaces.GetConnectionStatus_iOS);
-                return response;
-            }
-            if (_context.Profile == null || (_context.Profile.Employee == null && _context.ClockProfile == null))
-            {
-                Tools.SetDataResponse<FMLARequestEligibilityInfo>(ref response, ErrorCodes.InvalidEmployeeSeq, Interfaces.GetConnectionStatus_iOS);
-                return response;
-            }
-            try
-            {
-                int accessSeq = 0;
-                accessSeq = _context.Profile.Employee.iAccessSeq;
-                // The whole request object goes in the request body as JSON, while only AccessSeq
-                // travels in the query string.
-                string data = Newtonsoft.Json.JsonConvert.SerializeObject(FMLARequestObj);
-                string param = $"AccessSeq={accessSeq.ToString()}";
-
-                DataResponse<FMLARequestEligibilityInfo> serverResponse = await GetData<FMLARequestEligibilityInfo>("TimeOff", "GetFMLARequestEligibility", param, data, WebApiUri.FMLAUri);
-                if (serverResponse != null)
-                {
-                    response = serverResponse;
-                }
-                else
-                {
-                    Tools.SetDataResponse<FMLARequestEligibilityInfo>(ref response, ErrorCodes.UnableToCreateWebRequest, Interfaces.GetConnectionStatus_iOS);
-                }
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse<FMLARequestEligibilityInfo>(ref response, ErrorCodes.UnableToCreateWebRequest, Interfaces.GetConnectionStatus_iOS);
-                Tools.PostError(ex);
-            }
-
-            return response;
-        }
 
         #region Feed
-
-        /// <summary>
-        /// This fetches a single feed post by id from the social service.
-        /// </summary>
-        public async Task<DataResponse<FeedPost>> GetFeed(int feedId)
-        {
-            DataResponse<FeedPost> response = Tools.GetDefaultResponse<FeedPost>();
-
-            try
-            {
-                // The API gateway token takes precedence, and the JWT is used only when it is
-                // null. This call does not check the auth tokens first the way the leave methods
-                // do.
-                HttpResponseMessage result = await GetHCMResponse(_context.GetWebApiUri("feed", $"Posts/{feedId}", "", WebApiUri.SocialUri), _context.HRAuth.apiGatewayToken ?? _context.Auth.JwtToken);
-                string json = "";
-                if (result != null && result.IsSuccessStatusCode)
-                {
-                    json = await result.Content.ReadAsStringAsync();
-                }
-                // Logging runs before the emptiness check so that failed responses, whose json is
-                // still empty, are logged too.
-                LogResonseInfo(result, json, "GetFeed");
-
-                // An empty json string covers both a null result and a non-success status, because
-                // the body is only read on success. Both cases end up as UnableToCreateWebRequest.
-                if (json != "")
-                {
-                    JsonSerializerSettings setting = new JsonSerializerSettings();
-                    setting.TypeNameHandling = TypeNameHandling.All;
-
-                    // The second assignment wins, so deserialization runs with
-                    // TypeNameHandling.None and any type names embedded in the JSON are not used
-                    // to pick types.
-                    setting.TypeNameHandling = TypeNameHandling.None;
-
-                    FeedPost feedPost = JsonConvert.DeserializeObject<FeedPost>(json, setting);
-                    response.Data = feedPost;
-                    response._errorCode = ErrorCodes.None;
-                    response._interfaceID = Interfaces.None;
-                }
-                else
-                {
-                    Tools.SetDataResponse<FeedPost>(ref response, ErrorCodes.UnableToCreateWebRequest, Interfaces.GetConnectionStatus_iOS);
-                }
-                result = null;
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse<FeedPost>(ref response, ErrorCodes.UnableToCreateWebRequest, Interfaces.GetConnectionStatus_iOS);
-                Tools.PostError(ex);
-            }
-
-            return response;
-        }
 
         /// <summary>
         /// This fetches one page of feed posts. Paging totals come from the X-Pagination response

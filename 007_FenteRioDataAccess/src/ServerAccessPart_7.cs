@@ -76,42 +76,10 @@ namespace FenteRio.DataAccess
             }
             catch (Exception ex)
             {
-                string postresult = Tools.PostError(ex);
+                Tools.PostError(ex);
                 return null;
             }
             return null;
-        }
-
-        public async Task<DataResponse<int>> MarkAsRead(int pMessageSeq)
-        {
-            DataResponse<int> response = Tools.GetDefaultResponse<int>();
-            try
-            {
-                // build a URL parameter list of individual key value pairs
-                string URLParam = "MessageSeq=" + pMessageSeq.ToString();
-                response = await GetData<Int32>("MobileMessage", "MarkAsRead", URLParam);
-
-                // The server reports how many rows it updated. Any result other than exactly 1 is
-                // treated as an update failure, even when no error code was set.
-                if (response != null && (response._errorCode == ErrorCodes.TokenExpired || response._errorCode == ErrorCodes.InvalidToken))
-                {
-                    DataResponse<Guid?> token = await RefreshAuthToken();
-                    if (token != null && token.Data.HasValue)
-                        response = await MarkAsRead(pMessageSeq);
-                    else
-                        Tools.SetDataResponse(ref response, response._errorCode, Interfaces.StopClient);
-                }
-                else if (response == null)
-                    Tools.SetDataResponse(ref response, ErrorCodes.UpdateFailure, Interfaces.StopClient);
-                else if(response.Data != 1)
-                    Tools.SetDataResponse(ref response, ErrorCodes.UpdateFailure, Interfaces.StopClient);
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse(ref response, ErrorCodes.UpdateFailure, Interfaces.StopClient);
-                Tools.PostError(ex);
-            }
-            return response;
         }
 
         public async Task<DataResponse<int>> OpenTimesheet(int pEmployeeSeq, DateTime pStartDate, DateTime pEndDate, bool pConnected)

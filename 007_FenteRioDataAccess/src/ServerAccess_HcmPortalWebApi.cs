@@ -133,34 +133,6 @@ namespace FenteRio.DataAccess
             return new DataResponse<bool>(false);
         }
 
-        public async Task<DataResponse<bool>> DeleteDependent(string pIDToken)
-        {
-            // Delete posts an empty body wrapped by GetPostJsonData; the dependent is identified
-            // only by the token in the URI. An empty wrapped body returns the string overload, not
-            // false.
-            string jsonData = await GetPostJsonData("");
-            if (string.IsNullOrEmpty(jsonData))
-            {
-                return new DataResponse<bool>(string.Empty);
-            }
-
-            string resultStr = "";
-            HttpResponseMessage response = await RestHelper.PostMessageAsync(
-                this._context.GetWebApiUri(ServerApiName.Member, "DeleteDependent", pIDToken),
-                jsonData);
-
-            if (response != null && response.Content != null)
-            {
-                resultStr = await DecodeBody(response);
-                if (!string.IsNullOrEmpty(resultStr))
-                {
-                    var result = JsonConvert.DeserializeObject<bool>(resultStr);
-                    return new DataResponse<bool>(result);
-                }
-            }
-
-            return new DataResponse<bool>(false);
-        }
         #endregion Dependent
 
         #region EmergencyContact
@@ -383,34 +355,6 @@ namespace FenteRio.DataAccess
             return result;
         }
 
-        public async Task<DataResponse<bool>> CancelLeaveRequest(string pLeaveToken)
-        {
-            // Cancel follows the same pattern as DeleteDependent: the empty wrapped body is sent,
-            // and the leave token is carried in the URI.
-            string jsonData = await GetPostJsonData("");
-            if (string.IsNullOrEmpty(jsonData))
-            {
-                return new DataResponse<bool>(string.Empty);
-            }
-
-            string resultStr = "";
-            HttpResponseMessage response = await RestHelper.PostMessageAsync(
-                _context.GetWebApiUri(ServerApiName.LeaveRequest, "CancelLeaveRequest", pLeaveToken),
-                jsonData);
-
-            if (response != null && response.Content != null)
-            {
-                resultStr = await DecodeBody(response);
-                if (!string.IsNullOrEmpty(resultStr))
-                {
-                    var result = JsonConvert.DeserializeObject<bool>(resultStr);
-                    return new DataResponse<bool>(result);
-                }
-            }
-
-            return new DataResponse<bool>(false);
-        }
-
         public async Task<DataResponse<LeaveRequestHR>> GetRequestHRTimeOff()
         {
             LeaveRequestHR result = null;
@@ -568,93 +512,9 @@ namespace FenteRio.DataAccess
             }
         }
 
-        public async Task<DataResponse<int>> PostSubmitRuleAnswers(List<SubmitRule> pAnswerList)
-        {
-            string jsonData = await this.GetPostJsonData(JsonConvert.SerializeObject(pAnswerList));
-
-            // make sure we have data to process
-            if (!string.IsNullOrEmpty(jsonData))
-            {
-                string resultStr = "";
-                HttpResponseMessage? response = await RestHelper.PostMessageAsync(this._context.
-                    GetWebApiUri(ServerApiName.SubmitRule, ServerApiOperation.PostSubmitRuleAnswers), jsonData);
-
-                if (response != null && response.Content != null)
-                {
-                    resultStr = await DecodeBody(response);
-                    if (!String.IsNullOrEmpty(resultStr))
-                    {
-                        var result = JsonConvert.DeserializeObject<int>(resultStr);
-                        return new DataResponse<int>(result);
-                    }
-                }
-            }
-
-            // A result of 0 means no usable reply; it is also what the server might itself return.
-            return new DataResponse<int>(0);
-        }
-
-        public async Task<DataResponse<int>> SendSubmitRuleEmail(List<SubmitRule> pEmailList)
-        {
-            string jsonData = await this.GetPostJsonData(JsonConvert.SerializeObject(pEmailList));
-
-            // make sure we have data to process
-            if (!string.IsNullOrEmpty(jsonData))
-            {
-                string resultStr = "";
-                HttpResponseMessage? response = await RestHelper.PostMessageAsync(this._context.
-                    GetWebApiUri(ServerApiName.SubmitRule, ServerApiOperation.SendSubmitRuleEmail), jsonData);
-
-                if (response != null && response.Content != null)
-                {
-                    resultStr = await DecodeBody(response);
-                    if (!String.IsNullOrEmpty(resultStr))
-                    {
-                        var result = JsonConvert.DeserializeObject<int>(resultStr);
-                        return new DataResponse<int>(result);
-                    }
-                }
-            }
-
-            return new DataResponse<int>(0);
-        }
         #endregion SubmitRule
 
         #region Open Schedules
-        public async Task<DataResponse<int>> SubmitOpenSchedulePickupRequest(int OpenScheduleSeq)
-        {
-            try
-            {
-                // The schedule sequence is posted as its bare number text, passed through
-                // GetPostJsonData. Both failure and an exception return 0, so callers cannot tell
-                // a failure apart from a server reply of 0.
-                string jsonData = await this.GetPostJsonData(OpenScheduleSeq.ToString());
-                if (!string.IsNullOrEmpty(jsonData))
-                {
-                    string resultStr = "";
-                    HttpResponseMessage? response = await RestHelper.PostMessageAsync(this._context.
-                        GetWebApiUri(ServerApiName.OpenSchedule, ServerApiOperation.SubmitOpenSchedulePickupRequest), 
-                        jsonData);
-
-                    if (response != null && response.Content != null)
-                    {
-                        resultStr = await DecodeBody(response);
-                        if (!String.IsNullOrEmpty(resultStr))
-                        {
-                            var result = JsonConvert.DeserializeObject<int>(resultStr);
-                            return new DataResponse<int>(result);
-                        }
-                    }
-                }
-
-                return new DataResponse<int>(0);
-            }
-            catch (Exception e)
-            {
-                Tools.PostError(e, "");
-                return new DataResponse<int>(0);
-            }
-        }
         #endregion Open Schedules
 
         #region Log File

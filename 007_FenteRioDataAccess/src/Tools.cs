@@ -24,10 +24,12 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using ICryptoTransform = System.Security.Cryptography.ICryptoTransform;
 using EmployeeKeyType = FenteRio.Data.Enumerations.EmployeeKeyType;
+using PayPeriod = FenteRio.Data.Models.PayPeriodModel.PayPeriod;
+using Group = FenteRio.Data.Models.GroupModel.Group;
 
 namespace FenteRio.DataAccess
 {
-    public class Tools
+    public partial class Tools
     {
         public static Regex AlphaNum = new Regex("^[a-zA-Z0-9.]*$");
 
@@ -1221,11 +1223,11 @@ namespace FenteRio.DataAccess
             {
                 if (EmployeeID == "0")
                 {
-                    if (ForcedKeyType == EmployeeKeyType.CARD)
+                    if (ForcedKeyType == FenteRio.Data.Enumerations.EmployeeKeyType.CARD)
                         return retEmp;
-                    else if (ForcedKeyType == EmployeeKeyType.NONE)
+                    else if (ForcedKeyType == FenteRio.Data.Enumerations.EmployeeKeyType.NONE)
                     {
-                        if (dataContext.ClockProfile.iEmployeeKeyType == (int)EmployeeKeyType.CARD)
+                        if (dataContext.ClockProfile.iEmployeeKeyType == (int)FenteRio.Data.Enumerations.EmployeeKeyType.CARD)
                             return retEmp;
                     }
                 }

@@ -17,7 +17,7 @@ namespace FenteRio.Interface
         /// After a successful unregister, this is called with an empty ClientId and PageNumber 1.
         /// </summary>
         void ShowRegisterPage(string ClientId, int PageNumber);
-        void ShowLoginPage(bool pShowPasswordChangedMessage, bool IsRegister, string ClientId);
+        void ShowLoginPage(bool pShowPasswordChangedMessage = false, bool IsRegister = false, string ClientId = "");
         void ShowPasscodePage();
         void Logout();
 

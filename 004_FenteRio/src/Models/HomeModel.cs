@@ -6,7 +6,7 @@ namespace FenteRio.Models
     /// <summary>
     /// Holds only the nested Profiles and MenuItem types and has no members of its own.
     /// </summary>
-    public class HomeModel
+    namespace HomeModel
     {
         public class Profiles
         {

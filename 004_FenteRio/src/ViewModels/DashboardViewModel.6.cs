@@ -41,7 +41,7 @@ namespace FenteRio.ViewModels
     /// View model for the dashboard. It fills the exception counts, today's punch state, pay-period
     /// totals and three progress bars for one employee.
     /// </summary>
-    public class DashboardViewModel : BaseViewModel
+    public partial class DashboardViewModel : BaseViewModel
     {
         /// <summary>
         /// Loads all dashboard data for the employee or the supervisor's employee. When a current

@@ -21,7 +21,7 @@ using System.Linq.Expressions;
 
 namespace FenteRio.ViewModels
 {
-    public class DashboardViewModel : BaseViewModel
+    public partial class DashboardViewModel : BaseViewModel
     {
         public bool View6 { get; set; }
         public bool isAndroid { get; set; }
@@ -38,21 +38,8 @@ namespace FenteRio.ViewModels
         public bool lEnableAutoBeaconPunchAlert { get; set; }
         public bool HasUserProfile { get; set; }
         public bool View4 { get; set; }
-        public string SelectedColorDay1 { get; set; }
-        public string SelectedColorDay2 { get; set; }
-        public string SelectedColorDay3 { get; set; }
-        public string SelectedColorDay4 { get; set; }
-        public string SelectedColorDay5 { get; set; }
-        public string SelectedColorDay6 { get; set; }
-        public string SelectedColorDay7 { get; set; }
-        public bool HasRecords { get; set; }
-        public bool DashBoardTap1Checked { get; set; }
-        public bool DashBoardTap2Checked { get; set; }
-        public bool DashBoardTap3Checked { get; set; }
 
-        public int ScheduleCount { get; set; }
 
-        public ObservableCollection<Grouping<string, ScheduleItem>> SchedulesByDate { get; set; }
         private ObservableCollection<EmployeeImage> _EmployeeImage;
         public bool GetGroupWait = false;
 
@@ -412,7 +399,6 @@ namespace FenteRio.ViewModels
 
         #region Fields
 
-        private ObservableCollection<ScheduleItem> ScheduleItemLists;
         private PickerItem _selectedPage;
         private PickerItem _selectedPayPeriod;
         private PickerItem _selectedPayCycle;

@@ -12,6 +12,7 @@ using FenteRio.Interface;
 using PortableResources.Resources;
 using FenteRio.Views;
 using CommonUI.Interface;
+using ILoginManager = FenteRio.Interface.ILoginManager;
 using CommonUI.ViewModels;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;

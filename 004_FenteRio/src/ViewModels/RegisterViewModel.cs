@@ -1,6 +1,7 @@
 using CommonUI.Controls.RensaLio;
 using CommonUI.ControlBases;
 using CommonUI.Interface;
+using ILoginManager = FenteRio.Interface.ILoginManager;
 using CommonUI.ViewModels;
 using Newtonsoft.Json;
 using FenteRio.Data;

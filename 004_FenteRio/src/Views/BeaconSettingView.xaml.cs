@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using FenteRio.ViewModels;
 
 using FenteRio.Data.Models;
-using NOVAmobile.Utilities;
 
 namespace FenteRio.Views
 {

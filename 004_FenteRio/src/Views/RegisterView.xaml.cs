@@ -4,6 +4,7 @@ using PortableResources;
 using FenteRio.ViewModels;
 using FenteRio.Interface;
 using CommonUI.Interface;
+using ILoginManager = FenteRio.Interface.ILoginManager;
 using CommonUI.Controls;
 using CommonUI.ControlBases;
 using CommonUI.ViewModels;

@@ -1,6 +1,8 @@
 using CommonUI.Interface;
 using FenteRio.Data.Enumerations;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.AppType))]
+
 namespace FenteRio.Droid.Interface
 {
     /// <summary>

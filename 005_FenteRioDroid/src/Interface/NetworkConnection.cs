@@ -99,7 +99,7 @@ namespace FenteRio.Droid.Interface
                 sb.Append(pingUri + "/");
                 sb.Append("ping.html");
 
-                HttpWebRequest pingRequest = new HttpWebRequest(new Uri(sb.ToString().Trim()));
+                HttpWebRequest pingRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(sb.ToString().Trim()));
                 ServicePoint sp = pingRequest.ServicePoint;
                 IPHostEntry ipHostInfo = Dns.GetHostEntry(pingRequest.Host);
 

@@ -1,5 +1,7 @@
 using CommonUI.Interface;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.ProcessQRCode))]
+
 namespace FenteRio.Droid.Interface
 {
     public class ProcessQRCode : IProcessQRCode

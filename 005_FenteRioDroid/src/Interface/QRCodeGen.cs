@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using ZXing.Mobile;
 using ZXing.QrCode;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.QRCodeGen))]
+
 namespace FenteRio.Droid.Interface
 {
     public class QRCodeGen : IQRCodeGen

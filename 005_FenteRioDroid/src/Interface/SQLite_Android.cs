@@ -4,6 +4,8 @@ using FenteRio.DataAccess;
 using SQLite;
 using Environment = System.Environment;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.SQLite_Android))]
+
 namespace FenteRio.Droid.Interface
 {
     public class SQLite_Android : ISQLite

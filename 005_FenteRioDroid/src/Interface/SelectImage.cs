@@ -12,6 +12,8 @@ using Android.Util;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.SelectImage))]
+
 namespace FenteRio.Droid.Interface
 {
     /// <summary>

@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 using FenteRio.Core;
 using Android.Runtime;
 using Android.Locations;
+using Location = Android.Locations.Location;
 using Android.Gms.Maps.Model;
 using PortableResources.Resources;
 using System.Net.Http;

@@ -1,10 +1,10 @@
+using System.Collections.Generic;
 using System;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class AccessModel
+    namespace AccessModel
     {
-        public AccessModel() { }
 
         #region Class Definitions for Access
        
@@ -141,6 +141,12 @@ namespace FenteRio.Data.Models.Base
             public string cMissingPunchAcknowledgeMessage { get; set; }
 
             #endregion
+
+            // Members the data access and the app read and set.
+            /// <summary>
+            /// Function key ids (FunctionKey.nFunctionKeyIDEnum) this access allows.
+            /// </summary>
+            public List<int> jFunctionKeysAccess { get; set; }
         }
 
         /// <summary>
@@ -154,6 +160,12 @@ namespace FenteRio.Data.Models.Base
             /// </summary>
             public AccessModel.Access User { get; set; }
             public AccessModel.Access Employee { get; set; }
+
+            // Members the data access and the app read and set.
+            public int pDeviceSeq { get; set; }
+            public int iBadgeNumber { get; set; }
+            public string DeviceGuid { get; set; }
+            public IEnumerable<string> Timesheets { get; set; }
         }
         #endregion
 

@@ -5,9 +5,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for the accrual classes.
     /// </summary>
-    public class AccrualModel
+    namespace AccrualModel
     {
-        public AccrualModel() { }
 
         #region Class Definitions for Accrual
         /// <summary>

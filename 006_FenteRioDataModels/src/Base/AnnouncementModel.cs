@@ -3,9 +3,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for announcements.
     /// </summary>
-    public class AnnouncementModel
+    namespace AnnouncementModel
     {
-        public AnnouncementModel() { }
 
         #region Class Definitions for Announcement
         /// <summary>

@@ -8,9 +8,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for the sign-in payloads.
     /// </summary>
-    public class AuthenticationModel
+    namespace AuthenticationModel
     {
-        public AuthenticationModel() { }
 
         #region MobileAuthentication
 
@@ -81,6 +80,9 @@ namespace FenteRio.Data.Models.Base
 
             public ObservableCollection<GroupModel.Group> Groups { get; set; }
             #endregion
+
+            // Members the data access and the app read and set.
+            public int iBadgeNumber { get; set; }
         }
 
         #endregion

@@ -3,9 +3,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for beacon detection.
     /// </summary>
-    public class BeaconModel
+    namespace BeaconModel
     {
-        public BeaconModel() { }
 
         #region Class Definitions for BeaconNearBy
 

@@ -5,9 +5,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for bell schedules.
     /// </summary>
-    public class BellScheduleModel
+    namespace BellScheduleModel
     {
-        public BellScheduleModel() { }
 
         #region Class Definitions for Bell Schedule
 

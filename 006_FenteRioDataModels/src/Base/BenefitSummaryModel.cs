@@ -6,7 +6,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Benefits summary as returned by the HR service.
     /// </summary>
-    public class BenefitSummaryModel
+    namespace BenefitSummaryModel
     {
         #region Benefit Summary
 

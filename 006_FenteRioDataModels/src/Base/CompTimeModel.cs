@@ -5,9 +5,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for compensatory time.
     /// </summary>
-    public class CompTimeModel
+    namespace CompTimeModel
     {
-        public CompTimeModel() { }
 
         #region Class Definitions for CompTimeButtons
         public class CompTime

@@ -6,9 +6,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for pay details.
     /// </summary>
-    public class CompensationInformationModel
+    namespace CompensationInformationModel
     {
-        public CompensationInformationModel() { }
 
         #region Class Definitions for CompensationInformation
         public class CompensationInformation

@@ -3,9 +3,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Feature switches returned by the server.
     /// </summary>
-    public class ConfigModel
+    namespace ConfigModel
     {
-        public ConfigModel() { }
 
         #region Class Definitions for HR
         /// <summary>

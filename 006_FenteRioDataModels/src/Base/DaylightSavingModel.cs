@@ -6,9 +6,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for daylight saving periods.
     /// </summary>
-    public class DaylightSavingModel
+    namespace DaylightSavingModel
     {
-        public DaylightSavingModel() { }
 
         #region Class Definitions for DayLightSaving
         public class DaylightSaving

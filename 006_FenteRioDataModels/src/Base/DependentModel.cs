@@ -9,7 +9,7 @@ namespace FenteRio.Data.Models.Base
     /// Holds the dependent DTOs as nested types so they share one outer name; the outer class has
     /// no members of its own.
     /// </summary>
-    public class DependentModel
+    namespace DependentModel
     {
         public class DependentResponse
         {

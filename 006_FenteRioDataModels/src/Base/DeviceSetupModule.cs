@@ -6,7 +6,7 @@ namespace FenteRio.Data.Models.Base
     /// Holds the clock device settings as flat properties; the prefixes i, c, l and t are kept as
     /// they stand.
     /// </summary>
-    public class DeviceSetupModule
+    namespace DeviceSetupModule
     {
         public class DeviceSetup
         {

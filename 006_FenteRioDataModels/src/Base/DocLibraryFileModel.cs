@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class DocLibraryFileModel
+    namespace DocLibraryFileModel
     {
         public class DocLibraryFile
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class EmergencyContactModel
+    namespace EmergencyContactModel
     {
         /// <summary>
         /// Ships the edit permissions and field labels in Config together with the contact rows.

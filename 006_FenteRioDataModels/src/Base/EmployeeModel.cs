@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace FenteRio.Data.Models.Base
 
 {
-    public class EmployeeModel
+    namespace EmployeeModel
     {
         /// <summary>
         /// Holds the base employee fields; Employee adds the twenty group columns, so code that
@@ -92,6 +92,12 @@ namespace FenteRio.Data.Models.Base
             public string cGroup18 { get; set; }
             public string cGroup19 { get; set; }
             public string cGroup20 { get; set; }
+
+            // Members the data access and the app read and set.
+            public int iEmployeeSeq { get; set; }
+            public string EmployeeId { get; set; }
+            public DateTime StampDate { get; set; }
+            public bool IsActive { get; set; }
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class ErrorModel
+    namespace ErrorModel
     {
         /// <summary>
         /// A copy of an Exception made only of plain properties, so a serializer can write it and

@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Holds only a description string for an exception type.
     /// </summary>
-    public class ExceptionTypeModel
+    namespace ExceptionTypeModel
     {
         public class ExceptionType
         {

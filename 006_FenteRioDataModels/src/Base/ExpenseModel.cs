@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class ExpenseModel
+    namespace ExpenseModel
     {
         /// <summary>
         /// One expense sheet header; detail lines link back to it through iExpenseSheetSeq.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class FMLAModel
+    namespace FMLAModel
     {
         public class FMLAReasonCode
         {

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class FeedPostModel
+    namespace FeedPostModel
     {
 
         /// <summary>
@@ -33,6 +33,9 @@ namespace FenteRio.Data.Models.Base
             /// Opaque row version bytes returned by the server; kept as received.
             /// </summary>
             public byte[] Version { get; set; }
+
+            // Members the data access and the app read and set.
+            public string Text { get; set; }
         }
 
         public class PostLike

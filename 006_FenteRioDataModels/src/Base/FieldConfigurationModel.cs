@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models.Base
 {
-    public class FieldConfigurationModel
+    namespace FieldConfigurationModel
     {
         /// <summary>
         /// Name identifies the field; AltName and Enabled carry its display and visibility setting.

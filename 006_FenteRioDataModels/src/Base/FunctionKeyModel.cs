@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class FunctionKeyModel
+    namespace FunctionKeyModel
     {
         /// <summary>
         /// A clock function key definition, covering both user and employee keys.
@@ -71,6 +71,8 @@ namespace FenteRio.Data.Models.Base
             public bool lEnableTemperatureCheck { get; set; }
             public string cAccessGroup { get; set; }
 
+            // Members the data access and the app read and set.
+            public int nFunctionKeyIDEnum { get; set; }
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class HRFieldsModel
+    namespace HRFieldsModel
     {
         public class HRFields
         {

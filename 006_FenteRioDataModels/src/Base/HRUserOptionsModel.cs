@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models.Base
 {
-    public class HRUserOptionsModel
+    namespace HRUserOptionsModel
     {
         /// <summary>
         /// Each flag turns one HR section on or off for the user.

@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models.Base
 {
-    public class IotGatewayModel
+    namespace IotGatewayModel
     {
         /// <summary>
         /// Wi-Fi settings for a gateway. All string fields start as empty strings, so an unset

@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models.Base
 {
-    public class JWTModel
+    namespace JWTModel
     {
         /// <summary>
         /// Claims decoded from a login token. iat and exp are Unix seconds held as int, which
@@ -59,6 +59,9 @@ namespace FenteRio.Data.Models.Base
             /// Product ID
             /// </summary>
             public string pid { get; set; }//ProductID
+
+            // Members the data access and the app read and set.
+            public string UserID { get; set; }
         }
     }
 }

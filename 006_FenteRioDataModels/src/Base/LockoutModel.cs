@@ -3,7 +3,7 @@ using System;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class LockoutModel
+    namespace LockoutModel
     {
         /// <summary>
         /// Punch lockout rule for one employee; grace values are minutes.

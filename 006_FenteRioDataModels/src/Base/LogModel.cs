@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models.Base
 {
-    public class LogModel
+    namespace LogModel
     {
         /// <summary>
         /// A log file sent as name plus text content.

@@ -2,7 +2,7 @@ using System;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class MealBreakPremiumModel
+    namespace MealBreakPremiumModel
     {
         /// <summary>
         /// One meal-break premium record linked to a time entry by iTimeId.

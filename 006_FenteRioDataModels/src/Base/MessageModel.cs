@@ -6,7 +6,7 @@ namespace FenteRio.Data.Models.Base
     /// Container class only; the message shapes are nested inside it, so references take the form
     /// MessageModel.Message.
     /// </summary>
-    public class MessageModel
+    namespace MessageModel
     {
         /// <summary>
         /// Message record as stored on the server. Creation time is forced to UTC kind on every
@@ -107,6 +107,9 @@ namespace FenteRio.Data.Models.Base
             /// Date Created, Time Zone dependant
             /// </summary>
             private DateTime? _dCreatedDate;
+
+            // Members the data access and the app read and set.
+            public DateTime rDateTime { get; set; }
         }
 
         /// <summary>
@@ -167,6 +170,12 @@ namespace FenteRio.Data.Models.Base
             /// Date/Time Read, Time Zone dependant
             /// </summary>
             private DateTime _tReadDate;
+
+            // Members the data access and the app read and set.
+            public int iSenderSeq { get; set; }
+            public int iSenderType { get; set; }
+            public int iRecipientSeq { get; set; }
+            public int iRecipientType { get; set; }
         }
 
         /// <summary>
@@ -191,6 +200,11 @@ namespace FenteRio.Data.Models.Base
             /// Date Created, Time Zone dependant
             /// </summary>
             private DateTime _tCreated;
+
+            // Members the data access and the app read and set.
+            public int iSenderSeq { get; set; }
+            public int iSenderType { get; set; }
+            public int iRecipientGroupSeq { get; set; }
         }
 
         /// <summary>

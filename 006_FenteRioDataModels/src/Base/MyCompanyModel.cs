@@ -5,7 +5,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class; the directory and HR profile settings are nested inside it.
     /// </summary>
-    public class MyCompanyModel
+    namespace MyCompanyModel
     {
         /// <summary>
         /// Visibility settings sent to the app. A null section gives no settings for that screen,

@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for the push-token registration body.
     /// </summary>
-    public class NotificationTokenModel
+    namespace NotificationTokenModel
     {
         /// <summary>
         /// Registers one device token. DeviceID lets a device replace its earlier token.

@@ -5,7 +5,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for offline punch views.
     /// </summary>
-    public class OfflinePunchModel
+    namespace OfflinePunchModel
     {
         public class ViewOfflinePunches
         {

@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for paging metadata.
     /// </summary>
-    public class PageModel
+    namespace PageModel
     {
         public class PageInformation
         {

@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for pay code records.
     /// </summary>
-    public class PayCodeModel
+    namespace PayCodeModel
     {
         public class PayCode
         {
@@ -24,6 +24,9 @@ namespace FenteRio.Data.Models.Base
             /// Free text with no format enforced here.
             /// </summary>
             public string Moreinfo { get; set; }
+
+            // Members the data access and the app read and set.
+            public int ID { get; set; }
         }
     }
 }

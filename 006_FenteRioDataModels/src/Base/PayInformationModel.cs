@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for the pay summary shown to the employee.
     /// </summary>
-    public class PayInformationModel
+    namespace PayInformationModel
     {
         #region PayInformation
 

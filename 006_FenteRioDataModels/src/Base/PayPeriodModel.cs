@@ -7,7 +7,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for pay period shapes.
     /// </summary>
-    public class PayPeriodModel
+    namespace PayPeriodModel
     {
         public class PayPeriod
         {
@@ -77,6 +77,10 @@ namespace FenteRio.Data.Models.Base
         public class PayCycleDescription
         {
             public string cDescription { get; set; }
+
+            // Members the data access and the app read and set.
+            public int iSeq { get; set; }
+            public int iPayPeriodIndex { get; set; }
         }
 
         /// <summary>

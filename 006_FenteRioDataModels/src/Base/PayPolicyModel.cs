@@ -5,7 +5,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for pay policies.
     /// </summary>
-    public class PayPolicyModel
+    namespace PayPolicyModel
     {
         /// <summary>
         /// Current and previous period bounds for a policy. Each setter relabels a non-null value
@@ -177,6 +177,9 @@ namespace FenteRio.Data.Models.Base
             /// Previous End Date, Time Zone dependant
             /// </summary>
             private DateTime? _dPreviousEndDate;
+
+            // Members the data access and the app read and set.
+            public string cPayPolicy { get; set; }
         }
 
         /// <summary>

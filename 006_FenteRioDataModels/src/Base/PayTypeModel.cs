@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for pay types.
     /// </summary>
-    public class PayTypeModel
+    namespace PayTypeModel
     {
         public class PayType
         {

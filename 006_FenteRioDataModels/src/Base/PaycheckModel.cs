@@ -7,7 +7,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for the paycheck shapes, both app-side and HCM-side.
     /// </summary>
-    public class PaycheckModel
+    namespace PaycheckModel
     {
         /// <summary>
         /// Paycheck summary shown in the app. All three date setters relabel the value as UTC
@@ -120,6 +120,11 @@ namespace FenteRio.Data.Models.Base
             /// Pay Period End Date, Time zone dependant
             /// </summary>
             private DateTime _dPayPeriodEnd;
+
+            // Members the data access and the app read and set.
+            public int iSeq { get; set; }
+            public DateTime tPayDate { get; set; }
+            public string lsjobcode { get; set; }
         }
 
         #region PaycheckModel from HCM
@@ -360,6 +365,16 @@ namespace FenteRio.Data.Models.Base
             /// To Date, Time Zone dependant
             /// </summary>
             private DateTime? _dCheckToDate;
+
+            // Members the data access and the app read and set.
+            public DateTime FromDate { get; set; }
+            public DateTime ToDate { get; set; }
+            public string SortField { get; set; }
+            public string SortOrder { get; set; }
+            public string SortColumn { get; set; }
+            public string SortDirection { get; set; }
+            public DateTime? PaycheckDateFrom { get; set; }
+            public DateTime? PaycheckDateTo { get; set; }
         }
 
         /// <summary>

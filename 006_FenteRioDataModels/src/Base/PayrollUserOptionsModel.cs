@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for payroll visibility options.
     /// </summary>
-    public class PayrollUserOptionsModel
+    namespace PayrollUserOptionsModel
     {
         /// <summary>
         /// Flags that show or hide each payroll screen.

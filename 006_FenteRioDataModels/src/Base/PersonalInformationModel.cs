@@ -7,7 +7,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container class for the personal information screen.
     /// </summary>
-    public class PersonalInformationModel
+    namespace PersonalInformationModel
     {
         #region Personal Information
         /// <summary>

@@ -5,7 +5,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container type only; the attendance point shape is the nested Point class.
     /// </summary>
-    public class PointModel
+    namespace PointModel
     {
         public class Point
         {

@@ -6,7 +6,7 @@ namespace FenteRio.Data.Models.Base
     /// Container type; the nested Profile, ClockProfile, MobileProfile and IoTReceiverData shapes
     /// are the actual data.
     /// </summary>
-    public class ProfileModel
+    namespace ProfileModel
     {
         /// <summary>
         /// One shape serves both the signed-in user and the employee in MobileProfile, so some
@@ -99,6 +99,34 @@ namespace FenteRio.Data.Models.Base
             public decimal nShiftRoundingIn { get; set; }
             public decimal nShiftRoundingOut { get; set; }
             public string cRequestColorList { get; set; }
+
+            // Members the data access and the app read and set.
+            public string cUserName { get; set; }
+            [SQLite.Ignore, Newtonsoft.Json.JsonIgnore]
+            public string cUsername { get { return cUserName; } set { cUserName = value; } }
+            public string iEmpID { get; set; }
+            public string cEmpDesc { get; set; }
+            public int nApprovalLevel { get; set; }
+            public string cLabel01 { get; set; }
+            public string cLabel02 { get; set; }
+            public string cLabel03 { get; set; }
+            public string cLabel04 { get; set; }
+            public string cLabel05 { get; set; }
+            public string cLabel06 { get; set; }
+            public string cLabel07 { get; set; }
+            public string cLabel08 { get; set; }
+            public string cLabel09 { get; set; }
+            public string cLabel10 { get; set; }
+            public string cLabel11 { get; set; }
+            public string cLabel12 { get; set; }
+            public string cLabel13 { get; set; }
+            public string cLabel14 { get; set; }
+            public string cLabel15 { get; set; }
+            public string cLabel16 { get; set; }
+            public string cLabel17 { get; set; }
+            public string cLabel18 { get; set; }
+            public string cLabel19 { get; set; }
+            public string cLabel20 { get; set; }
         }
 
         /// <summary>
@@ -380,6 +408,12 @@ namespace FenteRio.Data.Models.Base
 
             public int ClockSyncTime { get; set; }
 
+            // Members the data access and the app read and set.
+            public bool lCloneEnabled { get; set; }
+            public int iBadgeProfileSeq2 { get; set; }
+            public bool lDeviceIDIsEmployeeBased { get; set; }
+            public bool lPunchInstructionEnabled { get; set; }
+            public bool lPunchRulesEnabled { get; set; }
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container type for tenant provisioning shapes.
     /// </summary>
-    public class ProvisionModel
+    namespace ProvisionModel
     {
 
         public class Provisioning
@@ -20,6 +20,16 @@ namespace FenteRio.Data.Models.Base
             public bool dorneniaEnabled { get; set; }
             public string farm { get; set; }
             public string apiGatewayFarm { get; set; }
+
+            // Members the data access and the app read and set.
+            public bool sSoEnabled { get; set; }
+            public string sSoDescription { get; set; }
+            public bool securityQuestionExist { get; set; }
+            public string securityQuestionDescription { get; set; }
+            public bool timeOffCategoryCodeEnabled { get; set; }
+            public bool requestTimeOffCalenderTimeEnabled { get; set; }
+            public bool exchangeCalendarEnabled { get; set; }
+            public bool newClockSmsDisable { get; set; }
         }
         /// <summary>
         /// Shares the farm and apiGatewayFarm fields with Provisioning but holds nothing else.
@@ -28,6 +38,11 @@ namespace FenteRio.Data.Models.Base
         {
             public string farm { get; set; }
             public string apiGatewayFarm { get; set; }
+
+            // Members the data access and the app read and set.
+            public string key { get; set; }
+            public string httpProtocol { get; set; }
+            public string ClientId { get; set; }
         }
     }
 }

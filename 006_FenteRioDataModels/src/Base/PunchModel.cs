@@ -7,7 +7,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container type for punch, location and IoT access shapes.
     /// </summary>
-    public class PunchModel
+    namespace PunchModel
     {
         /// <summary>
         /// A punch recorded on a mobile device; both of its DateTime members are relabelled as UTC
@@ -66,6 +66,22 @@ namespace FenteRio.Data.Models.Base
             public string TransferNotes { get; set; }
             public bool isInsertMissedPunch { get; set; }
 
+            // Members the data access and the app read and set.
+            public bool lUploaded { get; set; }
+            public int nEmployeeSeq { get; set; }
+            /// <summary>
+            /// OLE automation dates, as DateTime.ToOADate gives them.
+            /// </summary>
+            public double dLocalDateTime { get; set; }
+            public double iModifiedGPSUTC { get; set; }
+            public string cType { get; set; }
+            public string cRecordType { get; set; }
+            public string cModule { get; set; }
+            public string cReportCode { get; set; }
+            public string cOldValue { get; set; }
+            public string cNewValue { get; set; }
+            public string cCustomValue1 { get; set; }
+            public string cCustomNotes { get; set; }
         }
 
         /// <summary>

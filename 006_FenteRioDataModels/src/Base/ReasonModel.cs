@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container type for reason code shapes.
     /// </summary>
-    public class ReasonModel
+    namespace ReasonModel
     {
         public class Reason
         {

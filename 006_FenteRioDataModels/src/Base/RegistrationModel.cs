@@ -5,7 +5,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container type for device registration and login request shapes.
     /// </summary>
-    public class RegistrationModel
+    namespace RegistrationModel
     {
         /// <summary>
         /// A device registration record; only tVerifyTokenExpireDate is normalised to UTC.
@@ -46,6 +46,38 @@ namespace FenteRio.Data.Models.Base
             public bool isProduction { get; set; }
             public bool isDemo { get; set; }
             public bool IsUploadLogFile { get; set; }
+
+            // Members the data access and the app read and set.
+            public ProvisionModel.Provisioning Provisioning { get; set; }
+            public string cDevice { get; set; }
+            public string Device { get; set; }
+            public string cDeviceUid { get; set; }
+            public string cDeviceSetupSeq { get; set; }
+            public string cSCAC { get; set; }
+            public string cSAPM { get; set; }
+            public string cPassKey { get; set; }
+            public string cCustomer { get; set; }
+            public string cDatabase { get; set; }
+            public string cUserName { get; set; }
+            [SQLite.Ignore, Newtonsoft.Json.JsonIgnore]
+            public string cUsername { get { return cUserName; } set { cUserName = value; } }
+            public string cUserSeq { get; set; }
+            public string cNickname { get; set; }
+            public string cApiUrl { get; set; }
+            public string cHCMVersion { get; set; }
+            public string apiFarm { get; set; }
+            public string preview3AuthenticationCode { get; set; }
+            public bool isEmpSSO { get; set; }
+            public string EmployeeID { get; set; }
+            public string ClientID { get; set; }
+            public string regVersion { get; set; }
+            public string regUser { get; set; }
+            public string regClient { get; set; }
+            public string regServer { get; set; }
+            public string regPort { get; set; }
+            public string regApp { get; set; }
+            public string regToken { get; set; }
+            public string deviceToken { get; set; }
         }
 
         public class RegistrationWebApiUri
@@ -82,6 +114,10 @@ namespace FenteRio.Data.Models.Base
             /// </summary>
             public int SecurityQuestionId { get; set; }
             public string SecurityAnswer { get; set; }
+
+            // Members the data access and the app read and set.
+            public string Action { get; set; }
+            public string SendTokenTo { get; set; }
         }
 
         public class RegistrationDeviceSetup
@@ -137,6 +173,27 @@ namespace FenteRio.Data.Models.Base
             /// serialized key.
             /// </summary>
             public string DeviceId { get; set; }
+        }
+
+        /// <summary>
+        /// Contact details of the user being registered; UserType is 1 for a user and 2 for an
+        /// employee.
+        /// </summary>
+        public class UserInfo
+        {
+            public string UserID { get; set; }
+            public string UserName { get; set; }
+            public int UserType { get; set; }
+            public string EmailID { get; set; }
+            public string Phone1 { get; set; }
+            public string Phone2 { get; set; }
+        }
+
+        /// <summary>
+        /// The user the device was registered to before.
+        /// </summary>
+        public class PrevUserInfo : UserInfo
+        {
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class SSOModel
+    namespace SSOModel
     {
         /// <summary>
         /// Holds a SAML response string as received.
@@ -36,6 +36,10 @@ namespace FenteRio.Data.Models.Base
                     }
                 }    
             }
+
+            // Members the data access and the app read and set.
+            public string CorrelationId { get; set; }
+            public string data { get; set; }
         }
     }
 }

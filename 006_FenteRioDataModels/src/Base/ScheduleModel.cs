@@ -7,7 +7,7 @@ namespace FenteRio.Data.Models.Base
     /// Container class only; the schedule shapes are nested types, referenced as
     /// ScheduleModel.Schedule and so on.
     /// </summary>
-    public class ScheduleModel
+    namespace ScheduleModel
     {
         /// <summary>
         /// A reusable schedule shape that carries times both as TimeSpan and as minute counts;
@@ -187,6 +187,15 @@ namespace FenteRio.Data.Models.Base
             public int iOpenScheduleType { get; set; }
             public int iOpenScheduleStatus { get; set; }
             public int iOpenScheduleRequestStatus { get; set; }
+
+            // Members the data access and the app read and set.
+            public string cEmployeeFullName { get; set; }
+            public string cPaycode { get; set; }
+            public string cRowColor { get; set; }
+            public DateTime dSchedDate { get; set; }
+            public bool isSelected { get; set; }
+            public bool lShowLineSeparator { get; set; }
+            public bool ShowEndDate { get; set; }
         }
 
         /// <summary>
@@ -286,6 +295,11 @@ namespace FenteRio.Data.Models.Base
             /// zero.
             /// </summary>
             public int? PayCode { get; set; }
+
+            /// <summary>
+            /// Employee sequences the lockout applies to, comma separated.
+            /// </summary>
+            public string cEmployeeSeqs { get; set; }
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class SettingModel
+    namespace SettingModel
     {
         public class Setting
         {
@@ -71,6 +71,10 @@ namespace FenteRio.Data.Models.Base
             /// Null when logging has never been turned on.
             /// </summary>
             public DateTime? tLogEnabledTime { get; set; }
+
+            // Members the data access and the app read and set.
+            public int nPunchFilter { get; set; }
+            public int nPunchSortFilter { get; set; }
         }
     }
 }

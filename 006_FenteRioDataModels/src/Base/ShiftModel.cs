@@ -3,7 +3,7 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Container for shift detail shapes.
     /// </summary>
-    public class ShiftModel
+    namespace ShiftModel
     {
         public class ShiftDetailView
         {

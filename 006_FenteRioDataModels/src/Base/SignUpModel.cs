@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class SignUpModel
+    namespace SignUpModel
     {
         /// <summary>
         /// The flag is lower-case "success" here but "Success" in SignUpVerifyResponse; default

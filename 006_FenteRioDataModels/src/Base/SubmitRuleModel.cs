@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models.Base
 {
-    public class SubmitRuleModel
+    namespace SubmitRuleModel
     {
         /// <summary>
         /// iYesSeq and iNoSeq presumably link to the next rule's iSeq, making the questions a

@@ -1,6 +1,6 @@
 namespace FenteRio.Data.Models.Base
 {
-    public class SystemSettingModel
+    namespace SystemSettingModel
     {
         /// <summary>
         /// Flat system-wide settings.

@@ -5,7 +5,7 @@ using SQLiteNetExtensions.Attributes;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class TeamModel
+    namespace TeamModel
     {
         /// <summary>
         /// Stored locally through SQLite-net; iTeamSeq is assigned by the database on insert.
@@ -16,6 +16,10 @@ namespace FenteRio.Data.Models.Base
             public int iTeamSeq { get; set; }
             public string cTeamName { get; set; }
             public string cTeamNameTextColor { get; set; }
+
+            // Members the data access and the app read and set.
+            public int iEmpCount { get; set; }
+            public string cRowColor { get; set; }
         }
         /// <summary>
         /// Links a team to an employee by sequence numbers; no foreign-key attributes enforce that
@@ -30,6 +34,13 @@ namespace FenteRio.Data.Models.Base
             public int iAdditionalEmployeeSeq { get; set; }
             public string LastPunchStatusImage { get; set; }
             public string LastPunchStatusTime { get; set; }
+
+            // Members the data access and the app read and set.
+            public string TeamId { get; set; }
+            public string EmployeeId { get; set; }
+            public DateTime StampDate { get; set; }
+            public bool IsActive { get; set; }
+            public bool IsDeleted { get; set; }
         }
 
         /// <summary>
@@ -70,6 +81,12 @@ namespace FenteRio.Data.Models.Base
             /// </summary>
             [OneToMany(CascadeOperations = CascadeOperation.CascadeRead | CascadeOperation.CascadeInsert | CascadeOperation.CascadeDelete)]
             public List<GroupModel.GroupValue> GroupValueList { get; set; }
+
+            // Members the data access and the app read and set.
+            public int iEmployeeSeq { get; set; }
+            public string cTemplateText { get; set; }
+            public string cTeamDescription { get; set; }
+            public bool IsActive { get; set; }
         }
 
         /// <summary>

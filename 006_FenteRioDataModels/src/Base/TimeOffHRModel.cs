@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class TimeOffHRModel
+    namespace TimeOffHRModel
     {
         /// <summary>
         /// Time-off balances and leave items as returned by the server.

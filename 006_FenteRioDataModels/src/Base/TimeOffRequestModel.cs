@@ -2,7 +2,7 @@ using System;
 
 namespace FenteRio.Data.Models.Base
 {
-    public class TimeOffRequestModel
+    namespace TimeOffRequestModel
     {
         /// <summary>
         /// Inherits Schedule, so the work date and times get the same relabel-to-Utc setters.
@@ -52,6 +52,23 @@ namespace FenteRio.Data.Models.Base
             public decimal? nPayPolicy { get; set; }
 
             public int iEmpApprovalLevel { get; set; }
+
+            // Members the data access and the app read and set.
+            public int iSeq { get; set; }
+            public int iEmpSeq { get; set; }
+            public int iApprRecSeq { get; set; }
+            public int nPayCodeID { get; set; }
+            public string cEmployeeFullName { get; set; }
+            public string cPaycode { get; set; }
+            public string cLevelCaption { get; set; }
+            public string cApproverEmpId { get; set; }
+            public string cApproverEmpName { get; set; }
+            public string cRecType { get; set; }
+            public string cRowColor { get; set; }
+            public bool IsShowSelect { get; set; }
+            public bool IsUndoShowSelect { get; set; }
+            public bool IsToday { get; set; }
+            public bool IsTodayLastRecord { get; set; }
         }
     }
 }

@@ -1,6 +1,7 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using system = FenteRio.Data.Models.Base;
-using static FenteRio.Data.Models.Base.GroupModel;
+using system = FenteRio.Data;
+using FenteRio.Data.Models.Base.GroupModel;
 
 namespace FenteRio.Data.Models.Base
 {
@@ -8,9 +9,8 @@ namespace FenteRio.Data.Models.Base
     /// Outer container for the timesheet data shapes. It holds no state of its own and exists only
     /// to group the nested classes.
     /// </summary>
-    public class TimesheetModel
+    namespace TimesheetModel
     {
-        public TimesheetModel() { }
 
         /// <summary>
         /// One row per employee for a timesheet summary list. The hour fields are doubles here,
@@ -268,6 +268,10 @@ namespace FenteRio.Data.Models.Base
             public int nDailyTotalHrsCol { get; set; }
             public string DailyTotalHours { get; set; }
             public int nAttestedTSCancelCount { get; set; }
+
+            // Members the data access and the app read and set.
+            public int TimeSeq { get; set; }
+            public string PunchGroup { get; set; }
         }
 
         /// <summary>
@@ -297,6 +301,9 @@ namespace FenteRio.Data.Models.Base
         {
             public ObservableCollection<GroupValue> GroupValueList { get; set; }
             public ObservableCollection<int> AccessibleGroupList { get; set; }
+
+            // Members the data access and the app read and set.
+            public List<GroupValue> GroupValues { get; set; }
         }
 
         /// <summary>

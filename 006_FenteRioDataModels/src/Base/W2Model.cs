@@ -5,9 +5,8 @@ namespace FenteRio.Data.Models.Base
     /// <summary>
     /// Outer container for the yearly wage-and-tax statement shapes.
     /// </summary>
-    public class W2Model
+    namespace W2Model
     {
-        public W2Model() { }
 
         /// <summary>
         /// One available statement year. published is nullable, so null means unknown and is

@@ -1,15 +1,14 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using static FenteRio.Data.Models.Base.Enumerations;
+using FenteRio.Data.Enumerations;
 
 namespace FenteRio.Data.Models.Base
 {
     /// <summary>
     /// Outer container for request and response wrappers exchanged with the server.
     /// </summary>
-    public class WebApiModel
+    namespace WebApiModel
     {
-        public WebApiModel() { }
 
         public class WebApiObject
         {
@@ -27,6 +26,14 @@ namespace FenteRio.Data.Models.Base
             public int ItemTotal { get; set; }
             public int CurrentPage { get; set; }
             public IEnumerable<T> PagedList { get; set; }
+
+            // Members the data access and the app read and set.
+            public int PageNumber { get; set; }
+            public int PageSize { get; set; }
+            public int TotalPages { get; set; }
+            public int TotalRecords { get; set; }
+            public string SearchText { get; set; }
+            public List<T> Data { get; set; }
         }
 
         /// <summary>
@@ -42,6 +49,14 @@ namespace FenteRio.Data.Models.Base
 
             public string ErrorNo { get; set; }//Framework error code
             public string ErrorMessage { get; set; } //Framework exception
+
+            // Members the data access and the app read and set.
+            public bool bSuccess { get; set; }
+            public string cResult { get; set; }
+            public string cOther { get; set; }
+            public string cHours { get; set; }
+            public int iEmployeeSeq { get; set; }
+            public string PunchType { get; set; }
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using FenteRio.Data.Models.Base;
+using FeedPostModel = FenteRio.Data.Models.Base.FeedPostModel;
 using Newtonsoft.Json;
 using Xunit;
 

@@ -15,7 +15,6 @@ using CommonUI.Controls.RensaLio;
 using FenteRio.Data.Enumerations;
 using Xamarin.Essentials;
 using FenteRio.DataAccess.Helpers;
-using FenteRio.Data.Models.Base.CalendarModel;
 using CommonUI.Views;
 
 

@@ -24,7 +24,7 @@ namespace Com.Syveza.Sdk.Android.Ble.Connection {
 			this.sender = sender;
 		}
 
-		public void OnReadFailure (global::Com.Syveza.Sdk.Android.Ble.Exception.ErrorCause p0)
+		public void OnReadFailure (global::Com.Syveza.Sdk.Android.Ble.Connection.ErrorCause p0)
 		{
 			// A local copy stops a concurrent unsubscribe between the null check and the call from
 			// invoking null.

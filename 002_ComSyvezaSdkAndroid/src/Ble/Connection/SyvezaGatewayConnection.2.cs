@@ -13,15 +13,15 @@ namespace Com.Syveza.Sdk.Android.Ble.Connection
 	public interface ISyvezaGatewayConnection : global::Com.Syveza.Sdk.Android.Ble.Connection.ISyvezaDeviceConnection, global::Android.Runtime.IJavaObject {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.syveza.sdk.android.ble.connection']/interface[@name='SyvezaGatewayConnection']/method[@name='readNetworksCount' and count(parameter)=1 and parameter[1][@type='com.syveza.sdk.android.ble.connection.ReadListener']]"
-		[Register ("readNetworksCount", "(Lcom/syveza/sdk/android/ble/connection/ReadListener;)V", "GetReadNetworksCount_Lcom_obrario_android_ble_connection_ReadListener_Handler:Com.Syveza.Sdk.Android.Ble.Connection.ISyvezaGatewayConnectionInvoker, ObraRio")]
+		[Register ("readNetworksCount", "(Lcom/syveza/sdk/android/ble/connection/ReadListener;)V", "GetReadNetworksCount_Lcom_syveza_sdk_android_ble_connection_ReadListener_Handler:Com.Syveza.Sdk.Android.Ble.Connection.ISyvezaGatewayConnectionInvoker, ObraRio")]
 		void ReadNetworksCount (global::Com.Syveza.Sdk.Android.Ble.Connection.IReadListener p0);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.syveza.sdk.android.ble.connection']/interface[@name='SyvezaGatewayConnection']/method[@name='readSelectedNetwork' and count(parameter)=1 and parameter[1][@type='com.syveza.sdk.android.ble.connection.ReadListener']]"
-		[Register ("readSelectedNetwork", "(Lcom/syveza/sdk/android/ble/connection/ReadListener;)V", "GetReadSelectedNetwork_Lcom_obrario_android_ble_connection_ReadListener_Handler:Com.Syveza.Sdk.Android.Ble.Connection.ISyvezaGatewayConnectionInvoker, ObraRio")]
+		[Register ("readSelectedNetwork", "(Lcom/syveza/sdk/android/ble/connection/ReadListener;)V", "GetReadSelectedNetwork_Lcom_syveza_sdk_android_ble_connection_ReadListener_Handler:Com.Syveza.Sdk.Android.Ble.Connection.ISyvezaGatewayConnectionInvoker, ObraRio")]
 		void ReadSelectedNetwork (global::Com.Syveza.Sdk.Android.Ble.Connection.IReadListener p0);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.syveza.sdk.android.ble.connection']/interface[@name='SyvezaGatewayConnection']/method[@name='selectNetworkToRead' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='com.syveza.sdk.android.ble.connection.WriteListener']]"
-		[Register ("selectNetworkToRead", "(ILcom/syveza/sdk/android/ble/connection/WriteListener;)V", "GetSelectNetworkToRead_ILcom_obrario_android_ble_connection_WriteListener_Handler:Com.Syveza.Sdk.Android.Ble.Connection.ISyvezaGatewayConnectionInvoker, ObraRio")]
+		[Register ("selectNetworkToRead", "(ILcom/syveza/sdk/android/ble/connection/WriteListener;)V", "GetSelectNetworkToRead_ILcom_syveza_sdk_android_ble_connection_WriteListener_Handler:Com.Syveza.Sdk.Android.Ble.Connection.ISyvezaGatewayConnectionInvoker, ObraRio")]
 		void SelectNetworkToRead (int p0, global::Com.Syveza.Sdk.Android.Ble.Connection.IWriteListener p1);
 
 	}

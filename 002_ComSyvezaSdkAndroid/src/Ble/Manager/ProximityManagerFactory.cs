@@ -9,7 +9,7 @@ namespace Com.Syveza.Sdk.Android.Ble.Manager
 {
     // com.syveza.sdk.android.ble.manager.ProximityManagerFactory
     [global::Android.Runtime.Register ("com/syveza/sdk/android/ble/manager/ProximityManagerFactory", DoNotGenerateAcw=true)]
-    public class ProximityManagerFactory : global::Java.Lang.Object {
+    public partial class ProximityManagerFactory : global::Java.Lang.Object {
         static IntPtr id_ctor;
         /// <summary>
         /// Cached method IDs for the two create overloads; neither is assigned here.

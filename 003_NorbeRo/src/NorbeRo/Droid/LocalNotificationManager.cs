@@ -1531,7 +1531,7 @@ namespace NorbeRo.Droid
 
     			sb.Append(pingUri + "/");
 				sb.Append("ping.html");
-                var request = new HttpWebRequest(new Uri(sb.ToString().Trim()));
+                var request = (HttpWebRequest)WebRequest.Create(new Uri(sb.ToString().Trim()));
 
 				var sp = request.ServicePoint;
 				IPHostEntry prevIPHost = Dns.GetHostEntry(request.Host);

@@ -2,11 +2,13 @@ using System;
 namespace FenteRio.Data
 {
 	/// <summary>
-	/// Holds the app-wide enums; other files import the nested types with a using static of this
-	/// class.
+	/// Holds the app-wide enums; other files import them with a using of this namespace.
+	/// ParseEnum is in EnumParser.
 	/// </summary>
-	public class Enumerations
+	namespace Enumerations
 	{
+		public static class EnumParser
+		{
 		/// <summary>
 		/// Names match case-insensitively, and numeric text is accepted even when no member has
 		/// that number. Throws on null, on an unknown name, or when T is not an enum type.
@@ -14,6 +16,7 @@ namespace FenteRio.Data
 		public static T ParseEnum<T>(string value)
 		{
 			return (T)Enum.Parse(typeof(T), value, true);
+		}
 		}
 
 		/// <summary>
@@ -23,14 +26,45 @@ namespace FenteRio.Data
 		public enum AppType
 		{
 			FENTERIO = 1,
-			NORBERO = 2
+			NORBERO = 2,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			FenteRio = FENTERIO,
+			Android = FENTERIO,
+			Jalvotro = NORBERO,
+			JALVOTRO = NORBERO,
+			ASC = NORBERO,
+			EmployeeMobile = 10,
+			NOVAQUIK = 11,
+			Employee = 12,
+			TimeClockMobile = 13,
+			HCM = 14,
+			Phone = 15,
+			Clock = 16,
+			HRandTimeClockMobile = 17,
+			MechanicalMaintenanceAppType = 18,
+			HRMobileSS = 19,
+			Teamworks = 20,
+			Payroll = 21,
+			ClockInOUt = 22,
+			HRC = 23,
+			EmployeePortal = 24,
+			ManagerPortal = 25,
+			TabletsAndSMS = 26,
+			Mobile = 27
 		}
 
 		public enum BiometricsType
 		{
 			NONE = 0,
 			TOUCHID = 1,
-			FACEID = 2
+			FACEID = 2,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			TouchID = TOUCHID,
+			FingerPrint = TOUCHID,
+			FaceID = FACEID,
+			None = NONE
 		}
 
 		public enum CurrentStatus
@@ -62,7 +96,13 @@ namespace FenteRio.Data
 			UNKNOWN = 0,
 			ANDROID =  1,
 			IOS =  2,
-			WINDOWS =  3
+			WINDOWS =  3,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			iOS = IOS,
+			Android = ANDROID,
+			None = UNKNOWN,
+			UWP = WINDOWS
 		}
 
 		public enum DisplayFormat
@@ -105,7 +145,19 @@ namespace FenteRio.Data
 			GroupByAccessLeve  = 14,
 			EmployeeImage = 15,
 			ReasonCode = 16,
-			GroupByEmployee = 17
+			GroupByEmployee = 17,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			Profile = ClockProfile,
+			FunctionKeys = FunctionKey,
+			Groups = Group,
+			GroupValues = GroupValue,
+			GroupAccess = GroupByAccessLeve,
+			GroupEmployee = GroupByEmployee,
+			GlobalLock = GlobalLockout,
+			EmployeeLock = EmployeeLockout,
+			Employees = Employee,
+			AllEmployeeImages = EmployeeImage
 		}
 
 		public enum DrawArrowType
@@ -136,7 +188,39 @@ namespace FenteRio.Data
 			UNKNOWN = 0,
 			CARD_NUMBER = 1,
 			SSN = 2,
-			EMPLOYEE_ID = 3
+			EMPLOYEE_ID = 3,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			CardNumber = CARD_NUMBER,
+			Card = CARD_NUMBER,
+			CARD = CARD_NUMBER,
+			EmployeeCardNumber = CARD_NUMBER,
+			ID = EMPLOYEE_ID,
+			EmployeeID = EMPLOYEE_ID,
+			EmployeeId = EMPLOYEE_ID,
+			NONE = UNKNOWN,
+			Seq = 4,
+			SEQ = Seq,
+			Sequence = Seq,
+			EmployeeSeq = Seq,
+			EmployeeSequence = Seq,
+			Both = 5,
+			cKeyCode = 6,
+			ListId = 7,
+			DisplayCode = 8,
+			PUNCHCLOCK = 9,
+			PunchAdditionalInfo = 10,
+			Barcode = 11,
+			And = 12,
+			NAME = 13,
+			CardNumberCheckDigit = 14,
+			SYSTEM = 15,
+			GUID = 16,
+			AdditiveNumber = 17,
+			EmployeeIdNfcCardBarcode = 18,
+			Created = 19,
+			PrimaryKey = 20,
+			Other = 21
 		}
 
 		public enum Environment
@@ -144,7 +228,12 @@ namespace FenteRio.Data
 			CI = 0,  
 			QA = 1,  
 			RC = 2,
-			PRODUCTION = 5
+			PRODUCTION = 5,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			Production = PRODUCTION,
+			CentralStaging = 6,
+			JalvotroStaging = 7
 		}
 
 		/// <summary>
@@ -250,6 +339,305 @@ namespace FenteRio.Data
 			DUPLICATE_SCHEDULE = 704,
 			APPROVE_PAYROLL_SCHEDULE = 705,
 			MAX_ASSIGN_HOURS_ERROR = 706,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			Success = SUCCESS,
+			OK = SUCCESS,
+			Ok = SUCCESS,
+			Successful = SUCCESS,
+			_Successful = SUCCESS,
+			Sucess = SUCCESS,
+			NOERROR = SUCCESS,
+			NoError = SUCCESS,
+			No_Error = SUCCESS,
+			None = SUCCESS,
+			none = SUCCESS,
+			ERRORCODE_0 = SUCCESS,
+			GENERAL_SUCCESS = SUCCESS,
+			ERROR_SUCCESS = SUCCESS,
+			Request_Success = SUCCESS,
+			ActionSucceeded = SUCCESS,
+			Perfect = SUCCESS,
+			VALIDATION_SUCCESS = SUCCESS,
+			LoginSuccess_1 = SUCCESS,
+			ERROR_101_SUCCESS = SUCCESS,
+			DataFound = SUCCESS,
+			OK_DATA_IN_LIST = SUCCESS,
+			Exception = SYSTEM_ERROR,
+			ExceptionError = SYSTEM_ERROR,
+			ExceptionFailure = SYSTEM_ERROR,
+			GeneralException = SYSTEM_ERROR,
+			InternalException = SYSTEM_ERROR,
+			INTERNAL_APP_ERROR = SYSTEM_ERROR,
+			INTERNAL_ERROR = SYSTEM_ERROR,
+			Unhandled_Exception = SYSTEM_ERROR,
+			UnhandledException = SYSTEM_ERROR,
+			LocalException = SYSTEM_ERROR,
+			SendException = SYSTEM_ERROR,
+			EXCEPTION_CIL = SYSTEM_ERROR,
+			ERROR_501_EXCEPTION = SYSTEM_ERROR,
+			E_ADO_Exception = SYSTEM_ERROR,
+			TECHNICALERROR = SYSTEM_ERROR,
+			Unexpected = SYSTEM_ERROR,
+			VALIDATION_UNANTICIPATED = SYSTEM_ERROR,
+			ICCorruption = SYSTEM_ERROR,
+			Failed = DEFAULT_ERROR,
+			GeneralError = DEFAULT_ERROR,
+			GeneralFailure = DEFAULT_ERROR,
+			EncountersError = DEFAULT_ERROR,
+			SendGeneralError = DEFAULT_ERROR,
+			PostError = DEFAULT_ERROR,
+			UpdateFailure = DEFAULT_ERROR,
+			ERROR_102_NEWS_CALL = DEFAULT_ERROR,
+			NEWSProcessingError = DEFAULT_ERROR,
+			ServerAccessError = SERVER_ERROR,
+			ServerProcessingError = SERVER_ERROR,
+			WebServiceError = SERVER_ERROR,
+			WebApiContainError = SERVER_ERROR,
+			WebApiFailedToCompleteClientRequest = SERVER_ERROR,
+			SERVER_PROXY_ERROR = SERVER_ERROR,
+			APIRequestFailed = SERVER_ERROR,
+			API_SERVICE_CALL_FAILURE = SERVER_ERROR,
+			SendRequestFailed = SERVER_ERROR,
+			UnableToCreateWebRequest = SERVER_ERROR,
+			WebRequestFailed_501 = SERVER_ERROR,
+			FailedSynchronizeWebApi = SERVER_ERROR,
+			_502 = SERVER_ERROR,
+			InvalidResponse = SERVER_ERROR,
+			InvalidResponseData = SERVER_ERROR,
+			JsonParserFailure = SERVER_ERROR,
+			GetJsonDataError = SERVER_ERROR,
+			NullResponse = SERVER_ERROR,
+			WebApiEmptyResponse = SERVER_ERROR,
+			StoredProcedureError = SERVER_ERROR,
+			ConnectionError = CONNECTION_ERROR,
+			NetworkError = CONNECTION_ERROR,
+			NoConnection = CONNECTION_ERROR,
+			NoInternetConnection = CONNECTION_ERROR,
+			NeedInternetAccess = CONNECTION_ERROR,
+			SendNoNetConnError = CONNECTION_ERROR,
+			CONN_INTERNAL_ERROR = CONNECTION_ERROR,
+			TeCONNERROR = CONNECTION_ERROR,
+			GenericConnectionFailure = CONNECTION_ERROR,
+			ErrorPageNotFoundNetwork = CONNECTION_ERROR,
+			Offline = CONNECTION_ERROR,
+			OfflineMode = CONNECTION_ERROR,
+			OfflineBasedCall = CONNECTION_ERROR,
+			Unknown = UNKNOWN_ERROR,
+			UnknownError = UNKNOWN_ERROR,
+			UnknownErrorOccurred = UNKNOWN_ERROR,
+			UnknownFailure = UNKNOWN_ERROR,
+			UnknownHttpResponseError = UNKNOWN_ERROR,
+			WebApi_Unknown = UNKNOWN_ERROR,
+			NodataError_Unknow = UNKNOWN_ERROR,
+			ServerNotAvailable = SERVER_BUSY,
+			ERROR_800_SERVER_NOT_AVAILABLE = SERVER_BUSY,
+			CServiceUnavailable = SERVER_BUSY,
+			NotAvailable = SERVER_BUSY,
+			LoginRequired = LOGIN_ERROR,
+			LoginIsRequired = LOGIN_ERROR,
+			NotLoggedIn = LOGIN_ERROR,
+			NotLogin = LOGIN_ERROR,
+			NotLoggedInCSeq = LOGIN_ERROR,
+			NotLoggedInHSeq = LOGIN_ERROR,
+			WebApi_NotLoggedIn = LOGIN_ERROR,
+			LoginSessionNotFound = LOGIN_ERROR,
+			LoginSessionExpired = LOGIN_ERROR,
+			LoggedOutLocally = LOGIN_ERROR,
+			RefreshLogin = LOGIN_ERROR,
+			EmployeeSessionTimeout = LOGIN_ERROR,
+			Session = LOGIN_ERROR,
+			SessionERROR = LOGIN_ERROR,
+			LoginDisabledEx = LOGIN_ERROR,
+			NotRegistered = REGISTER_ERROR,
+			DeviceNotRegistered = REGISTER_ERROR,
+			AccountNotRegisterOnDevice = REGISTER_ERROR,
+			WebApiUnableToConfirmRegistration = REGISTER_ERROR,
+			UnRegisterFailed = REGISTER_ERROR,
+			RegistrationDisabled = REGISTER_ERROR,
+			MOBILEAUTH_REGISTRATION_HASERROR = REGISTER_ERROR,
+			InvalidPunch = PUNCH_ERROR,
+			AccessDenied = INVALID_AUTHORIZATION,
+			AccessNotAllowed = INVALID_AUTHORIZATION,
+			Unauthorized = INVALID_AUTHORIZATION,
+			UnAuthorizedAccess = INVALID_AUTHORIZATION,
+			WebApiUnauthorizedRequest = INVALID_AUTHORIZATION,
+			NotAuthenticated = INVALID_AUTHORIZATION,
+			NOT_AUTH = INVALID_AUTHORIZATION,
+			YouAreNotAuthenticated = INVALID_AUTHORIZATION,
+			Authentication_Unauthenticated = INVALID_AUTHORIZATION,
+			AuthenticationRequired = INVALID_AUTHORIZATION,
+			AuthenticationFailed = INVALID_AUTHORIZATION,
+			Authentication_Failed = INVALID_AUTHORIZATION,
+			ApiAuthenticationFailure = INVALID_AUTHORIZATION,
+			AuthorizationFailure = INVALID_AUTHORIZATION,
+			AUTHORIZATION_VERIFICATION_ERROR = INVALID_AUTHORIZATION,
+			Server_AuthenticationDataInvalid = INVALID_AUTHORIZATION,
+			Server_NoAuthenticationData = INVALID_AUTHORIZATION,
+			BearerNotFound = INVALID_AUTHORIZATION,
+			InvalidToken = INVALID_AUTHTOKEN,
+			AuthTokenInvalid = INVALID_AUTHTOKEN,
+			AuthTokenInValid = INVALID_AUTHTOKEN,
+			AuthorisationTokenInvalid = INVALID_AUTHTOKEN,
+			AccessTokenInvalid = INVALID_AUTHTOKEN,
+			InvalidAccessToken = INVALID_AUTHTOKEN,
+			InvalidAuthToken = INVALID_AUTHTOKEN,
+			InvalidAuthenticationToken = INVALID_AUTHTOKEN,
+			AuthenticationTokenInvalid = INVALID_AUTHTOKEN,
+			Authentication_InvalidToken = INVALID_AUTHTOKEN,
+			WebApiInvalidToken = INVALID_AUTHTOKEN,
+			WebApiAuthenticationTokenInvalid = INVALID_AUTHTOKEN,
+			NoValidToken = INVALID_AUTHTOKEN,
+			TOKEN_INVALID = INVALID_AUTHTOKEN,
+			TOKENINVALID = INVALID_AUTHTOKEN,
+			AUTH_TOKEN_INVALID = INVALID_AUTHTOKEN,
+			CorruptedAuthenticationToken = INVALID_AUTHTOKEN,
+			ERROR_202_INVALID_TOKEN = INVALID_AUTHTOKEN,
+			_202 = INVALID_AUTHTOKEN,
+			TokenInvalid_203 = INVALID_AUTHTOKEN,
+			EXCEPTION_EXP_TOKEN_INVALID = INVALID_AUTHTOKEN,
+			TokenExpired = EXPIRED_AUTHTOKEN,
+			AuthTokenExpired = EXPIRED_AUTHTOKEN,
+			AuthorisationTokenExpired = EXPIRED_AUTHTOKEN,
+			AccessTokenExpired = EXPIRED_AUTHTOKEN,
+			ExpiredToken = EXPIRED_AUTHTOKEN,
+			ApiAuthTokenExpired = EXPIRED_AUTHTOKEN,
+			AuthenticationTokenExpired = EXPIRED_AUTHTOKEN,
+			WebApiAccessTokenExpired = EXPIRED_AUTHTOKEN,
+			WebApiAuthenticationTokenExpired = EXPIRED_AUTHTOKEN,
+			WebApiTokenExpired = EXPIRED_AUTHTOKEN,
+			TOKEN_EXPIRED = EXPIRED_AUTHTOKEN,
+			TOKENEXPIRED = EXPIRED_AUTHTOKEN,
+			AUTH_TOKEN_EXPIRED = EXPIRED_AUTHTOKEN,
+			ERROR_203_EXPIRED_TOKEN = EXPIRED_AUTHTOKEN,
+			_203 = EXPIRED_AUTHTOKEN,
+			TokenHasExpired_202 = EXPIRED_AUTHTOKEN,
+			MobileTokenExpired = EXPIRED_AUTHTOKEN,
+			ExpiredOrMissingToken = EXPIRED_AUTHTOKEN,
+			InvalidHREmployeeToken = INVALID_JWTTOKEN,
+			ClientIDInvalid = INVALID_CLIENTID,
+			Invalid_Credentials = INVALID_USER,
+			InvalidUserOrEmployeeType = INVALID_USER,
+			UserNotActive = INVALID_USER,
+			UserNotSetup = INVALID_USER,
+			InvalidEmployeeCode = INVALID_EMPLOYEE,
+			InvalidEmployeeSeq = INVALID_EMPLOYEE,
+			DataAccess_Noemployee = MISSING_EMPLOYEE,
+			ES_NoEmployeeData = MISSING_EMPLOYEE,
+			EmployeeNotFound = MISSING_EMPLOYEE,
+			InvalidAccessEmp = INVALID_ACCESS,
+			AccessFailed = INVALID_ACCESS,
+			PayPolicyNotFound = INVALID_POLICY,
+			PunchBlocked = PUNCH_NOT_ALLOWED,
+			PasswordIncorrectError = INVALID_PASSWORD,
+			EMPLOYEE_REGISTRATION_INVALID_PASSWORD = INVALID_PASSWORD,
+			InvalidPin = INVALID_PIN,
+			Pin_is_not_match = INVALID_PIN,
+			EMPLOYEE_MOBILE_PORTAL_DISABLED = INVALID_MOBILE_ACCESS,
+			VALIDATION_VALTOKEN_INVALID = INVALID_SECURITY_TOKEN,
+			CSecurityCodeExpired = INVALID_SECURITY_TOKEN,
+			ClientIsNotSSOEnabledEx = SSO_NOT_ENABLED,
+			PasswordNotMatchingEx = PASSWORDS_NOT_MATCH,
+			ChooseSecurityQuestionEx = SELECT_ONE_SECURITY_QUESTION,
+			AnswerIsEmptyEx = ANSWER_REQUIRED,
+			SecurityQuestionEmptyEx = ANSWER_REQUIRED,
+			DataAccess_NoRegistrationSaved = MISSING_REGISTRATION,
+			WebApiMissingProfile = MISSING_PROFILE,
+			ProfileNotFound = MISSING_PROFILE,
+			ProfileNotAvailable = MISSING_PROFILE,
+			ProfileNotSet = MISSING_PROFILE,
+			ProfileIsNull_303 = MISSING_PROFILE,
+			ERROR_303_NO_PROFILE_FOUND = MISSING_PROFILE,
+			LocalNoProfileOrType = MISSING_PROFILE,
+			INVALID_PROFILE = MISSING_PROFILE,
+			InvalidProfile = MISSING_PROFILE,
+			EMPLOYEE_INVALID_PROFILE = MISSING_PROFILE,
+			ExpiredProfile = MISSING_PROFILE,
+			MOBILEAUTH_PROFILE_HASERROR = MISSING_PROFILE,
+			ClockProfileError = MISSING_PROFILE,
+			ClockWrongProfileType = MISSING_PROFILE,
+			AccessIsNull_304 = MISSING_ACCESS,
+			AccessNotSet = MISSING_ACCESS,
+			DataAccess_NoAccessSaved = MISSING_ACCESS,
+			InvalidDateRange = MISSING_DATERANGE,
+			TimeSheetNotFound = MISSING_TIMESHEET,
+			DefaultContactNotSet = MISSING_CONTACT_INFO,
+			CantRetrieveData = GET_DATA,
+			ErrorGettingData = GET_DATA,
+			DataAccess_DataNotRetrieved = GET_DATA,
+			WebApiCouldNotRetrieveData = GET_DATA,
+			ErrorRetrievingClockEventList = GET_DATA,
+			PayCycleDescriptionError = GET_DATA,
+			CantSaveLeaveRequest = POST_DATA,
+			LeaveRequestSubmissionFailed = POST_DATA,
+			PunchUploadingFail = POST_DATA,
+			LocalDataFailed = GET_LOCAL_DATA,
+			NullError_DataAccess = GET_LOCAL_DATA,
+			DataBaseConnectionFailed = GET_LOCAL_DATA,
+			DatabaseError = GET_LOCAL_DATA,
+			E_ADO_NoRowsAffected = POST_LOCAL_DATA,
+			INVALID_DATA = INCORRECT_DATA,
+			InvalidData = INCORRECT_DATA,
+			InvalidParameters = INCORRECT_DATA,
+			MissingInputParameters = INCORRECT_DATA,
+			MissingParameter = INCORRECT_DATA,
+			InvalidSeqField = INCORRECT_DATA,
+			InvalidTimesheetFieldsField = INCORRECT_DATA,
+			Invalid_Context_Fields = INCORRECT_DATA,
+			USER_REQUIRED_FIELD_MISSING = INCORRECT_DATA,
+			NewUserPasswordEmptyEx = INCORRECT_DATA,
+			InvalidOperation = INCORRECT_DATA,
+			ClientUrlNotFound = GET_CLIENTFARM,
+			EmployeeLockout = EMPLOYEE_LOCKOUT,
+			SCHEDULELOCKOUT = EMPLOYEE_LOCKOUT,
+			MEALLOCKOUT = MEAL_LOCKOUT,
+			MealLockout = MEAL_LOCKOUT,
+			API_ApprovalTimesheet = APPROVE_TIMESHEET,
+			_706 = MAX_ASSIGN_HOURS_ERROR,
+			NO_DATA = 512,
+			NoData = NO_DATA,
+			NoDataFound = NO_DATA,
+			NoDataReturned = NO_DATA,
+			DataNotAvailable = NO_DATA,
+			NotFoundOrNoData = NO_DATA,
+			ClientErrorNoData = NO_DATA,
+			CServiceNoData = NO_DATA,
+			NoInfoFound = NO_DATA,
+			NoResult = NO_DATA,
+			EmptyList = NO_DATA,
+			returnedNoRecordsFromServer = NO_DATA,
+			RecordNotFound = NO_DATA,
+			WebApiResourceNotFound = NO_DATA,
+			PortalObjectNotFound = NO_DATA,
+			NotFoundOrUserCode = NO_DATA,
+			LOCAL_NO_DATA = NO_DATA,
+			WARNING = 801,
+			TIME_WARNING = 802,
+			EntityAlreadyExists = 803,
+			GPSOutOfRange = 804,
+			LocaleError = 805,
+			SettingsNotSet = 806,
+			CONFIGURATIONISSUE = 807,
+			API_BreakReminder = 808,
+			Clock009 = 809,
+			SequenceError = 810,
+			ErrorSequenceTimeout = 811,
+			TimeSheetDuplicated = 812,
+			AUTHORIZATION_TIME_OUT_ERROR = 813,
+			MobileTokenBlocked = 814,
+			USER_BLOCKED = 815,
+			PayPeriodLock = 816,
+			PIN_SELFSERVEONLY = 817,
+			AccessTokenExpiring = 818,
+			RefreshToken = 819,
+			AuthTokenMissing = 820,
+			AuthTokenNotFound = 821,
+			WebApiNoAccessToken = 822,
+			UserTokenNotAssigned = 823,
+			InvalidRefreshToken = 824,
+			InvalidRefreshAuthenticationToken = InvalidRefreshToken,
+			Invalid_Mobile_RefreshAuthToken = InvalidRefreshToken,
+			Invalid_Token_RefreshAuthToken = InvalidRefreshToken
 
 		}
 
@@ -388,7 +776,12 @@ namespace FenteRio.Data
 		{
 			BOTH = 0,
 			USER = 1,
-			EMPLOYEE = 2
+			EMPLOYEE = 2,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			Staff = USER,
+			Employee = EMPLOYEE,
+			None = BOTH
 		}
 
 		public enum GuideLineType
@@ -465,7 +858,120 @@ namespace FenteRio.Data
 			SCHEDULE = 410,
 			TIMEOFF_SAVE = 411,
 			EXPENSE = 412,
-			FILTERS = 501
+			FILTERS = 501,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			None = NOT_SPECIFIED,
+			NONE = NOT_SPECIFIED,
+			NA = NOT_SPECIFIED,
+			NoInterface = NOT_SPECIFIED,
+			Unknown = NOT_SPECIFIED,
+			CLIENT = CLIENTFARM,
+			Registration = DEVICEREGISTRATION,
+			RegistrationInterface = DEVICEREGISTRATION,
+			iClassRegistrationAccess = DEVICEREGISTRATION,
+			Authorization = AUTHENTICATION,
+			IAuthentication = AUTHENTICATION,
+			_101 = AUTHENTICATION,
+			OFFLINE_LOGIN = AUTHENTICATION,
+			LocalAccess_GetGroup = GROUP,
+			Web_GetGroups = GROUP,
+			Web_GetGroupLinkages = GROUP,
+			IDataContext_GetCachedGroupLinkages = GROUP,
+			IDataContext_GetCascadeGroupLinkages = GROUP,
+			IF0205 = GROUP,
+			Punch = PUNCH,
+			IPostPunches = PUNCH,
+			LocalAccess_Punch_Post = PUNCH,
+			LocalAccess_Punch_Post_Exception = PUNCH,
+			SQL_GetQueuedPunches = PUNCH,
+			INF_AutoPostPunch = PUNCH,
+			_206 = PUNCH,
+			PunchTransaction_205 = PUNCH,
+			_207 = ERROR,
+			A207 = ERROR,
+			IF0207 = ERROR,
+			ServerAccess_207 = ERROR,
+			GroupLinkageService_207 = ERROR,
+			FAIL_READ_LOCKOUT = LOCKOUT,
+			FIS_I_LOCKOUTS_L = LOCKOUT,
+			FIS_I_LOCKOUTS_List_L = LOCKOUT,
+			LocalAccess_DataBaseEmployeeLockoutSelect = LOCKOUT,
+			LocalAccess_SqliteTransactionLockouts = LOCKOUT,
+			IF0209 = LOCKOUT,
+			SQL_GetPayPolicies = PAYPOLICY,
+			SQL_GetPrivateMessages = MESSAGES,
+			SQL_GetPublicMessages = MESSAGES,
+			MSG_N_SyncPrivateMessages = MESSAGES,
+			SUCC_READ_PUBLICMESSAGE = MESSAGES,
+			EMPLOYEE = EMPLOYEE_LIST,
+			CompanyDirectory = EMPLOYEE_LIST,
+			EMPLOYEE_CONTACT_INFO = EMPLOYEE_LIST,
+			Profile = MOBILE_PROFILE,
+			ParseMobileProfile = MOBILE_PROFILE,
+			SQL_GetProfiles = MOBILE_PROFILE,
+			FunctionKey = MOBILE_FUNCTIONKEY,
+			GetClockFunctionKeyList = MOBILE_FUNCTIONKEY,
+			Server_AddTimeOffRequest = TIMEOFF_SAVE,
+			Server_AddTimeOffRequestMulti = TIMEOFF_SAVE,
+			iLeaveRequestHR = TIMEOFF_SAVE,
+			Server_ApproveOrRejectExpenseSheet = EXPENSE,
+			GetHubAutoTimeTimesheetFields = TIMESHEET_DETAIL,
+			FAIL_READ_MOBILETIMES = TIMESHEET_DETAIL,
+			SUCC_READ_MOBILETIMES = TIMESHEET_DETAIL,
+			ServerAccess = 1001,
+			ClassNameServerAccess = 1002,
+			DataAccess_ServerAccess = 1003,
+			DataAccess = 1004,
+			DataAccessServerAccess2 = 1005,
+			IServerAccess = 1006,
+			ISERVERACCESS = 1007,
+			SERVERACCESS = 1008,
+			iClassServerAccess = 1009,
+			General_SrvIsAccess = 1010,
+			WEBAPQA214 = 1011,
+			WebApiFoundationEDT = 1012,
+			WebServiceError = 1013,
+			IAPIAccess = 1014,
+			IWebApiServices = 1015,
+			PortalApi = 1016,
+			MoNovaGateway = 1017,
+			Mobile_Connect_Lib = 1018,
+			VisionMobileIF = 1019,
+			IMobileResult = 1020,
+			DataManager = 1021,
+			CoreInterface = 1022,
+			GenericInterface = 1023,
+			SYS105 = 1024,
+			DataContext = 1025,
+			DATACONTEXT = 1026,
+			DatabaseQuery = 1027,
+			DatabaseAccess = 1028,
+			LocalDb = 1029,
+			ILocal = 1030,
+			ICMDataAccess = 1031,
+			ICMLocalAccess = 1032,
+			LocalAccess_DataBaseConnectionFailed = 1033,
+			AppData = 1034,
+			FenteRio = 1035,
+			HCM = 1036,
+			TimeClock = 1037,
+			SystemSetting = 1038,
+			Tools = 1039,
+			StartClient = 1040,
+			StopClient = 1041,
+			GetConnectionStatus_iOS = 1042,
+			iOS = 1043,
+			iOS_502 = 1044,
+			CON_NetworkAccess = 1045,
+			ESS_InjuryIllnessReporting = 1046,
+			Server_AdjustCompTime = 1047,
+			IPostAnswers = 1048,
+			iCRUDKeyActivity = 1049,
+			iClassDataObject = 1050,
+			Flutter = 1051,
+			Flutter_SP_180 = 1052,
+			Forbidden = 1053
 		}
 
 		public enum LocalNotificationType
@@ -506,7 +1012,12 @@ namespace FenteRio.Data
 			UNKNOWN= 0,
 			STANDARD = 1,
 			PASSCODE = 2,
-			TOUCHID = 3
+			TOUCHID = 3,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			Passcode = PASSCODE,
+			PASSWORD = STANDARD,
+			LoginandHamburgerMenu = 4
 		}
 
 		public enum MaritalStatusType
@@ -539,7 +1050,14 @@ namespace FenteRio.Data
 			/// </summary>
 			Unknown = -1,
 			NotConnected = 0,
-			Connected = 1
+			Connected = 1,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			CONNECTED = Connected,
+			Online = Connected,
+			Disconnected = NotConnected,
+			CloudDown = 2,
+			Pinging = 3
 		}
 
 		public enum PageIndex
@@ -578,7 +1096,15 @@ namespace FenteRio.Data
 			NONE = -1,
 			PREVIOUS = 0,
 			CURRENT = 1,
-			OTHER = 2
+			OTHER = 2,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			Current = CURRENT,
+			CurrentPeriod = CURRENT,
+			None = NONE,
+			Previous = PREVIOUS,
+			WeeklyCurrent = 3,
+			DailyTS = 4
 		}
 
 		public enum PayPeriodType
@@ -614,14 +1140,48 @@ namespace FenteRio.Data
 		{
 			USER = 0,
 			EMPLOYEE = 1,
-			CLOCK = 2
+			CLOCK = 2,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			User = USER,
+			user = USER,
+			Supervisor = USER,
+			SUPERVISOR = USER,
+			Manager = USER,
+			Admin = USER,
+			Administrator = USER,
+			Employee = EMPLOYEE,
+			employee = EMPLOYEE,
+			Self = EMPLOYEE,
+			Clock = CLOCK,
+			Kiosk = CLOCK,
+			Group = 10,
+			Individual = 11,
+			NONEMPLOYEE = 12,
+			FreeLancer = 13,
+			PAYROLL = 14,
+			Business = 15,
+			WEB = 16,
+			Mobile = 17,
+			Current = 18,
+			HR = 19,
+			Badge = 20,
+			Programs = 21,
+			None = -1
 		}
 
 		public enum PunchDataType
 		{  
 			NotUploaded = 0,
 			Uploaded = 1,
-			All = 2
+			All = 2,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			ALL = All,
+			SuccessUploaded = Uploaded,
+			Remaining = NotUploaded,
+			FaildUploaded = 3,
+			Manual_WithTimeExcludeBreak = 4
 		}
 
 		public enum PunchType
@@ -629,7 +1189,10 @@ namespace FenteRio.Data
 			PunchIn = 0,
 			PunchOut = 1,
 			MealPunchIn = 2,
-			MealPunchOut = 3
+			MealPunchOut = 3,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			None = -1
 		}
 
 		/// <summary>
@@ -641,7 +1204,14 @@ namespace FenteRio.Data
 
 			NotQRCode = 1,
 
-			QRCodeExpired = 2
+			QRCodeExpired = 2,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			Valid = ValidQRCode,
+			Invalid_QRCode = NotQRCode,
+			invalid = NotQRCode,
+			Expired_QRCode = QRCodeExpired,
+			Expired = QRCodeExpired
 		}
 
 		public enum RelationshipType
@@ -675,7 +1245,24 @@ namespace FenteRio.Data
             /// <summary>
             /// "- 999" is unary minus with a space and equals -999.
             /// </summary>
-            FMLA_PENDING = - 999
+            FMLA_PENDING = - 999,
+
+            // Other spellings used by the data access, the app and the heads (values travel as integers).
+            Approved = APPROVED,
+            Approve = APPROVED,
+            Declined = DECLINED,
+            Decline = DECLINED,
+            Disapproved = DECLINED,
+            Pending = PENDING,
+            PendingApproval = PENDING,
+            UndoRequested = Undo,
+            All = ALL,
+            PendingApprovalFromCurrentEmployee = PENDINGME,
+            CancelPending = CANCEL_PENDING,
+            Canceled = CANCELED,
+            ModifyPending = MODIFY_PENDING,
+            Verified = 2,
+            Noted = 3
 		}
 
 		public enum SendTokenTo
@@ -848,7 +1435,104 @@ namespace FenteRio.Data
             NCOMPOT3 = 42,
             NCOMPOT4 = 43,
             NCOMPOT5 = 44,
-            COMPADJ = 45
+            COMPADJ = 45,
+
+            // Other spellings used by the data access, the app and the heads (values travel as integers).
+            PAYCODE = NPAYCODE,
+            DATE = DWORKDATE,
+            CLOCKIN = TIN,
+            CLOCKOUT = TOUT,
+            COMMENTS = MNOTE,
+            STATUS = NSTATUS,
+            INREASON = CREASON,
+            GROUPCODE1 = CGROUP1,
+            GROUPCODE2 = CGROUP2,
+            GROUPCODE3 = CGROUP3,
+            GROUPCODE4 = CGROUP4,
+            GROUPCODE5 = CGROUP5,
+            GROUPCODE6 = CGROUP6,
+            SHIFT = 100,
+            LOCATION = 101,
+            CLIENT = 102,
+            PROJECT = 103,
+            CONTRACT = 104,
+            WORKORDER = 105,
+            COMPONENT = 106,
+            COSTCODE = 107,
+            TASKCODE = 108,
+            SHIFTTYPE = 109,
+            ITEM = 110,
+            PHASE = 111,
+            EXPENSETYPE = 112,
+            EMPLOYEE = 113,
+            TAG = 114,
+            JOBFUNCTION = 115,
+            CATEGORY = 116,
+            CLIENTGROUP = 117,
+            PROJECTGROUP = 118,
+            EMPLOYEEGROUP = 119,
+            EMPLOYEEGROUP2 = 120,
+            EMPLOYEEGROUP3 = 121,
+            EMPLOYEEGROUP4 = 122,
+            EMPLOYEEGROUP5 = 123,
+            EXPENSECODE = 124,
+            PRODUCTIONCODE = 125,
+            PRODUCTIONCODE2 = 126,
+            PRODUCTIONCODE3 = 127,
+            PRODUCTIONCODE4 = 128,
+            PRODUCTIONCODE5 = 129,
+            PRODUCTIONCODE6 = 130,
+            PRODUCTIONCODE7 = 131,
+            PRODUCTIONCODE8 = 132,
+            PRODUCTIONCODE9 = 133,
+            PRODUCTIONCODE10 = 134,
+            LOCATIONCODE = 135,
+            LOCATIONSEQ = 136,
+            DEPARTMENTCODE = 137,
+            DEPARTMENTSEQ = 138,
+            USER7 = 139,
+            INTIN = 140,
+            INTOUT = 141,
+            OUTTIN = 142,
+            OUTTOUT = 143,
+            DENOM = 144,
+            PAYPOLICY = 145,
+            DENOMCODE = 146,
+            JOBCODE = 147,
+            OUTREASON = 148,
+            PAYCYCLE = 149,
+            EXPCODE = 150,
+            HOURLIMIT = 151,
+            JOBSEQ = 152,
+            LATEREASON = 153,
+            PAYPOLICYSEQ = 154,
+            PUNCHSTATUS = 155,
+            LATEINMINUTES = 156,
+            EARLYREASON = 157,
+            REVIEW = 158,
+            PUNCHSOURCE = 159,
+            PUNCHTYPE = 160,
+            PUNCHUSER = 161,
+            PayGroup = 162,
+            Department = 163,
+            Skill = 164,
+            WorkGroup = 165,
+            WorkRule = 166,
+            ClassPremium = 167,
+            Activity = 168,
+            Site = 169,
+            RateCode = 170,
+            LaborClass = 171,
+            DateGroup1 = 172,
+            DateGroup2 = 173,
+            DateGroup3 = 174,
+            DateGroup4 = 175,
+            DateGroup5 = 176,
+            DateGroup6 = 177,
+            DateGroup7 = 178,
+            DateGroup8 = 179,
+            DateGroup9 = 180,
+            Shift = SHIFT
         }
 
   
@@ -930,7 +1614,16 @@ namespace FenteRio.Data
             NOT_SPECIFIED = 0,
             SUPERVISOR = 1,
             EMPLOYEE = 2,
-            CLOCK = 3
+            CLOCK = 3,
+
+            // Other spellings used by the data access, the app and the heads (values travel as integers).
+            Employee = EMPLOYEE,
+            USER = SUPERVISOR,
+            User = SUPERVISOR,
+            TabletUser = CLOCK,
+            AdminUser = 4,
+            LEAD = 5,
+            Private = 6
         }
 
         public enum ViewTableName
@@ -956,7 +1649,88 @@ namespace FenteRio.Data
 			HCMPROXYAPP = 4,
 			HCMREG = 5,
 			CENTRALSTAGINGREG = 6,
-			HCMGATEWAYAPP = 7
+			HCMGATEWAYAPP = 7,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			ServicesLookup = CENTRALPRODUCTIONREG,
+			HRAPPSTORE = CENTRALPRODUCTIONREG,
+			CentralStagingLookup = CENTRALSTAGINGREG,
+			ClientRegistration = CLIENTREG,
+			RegistrationUri = CLIENTREG,
+			DataRegistration = CLIENTREG,
+			Registration = CLIENTREG,
+			WebApi = CLIENTAPP,
+			WebAPI = CLIENTAPP,
+			API = CLIENTAPP,
+			Api = CLIENTAPP,
+			BASE = CLIENTAPP,
+			BaseUrl4WebAPI = CLIENTAPP,
+			MAIN = CLIENTAPP,
+			TimeClockWebApi = CLIENTAPP,
+			TimeClock = CLIENTAPP,
+			Clock = CLIENTAPP,
+			ClientFarmWebAPI = CLIENTAPP,
+			DomainClockApi = CLIENTAPP,
+			LocalWebApi = CLIENTAPP,
+			HCMApp = HCMAPP,
+			HCM = HCMAPP,
+			Hcm = HCMAPP,
+			HCMService = HCMAPP,
+			HCMApi = HCMAPP,
+			HCMUri = HCMAPP,
+			HCM_API = HCMAPP,
+			HCMAccess = HCMAPP,
+			Authentication = HCMPROXYAPP,
+			Profiles = HCMGATEWAYAPP,
+			ApiGateway = HCMGATEWAYAPP,
+			Google = 100,
+			Reporting = 101,
+			CoreData = 102,
+			HR10 = 103,
+			Authenticate = 104,
+			MP = 105,
+			NOVAApiUrl = 106,
+			Timesheet = 107,
+			OPERATION_EXPENSE = 108,
+			CMN = 109,
+			Timesheet2 = 110,
+			WebApiUri2 = 111,
+			Module = 112,
+			HCMv2 = 113,
+			ESSCoreUri = 114,
+			NATuration = 115,
+			FMLAUri = 116,
+			Schedule = 117,
+			Project = 118,
+			SchedulingUri = 119,
+			HCMv3 = 120,
+			NOVA = 121,
+			Payroll_Paystub = 122,
+			V2 = 123,
+			NovaApi = 124,
+			Timekeeping = 125,
+			NovaToken = 126,
+			SocialUri = 127,
+			TLM_PROD_JHCM = 128,
+			PortalApi = 129,
+			NEWSv1 = 130,
+			NOTIFICATION = 131,
+			BENEFITS = 132,
+			DocumentLibrary = 133,
+			Unity = 134,
+			FeedApi = 135,
+			BaseUrl4ASC = 136,
+			ESS_COMPASS = 137,
+			AuthService = 138,
+			HCMOneApiNoToken = 139,
+			Authentication2 = 140,
+			AuthenticationV2 = 141,
+			QA_NOVAWebAPI = 142,
+			URI1 = 143,
+			MyLibrary = 144,
+			Promo = 145,
+			ACC = 146,
+			WebApiUri4 = 147
 		}
 
 		public enum WorkDateType
@@ -977,7 +1751,15 @@ namespace FenteRio.Data
 			CLOCKDEVICE = 1,
 			ANALYTICS= 2,
 			NT8000 = 3,
-			FLEX=4
+			FLEX=4,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			None = UNKNOWN,
+			NA = UNKNOWN,
+			Unknown = UNKNOWN,
+			Clock = CLOCKDEVICE,
+			Users = MOBILEDEVICE,
+			Other = 5
 			}
 
         public enum ArrowSize
@@ -1045,7 +1827,11 @@ namespace FenteRio.Data
 		public enum AuthenticationStatus
 		{
 			NotAuthenticated = 0,
-			Authenticated = 1
+			Authenticated = 1,
+
+			// Other spellings used by the data access, the app and the heads (values travel as integers).
+			AuthenticatedWebAPI = Authenticated,
+			AuthenticatedCacheData = 2
 		}
 
 		public enum CarryoverExpansionOverride
@@ -1104,6 +1890,54 @@ namespace FenteRio.Data
 			TASK_COMPLETED,
 
 			TASK_OVERDUE
+		}
+
+		/// <summary>
+		/// Home page and navigation tab of the app (Settings.nHomePageEnum and the selected
+		/// navigation index); the values follow PageIndex.
+		/// </summary>
+		public enum MobileKeyType
+		{
+			Message = (int)PageIndex.MESSAGES,
+			Manager = (int)PageIndex.MYTEAM,
+			Dashboard = (int)PageIndex.DASHBOARD,
+			Timesheet = (int)PageIndex.TIME,
+			Pay = (int)PageIndex.PAY,
+			Benefits = (int)PageIndex.BENEFITS,
+			MyCompany = (int)PageIndex.MYCOMPANY
+		}
+
+		/// <summary>
+		/// Function key codes (FunctionKey.nCode) under the app's names; the values follow
+		/// FunctionKeyCode.
+		/// </summary>
+		public enum FunctionKeyEnum
+		{
+			eTIMEEmployeeSchedule = (int)FunctionKeyCode.VIEW_SCHEDULE
+		}
+
+		/// <summary>
+		/// Outcome of a request in the Status/ReturnData/DisplayMessage response style.
+		/// </summary>
+		public enum WebApiResponseStatus
+		{
+			Failed = 0,
+			Success = 1
+		}
+
+		/// <summary>
+		/// Outcome of a registration validation and of a registration confirmation.
+		/// </summary>
+		public enum ValidationStatus
+		{
+			Failed = 0,
+			Succeeded = 1
+		}
+
+		public enum ConfirmationStatus
+		{
+			Failed = 0,
+			Succeeded = 1
 		}
 
 	}

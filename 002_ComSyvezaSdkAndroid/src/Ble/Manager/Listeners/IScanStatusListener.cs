@@ -10,7 +10,7 @@ namespace Com.Syveza.Sdk.Android.Ble.Manager.Listeners
     /// through JNI.
     /// </summary>
     [global::Android.Runtime.Register ("com/syveza/sdk/android/ble/manager/listeners/ScanStatusListener", DoNotGenerateAcw=true)]
-    internal class IScanStatusListenerInvoker : global::Java.Lang.Object, IScanStatusListener {
+    internal partial class IScanStatusListenerInvoker : global::Java.Lang.Object, IScanStatusListener {
 
         /// <summary>
         /// Resolved once per type and used only by Validate to check that incoming handles are

@@ -11,7 +11,7 @@ namespace Com.Syveza.Sdk.Android.Ble.Manager.Listeners
     /// JNI.
     /// </summary>
     [Register ("com/syveza/sdk/android/ble/manager/listeners/SecureProfileListener", DoNotGenerateAcw=true)]
-    internal class ISecureProfileListenerInvoker : global::Java.Lang.Object, ISecureProfileListener {
+    internal partial class ISecureProfileListenerInvoker : global::Java.Lang.Object, ISecureProfileListener {
 
         static IntPtr java_class_ref = JNIEnv.FindClass ("com/syveza/sdk/android/ble/manager/listeners/SecureProfileListener");
 

@@ -3,6 +3,8 @@ using CommonUI.Interface;
 using System.Collections.Generic;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Android.Interface.ComposeEmail))]
+
 namespace Mobile.Android.Interface
 {
     public class ComposeEmail : IComposeEmail

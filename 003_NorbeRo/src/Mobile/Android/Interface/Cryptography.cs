@@ -4,6 +4,8 @@ using System.Security.Cryptography;
 using FenteRio.DataAccess;
 using Tools = FenteRio.DataAccess.Tools;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Android.Interface.Cryptography))]
+
 namespace Mobile.Android.Interface
 {
     public class Cryptography : ICryptography

@@ -2,6 +2,8 @@ using System;
 using CommonUI.Interface;
 using Android.Util;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Android.Interface.DeviceScreenSize))]
+
 namespace Mobile.Android.Interface
 {
     public class DeviceScreenSize : IDeviceScreenSize

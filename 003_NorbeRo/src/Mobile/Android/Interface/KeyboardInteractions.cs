@@ -7,6 +7,8 @@ using Xamarin.Forms.Platform.Android;
 using Android.Views.InputMethods;
 using Android.App;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Android.Interface.KeyboardInteractions))]
+
 namespace Mobile.Android.Interface
 {
     public class KeyboardInteractions : IKeyboardInteractions

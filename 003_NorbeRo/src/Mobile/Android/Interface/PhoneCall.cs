@@ -3,6 +3,8 @@ using Android.Content;
 using CommonUI.Interface;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Android.Interface.PhoneCall))]
+
 namespace Mobile.Android.Interface
 {
     public class PhoneCall : IPhoneCall

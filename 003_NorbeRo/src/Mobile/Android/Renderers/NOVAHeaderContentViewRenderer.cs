@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Android.Graphics;
 using Xamarin.Forms.Platform.Android;
-using NorbeRo.Droid;
 using CommonUI.Controls;
 using Mobile.Android.Renderers;
 

@@ -8,6 +8,8 @@ using Xamarin.Essentials;
 using AndroidX.Core.App;
 using FenteRio;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.AndroidNotificationManager))]
+
 namespace NorbeRo.Droid.Interface
 {
     /// <summary>

@@ -3,6 +3,8 @@ using CommonUI.Interface;
 using Java.IO;
 using FenteRio.Data.Enumerations;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.AppType))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class AppType : IAppType

@@ -116,7 +116,7 @@ namespace NorbeRo.Droid.Interface
                 webAddress.Append(pingUri + "/");
                 webAddress.Append("ping.html");
                 sz = webAddress.ToString().Trim();
-                System.Net.HttpWebRequest varHttpWebRequest = new System.Net.HttpWebRequest(new System.Uri(sz));
+                System.Net.HttpWebRequest varHttpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new System.Uri(sz));
                 var varServicePoint = varHttpWebRequest.ServicePoint;
                 System.Net.IPHostEntry IPHostEntryObject = Dns.GetHostEntry(varHttpWebRequest.Host);
                 if (pingUri.Contains("/"))

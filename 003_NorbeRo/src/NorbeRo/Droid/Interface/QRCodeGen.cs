@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using ZXing;
 using ZXing.Common;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.QRCodeGen))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class QRCodeGen : CommonUI.Interface.IQRCodeGen

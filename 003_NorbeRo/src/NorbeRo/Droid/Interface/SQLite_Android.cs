@@ -5,6 +5,8 @@ using SQLite;
 using FenteRio.DataAccess;
 using NorbeRo.Droid.Interface;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.SQLite_Android))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class SQLite_Android : ISQLite

@@ -7,6 +7,8 @@ using CommonUI.Interface;
 using Plugin.CurrentActivity;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.SelectImage))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class SelectImage : IImageProcess

@@ -5,7 +5,7 @@ namespace Com.Syveza.Sdk.Android.Ble.Manager.Listeners.Simple
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.ble.manager.listeners.simple']/class[@name='IBeaconSpaceListener']"
 	[global::Android.Runtime.Register ("com/syveza/sdk/android/ble/manager/listeners/simple/IBeaconSpaceListener", DoNotGenerateAcw=true)]
-	public abstract partial class IBeaconSpaceListener : global::Java.Lang.Object, global::Com.Syveza.Sdk.Android.Ble.Manager.Listeners.Simple.ISpaceListener {
+	public abstract partial class IBeaconSpaceListener : global::Java.Lang.Object, global::Com.Syveza.Sdk.Android.Ble.Manager.Listeners.ISpaceListener {
 		/// <summary>
 		/// Cached JNI class reference; FindClass fills it on first access and later reads reuse it,
 		/// so every member that needs the Java class goes through class_ref.

@@ -7,7 +7,7 @@ namespace Com.Syveza.Sdk.Android.Ble.Manager.Listeners.Simple
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.ble.manager.listeners.simple']/class[@name='SimpleEddystoneListener']"
 	[global::Android.Runtime.Register ("com/syveza/sdk/android/ble/manager/listeners/simple/SimpleEddystoneListener", DoNotGenerateAcw=true)]
-	public abstract partial class SimpleEddystoneListener : global::Java.Lang.Object, global::Com.Syveza.Sdk.Android.Ble.Manager.Listeners.Simple.IEddystoneListener {
+	public abstract partial class SimpleEddystoneListener : global::Java.Lang.Object, global::Com.Syveza.Sdk.Android.Ble.Manager.Listeners.IEddystoneListener {
 		/// <summary>
 		/// Cached JNI class reference; FindClass fills it on first access and later reads reuse it.
 		/// </summary>

@@ -7,7 +7,7 @@ using JActivity = Android.App.Activity;
 namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Commands {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.commands']/class[@name='CommandsRequestExecutor']"
 	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/commands/CommandsRequestExecutor", DoNotGenerateAcw=true)]
-	public partial class CommandsRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Base.PaginatedRequestExecutor {
+	public partial class CommandsRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
 		/// <summary>
 		/// Holds the Java class reference after the first FindClass lookup, so later reads of
 		/// class_ref skip the lookup.

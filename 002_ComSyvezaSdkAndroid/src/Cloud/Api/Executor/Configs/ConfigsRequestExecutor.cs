@@ -7,7 +7,7 @@ using JActivity = Android.App.Activity;
 namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.configs']/class[@name='ConfigsRequestExecutor']"
 	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/configs/ConfigsRequestExecutor", DoNotGenerateAcw=true)]
-	public partial class ConfigsRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Base.PaginatedRequestExecutor {
+	public partial class ConfigsRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
 		/// <summary>
 		/// Cached Java class reference. The first FindClass call fills it and later calls reuse it.
 		/// </summary>

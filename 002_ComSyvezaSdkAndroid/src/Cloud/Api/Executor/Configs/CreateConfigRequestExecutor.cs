@@ -7,7 +7,7 @@ using JActivity = Android.App.Activity;
 namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.configs']/class[@name='CreateConfigRequestExecutor']"
 	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/configs/CreateConfigRequestExecutor", DoNotGenerateAcw=true)]
-	public partial class CreateConfigRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Base.RequestExecutor {
+	public partial class CreateConfigRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.RequestExecutor {
 		/// <summary>
 		/// Cached Java class reference, filled on the first read of class_ref.
 		/// </summary>

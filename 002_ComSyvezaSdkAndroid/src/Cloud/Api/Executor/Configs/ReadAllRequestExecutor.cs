@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs {
 	[global::Android.Runtime.RegisterAttribute ("com/syveza/sdk/android/cloud/api/executor/configs/ReadAllRequestExecutor", DoNotGenerateAcw = true)]
-	public partial class ReadAllRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs.PaginatedRequestExecutor {
+	public partial class ReadAllRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
 
 		/// <summary>
 		/// Cached JNI class reference; filled on first use of class_ref and reused by every later

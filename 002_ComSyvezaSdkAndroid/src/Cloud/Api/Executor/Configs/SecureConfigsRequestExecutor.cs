@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs {
 	[global::Android.Runtime.RegisterAttribute ("com/syveza/sdk/android/cloud/api/executor/configs/SecureConfigsRequestExecutor", DoNotGenerateAcw = true)]
-	public partial class SecureConfigsRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs.PaginatedRequestExecutor {
+	public partial class SecureConfigsRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
 
 		/// <summary>
 		/// Cached JNI class reference for this executor, resolved once by class_ref.

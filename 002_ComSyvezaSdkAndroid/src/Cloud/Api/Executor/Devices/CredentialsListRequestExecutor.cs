@@ -7,7 +7,7 @@ namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Devices {
 	/// its class lookup and call routing come from the base type.
 	/// </summary>
 	[global::Android.Runtime.RegisterAttribute ("com/syveza/sdk/android/cloud/api/executor/devices/CredentialsListRequestExecutor", DoNotGenerateAcw = true)]
-	public class CredentialsListRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs.PaginatedRequestExecutor {
+	public class CredentialsListRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
 
 		protected CredentialsListRequestExecutor (IntPtr javaReference, JniHandleOwnership transfer) 
 			: base (javaReference, transfer)

@@ -8,7 +8,7 @@ namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Devices {
 	/// field ids.
 	/// </summary>
 	[global::Android.Runtime.RegisterAttribute ("com/syveza/sdk/android/cloud/api/executor/devices/DevicesBaseRequestExecutor", DoNotGenerateAcw = true)]
-	public abstract class DevicesBaseRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Configs.PaginatedRequestExecutor {
+	public abstract class DevicesBaseRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
 		/// <summary>
 		/// Field id is resolved on first get or set and shared by every instance.
 		/// </summary>

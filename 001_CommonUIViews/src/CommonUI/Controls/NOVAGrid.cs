@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace CommonUI.Controls
+{
+    /// <summary>
+    /// The library's Grid; the heads may style it.
+    /// </summary>
+    public class NOVAGrid : Grid
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace CommonUI.Controls
+{
+    /// <summary>
+    /// The library's Switch; the heads draw it with NOVASwitchRenderer.
+    /// </summary>
+    public class NOVASwitch : Switch
+    {
+    }
+}

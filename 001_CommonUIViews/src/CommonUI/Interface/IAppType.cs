@@ -1,0 +1,7 @@
+namespace CommonUI.Interface
+{
+    public interface IAppType
+    {
+        FenteRio.Data.Enumerations.AppType GetAppType();
+    }
+}

@@ -1,0 +1,11 @@
+namespace CommonUI.Interface
+{
+    public interface IDeviceScreenSize
+    {
+        int GetScreenHeight();
+        int GetScreenWidth();
+        int GetScreenHeightwithInches();
+        int GetScreenWidthwithInches();
+        double GetScreenSize();
+    }
+}

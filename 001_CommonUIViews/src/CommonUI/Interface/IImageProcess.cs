@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace CommonUI.Interface
+{
+    public interface IImageProcess
+    {
+        ImageSource ConvertByteToImage(byte[] byteSource);
+    }
+}

@@ -1,0 +1,7 @@
+namespace CommonUI.Interface
+{
+    public interface IKeyboardInteractions
+    {
+        void HideKeyboard();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Globalization;
+
+namespace CommonUI.Interface
+{
+    public interface ILocalize
+    {
+        CultureInfo GetCurrentCultureInfo();
+        void SetCurrentCultureInfo();
+    }
+}

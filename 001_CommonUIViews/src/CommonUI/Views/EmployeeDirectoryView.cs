@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using PortableResources.Resources;
+using FenteRio.Data.Enumerations;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// The company's employee directory, searched by name; a tapped employee shows how to reach
+    /// them.
+    /// </summary>
+    public class EmployeeDirectoryView : ListPage
+    {
+        private const int PageSize = 50;
+        private readonly SearchBar _searchBar;
+
+        public EmployeeDirectoryView()
+        {
+            Title = AppResources.MyCompany;
+            _searchBar = new SearchBar();
+            _searchBar.SearchButtonPressed += async (sender, e) => await Reload();
+            Header.Children.Add(_searchBar);
+        }
+
+        protected override async Task<IEnumerable<ListRow>> LoadRows()
+        {
+            var response = await App.Context.GetEmployeeDirectory(1, PageSize, _searchBar.Text);
+            if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
+            {
+                ShowError(response._errorCode);
+                return null;
+            }
+
+            return response.Data.PagedList.Select(p => new ListRow
+            {
+                Text = p.cFullName,
+                Detail = p.cJobTitle + "  " + p.cDepartment,
+                Tapped = () => DisplayAlert(p.cFullName, AppResources.WorkEmail + ": " + p.cWorkEmail + "\n" + AppResources.Phone1 + ": " + p.cWorkPhone, AppResources.OK)
+            });
+        }
+    }
+}

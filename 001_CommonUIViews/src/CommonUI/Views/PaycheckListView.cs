@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using PortableResources.Resources;
+using FenteRio.Data.Enumerations;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// The employee's paychecks; a tapped one opens its details.
+    /// </summary>
+    public class PaycheckListView : ListPage
+    {
+        private const int PageSize = 50;
+        private readonly bool _isNotificationEntry;
+
+        /// <summary>
+        /// pIsNotificationEntry is true when a push notification opened the list.
+        /// </summary>
+        public PaycheckListView(bool pIsNotificationEntry)
+        {
+            _isNotificationEntry = pIsNotificationEntry;
+            Title = AppResources.Paychecks;
+        }
+
+        protected override async Task<IEnumerable<ListRow>> LoadRows()
+        {
+            var response = await App.Context.GetPaycheckList(1, PageSize, new FenteRio.Data.Models.Base.PaycheckModel.PaycheckFilter());
+            if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
+            {
+                ShowError(response._errorCode);
+                return null;
+            }
+
+            return response.Data.PagedList.Select(p => new ListRow
+            {
+                Text = FormatDate(p.dPaycheckDate) + "  " + p.nAmount.ToString("C"),
+                Detail = FormatDate(p.dPayPeriodStart) + " - " + FormatDate(p.dPayPeriodEnd) + "  #" + p.cPaycheckNumber,
+                Tapped = () => Navigation.PushAsync(new PaycheckDetailsView(p.iPaycheckSeq))
+            });
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using PortableResources.Resources;
+using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.TimesheetModel;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// The employee's hours for the current and the previous pay period.
+    /// </summary>
+    public class TimeDashboardView : ListPage
+    {
+        public TimeDashboardView()
+        {
+            Title = AppResources.Time;
+        }
+
+        protected override async Task<IEnumerable<ListRow>> LoadRows()
+        {
+            var rows = new List<ListRow>();
+            foreach (var period in new[] { PayPeriod.CURRENT, PayPeriod.PREVIOUS })
+            {
+                var response = await App.Context.GetTimesheetSummary<TimesheetSummary>(period, "", App.Context.Profile.Employee.iSeq);
+                if (response._errorCode != ErrorCodes.Success || response.DataList == null)
+                {
+                    ShowError(response._errorCode);
+                    continue;
+                }
+
+                rows.AddRange(response.DataList.Select(s => new ListRow
+                {
+                    Text = (period == PayPeriod.CURRENT ? AppResources.Current : AppResources.Previous) + ": " + s.nWorkHours.ToString("0.00") + " " + AppResources.hours,
+                    Detail = AppResources.OT + " " + s.nOTHours.ToString("0.00") + "  " + AppResources.Schedule + " " + s.nScheduleHours.ToString("0.00") + "  " + s.cApprovalStatus
+                }));
+            }
+            return rows;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using PortableResources.Resources;
+using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.FunctionKeyModel;
+using FenteRio.Data.Models.TimesheetModel;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// Daily approval: the supervisor's employees of the current pay period; a tapped employee
+    /// shows the days, and a tapped day is approved.
+    /// </summary>
+    public class TimesheetDailyApprovalView : ListPage
+    {
+        private readonly FunctionKey _functionKeyObj;
+        private readonly int _employeeSeq;
+
+        public TimesheetDailyApprovalView(FunctionKey pFunctionKeyObj) : this(pFunctionKeyObj, 0)
+        {
+        }
+
+        /// <summary>
+        /// pEmployeeSeq 0 lists the employees; any other lists that employee's days.
+        /// </summary>
+        private TimesheetDailyApprovalView(FunctionKey pFunctionKeyObj, int pEmployeeSeq)
+        {
+            _functionKeyObj = pFunctionKeyObj;
+            _employeeSeq = pEmployeeSeq;
+        }
+
+        protected override async Task<IEnumerable<ListRow>> LoadRows()
+        {
+            if (_employeeSeq == 0)
+            {
+                var summary = await App.Context.GetTimesheetSummary<TimesheetSummary>(PayPeriod.CURRENT, "", 0);
+                if (summary._errorCode != ErrorCodes.Success || summary.DataList == null)
+                {
+                    ShowError(summary._errorCode);
+                    return null;
+                }
+
+                return summary.DataList.Select(s => new ListRow
+                {
+                    Text = s.cEmployeeLastName + ", " + s.cEmployeeFirstName + " [" + s.cEmployeeID + "]",
+                    Detail = s.nWorkHours.ToString("0.00") + " " + AppResources.hours + "  " + s.cApprovalStatus,
+                    Tapped = () => Navigation.PushAsync(new TimesheetDailyApprovalView(_functionKeyObj, s.iEmployeeSeq) { Title = s.cEmployeeFirstName + " " + s.cEmployeeLastName })
+                });
+            }
+
+            var detail = await App.Context.GetTimesheetDetail<TimesheetDetail>(_employeeSeq, PayPeriod.CURRENT);
+            if (detail._errorCode != ErrorCodes.Success || detail.DataList == null)
+            {
+                ShowError(detail._errorCode);
+                return null;
+            }
+
+            return detail.DataList.OrderBy(d => d.dWorkDate).Select(d => new ListRow
+            {
+                Text = FormatDate(d.dWorkDate) + "  " + FormatTime(d.dIn) + " - " + FormatTime(d.dOut) + (d.lApprovalStatus ? "  " + AppResources.Approved : ""),
+                Detail = d.cExpCode + "  " + d.nWorkHours.ToString("0.00") + " " + AppResources.hours,
+                Tapped = async () =>
+                {
+                    if (!await DisplayAlert(AppResources.Approve, FormatDate(d.dWorkDate), AppResources.Yes, AppResources.No))
+                        return;
+                    var response = await App.Context.DailyApproveSubmitTimesheets(d.iTimesheetSeq.ToString(), d.iTimeSeq.ToString(), IsConnected());
+                    if (response._errorCode == ErrorCodes.Success)
+                        await Reload();
+                    else
+                        ShowError(response._errorCode);
+                }
+            });
+        }
+    }
+}

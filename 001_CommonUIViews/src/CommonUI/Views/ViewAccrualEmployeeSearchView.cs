@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using PortableResources.Resources;
+using FenteRio.Data.Enumerations;
+
+namespace CommonUI.Views
+{
+    /// <summary>
+    /// The supervisor's employees; a tapped one opens their accrual balances.
+    /// </summary>
+    public class ViewAccrualEmployeeSearchView : ListPage
+    {
+        protected override async Task<IEnumerable<ListRow>> LoadRows()
+        {
+            var employees = await App.Context.GetEmployeeListFromLocal();
+            return employees.OrderBy(e => e.cLastName).Select(e => new ListRow
+            {
+                Text = e.cLastName + ", " + e.cFirstName,
+                Detail = e.cID,
+                Tapped = () => Navigation.PushAsync(new ViewAccrualView(e.iSeq, e.iAccessSeq) { Title = e.cFirstName + " " + e.cLastName })
+            });
+        }
+    }
+}

@@ -1,0 +1,779 @@
+// Members the DashboardViewModel pieces use and no piece declares: backing fields, commands,
+// lists and the few methods, written from their uses (several copied from MenuMDViewModel and
+// SettingsMDViewModel, which hold older copies of the same dashboard code).
+using CommonUI.Controls.RensaLio;
+using CommonUI.Interface;
+using CommonUI.ViewModels;
+using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.FunctionKeyModel;
+using FenteRio.Data.Models.GroupModel;
+using FenteRio.Data.Models.ScheduleModel;
+using FenteRio.Data.Models.TimeOffRequestModel;
+using FenteRio.Data.Models.AccrualModel;
+using FenteRio.DataAccess.Helpers;
+using PortableResources.Resources;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Xamarin.Forms;
+
+namespace FenteRio.ViewModels
+{
+    public partial class DashboardViewModel : BaseViewModel
+    {
+        #region Backing fields
+        private ObservableCollection<Accrual> _accrualList;
+        private bool _AddedMySelf;
+        private string _DashBoardAbsentColor;
+        private string _DashBoardAddressLine1;
+        private string _DashBoardAddressLine2;
+        private string _DashboardApproachBreakTimeStr;
+        private string _DashboardApproachWeeklyOTStr;
+        private string _DashboardBackStr;
+        private string _DashBoardcMessage;
+        private decimal _DashBoardDailyTotalHrs;
+        private string _DashBoardEarlyOutColor;
+        private string _DashboardEmptyMsgStr;
+        private string _DashboardFMLAStr;
+        private ObservableCollection<Grouping<string, FMLACasesSummary>> _DashBoardFMLASummaryGrouped;
+        private string _DashboardGoToTSStr;
+        private string _DashboardHrsStr;
+        private string _DashboardINStr;
+        private Boolean _DashBoardIsLoadingAddress;
+        private Boolean _DashBoardIsLockout;
+        private Boolean _DashBoardIsPunch;
+        private bool _DashboardItem1_isSwiped;
+        private bool _DashboardItem2_isSwiped;
+        private bool _DashboardItem3_isSwiped;
+        private string _DashboardManagerStr;
+        private string _DashboardMeStr;
+        private string _DashBoardMissingColor;
+        private int _DashboardMsgCount;
+        private string _DashboardNextStr;
+        private string _DashboardNoScheduleFoundStr;
+        private string _DashboardOTStr;
+        private string _DashboardOUTStr;
+        private string _DashBoardOvertimeColor;
+        private string _DashBoardPageDotBackgroundColor;
+        private string _DashboardPayStr;
+        private string _DashboardPTOStr;
+        private string _DashBoardPunchInColor;
+        private string _DashBoardPunchOutColor;
+        private string _DashboardRegStr;
+        private string _DashboardRequestLeaveStr;
+        private string _DashBoardSchedulePeriod;
+        private ObservableCollection<PickerItem> _DashBoardSchedulePeriodList;
+        private string _DashboardScheduleWorkHoursStr;
+        private string _DashboardSchStr;
+        private Boolean _DashBoardShowAddress;
+        private Boolean _DashBoardShowLocation;
+        private string _DashboardSubmitStr;
+        private string _DashboardSummaryStr;
+        private bool _DashBoardTap1Checked;
+        private string _DashboardTap1TitleStr;
+        private bool _DashBoardTap2Checked;
+        private string _DashboardTap2TitleStr;
+        private bool _DashBoardTap3Checked;
+        private string _DashboardTap3TitleStr;
+        private bool _DashBoardTapHighlight1;
+        private bool _DashBoardTapHighlight2;
+        private bool _DashBoardTapHighlight3;
+        private bool _DashBoardTapHighlight4;
+        private bool _DashBoardTapHighlight5;
+        private bool _DashBoardTapHighlight6;
+        private string _DashboardTapSettingsStr;
+        private string _DashBoardTapText1;
+        private string _DashBoardTapText2;
+        private string _DashBoardTapText3;
+        private string _DashBoardTapText4;
+        private string _DashBoardTapText5;
+        private string _DashBoardTapText6;
+        private string _DashBoardTardyColor;
+        private string _DashboardTeamStr;
+        private string _DashboardTimeClock;
+        private string _DashboardTodayDate;
+        private string _DashboardTotalHoursStr;
+        private int _DashboardTSAbsentCount;
+        private int _DashboardTSEarlyOutCount;
+        private string _DashBoardTSLastPunchInDate;
+        private string _DashBoardTSLastPunchInTime;
+        private string _DashBoardTSLastPunchOutDate;
+        private string _DashBoardTSLastPunchOutTime;
+        private int _DashboardTSMissingCount;
+        private bool _DashBoardTSOpenTranferDetailView;
+        private double _DashboardTSOvertimeCount;
+        private string _DashBoardTSPayperiodDate;
+        private double _DashBoardTSProgressBar1;
+        private double _DashBoardTSProgressBar2;
+        private double _DashBoardTSProgressBar3;
+        private string _DashBoardTSProgressBarMaxValue1;
+        private string _DashBoardTSProgressBarMaxValue2;
+        private string _DashBoardTSProgressBarMaxValue3;
+        private string _DashBoardTSProgressBarValue1;
+        private string _DashBoardTSProgressBarValue2;
+        private string _DashBoardTSProgressBarValue3;
+        private int _DashBoardTSProgressBarWidth1;
+        private int _DashBoardTSProgressBarWidth2;
+        private int _DashBoardTSProgressBarWidth3;
+        private string _DashboardTSStr;
+        private int _DashboardTSTardyCount;
+        private string _DashBoardTSTotalOTHr;
+        private string _DashBoardTSTotalPay;
+        private string _DashBoardTSTotalRegHr;
+        private string _DashBoardView1Command;
+        private string _DashBoardView2Command;
+        private string _DashBoardView3Command;
+        private string _DashBoardView4Command;
+        private string _DashBoardView5Command;
+        private string _DashBoardView6Command;
+        private string _DashboardWeeklyPeriodStr;
+        private DateTime _DateWeekCommand1;
+        private DateTime _DateWeekCommand2;
+        private DateTime _DateWeekCommand3;
+        private DateTime _DateWeekCommand4;
+        private DateTime _DateWeekCommand5;
+        private DateTime _DateWeekCommand6;
+        private DateTime _DateWeekCommand7;
+        private bool _displayGroupField1;
+        private bool _displayGroupField2;
+        private bool _displayGroupField3;
+        private bool _displayGroupField4;
+        private bool _displayGroupField5;
+        private bool _displayGroupField6;
+        private bool _displayGroupField7;
+        private bool _displayGroupField8;
+        private decimal? _EmpCardNum;
+        private string _EmpCardNumStr;
+        private string _EmpFullName;
+        private string _EmpID;
+        private ImageSource _EmpImage;
+        private string _EmpJobTitle;
+        private ObservableCollection<PickerItem> _EmpList;
+        private bool _employeeListLoadTaskCompleted;
+        private ObservableCollection<Grouping<string, TimeOffRequest>> _EmpViewSchReqGrouped;
+        private ObservableCollection<Grouping<string, TimeOffRequest>> _EmpViewSchReqGroupedTemp;
+        private bool _excludechildren;
+        private string _groupItem1Caption;
+        private string _groupItem2Caption;
+        private string _groupItem3Caption;
+        private string _groupItem4Caption;
+        private string _groupItem5Caption;
+        private string _groupItem6Caption;
+        private string _groupItem7Caption;
+        private string _groupItem8Caption;
+        private bool _hasDashBoardTSPunchInValue;
+        private bool _hasDashBoardTSPunchOutValue;
+        private bool _IsDashboardOnePage;
+        private bool _IsDashBoardSelfSelected;
+        private bool _IsDashboardThreePages;
+        private bool _IsDashboardTwoPages;
+        private bool _IsPTOFunckeyEnabled;
+        private bool _IsShowDashBoardRightButtons;
+        private bool _IsShowDashBoardToggleButtons;
+        private bool _IsTimesheetFunckeyEnabled;
+        private bool _lTSBtnAction4;
+        private FunctionKey _Menu2Fuckey1;
+        private FunctionKey _Menu2Fuckey10;
+        private FunctionKey _Menu2Fuckey11;
+        private FunctionKey _Menu2Fuckey12;
+        private FunctionKey _Menu2Fuckey2;
+        private FunctionKey _Menu2Fuckey3;
+        private FunctionKey _Menu2Fuckey4;
+        private FunctionKey _Menu2Fuckey5;
+        private FunctionKey _Menu2Fuckey6;
+        private FunctionKey _Menu2Fuckey7;
+        private FunctionKey _Menu2Fuckey8;
+        private FunctionKey _Menu2Fuckey9;
+        private string _Menu2Icon1;
+        private string _Menu2Icon10;
+        private string _Menu2Icon11;
+        private string _Menu2Icon12;
+        private string _Menu2Icon2;
+        private string _Menu2Icon3;
+        private string _Menu2Icon4;
+        private string _Menu2Icon5;
+        private string _Menu2Icon6;
+        private string _Menu2Icon7;
+        private string _Menu2Icon8;
+        private string _Menu2Icon9;
+        private FunctionKey _Menu3Fuckey1;
+        private FunctionKey _Menu3Fuckey10;
+        private FunctionKey _Menu3Fuckey11;
+        private FunctionKey _Menu3Fuckey12;
+        private FunctionKey _Menu3Fuckey2;
+        private FunctionKey _Menu3Fuckey3;
+        private FunctionKey _Menu3Fuckey4;
+        private FunctionKey _Menu3Fuckey5;
+        private FunctionKey _Menu3Fuckey6;
+        private FunctionKey _Menu3Fuckey7;
+        private FunctionKey _Menu3Fuckey8;
+        private FunctionKey _Menu3Fuckey9;
+        private string _Menu3Icon1;
+        private string _Menu3Icon10;
+        private string _Menu3Icon11;
+        private string _Menu3Icon12;
+        private string _Menu3Icon2;
+        private string _Menu3Icon3;
+        private string _Menu3Icon4;
+        private string _Menu3Icon5;
+        private string _Menu3Icon6;
+        private string _Menu3Icon7;
+        private string _Menu3Icon8;
+        private string _Menu3Icon9;
+        private string _ReturnErrorStr;
+        private int _scheduleCount;
+        private ObservableCollection<Grouping<string, ScheduleItem>> _schedulesByDate;
+        private ObservableCollection<Grouping<string, ScheduleItem>> _schedulesByEmp;
+        private string _SchWeeklyTotalHrs;
+        private string _SelectedColorDay1;
+        private string _SelectedColorDay2;
+        private string _SelectedColorDay3;
+        private string _SelectedColorDay4;
+        private string _SelectedColorDay5;
+        private string _SelectedColorDay6;
+        private string _SelectedColorDay7;
+        private GroupValue _selectedGroupItem1;
+        private GroupValue _selectedGroupItem2;
+        private GroupValue _selectedGroupItem3;
+        private GroupValue _selectedGroupItem4;
+        private GroupValue _selectedGroupItem5;
+        private GroupValue _selectedGroupItem6;
+        private GroupValue _selectedGroupItem7;
+        private GroupValue _selectedGroupItem8;
+        private PickerItem _SelectedSchPicker;
+        private string _SelectedTSBtn2;
+        private string _SelectedTSBtnColor1;
+        private string _SelectedTSBtnColor2;
+        private string _SelectedTSBtnColor3;
+        private string _SelectedTSBtnColor4;
+        private bool _ShowMenu2ArrowDown;
+        private bool _ShowMenu2ArrowUp;
+        private bool _ShowMenu3ArrowDown;
+        private bool _ShowMenu3ArrowUp;
+        private string _StartofDateWeek1;
+        private string _StartofDateWeek2;
+        private string _StartofDateWeek3;
+        private string _StartofDateWeek4;
+        private string _StartofDateWeek5;
+        private string _StartofDateWeek6;
+        private string _StartofDateWeek7;
+        private string _StartofWeekDate1;
+        private string _StartofWeekDate2;
+        private string _StartofWeekDate3;
+        private string _StartofWeekDate4;
+        private string _StartofWeekDate5;
+        private string _StartofWeekDate6;
+        private string _StartofWeekDate7;
+        private string _SupName;
+        #endregion
+
+        private List<FenteRio.Data.Models.PayPeriodModel.PayPeriod> _DashBoardPayPeriodObjList;
+        private List<FenteRio.Data.Models.TimesheetModel.TimesheetDetail> _DashBoardTimesheetSummaryList;
+        private ObservableCollection<Schedule> _SchedulesByEmployee;
+        private PickerItem _selectedEmp;
+        private Models.HomeModel.MenuItem _selectedMenuItem;
+        private DateTime _ViewPTOStartDate;
+        private DateTime _ViewPTOEndDate;
+        private ObservableCollection<FenteRio.Data.Models.PayCodeModel.PayCode> _scheduleTemplate;
+        private Dictionary<string, string> _CalendarDate;
+        private List<SingleDateSchedule> _SelectedScheduleList;
+        private ObservableCollection<Grouping<string, SingleDateSchedule>> _SelectedScheduleGrouped;
+        private Dictionary<string, bool> _SelectedDateDict;
+        private string _SelectedDateString;
+        private bool _isRegularMode = true;
+        private bool _isSelectMode;
+        private bool _isApproveMode;
+        private bool _isDeclineMode;
+        private bool _isUndoMode;
+        private bool _isUndoSelectedMode;
+        private bool _IsShowApproveOption;
+        private bool _isLoadingCalendar;
+        private bool _ShowCalendarRecord;
+        private bool _isShowPopUp;
+        private bool _isShowPopUp_PTONote;
+        private string _EmployeeCommentNote;
+        private string _SupervisorCommentNote;
+        private ObservableCollection<PickerItem> _PTODetailStatusPickerList;
+        private ObservableCollection<PickerItem> _StatusList;
+        private PickerItem _selectedStatus;
+        private TimeOffRequest _selectedLongPressItem;
+        private bool _hasEmployeeProfile;
+        private bool _IsAndroidOriOS;
+        private ObservableCollection<Models.HomeModel.MenuItem> _MenuItems2;
+        private ObservableCollection<Models.HomeModel.MenuItem> _MenuItems3;
+        private ImageSource _ImgBarCode;
+        private bool _ShownMyBadge;
+        private ImageSource _EmpImageTemp;
+        private Models.HomeModel.MenuItem myteamItem;
+        private Models.HomeModel.MenuItem messageItem;
+        private Models.HomeModel.MenuItem settingItem;
+        private ScheduleRequestStatus pStatus;
+        private int EnableBeaconScanCounter;
+        private int DashBoardTapCount;
+        private bool isStopDashboardTimeClock;
+        private DateTime fstartDate;
+        private DateTime fendDate;
+
+        public int ApprovalLevel { get; set; }
+        public bool IsEnableMultiLevelScheduleApproval { get; set; }
+        public bool IsEnablePayCodeReqStatusChangeBack { get; set; }
+        // The dashboard's Self toggle stands for the employee profile, as in DashBoardLoadView.
+        public bool IsEmployee { get { return IsDashBoardSelfSelected; } }
+        public List<App.FunctionKeyEnableStatus> AllFunctionKeyEnableStatus { get { return App.AllFunctionKeyEnableStatus; } }
+        public ObservableCollection<Models.HomeModel.MenuItem> MenuItems2 { get { return _MenuItems2; } set { _MenuItems2 = value; OnPropertyChanged("MenuItems2"); } }
+        public ObservableCollection<Models.HomeModel.MenuItem> MenuItems3 { get { return _MenuItems3; } set { _MenuItems3 = value; OnPropertyChanged("MenuItems3"); } }
+        public ImageSource ImgBarCode { get { return _ImgBarCode; } set { _ImgBarCode = value; OnPropertyChanged("ImgBarCode"); } }
+        public bool ShownMyBadge { get { return _ShownMyBadge; } set { _ShownMyBadge = value; OnPropertyChanged("ShownMyBadge"); } }
+        public ImageSource EmpImageTemp { get { return _EmpImageTemp; } set { _EmpImageTemp = value; OnPropertyChanged("EmpImageTemp"); } }
+
+
+        #region Commands
+        public ICommand OnTapCommand { get; set; }
+        public ICommand ReconnectCommand { get; set; }
+        public ICommand PostOfflinePunchesCommand { get; set; }
+        public ICommand DashBoardLoadView { get; set; }
+        public ICommand DashBoardToolBtnAction { get; set; }
+        public ICommand DashBoardPage2SwitchBtnAction { get; set; }
+        public ICommand SelectedTSBtnAction { get; set; }
+        public ICommand TSClockInOut { get; set; }
+        public ICommand TSDetailAction { get; set; }
+        public ICommand RequestPTOAction { get; set; }
+        public ICommand Menu2Button { get; set; }
+        public ICommand Menu3Button { get; set; }
+        public ICommand ClosePopUP { get; set; }
+        public ICommand SelectedDayAction { get; set; }
+        public ICommand OpenNoteAction { get; set; }
+        #endregion
+
+        public void EnableMenuItems(bool bEnabling, FenteRio.Models.HomeModel.MenuItem pSelectedMenuItem)
+        {
+            if (this.IsEmployee) //employee
+            {
+                this.EnableEmployeeMenuItems(bEnabling, pSelectedMenuItem);
+            }
+            else //manager
+            {
+                this.EnableUserMenuItems(bEnabling, pSelectedMenuItem);
+            }
+        }
+
+        /// <summary>
+        /// Builds the "title;page" list of the dashboard tabs switched on in the settings, joined
+        /// by commas, as the RefreshDashBoardTaps message expects. An empty string means no tab.
+        /// </summary>
+        public string LoadDashBoardTaps()
+        {
+            List<DashBoardTaps> taps = new List<DashBoardTaps>();
+            if (App.Context.Settings.lDashBoardTap1)
+                taps.Add(new DashBoardTaps() { ID = 1, DashBoardName = DashboardTap1TitleStr, DashBoardCommValue = "1" });
+            if (App.Context.Settings.lDashBoardTap2)
+                taps.Add(new DashBoardTaps() { ID = 2, DashBoardName = DashboardTap2TitleStr, DashBoardCommValue = "2" });
+            if (App.Context.Settings.lDashBoardTap3)
+                taps.Add(new DashBoardTaps() { ID = 3, DashBoardName = DashboardTap3TitleStr, DashBoardCommValue = "3" });
+            return string.Join(",", taps.Select(t => t.DashBoardName + ";" + t.DashBoardCommValue));
+        }
+
+        /// <summary>
+        /// Reloads the dashboard panel of the given page for the profile the Self toggle selects.
+        /// </summary>
+        public async Task ReloadDashboardPanel(int pPageValue)
+        {
+            var profileTypeSelected = IsDashBoardSelfSelected ? ProfileType.Employee : ProfileType.Supervisor;
+            await LoadDashBoard((int)profileTypeSelected, pPageValue);
+        }
+
+        /// <summary>
+        /// Stores the beacon schedule window of the employee for the native auto punch, as
+        /// App.InitializeBeacon does.
+        /// </summary>
+        private async Task GetEmployeeSchedule(DateTime startDate, DateTime endDate, string BeforeScheduleStart, string AfterScheduleStart, string BeforeScheduleEnd, string AfterScheduleEnd)
+        {
+            var result = await App.Context.GetSchedulesByEmployee<Schedule>(startDate, endDate, App.Context.Profile.Employee.iSeq, true, true, true, null, 1);
+            if (result._errorCode == ErrorCodes.Sucess)
+            {
+                _SchedulesByEmployee = result.DataList;
+                var lisSchedule = result.DataList;
+                if (lisSchedule != null)
+                {
+                    int iCounter = 0;
+                    foreach (Schedule aSchedule in lisSchedule)
+                    {
+                        DependencyService.Get<ITools>().SetAutoPostPunchInformation("Schedule" + (iCounter + 1).ToString(), aSchedule.tStartTime.ToString() + "~" + aSchedule.tEndTime.ToString());
+                        iCounter++;
+                    }
+                    DependencyService.Get<ITools>().SetAutoPostPunchInformation("ScheduleCounter", iCounter.ToString());
+                    DependencyService.Get<ITools>().SetAutoPostPunchInformation("BeforeScheduleStart", BeforeScheduleStart);
+                    DependencyService.Get<ITools>().SetAutoPostPunchInformation("AfterScheduleStart", AfterScheduleStart);
+                    DependencyService.Get<ITools>().SetAutoPostPunchInformation("BeforeScheduleEnd", BeforeScheduleEnd);
+                    DependencyService.Get<ITools>().SetAutoPostPunchInformation("AfterScheduleEnd", AfterScheduleEnd);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Tries the connection again: the dashboard counts as offline while no auth token is held.
+        /// </summary>
+        private void Reconnect()
+        {
+            try
+            {
+                if (CheckNetworkConnection())
+                {
+                    IsOffline = !(App.Context.Auth.uAuthToken.HasValue);
+                    if (!IsOffline)
+                        LoadData();
+                }
+            }
+            catch (Exception ex)
+            {
+                PostError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Sends the offline punches kept on the device and tells how many were sent.
+        /// </summary>
+        public async void PostOfflinePunches()
+        {
+            try
+            {
+                IsBusy = true;
+                int successCount = await DependencyService.Get<ITools>().PostOfflinePunches();
+                IsBusy = false;
+                if (DependencyService.Get<ITools>().GetOfflinePunchCounter() == 0)
+                    MessagingCenter.Send(this, "PostOfflinePunchSuccess", (successCount != 0 ? successCount.ToString() + " " : "") + AppResources.PunchesUploadedMsg);
+                else
+                    DisplayError(AppResources.PunchesUploadedErrorAlert);
+            }
+            catch (Exception ex)
+            {
+                IsBusy = false;
+                DisplayError(AppResources.UnexpectedErrorMsg);
+                PostError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Counts the selected requests (or the long-pressed one) and asks the view to confirm the
+        /// action pStatus names; with none selected the view shows the matching error.
+        /// </summary>
+        public void ConfirmSelectedRequests()
+        {
+            try
+            {
+                List<string> SelectedSchRecords = GetSelectedRequests();
+                if (SelectedSchRecords.Count > 0)
+                {
+                    if (pStatus == ScheduleRequestStatus.Approve || pStatus == ScheduleRequestStatus.Pending) MessagingCenter.Send(this, "ConfirmApprove", SelectedSchRecords.Count);
+                    else if (pStatus == ScheduleRequestStatus.Decline) MessagingCenter.Send(this, "ConfirmDecline", SelectedSchRecords.Count);
+                    else if (pStatus == ScheduleRequestStatus.Undo) MessagingCenter.Send(this, "ConfirmUndo", SelectedSchRecords.Count);
+                }
+                else
+                {
+                    if (pStatus == ScheduleRequestStatus.Approve || pStatus == ScheduleRequestStatus.Pending) MessagingCenter.Send(this, "SelectApproveError");
+                    else if (pStatus == ScheduleRequestStatus.Decline) MessagingCenter.Send(this, "SelectDeclineError");
+                    else if (pStatus == ScheduleRequestStatus.Undo) MessagingCenter.Send(this, "SelectUndoError");
+                }
+            }
+            catch (Exception ex)
+            {
+                DisplayError(AppResources.UnexpectedErrorMsg);
+                PostError(ex);
+            }
+        }
+
+        private List<string> GetSelectedRequests()
+        {
+            List<string> SelectedSchRecords = new List<string>();
+            if (SelectedScheduleGrouped != null)
+                foreach (var g in SelectedScheduleGrouped)
+                    foreach (var item in g.GroupItems)
+                    {
+                        if (item.IsSelected || (selectedLongPressItem != null && selectedLongPressItem.iScheduleSeq == item.iScheduleSeq))
+                            SelectedSchRecords.Add(item.iScheduleSeq.ToString());
+                    }
+            return SelectedSchRecords;
+        }
+
+        /// <summary>
+        /// Saves the confirmed selection with pStatus and ApprovalLevel.
+        /// </summary>
+        public async void SaveSelectedRequests()
+        {
+            await SaveRequests(string.Join(",", GetSelectedRequests()));
+        }
+
+        /// <summary>
+        /// Saves one request tapped in the list with pStatus and ApprovalLevel.
+        /// </summary>
+        public async void SaveSingleOnTapRequests(int scheduleSeq)
+        {
+            await SaveRequests(scheduleSeq.ToString());
+        }
+
+        private async Task SaveRequests(string pScheduleSeqs)
+        {
+            try
+            {
+                IsBusy = true;
+                var result = await App.Context.SaveTimeOffRequest(pScheduleSeqs, CheckNetworkConnection(), (int)pStatus, SupervisorCommentNote, ApprovalLevel, false);
+                IsBusy = false;
+                if (result._errorCode == ErrorCodes.OK)
+                {
+                    selectedLongPressItem = null;
+                    MessagingCenter.Send(this, "UpdateSuccess");
+                    CancelAction.Execute(null);
+                    refreshAfterStatus();
+                }
+                else
+                    DisplayError(result._errorCode);
+            }
+            catch (Exception ex)
+            {
+                IsBusy = false;
+                DisplayError(AppResources.UnexpectedErrorMsg);
+                PostError(ex);
+            }
+        }
+
+        public ICommand ApproveSelectedAction { get; protected set; }
+        public ICommand CalendarArrowClicked { get; protected set; }
+        public Dictionary<string, string> CalendarDate { get { return this._CalendarDate; } set { this._CalendarDate = value; OnPropertyChanged("CalendarDate"); } }
+        public ICommand CalendarSchStatusAction { get; set; }
+        public ICommand CancelAction { get; protected set; }
+        public ICommand CloseApproveOption { get; protected set; }
+        public ICommand DeclineSelectedAction { get; protected set; }
+        public string EmployeeCommentNote
+        {
+            get
+            {
+                return _EmployeeCommentNote;
+            }
+            set
+            {
+                _EmployeeCommentNote = value;
+                OnPropertyChanged("EmployeeCommentNote");
+            }
+        }
+        public void EnableEmployeeMenuItems(bool bEnabling, FenteRio.Models.HomeModel.MenuItem pSelectedMenuItem)
+        {
+            try
+            {
+                if (App.Context.FunctionKeyList.Employee != null && this.MenuItems2 != null)
+                {
+                    for (int i = 0; i < this.MenuItems2.Count; i++)
+                    {
+                        // This compares by reference. A null pSelectedMenuItem means every entry
+                        // is changed.
+                        if (this.MenuItems2[i] != pSelectedMenuItem)
+                        {
+                            this.MenuItems2[i].IsEnabled = bEnabling;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.PostError(ex);
+            }
+        }
+        public void EnableUserMenuItems(bool bEnabling, FenteRio.Models.HomeModel.MenuItem pSelectedMenuItem)
+        {
+            try
+            {
+                if (App.Context.FunctionKeyList.User != null && this.MenuItems3 != null)
+                {
+                    for (int i = 0; i < this.MenuItems3.Count; i++)
+                    {
+                        // This compares by reference. A null pSelectedMenuItem means every entry
+                        // is changed.
+                        if (this.MenuItems3[i] != pSelectedMenuItem)
+                        {
+                            this.MenuItems3[i].IsEnabled = bEnabling;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.PostError(ex);
+            }
+        }
+        public bool IsApproveMode { get { return _isApproveMode; } set { _isApproveMode = value; this.OnPropertyChanged("IsApproveMode"); } }
+        public bool IsDeclineMode { get { return _isDeclineMode; } set { _isDeclineMode = value; this.OnPropertyChanged("IsDeclineMode"); } }
+        public bool isLoadingCalendar
+        {
+            get { return this._isLoadingCalendar; }
+            set { this._isLoadingCalendar = value; OnPropertyChanged("isLoadingCalendar"); }
+        }
+        public bool IsRegularMode { get { return _isRegularMode; } set { _isRegularMode = value; this.OnPropertyChanged("IsRegularMode"); } }
+        public bool IsSelectMode { get { return _isSelectMode; } set { _isSelectMode = value; this.OnPropertyChanged("IsSelectMode"); } }
+        public bool IsShowApproveOption { get { return (_IsShowApproveOption); } set { _IsShowApproveOption = value; this.OnPropertyChanged("IsShowApproveOption"); } }
+        public bool isShowPopUp
+        {
+            get
+            {
+                return _isShowPopUp;
+            }
+            set
+            {
+                _isShowPopUp = value;
+                OnPropertyChanged("isShowPopUp");
+            }
+        }
+        public bool isShowPopUp_PTONote
+        {
+            get
+            {
+                return _isShowPopUp_PTONote;
+            }
+            set
+            {
+                _isShowPopUp_PTONote = value;
+                OnPropertyChanged("isShowPopUp_PTONote");
+            }
+        }
+        public bool IsUndoMode { get { return _isUndoMode; } set { _isUndoMode = value; this.OnPropertyChanged("IsUndoMode"); } }
+        public bool IsUndoSelectedMode { get { return _isUndoSelectedMode; } set { _isUndoSelectedMode = value; this.OnPropertyChanged("IsUndoSelectedMode"); } }
+        public List<CommonUI.Controls.RensaLio.PickerItem> PTODetailStatusPickerList
+        {
+            get
+            {
+                return _PTODetailStatusPickerList;
+            }
+            set
+            {
+                _PTODetailStatusPickerList = value;
+                OnPropertyChanged("PTODetailStatusPickerList");
+            }
+        }
+        public ICommand SelectApproveAction { get; protected set; }
+        public ICommand SelectDeclineAction { get; protected set; }
+        public ICommand SelectedCalDateAction { get; set; }
+        public Dictionary<string, bool> SelectedDateDict { get { return this._SelectedDateDict; } set { this._SelectedDateDict = value; OnPropertyChanged("SelectedDateDict"); } }
+        public string SelectedDateString { get { return this._SelectedDateString; } set { this._SelectedDateString = value; this.OnPropertyChanged("SelectedDateString"); } }
+        public ObservableCollection<Grouping<string, SingleDateSchedule>> SelectedScheduleGrouped { get { return this._SelectedScheduleGrouped; } set { this._SelectedScheduleGrouped = value; OnPropertyChanged("SelectedScheduleGrouped"); } }
+        public List<SingleDateSchedule> SelectedScheduleList { get { return this._SelectedScheduleList; } set { this._SelectedScheduleList = value; this.OnPropertyChanged("SelectedScheduleList"); } }
+        public CommonUI.Controls.RensaLio.PickerItem SelectedStatus
+        {
+            get
+            {
+                return _selectedStatus;
+            }
+            set
+            {
+                bool init = true;
+                if (_selectedStatus != value)
+                {
+                    if (_selectedStatus != null) init = false;
+                    _selectedStatus = value;
+                    if (!init)
+                    {
+                        refreshAfterStatus();
+                    }
+                    OnPropertyChanged("SelectedStatus");
+                }
+            }
+        }
+        public bool ShowCalendarRecord
+        {
+            get
+            {
+                return this._ShowCalendarRecord;
+            }
+            set
+            {
+                this._ShowCalendarRecord = value;
+                this.OnPropertyChanged("ShowCalendarRecord");
+            }
+        }
+        public ObservableCollection<CommonUI.Controls.RensaLio.PickerItem> StatusList
+        {
+            get
+            {
+                return _StatusList;
+            }
+            set
+            {
+                _StatusList = value;
+                OnPropertyChanged("StatusList");
+            }
+        }
+        public string SupervisorCommentNote
+        {
+            get
+            {
+                return _SupervisorCommentNote;
+            }
+            set
+            {
+                _SupervisorCommentNote = value;
+                OnPropertyChanged("SupervisorCommentNote");
+            }
+        }
+        public ICommand UndoAction { get; protected set; }
+        public string UndoButtonGridRow { get { return _UndoButtonGridRow; } set { _UndoButtonGridRow = value; this.OnPropertyChanged("UndoButtonGridRow"); } }
+        public ICommand UndoSelectedAction { get; protected set; }
+        public TimeOffRequest selectedLongPressItem
+        {
+            get
+            {
+                return this._selectedLongPressItem;
+            }
+            set
+            {
+                this._selectedLongPressItem = value;
+                this.OnPropertyChanged("selectedLongPressItem");
+            }
+        }
+        public ICommand AccountAction { get; set; }
+        public ICommand EnableBeaconAdminAction { get; set; }
+		public bool HasEmployeeProfile
+        {
+            get { return _hasEmployeeProfile; }
+            set
+            {
+                _hasEmployeeProfile = value;
+                OnPropertyChanged("HasEmployeeProfile");
+            }
+        }
+		public bool IsAndroidOriOS
+        {
+            get { return _IsAndroidOriOS; }
+            set
+            {
+                _IsAndroidOriOS = value;
+                OnPropertyChanged("IsAndroidOriOS");
+            }
+        }
+        public ICommand LegalStatementAction { get; set; }
+        public ICommand PasscodeAction { get; set; }
+        public ICommand PrivacyStatementAction { get; set; }
+        public ICommand RefreshDBAction { get; set; }
+
+        public class ScheduleItem : Schedule
+        {
+            public ImageSource DisplayItemImage { get; set; }
+            public bool IsShowImage { get; set; }
+            public string cGroupValue1 { get; set; }
+            public bool IsShowGroup1 { get; set; }
+            public string cGroupValue2 { get; set; }
+            public bool IsShowGroup2 { get; set; }
+            public bool IsAbsentInSchedule { get; set; }
+        }
+        public class DashBoardTaps 
+        {
+            public int ID { get; set; }
+            public string DashBoardName { get; set; }
+            public string DashBoardCommValue { get; set; }
+        }
+
+        public class SingleDateSchedule : TimeOffRequest
+        {
+            public string ScheduleDetail { get; set; }
+        }
+    }
+}

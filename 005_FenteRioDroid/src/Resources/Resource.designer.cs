@@ -1,0 +1,60 @@
+#pragma warning disable 1591
+//------------------------------------------------------------------------------
+// Stand-in for the resource designer that the Android build generates from Resources/ (no
+// Android build here): the ids of the resources the head uses, numbered as aapt2 numbers them.
+//------------------------------------------------------------------------------
+
+namespace FenteRio.Droid
+{
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.0.0.73")]
+	public partial class Resource
+	{
+		static Resource()
+		{
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+
+		public partial class Drawable
+		{
+			// aapt resource value: 0x7F070000
+			public const int Beacon = 2131165184;
+			// aapt resource value: 0x7F070001
+			public const int BeaconJob = 2131165185;
+			// aapt resource value: 0x7F070002
+			public const int generic_back = 2131165186;
+			// aapt resource value: 0x7F070003
+			public const int no = 2131165187;
+			// aapt resource value: 0x7F070004
+			public const int retry = 2131165188;
+			// aapt resource value: 0x7F070005
+			public const int yes = 2131165189;
+
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Drawable()
+			{
+			}
+		}
+
+		public partial class Style
+		{
+			// aapt resource value: 0x7F0F0000
+			public const int CustomActionBarTheme = 2131689472;
+			// aapt resource value: 0x7F0F0001
+			public const int MainTheme = 2131689473;
+
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Style()
+			{
+			}
+		}
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,195 @@
+// Stand-in for the vendor's server-side data: the shape of seed.json, the company, users,
+// employees, groups, pay codes, pay period, schedules, function keys and messages the server works
+// from.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+
+namespace FenteRio.Server
+{
+    public class Seed
+    {
+        public string farmPath { get; set; } = "/farm1";
+        public string mobileVersion { get; set; } = "";
+        /// <summary>How long an AuthToken stays valid; after that calls answer EXPIRED_AUTHTOKEN until it is refreshed.</summary>
+        public int sessionMinutes { get; set; } = 480;
+        public List<SeedCompany> companies { get; set; } = new List<SeedCompany>();
+
+        public static Seed Load(string pPath)
+        {
+            return JsonConvert.DeserializeObject<Seed>(File.ReadAllText(pPath));
+        }
+
+        /// <summary>
+        /// The company with this company ID (as typed on the registration page) or internal CID,
+        /// compared without case; null when there is none.
+        /// </summary>
+        public SeedCompany FindCompany(string pClientID)
+        {
+            if (string.IsNullOrWhiteSpace(pClientID))
+                return null;
+            string cId = pClientID.Trim();
+            return companies.FirstOrDefault(c => string.Equals(c.clientId, cId, StringComparison.OrdinalIgnoreCase)
+                                              || string.Equals(c.cid, cId, StringComparison.OrdinalIgnoreCase));
+        }
+    }
+
+    public class SeedCompany
+    {
+        public string clientId { get; set; }
+        public string cid { get; set; }
+        public string name { get; set; }
+        public string hrClientName { get; set; }
+        public bool ssoEnabled { get; set; }
+        public int gpsRadiusUnitType { get; set; }
+        public List<SeedUser> users { get; set; } = new List<SeedUser>();
+        public List<SeedEmployee> employees { get; set; } = new List<SeedEmployee>();
+        public List<SeedGroup> groups { get; set; } = new List<SeedGroup>();
+        public List<SeedPayCode> payCodes { get; set; } = new List<SeedPayCode>();
+        public SeedPayPeriod payPeriod { get; set; } = new SeedPayPeriod();
+        public List<SeedSchedule> schedules { get; set; } = new List<SeedSchedule>();
+        public SeedLockout lockout { get; set; } = new SeedLockout();
+        public List<SeedFunctionKey> functionKeys { get; set; } = new List<SeedFunctionKey>();
+        public List<SeedMessage> messages { get; set; } = new List<SeedMessage>();
+        public List<SeedSecurityQuestion> securityQuestions { get; set; } = new List<SeedSecurityQuestion>();
+
+        public SeedUser FindUser(string pLoginID)
+        {
+            if (string.IsNullOrWhiteSpace(pLoginID))
+                return null;
+            return users.FirstOrDefault(u => string.Equals(u.loginId, pLoginID.Trim(), StringComparison.OrdinalIgnoreCase));
+        }
+
+        public SeedEmployee FindEmployee(int pEmployeeSeq)
+        {
+            return employees.FirstOrDefault(e => e.employeeSeq == pEmployeeSeq);
+        }
+
+        public SeedGroupValue FindGroupValue(int pGroupValueSeq)
+        {
+            return groups.SelectMany(g => g.values).FirstOrDefault(v => v.seq == pGroupValueSeq);
+        }
+
+        public SeedGroup GroupOf(SeedGroupValue pValue)
+        {
+            return groups.FirstOrDefault(g => g.values.Contains(pValue));
+        }
+    }
+
+    public class SeedUser
+    {
+        public string loginId { get; set; }
+        public string password { get; set; }
+        /// <summary>True for a supervisor (user) login, false for an employee login.</summary>
+        public bool isUser { get; set; }
+        public int userSeq { get; set; }
+        public int employeeSeq { get; set; }
+        public string email { get; set; }
+        public string phone1 { get; set; }
+        public string phone2 { get; set; }
+    }
+
+    public class SeedEmployee
+    {
+        public int employeeSeq { get; set; }
+        public string id { get; set; }
+        public decimal badge { get; set; }
+        public string firstName { get; set; }
+        public string lastName { get; set; }
+        public string jobTitle { get; set; }
+        public int accessSeq { get; set; }
+        public int payPolicy { get; set; }
+        public int supervisorSeq { get; set; }
+        public List<int> groupValueSeqs { get; set; } = new List<int>();
+
+        public string FullName => (firstName + " " + lastName).Trim();
+    }
+
+    public class SeedGroup
+    {
+        public int groupNumber { get; set; }
+        public string caption { get; set; }
+        public List<SeedGroupValue> values { get; set; } = new List<SeedGroupValue>();
+    }
+
+    public class SeedGroupValue
+    {
+        public int seq { get; set; }
+        public string value { get; set; }
+        public string description { get; set; }
+        public decimal? latitude { get; set; }
+        public decimal? longitude { get; set; }
+        /// <summary>Geofence radius, in the company's GPS radius unit (0 = metres).</summary>
+        public decimal radius { get; set; }
+    }
+
+    public class SeedPayCode
+    {
+        public int code { get; set; }
+        public string description { get; set; }
+        public bool isTimeOff { get; set; }
+    }
+
+    public class SeedPayPeriod
+    {
+        public DateTime firstStart { get; set; } = new DateTime(2026, 1, 5);
+        public int lengthDays { get; set; } = 14;
+
+        /// <summary>The pay period (start and end date) that holds pDate.</summary>
+        public (DateTime start, DateTime end) PeriodOf(DateTime pDate)
+        {
+            int nLength = Math.Max(1, lengthDays);
+            int nDays = (int)Math.Floor((pDate.Date - firstStart.Date).TotalDays);
+            int nIndex = (int)Math.Floor(nDays / (double)nLength);
+            DateTime dStart = firstStart.Date.AddDays(nIndex * nLength);
+            return (dStart, dStart.AddDays(nLength - 1));
+        }
+    }
+
+    public class SeedSchedule
+    {
+        public int employeeSeq { get; set; }
+        /// <summary>Days of the week the shift is worked, 0 = Sunday.</summary>
+        public List<int> weekDays { get; set; } = new List<int>();
+        public string start { get; set; }
+        public string end { get; set; }
+        public int groupValueSeq { get; set; }
+    }
+
+    public class SeedLockout
+    {
+        /// <summary>A new punch within this many minutes of the last one is refused.</summary>
+        public int minMinutesBetweenPunches { get; set; }
+        /// <summary>A punch in earlier than this many minutes before the scheduled start is refused.</summary>
+        public int scheduleEarlyMinutes { get; set; }
+    }
+
+    public class SeedFunctionKey
+    {
+        public int code { get; set; }
+        public string description { get; set; }
+        public string order { get; set; }
+        public bool forUser { get; set; }
+        public string groupNumbers { get; set; } = "";
+        public int payCode { get; set; }
+    }
+
+    public class SeedMessage
+    {
+        public int seq { get; set; }
+        public string subject { get; set; }
+        public string body { get; set; }
+        public bool isPublic { get; set; }
+        public int? toEmployeeSeq { get; set; }
+        public string fromName { get; set; }
+        public DateTime date { get; set; }
+    }
+
+    public class SeedSecurityQuestion
+    {
+        public int id { get; set; }
+        public string question { get; set; }
+    }
+}
