@@ -12,6 +12,7 @@ using Firebase.Iid;
 using System.Threading.Tasks;
 using FenteRio.Interface;
 using FenteRio.Data.Models;
+using FunctionKeyModel = FenteRio.Data.Models.FunctionKeyModel;
 using Android.Graphics;
 
 namespace FenteRio.Droid

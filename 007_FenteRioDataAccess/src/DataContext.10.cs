@@ -17,6 +17,7 @@ using FenteRio.Data.Models.TimeOffHRModel;
 using FenteRio.Data.Models.TimeOffRequestModel;
 using FenteRio.Data.Models.WebApiModel;
 using Group = FenteRio.Data.Models.GroupModel.Group;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

@@ -20,6 +20,7 @@ using Newtonsoft.Json.Linq;
 using FenteRio.Data.Models.FeedPostModel;
 using FenteRio.Data.Models.Base.WebApiModel;
 using PostResponseObject = FenteRio.Data.Models.WebApiModel.PostResponseObject;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {
@@ -203,7 +204,7 @@ namespace FenteRio.DataAccess
             {
                 // Unlike the delete wrappers, any returned list is taken whatever its error code.
                 // The default list remains only when the call throws.
-                dataResponseList = await _serverAccess.GetGroupValueListAsync(GroupNumber, GroupValueListString, EmployeeAccessSeq, Date);
+                dataResponseList = await _serverAccess.GetAbcGroupValues(GroupNumber, GroupValueListString, EmployeeAccessSeq, Date);
             }
             catch(Exception ex)
             {

@@ -197,7 +197,7 @@ namespace FenteRio.DataAccess
 
             try
             {
-                var serverResult = await _serverAccess.GetGroupLinkage<T>(pUserAccessSeq, pEmployeeSeq);
+                var serverResult = await _serverAccess.GetLinkage<T>(pUserAccessSeq, pEmployeeSeq);
 
                 if (serverResult._errorCode == ErrorCodes.Success)
                 {

@@ -17,6 +17,7 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using static System.Net.Mime.MediaTypeNames;
 using FenteRio.Data.Models.GroupModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

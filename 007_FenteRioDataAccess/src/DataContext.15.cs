@@ -7,6 +7,7 @@ using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.PaycheckModel;
 using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.WebApiModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

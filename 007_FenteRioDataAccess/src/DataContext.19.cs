@@ -25,6 +25,7 @@ using FenteRio.Data.Models.HRUserOptionsModel;
 using JobInformation = FenteRio.Data.Models.JobInformationModel.JobInformation;
 using ExpensePeriod = FenteRio.Data.Models.Base.ExpenseModel.ExpensePeriod;
 using MobileAuthentication = FenteRio.Data.Models.AuthenticationModel.MobileAuthentication;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {
@@ -190,7 +191,7 @@ namespace FenteRio.DataAccess
             {
                 // Requires a completed sign-in, since it uses the web API address and the gateway
                 // token in HRAuth set by GetLogin.
-                DataResponse<JobInformation> jobInformationResponse = await _serverAccess.GetHRJobInformation(Registration.cHCMAppWebApiUri, HRAuth.apiGatewayToken, empUID);
+                DataResponse<JobInformation> jobInformationResponse = await _serverAccess.GetJobInformation(empUID);
                 if (jobInformationResponse._errorCode == ErrorCodes.OK)
                     result = jobInformationResponse;
             }

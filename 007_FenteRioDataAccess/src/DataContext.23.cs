@@ -15,6 +15,7 @@ using FenteRio.Data.Models.PaycheckModel;
 using FenteRio.Data.Models.PayrollUserOptionsModel;
 using FenteRio.Data.Models.PersonalInformationModel;
 using FenteRio.Data.Models.RegistrationModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

@@ -13,6 +13,7 @@ using FenteRio.Data.Models.PunchModel;
 using FenteRio.Data.Models.ReasonModel;
 using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.WebApiModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

@@ -23,6 +23,7 @@ using FenteRio.Data.Models.PayPolicyModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Models.SystemSettingModel;
 using FenteRio.Data.Models.ReasonModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

@@ -354,7 +354,7 @@ namespace FenteRio.DataAccess
                                     // PunchGroup is appended to, not reset, so if an item already
                                     // carries text the group lines are added after it. Each line
                                     // has the form "GroupDesc: DisplayDesc" followed by a newline.
-                                    item.PunchGroup += gv.GroupDesc.Trim() + ": " + gv.DisplayDesc.Trim() + Environment.NewLine;
+                                    item.PunchGroup += gv.GroupDesc.Trim() + ": " + gv.DisplayDesc.Trim() + System.Environment.NewLine;
                                 }
                                 await _localAccess.SaveTimesheetDetail(item);
                             }

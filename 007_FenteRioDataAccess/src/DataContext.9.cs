@@ -18,6 +18,7 @@ using FenteRio.Data.Models.MessageModel;
 using FenteRio.Data.Models.PunchModel;
 using FenteRio.Data.Models.SignUpModel;
 using FenteRio.Data.Models.WebApiModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

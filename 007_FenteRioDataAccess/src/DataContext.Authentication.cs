@@ -96,7 +96,7 @@ namespace FenteRio.DataAccess
                                         // (lIsUser false) and later logins reuse the stored CID.
                                         if (string.IsNullOrEmpty(Registration.cCID))
                                         {
-                                            registerForClientFarmRes = await RegistrationConfirmForASC(Registration, jwtToken, pDeviceOSType);
+                                            registerForClientFarmRes = await RegistrationConfirmForASC(Registration, jwtToken, Tools.GetDeviceOSType());
 
                                             if (registerForClientFarmRes._errorCode == ErrorCodes.Success)
                                             {
@@ -151,7 +151,7 @@ namespace FenteRio.DataAccess
                                     // method returns success right away.
                                     if (Auth == null)
                                     {
-                                        Auth = new FenteRio.Data.Models.Base.AuthenticationModel.MobileAuthentication();
+                                        Auth = new FenteRio.Data.Models.AuthenticationModel.MobileAuthentication();
                                     }
 
                                     Profile.User = null;
@@ -486,7 +486,7 @@ namespace FenteRio.DataAccess
                 else
                 {
                     // if not connected and use local pin
-                    mDefaults = await _localAccess.GetMobileAuthentication<T>(mUsername, pPassword, isUser, pPin);
+                    mDefaults = await _localAccess.GetMobileAuthentication(isUser, pPin, pPassword);
                 }
             }
             else
@@ -518,7 +518,7 @@ namespace FenteRio.DataAccess
                     {
                         if (Auth == null)
                         {
-                            Auth = new FenteRio.Data.Models.Base.AuthenticationModel.MobileAuthentication();
+                            Auth = new FenteRio.Data.Models.AuthenticationModel.MobileAuthentication();
                         }
 
                         // The same minimal employee fallback as the non-provisioned branch above,

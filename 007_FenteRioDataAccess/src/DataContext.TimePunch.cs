@@ -146,7 +146,7 @@ namespace FenteRio.DataAccess
 
                         // The home group is returned only when it lies within the allowed radius;
                         // otherwise the search goes on below.
-                        var MyDistance = this.distance(CurrentLatitude, CurrentLongitude, (Double)(HomeGroup.nGPSLatitude ?? 360.0), (Double)(HomeGroup.nGPSLatitude.HasValue ? HomeGroup.nGPSLongitude.Value : 360.0), LocationDistanceType);
+                        var MyDistance = this.distance(CurrentLatitude, CurrentLongitude, (Double)(HomeGroup.nGPSLatitude ?? 360.0m), (Double)(HomeGroup.nGPSLatitude.HasValue ? HomeGroup.nGPSLongitude.Value : 360.0m), LocationDistanceType);
                         if (MyDistance <= LocationDistance)
                         {
                             HomeGroup.TheDistance = MyDistance;
@@ -185,7 +185,7 @@ namespace FenteRio.DataAccess
                             HomeGroup.cGroupValue = gv.cGroupValue;
                             HomeGroup.cGroupValueDescription = gv.cGroupValueDescription;
                         }
-                        var MyDistance = this.distance(CurrentLatitude, CurrentLongitude, (Double)(HomeGroup.nGPSLatitude ?? 360.0), (Double)(HomeGroup.nGPSLatitude.HasValue ? HomeGroup.nGPSLongitude.Value : 360.0), LocationDistanceType);
+                        var MyDistance = this.distance(CurrentLatitude, CurrentLongitude, (Double)(HomeGroup.nGPSLatitude ?? 360.0m), (Double)(HomeGroup.nGPSLatitude.HasValue ? HomeGroup.nGPSLongitude.Value : 360.0m), LocationDistanceType);
                         if (MyDistance <= LocationDistance)
                         {
                             HomeGroup.TheDistance = MyDistance;

@@ -41,7 +41,7 @@ using TimesheetField = FenteRio.Data.Models.TimesheetModel.TimesheetField;
 using MobileAuthentication = FenteRio.Data.Models.AuthenticationModel.MobileAuthentication;
 using ClockAuthentication = FenteRio.Data.Models.AuthenticationModel.ClockAuthentication;
 using HRAuthentication = FenteRio.Data.Models.AuthenticationModel.HRAuthentication;
-using EmployeeGroup = FenteRio.Data.Models.GroupModel.EmployeeGroup;
+using EmployeeGroup = FenteRio.Data.Models.Base.GroupModel.EmployeeGroup;
 using Group = FenteRio.Data.Models.GroupModel.Group;
 using GroupAccess = FenteRio.Data.Models.GroupModel.GroupAccess;
 using GroupEmployee = FenteRio.Data.Models.GroupModel.GroupEmployee;
@@ -49,7 +49,7 @@ using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
 using Employee = FenteRio.Data.Models.EmployeeModel.Employee;
 using GroupLinkage = FenteRio.Data.Models.GroupModel.GroupLinkage;
 using GroupLinkageDetails = FenteRio.Data.Models.GroupModel.GroupLinkageDetails;
-using MobileProfile = FenteRio.Data.Models.ProfileModel.MobileProfile;
+using MobileProfile = FenteRio.Data.Models.Base.ProfileModel.MobileProfile;
 
 namespace FenteRio.DataAccess
 {
@@ -545,7 +545,7 @@ namespace FenteRio.DataAccess
                     {
                         // Names are upper-cased before parsing, so the access string can use any
                         // case, e.g. "locationCode" and "LOCATIONCODE" give the same field.
-                        FenteRio.Data.Enumerations.TimesheetField pField = FenteRio.Data.Enumerations.ParseEnum<FenteRio.Data.Enumerations.TimesheetField>(cField.ToUpper());
+                        FenteRio.Data.Enumerations.TimesheetField pField = FenteRio.Data.Enumerations.EnumParser.ParseEnum<FenteRio.Data.Enumerations.TimesheetField>(cField.ToUpper());
 
                         TimesheetField pTimesheetField = new TimesheetField();
                         pTimesheetField.FieldEnum = pField;

@@ -35,8 +35,8 @@ using Xamarin.Essentials;
                     dataResponse.Data = new MobileProfile();
                     // Takes the first row of each type; with no row of that type the property is
                     // null.
-                    dataResponse.Data.User = (FenteRio.Data.Models.Base.ProfileModel.Profile)profiles.Where(u => u.nProfileTypeEnum == FenteRio.Data.Enumerations.ProfileType.User).FirstOrDefault();
-                    dataResponse.Data.Employee = (FenteRio.Data.Models.Base.ProfileModel.Profile)profiles.Where(e => e.nProfileTypeEnum == FenteRio.Data.Enumerations.ProfileType.Employee).FirstOrDefault();
+                    dataResponse.Data.User = (FenteRio.Data.Models.Base.ProfileModel.Profile)profiles.Where(u => u.nProfileTypeEnum == (int)FenteRio.Data.Enumerations.ProfileType.User).FirstOrDefault();
+                    dataResponse.Data.Employee = (FenteRio.Data.Models.Base.ProfileModel.Profile)profiles.Where(e => e.nProfileTypeEnum == (int)FenteRio.Data.Enumerations.ProfileType.Employee).FirstOrDefault();
 
                     FenteRio.Data.Models.Base.ProfileModel.Profile user = (FenteRio.Data.Models.Base.ProfileModel.Profile)dataResponse.Data.User;
                     FenteRio.Data.Models.Base.ProfileModel.Profile employee = (FenteRio.Data.Models.Base.ProfileModel.Profile)dataResponse.Data.Employee;

@@ -22,6 +22,10 @@ using FenteRio.Data.Models.TimesheetModel;
 using BaseModels = FenteRio.Data.Models.Base;
 using TimesheetField = FenteRio.Data.Models.TimesheetModel.TimesheetField;
 using TimesheetFieldEnum = FenteRio.Data.Enumerations.TimesheetField;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
+using SessionModel = FenteRio.Data.Models.SessionModel;
+using SettingModel = FenteRio.Data.Models.SettingModel;
+using RegistrationModel = FenteRio.Data.Models.RegistrationModel;
 
 namespace FenteRio.DataAccess
 {
@@ -386,7 +390,7 @@ namespace FenteRio.DataAccess
             foreach (string field in timesheetFields)
             {
                 // Field names are matched in upper case, so the stored list is case-insensitive.
-                TimesheetFieldEnum enumField = ParseEnum<TimesheetFieldEnum>(field.ToUpper());
+                TimesheetFieldEnum enumField = EnumParser.ParseEnum<TimesheetFieldEnum>(field.ToUpper());
                 insertObj.FieldEnum = enumField;
 
                 switch (enumField)

@@ -106,7 +106,7 @@ namespace FenteRio.DataAccess
             try
             {
                 var employeeLockout = await _db.Table<EmployeeLockout>().ToListAsync();
-                return new DataResponseList<EmployeeLockout> { DataList = employeeLockout, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<EmployeeLockout> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.LockoutModel.EmployeeLockout>(employeeLockout), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -119,7 +119,7 @@ namespace FenteRio.DataAccess
             try
             {
                 var payPolicies = await _db.Table<PayPolicy>().ToListAsync();
-                return new DataResponseList<PayPolicy> { DataList = payPolicies, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<PayPolicy> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.PayPolicyModel.PayPolicy>(payPolicies), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -154,10 +154,10 @@ namespace FenteRio.DataAccess
                 // otherwise. The public branch returns posts to group ToId from other senders. Any
                 // other T yields an empty list with Success.
                 if (typeof(T) == typeof(PrivateMessage))
-                    messages = (await _db.Table<PrivateMessage>().Where(m => m.iSenderSeq == _context.ToId && m.iRecipientSeq == _context.FromId).Where(m => m.iSenderType == (int)pUserType && m.iRecipientType == (int)(_context.FromId == 0 ? UserType.TabletUser : UserType.AdminUser)).ToListAsync()).ToList<Message>();
+                    messages = (await _db.Table<PrivateMessage>().Where(m => m.iSenderSeq == _context.ToId && m.iRecipientSeq == _context.FromId).Where(m => m.iSenderType == (int)pUserType && m.iRecipientType == (int)(_context.FromId == 0 ? UserType.TabletUser : UserType.AdminUser)).ToListAsync()).Select(m => Newtonsoft.Json.JsonConvert.DeserializeObject<Message>(Newtonsoft.Json.JsonConvert.SerializeObject(m))).ToList();
                 else if ((typeof(T) == typeof(PublicMessage)))
-                    messages = (await _db.Table<PublicMessage>().Where(m => m.iRecipientGroupSeq == _context.ToId).Where(m => m.iSenderType == (int)pUserType && m.iSenderSeq != _context.FromId).ToListAsync()).ToList<Message>();
-                return new DataResponseList<Message> { DataList = messages, _errorCode = ErrorCodes.Success };
+                    messages = (await _db.Table<PublicMessage>().Where(m => m.iRecipientGroupSeq == _context.ToId).Where(m => m.iSenderType == (int)pUserType && m.iSenderSeq != _context.FromId).ToListAsync()).Select(m => Newtonsoft.Json.JsonConvert.DeserializeObject<Message>(Newtonsoft.Json.JsonConvert.SerializeObject(m))).ToList();
+                return new DataResponseList<Message> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.MessageModel.Message>(messages), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -190,7 +190,7 @@ namespace FenteRio.DataAccess
                 { groups = await _db.Table<Group>().Where(g => g.sGroupType == "P").ToListAsync(); }
                 else if ((typeof(T) == typeof(PublicMessage)))
                 { groups = await _db.Table<Group>().Where(g => g.sGroupType == "A").ToListAsync(); }
-                return new DataResponseList<Group> { DataList = groups, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<Group> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.GroupModel.Group>(groups), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -203,7 +203,7 @@ namespace FenteRio.DataAccess
             try
             {
                 var query = await _db.Table<GroupValue>().Where(gv => gv.iGroupNumber == pGroupNumber).ToListAsync();
-                return new DataResponseList<GroupValue>() { DataList = query, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<GroupValue>() { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>(query), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -292,7 +292,7 @@ namespace FenteRio.DataAccess
             {
                 List<GroupValue> groupValueList = new List<GroupValue>();
                 groupValueList = await _db.Table<GroupValue>().Where(gv => gv.iGroupNumber == pGroupNumber).ToListAsync();
-                return new DataResponseList<GroupValue> { DataList = groupValueList, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<GroupValue> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>(groupValueList), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -307,7 +307,7 @@ namespace FenteRio.DataAccess
                 List<GroupLinkage> groupLinkages = new List<GroupLinkage>();
 
                 groupLinkages = await _db.Table<GroupLinkage>().ToListAsync();
-                return new DataResponseList<GroupLinkage>() { DataList = groupLinkages, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<GroupLinkage>() { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.GroupModel.GroupLinkage>(groupLinkages), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -320,7 +320,7 @@ namespace FenteRio.DataAccess
             try
             {
                 var groupAccesses = await _db.Table<GroupAccess>().ToListAsync();
-                return new DataResponseList<GroupAccess> { DataList = groupAccesses, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<GroupAccess> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.GroupModel.GroupAccess>(groupAccesses), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {
@@ -353,7 +353,7 @@ namespace FenteRio.DataAccess
                 // Example: "3, x ,7" becomes "3,7".
                 var employeeSeqs = string.Join(",", (pEmployeeSeqs ?? string.Empty).Split(',').Select(s => s.Trim()).Where(s => int.TryParse(s, out int seq)));
                 data = await _db.QueryAsync<LockoutSchedule>(($" select* from LockoutSchedule where iEmployeeSeq IN ({employeeSeqs})"));
-                return new DataResponseList<LockoutSchedule> { DataList = data, _errorCode = ErrorCodes.Success };
+                return new DataResponseList<LockoutSchedule> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.ScheduleModel.LockoutSchedule>(data), _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)
             {

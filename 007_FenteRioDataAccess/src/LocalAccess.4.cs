@@ -22,6 +22,7 @@ using Xamarin.Essentials;
 using System.Linq.Expressions;
 
 using FenteRio.Data.Models.TeamModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 
 
@@ -295,7 +296,7 @@ namespace FenteRio.DataAccess
                 var list = await _db.Table<MobilePunch>().ToListAsync();
                 if (list.Count > 0)
                 {
-                    retList.DataList = list;
+                    retList.DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.PunchModel.MobilePunch>(list);
                     // The rows with nEmployeeSeq <= 0 were already read into list above, so the
                     // returned DataList still holds the rows just deleted.
                     int result1 =await _db.ExecuteAsync("DELETE FROM MobilePunch WHERE nEmployeeSeq<=0", new object[0]);  //temporarily remove punches that are not processed properly by Process offline punches, nEmployeeSeq will be <=0 if not processed by process offline punches
@@ -357,7 +358,7 @@ namespace FenteRio.DataAccess
 
                 if (list.Count > 0)
                 {
-                    retList.DataList = list;
+                    retList.DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.PunchModel.MobilePunch>(list);
                     int result1=await _db.ExecuteAsync("DELETE FROM MobilePunch WHERE nEmployeeSeq<=0", new object[0]);  //temporarily remove punches that are not processed properly by Process offline punches, nEmployeeSeq will be <=0 if not processed by process offline punches
                     if (result1 > 0)
                     {
@@ -387,7 +388,7 @@ namespace FenteRio.DataAccess
                 var list = await _db.Table<MobilePunch>().Where(w => ((EmployeeSeqs == "") ? w.nEmployeeSeq > 0 : EmployeeSeqs.Contains("," + w.nEmployeeSeq + ",") == true)).ToListAsync();
                 if (list.Count > 0)
                 {
-                    retList.DataList = list;
+                    retList.DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.PunchModel.MobilePunch>(list);
                     int result1=await _db.ExecuteAsync("DELETE FROM MobilePunch WHERE nEmployeeSeq<=0", new object[0]); //temporarily remove punches that are not processed properly by Process offline punches, nEmployeeSeq will be <=0 if not processed by process offline punches
                     if (result1 > 0)
                     {
@@ -480,7 +481,7 @@ namespace FenteRio.DataAccess
                 var list = await _db.Table<PayCycleDescription>().ToListAsync();
                 if (list.Count > 0)
                 {
-                    retList.DataList = list;
+                    retList.DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.PayPeriodModel.PayCycleDescription>(list);
                 }
             }
             catch (Exception ex)
@@ -507,9 +508,9 @@ namespace FenteRio.DataAccess
                 int IsUploaded = Convert.ToInt32(PunchDataType.Uploaded);
                 // An EmployeeSequence of 0 means punches for every employee.
                 if (EmployeeSequence == 0)
-                    UploadedPunches = await _db.Table<MobilePunch>().Where(p => p.lUploaded == IsUploaded).ToListAsync();    //Select * FROM [MobilePunch] where lUploaded=1
+                    UploadedPunches = await _db.Table<MobilePunch>().Where(p => p.lUploaded == (IsUploaded != 0)).ToListAsync();    //Select * FROM [MobilePunch] where lUploaded=1
                 else
-                    UploadedPunches = await _db.Table<MobilePunch>().Where(p => p.lUploaded == IsUploaded && p.nEmployeeSeq == EmployeeSequence).ToListAsync();
+                    UploadedPunches = await _db.Table<MobilePunch>().Where(p => p.lUploaded == (IsUploaded != 0) && p.nEmployeeSeq == EmployeeSequence).ToListAsync();
             }
             catch (Exception ex)
             {

@@ -1,3 +1,4 @@
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 namespace FenteRio.DataAccess
 {
     using System;

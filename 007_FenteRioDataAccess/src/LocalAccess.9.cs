@@ -21,6 +21,7 @@ using MobileAccess = FenteRio.Data.Models.AccessModel.MobileAccess;
 using MobileAuthentication = FenteRio.Data.Models.AuthenticationModel.MobileAuthentication;
 using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 using Access = FenteRio.Data.Models.AccessModel.Access;
+using ProfileRoles = FenteRio.Data.Enumerations.ProfileType;
 
 namespace FenteRio.DataAccess
 {

@@ -25,6 +25,7 @@ using FenteRio.Data.Models.PayPeriodModel;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using FenteRio.Data.Enumerations;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

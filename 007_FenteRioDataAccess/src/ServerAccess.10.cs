@@ -11,6 +11,8 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using WebApiModel = FenteRio.Data.Models.WebApiModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
+using EmployeeContactInfoResponse = FenteRio.Data.Models.WebApiModel.EmployeeContactInfoResponse;
 
 
 namespace FenteRio.DataAccess

@@ -12,7 +12,7 @@ using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.AuthenticationModel;
 using FenteRio.Data.Models.AccessModel;
 using FenteRio.Data.Models.ProfileModel;
-using Registration = FenteRio.Data.Models.RegistrationModel.Registration;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 using RegistrationDeviceSetup = FenteRio.Data.Models.RegistrationModel.RegistrationDeviceSetup;
 using AddHCMDeviceRegistrationPostObject = FenteRio.Data.Models.RegistrationModel.AddHCMDeviceRegistrationPostObject;
 

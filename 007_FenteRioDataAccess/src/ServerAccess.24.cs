@@ -25,6 +25,7 @@ using FenteRio.Data.Models.HRUserOptionsModel;
 using FenteRio.Data.Models.TimeOffHRModel;
 using FenteRio.Data.Models.Base.ExpenseModel;
 using ExpensePeriod = FenteRio.Data.Models.Base.ExpenseModel.ExpensePeriod;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 #endregion
 

@@ -98,7 +98,7 @@ namespace FenteRio.DataAccess
                                 "ClockSeq=" + pClockSeq.ToString();
 
                     DataResponseList<LockoutSchedule> tResponse = await GetDataList<LockoutSchedule>("Schedule", "GetSchedulesByClock",
-                                                                           tTail, "", WebApiUri.OPERATION_EXPENSE, UserType.Employee);
+                                                                           tTail, "", WebApiUri.OPERATION_EXPENSE);
 
                     // Some problem calling this, refresh the auth token and try again
                     if (tResponse != null && (tResponse._errorCode == ErrorCodes.Invalid_Mobile_RefreshAuthToken || tResponse._errorCode == ErrorCodes.Invalid_Token_RefreshAuthToken))
@@ -215,7 +215,7 @@ namespace FenteRio.DataAccess
                 string tTail = "RecipientSeq=" + tSeq.ToString() + "&RecipientType=" + ((int)pUserType).ToString();
 
                 DataResponseList<Message> tResponse = await GetDataList<Message>("MobileMessage", "GetMessages",
-                                                                       tTail, "", WebApiUri.OPERATION_EXPENSE, UserType.Employee);
+                                                                       tTail, "", WebApiUri.OPERATION_EXPENSE);
 
                 // Some problem calling this, refresh the auth token and try again
                 if (tResponse != null && (tResponse._errorCode == ErrorCodes.Invalid_Mobile_RefreshAuthToken || tResponse._errorCode == ErrorCodes.Invalid_Token_RefreshAuthToken))

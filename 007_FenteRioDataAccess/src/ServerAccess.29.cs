@@ -368,7 +368,7 @@ namespace FenteRio.DataAccess
                 }
                 // A missing device Guid is sent as an empty DeviceGuid value, so the parameter is
                 // always present in the query.
-                tDeviceGuid = _context.Access.DeviceGuid;
+                tDeviceGuid = string.IsNullOrEmpty(_context.Access.DeviceGuid) ? (Guid?)null : Guid.Parse(_context.Access.DeviceGuid);
 
                 #endregion
 

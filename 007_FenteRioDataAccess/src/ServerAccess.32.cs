@@ -13,6 +13,7 @@ using FenteRio.Data.Models.ShiftModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.ProvisionModel;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

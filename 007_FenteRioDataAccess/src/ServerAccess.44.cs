@@ -299,7 +299,7 @@ namespace FenteRio.DataAccess
                 // keeps whatever defaults DataResponseList has.
                 if (resultJson != "" && resultJson != "{}")
                 {
-                    _response.DataList = JsonConvert.DeserializeObject<List<PostResponseObject>>(resultJson);
+                    _response.DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.WebApiModel.PostResponseObject>(JsonConvert.DeserializeObject<List<PostResponseObject>>(resultJson));
                     _response._errorCode = ErrorCodes.Success;
                     _response._interfaceID = Interfaces.MoNovaGateway;
                 }

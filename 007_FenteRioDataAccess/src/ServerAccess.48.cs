@@ -18,6 +18,7 @@ using FenteRio.Data.Models.WebApiModel;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 using WebResponse = System.Net.WebResponse;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 #endregion
 

@@ -675,7 +675,7 @@ namespace FenteRio.DataAccess
         /// <param name="pRegistration">Registration</param>
         /// <param name="pPassword">Password</param>
         /// <returns>Status of login</returns>
-        public async Task<RegistrationValidateResponse> EmployeeContactInfo(FenteRio.Data.Models.RegistrationModel.Registration pRegistration, string pPassword)
+        public async Task<RegistrationValidateResponse> EmployeeContactInfo(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration, string pPassword)
         {
             RegistrationValidateResponse result;
             try

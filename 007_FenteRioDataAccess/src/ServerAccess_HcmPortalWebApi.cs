@@ -24,6 +24,7 @@ using FenteRio.Data.Models.TimeOffRequestModel;
 using FenteRio.Data.Models.WebApiModel;
 using System.Net.Sockets;
 using System.Net.Http.Headers;
+using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
 
 namespace FenteRio.DataAccess
 {

@@ -16,7 +16,7 @@ namespace FenteRio.Interface
         /// <summary>
         /// After a successful unregister, this is called with an empty ClientId and PageNumber 1.
         /// </summary>
-        void ShowRegisterPage(string ClientId, int PageNumber);
+        void ShowRegisterPage(string ClientId = "", int PageNumber = 1);
         void ShowLoginPage(bool pShowPasswordChangedMessage = false, bool IsRegister = false, string ClientId = "");
         void ShowPasscodePage();
         void Logout();

@@ -1,20 +1,15 @@
-using CommonUI.Controls.AMPicker;
 using CommonUI.Controls.RensaLio;
 using CommonUI.Interface;
-using CommonUI.Utilities;
 using CommonUI.ViewModels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base.FunctionKeyModel;
-using FenteRio.Data.Models.Base.QRCodeModel;
 using FenteRio.Data.Models.Base.WebApiModel;
-using FenteRio.Data.Models.MyBadgeModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Models.TimeOffRequestModel;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Webservice;
 using FenteRio.DataAccess;
 using FenteRio.Models.HomeModel;
 using FenteRio.Views;
@@ -96,7 +91,7 @@ namespace FenteRio.ViewModels
                             if (App.Context.CurrentProfileType == ProfileType.Employee)
                                 await _navigation.PushAsync(new GroupTransferView(pSelectedItem_FunctionKey) { Title = pSelectedMenuItem.FunctionKeyObject.cDescription });
                             else if (App.Context.CurrentProfileType == ProfileType.Supervisor)
-                                await _navigation.PushAsync(new TeamTransferView(functionKey: pSelectedItem_FunctionKey) { Title = pSelectedMenuItem.FunctionKeyObject.cDescription });
+                                await _navigation.PushAsync(new TeamTransferView(pFunctionKeyObj: pSelectedItem_FunctionKey) { Title = pSelectedMenuItem.FunctionKeyObject.cDescription });
                             break;
 
                         case MenuFunctionKeyCode.RequestTimeOff:

@@ -4,22 +4,14 @@ using System.Linq;
 using Acr.UserDialogs;
 using CommonUI.ViewModels;
 using FenteRio.Data;
-using FenteRio.Data.Models.ApiRequests;
-using FenteRio.Data.Models.ApiResults;
-using FenteRio.Services;
 using Newtonsoft.Json;
 using FenteRio.Data.Models.Base.FunctionKeyModel;
-using FenteRio.Data.Model;
-using FenteRio.Enums;
 using SQLite;
 using PortableResources.Resources;
 using Newtonsoft.Json.Linq;
-using CommonUI.Services;
 using FenteRio.DataAccess;
-using FenteRio.Data.Models.Bases.Bases;
 using Plugin.DeviceInfo;
 using FenteRio.Data.Enumerations;
-using CommonUI.Base;
 using FenteRio.Data.Models;
 
 namespace FenteRio.ViewModels

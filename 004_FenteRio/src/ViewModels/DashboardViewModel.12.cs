@@ -18,6 +18,7 @@ using System.Linq.Expressions;
 using CommonUI.Controls.RensaLio;
 using Acr.UserDialogs;
 using PortableResources;
+using Resources = PortableResources.Resources;
 
 namespace FenteRio.ViewModels
 {

@@ -10,8 +10,8 @@ using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Xamarin.Forms;
-using static FenteRio.Data.Models.FMLAModel;
-using static FenteRio.Data.Models.TimeOffRequestModel;
+using FenteRio.Data.Models.FMLAModel;
+using FenteRio.Data.Models.TimeOffRequestModel;
 
 namespace FenteRio.ViewModels
 {

@@ -7,7 +7,6 @@ namespace FenteRio.ViewModels
 
     using CommonUI;
     using CommonUI.Controls.RensaLio;
-    using CommonUI.Helpers;
     using CommonUI.Interface;
     using CommonUI.ViewModels;
 
@@ -20,8 +19,6 @@ namespace FenteRio.ViewModels
     using FenteRio.Data.Models.WebApiModel;
     using FenteRio.DataAccess.Helpers;
 
-    using FenteRio.Resx;
-    using FenteRio.Routes;
     using Plugin.DeviceInfo;
 
     using Xamarin.Forms;

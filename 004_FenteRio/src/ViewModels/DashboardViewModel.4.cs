@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using CommonUI.ViewModels;
 using FenteRio.Models.HomeModel;
-using CommonUI.Managers;
 using FenteRio.Data.Models.Base;
 using FenteRio.Views;
 using System.Collections.ObjectModel;
-using FenteRio.Data.Models.Employee.EmployeeSchedule;
 using CommonUI.Views;
 using PortableResources;
 

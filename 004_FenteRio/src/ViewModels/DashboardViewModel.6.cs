@@ -7,33 +7,22 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using PortableResources;
 
-using FenteRio.Data.Models.UserModel.Base;
-using FenteRio.Data.Models.UserModel;
 using CommonUI.ViewModels;
-using FenteRio.Data.Models.PayRateModel.Base;
-using FenteRio.Data.Models.PayRateModel;
-using FenteRio.Data.Models.EmployeeModel.Base;
 using FenteRio.Data.Models.EmployeeModel;
-using FenteRio.Data.Models.WebApiModel.Base;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.TimesheetModel;
-using FenteRio.Data.Models.PayPeriodModel.Base;
 using FenteRio.Data.Models.PayPeriodModel;
-using CommonUI.Navigation;
 using System.Collections.ObjectModel;
-using FenteRio.Data.Models.PayPolicyModel.Base;
 using FenteRio.Data.Models.PayPolicyModel;
 using Newtonsoft.Json;
 using CommonUI.Controls.RensaLio;
 using FenteRio.Data;
 using System.Net.Http;
-using CommonUI.Locator;
-using CommonUI.Services;
 using FenteRio.DataAccess;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.ScheduleModel.Base;
 using PayPeriod = FenteRio.Data.Models.PayPeriodModel.PayPeriod;
+using RensaLio = CommonUI.Controls.RensaLio;
 
 namespace FenteRio.ViewModels
 {

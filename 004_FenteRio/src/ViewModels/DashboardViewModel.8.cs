@@ -12,7 +12,6 @@ using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Models.TimeOffRequestModel;
 using Xamarin.Forms;
 using System.Security.Principal;
-using FenteRio.Data.Helper;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data;
 using FenteRio.Data.Models.GroupModel;

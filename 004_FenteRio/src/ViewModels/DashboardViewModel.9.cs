@@ -18,6 +18,7 @@ using static CommonUI.ViewModels.BaseViewModel;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.SettingModel;
 using System.Linq.Expressions;
+using Tools = FenteRio.DataAccess.Tools;
 
 namespace FenteRio.ViewModels
 {

@@ -175,18 +175,18 @@ namespace FenteRio.ViewModels
         private bool _IsShowDashBoardToggleButtons;
         private bool _IsTimesheetFunckeyEnabled;
         private bool _lTSBtnAction4;
-        private FunctionKey _Menu2Fuckey1;
-        private FunctionKey _Menu2Fuckey10;
-        private FunctionKey _Menu2Fuckey11;
-        private FunctionKey _Menu2Fuckey12;
-        private FunctionKey _Menu2Fuckey2;
-        private FunctionKey _Menu2Fuckey3;
-        private FunctionKey _Menu2Fuckey4;
-        private FunctionKey _Menu2Fuckey5;
-        private FunctionKey _Menu2Fuckey6;
-        private FunctionKey _Menu2Fuckey7;
-        private FunctionKey _Menu2Fuckey8;
-        private FunctionKey _Menu2Fuckey9;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey1;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey10;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey11;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey12;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey2;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey3;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey4;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey5;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey6;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey7;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey8;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey9;
         private string _Menu2Icon1;
         private string _Menu2Icon10;
         private string _Menu2Icon11;
@@ -199,18 +199,18 @@ namespace FenteRio.ViewModels
         private string _Menu2Icon7;
         private string _Menu2Icon8;
         private string _Menu2Icon9;
-        private FunctionKey _Menu3Fuckey1;
-        private FunctionKey _Menu3Fuckey10;
-        private FunctionKey _Menu3Fuckey11;
-        private FunctionKey _Menu3Fuckey12;
-        private FunctionKey _Menu3Fuckey2;
-        private FunctionKey _Menu3Fuckey3;
-        private FunctionKey _Menu3Fuckey4;
-        private FunctionKey _Menu3Fuckey5;
-        private FunctionKey _Menu3Fuckey6;
-        private FunctionKey _Menu3Fuckey7;
-        private FunctionKey _Menu3Fuckey8;
-        private FunctionKey _Menu3Fuckey9;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey1;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey10;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey11;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey12;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey2;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey3;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey4;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey5;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey6;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey7;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey8;
+        private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey9;
         private string _Menu3Icon1;
         private string _Menu3Icon10;
         private string _Menu3Icon11;
@@ -296,7 +296,7 @@ namespace FenteRio.ViewModels
         private bool _isShowPopUp_PTONote;
         private string _EmployeeCommentNote;
         private string _SupervisorCommentNote;
-        private ObservableCollection<PickerItem> _PTODetailStatusPickerList;
+        private List<PickerItem> _PTODetailStatusPickerList;
         private ObservableCollection<PickerItem> _StatusList;
         private PickerItem _selectedStatus;
         private TimeOffRequest _selectedLongPressItem;
@@ -313,7 +313,7 @@ namespace FenteRio.ViewModels
         private ScheduleRequestStatus pStatus;
         private int EnableBeaconScanCounter;
         private int DashBoardTapCount;
-        private bool isStopDashboardTimeClock;
+        public bool isStopDashboardTimeClock;
         private DateTime fstartDate;
         private DateTime fendDate;
 
@@ -329,6 +329,20 @@ namespace FenteRio.ViewModels
         public bool ShownMyBadge { get { return _ShownMyBadge; } set { _ShownMyBadge = value; OnPropertyChanged("ShownMyBadge"); } }
         public ImageSource EmpImageTemp { get { return _EmpImageTemp; } set { _EmpImageTemp = value; OnPropertyChanged("EmpImageTemp"); } }
 
+
+        public string SelectedPasscodeText { get; set; }
+
+        public void LoadCurrentPasscodeSetting()
+        {
+            if(App.Context.Settings.nLoginMethod == 2)
+            {
+                SelectedPasscodeText = AppResources.On;
+            }
+            else
+            {
+                SelectedPasscodeText = AppResources.Off;
+            }
+        }
 
         #region Commands
         public ICommand OnTapCommand { get; set; }
@@ -774,6 +788,9 @@ namespace FenteRio.ViewModels
         public class SingleDateSchedule : TimeOffRequest
         {
             public string ScheduleDetail { get; set; }
+            public bool IsSelected { get; set; }
+            public bool IsHighLight { get; set; }
+            public string NoteIcon { get; set; }
         }
     }
 }

@@ -9,21 +9,14 @@ using Xamarin.Forms;
 using FenteRio.Data.Enumerations;
 using FenteRio.DataAccess;
 using Plugin.DeviceInfo;
-using FenteRio.Data.Models.EmployeeAccountSetupModel;
-using static FenteRio.Data.Models.PunchClockModel.PunchClock;
 using FenteRio.Data.Models.FunctionKeyModel;
 using FenteRio.Views;
-using CommonUI.Controls.Alert;
 using CommonUI.Controls.RensaLio;
 using System.Net.Http;
 using CommonUI.Views;
-using CommonUI.Utility;
 using CommonUI.Controls;
-using CommonUI.Controls.NOVAWebView;
 using CommonUI.ViewModels;
 using FenteRio.Data.Models.TimeOffRequestModel;
-using FenteRio.Data.Models.EmployeeAccountSetupModel.Base;
-using CommonUI.Controls.Confirm;
 
 //This VM handles all the processing of the Hamburger (Menu Page) + Dashboard Pages
 namespace FenteRio.ViewModels

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Microsoft.AppCenter.Crashes;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.Models.RequestModel;
 using Xamarin.Forms;
 using FenteRio.Data.Models.WebApiModel;
 using CommonUI.ViewModels;
@@ -16,9 +15,6 @@ using FenteRio.DataAccess;
 using PortableResources.Resources;
 using CommonUI.Interface;
 using Plugin.DeviceInfo;
-using NOVAmobile.Helpers;
-using FenteRio.Data.Models.WSO2TokenModel;
-using FenteRio.Data.DataControl;
 using Microsoft.AppCenter.Analytics;
 
 namespace FenteRio.ViewModels

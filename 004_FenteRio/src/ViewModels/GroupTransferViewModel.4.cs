@@ -3,6 +3,7 @@ using System.Linq;
 using CommonUI.ViewModels;
 using FenteRio.Data.Models;
 using PortableResources.Resources;
+using GroupModel = FenteRio.Data.Models.GroupModel;
 
 namespace FenteRio.ViewModels
 {

@@ -18,6 +18,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
+using FenteRio.Data.Models.ReasonModel;
+using FenteRio.Data.Models.WebApiModel;
 
 namespace FenteRio.ViewModels
 {

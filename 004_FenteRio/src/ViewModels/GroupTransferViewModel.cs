@@ -5,11 +5,8 @@ using System.Threading.Tasks;
 using CommonUI.ViewModels;
 using Newtonsoft.Json;
 using FenteRio.Data.Models.AuthenticationModel;
-using FenteRio.Data.Models.Base.GroupModel;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.Data.Models.Parameters;
-using FenteRio.Data.Models.RequestModel;
 using FenteRio.Data.Models.WebApiModel;
 using Xamarin.Forms;
 

@@ -14,6 +14,8 @@ using CommonUI.ViewModels;
 using Xamarin.Forms;
 using DataResponse = FenteRio.Data.Models.WebApiModel.DataResponse<string>;
 using ILoginManager = FenteRio.Interface.ILoginManager;
+using SessionModel = FenteRio.Data.Models.SessionModel;
+using AuthenticationModel = FenteRio.Data.Models.AuthenticationModel;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using CommonUI.ViewModels;
-using FenteRio.Data.Interfaces;
 using FenteRio.Data.Models;
 using FenteRio.Views;
 using PortableResources.Resources;

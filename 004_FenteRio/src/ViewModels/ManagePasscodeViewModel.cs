@@ -6,6 +6,7 @@ using System.Windows.Input;
 using FenteRio.Data.Enumerations;
 using FenteRio.Views;
 using PortableResources.Resources;
+using SettingModel = FenteRio.Data.Models.SettingModel;
 
 namespace FenteRio.ViewModels
 {

@@ -1,24 +1,13 @@
 using CommonUI.ViewModels;
 using CommonUI.Views;
-using CommonUI.Helpers;
 using CommonUI.Interface;
-using CommonUI.Views.MenuMD;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
-using FenteRio.Data.Models.Away;
 using FenteRio.Data.Models.Base;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.LockoutModel;
 using FenteRio.Data.Models.PayPeriodModel;
-using FenteRio.Data.Models.PayRuleModel;
-using FenteRio.Data.Models.PayTransModel;
-using FenteRio.Data.Models.PunchPolicyModel;
-using FenteRio.Data.Models.RulesModel;
 using FenteRio.Data.Models.ScheduleModel;
-using FenteRio.Data.Models.SettingsModel;
-using FenteRio.Data.Models.TimePolicyModel;
-using FenteRio.Views.MenuMD;
-using SkiaSharp;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -27,7 +16,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 
 using CommonUI.Controls.RensaLio;
-using static FenteRio.Data.Enumerations.WebApiEnumerations;
 namespace FenteRio.ViewModels
 {
     public partial class MenuMDViewModel : BaseViewModel

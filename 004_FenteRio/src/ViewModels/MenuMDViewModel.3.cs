@@ -7,14 +7,12 @@ using System.Collections.ObjectModel;
 
 using Xamarin.Forms;
 
-using FenteRio.Data.Models.Base.GroupModel;
 using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.TimesheetModel;
-using FenteRio.DataAccess.PostMessage;
+using TimesheetField = FenteRio.Data.Models.TimesheetModel.TimesheetField;
 using CommonUI.Interface;
-using FenteRio.Data.Models.TimepunchModel;
 using CommonUI.ViewModels;
 using CommonUI.Controls.RensaLio;
 

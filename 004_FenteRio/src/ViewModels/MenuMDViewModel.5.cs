@@ -5,13 +5,11 @@ using Xamarin.Forms;
 
 using PortableResources.Resources;
 using Acr.UserDialogs;
-using FenteRio.Data.Container;
 using FenteRio.Data.Models;
-using FenteRio.Data.Static;
-using FenteRio.Data.ProcessHelper;
 using FenteRio.Data.Models.Base;
 using CommonUI.ViewModels;
 using FenteRio.Data.Enumerations;
+using FunctionKeyModel = FenteRio.Data.Models.FunctionKeyModel;
 
 namespace FenteRio.ViewModels
 {

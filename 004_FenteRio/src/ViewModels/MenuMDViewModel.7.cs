@@ -1,9 +1,7 @@
 using FenteRio.DataAccess;
 using FenteRio.DataAccess.Helpers;
 using FenteRio.Models.HomeModel;
-using FenteRio.Models.StartupModel;
 using CommonUI.ViewModels;
-using FenteRio.DataAccess.Protocols;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
@@ -11,24 +9,13 @@ using System.Windows.Input;
 using CommonUI.Controls.RensaLio;
 using Plugin.DeviceInfo;
 using Newtonsoft.Json;
-using FenteRio.DataAccess.Utils;
 using FenteRio.Data.Models;
 using System.Collections.ObjectModel;
 using FenteRio.Data.Models.Base.ScheduleModel;
 using FenteRio.Data.Models.TimeOffRequestModel;
-using FenteRio.Data.Models.NewScheduleModel;
-using static FenteRio.Data.Models.Base.TimesheetModel.DashboardTimesheetData;
-using FenteRio.ViewModels.Notes;
-using FenteRio.Data.Models.MarchTimeModel;
-using FenteRio.Data.Models.NewScheduleModel.New;
-using FenteRio.Controllers.Calendar;
-using FenteRio.CommonCSharp.Models;
 using static System.Net.Mime.MediaTypeNames;
 using System.Windows.Input;
 using FenteRio.Data.Models.FMLAModel;
-using FenteRio.Models.HomeModel.MD;
-using static FenteRio.Data.Models.Base.ExceptionModel.MyExceptionInfo;
-using FenteRio.DataAccess.Protocol;
 using PortableResources.Resources;
 
 namespace FenteRio.ViewModels

@@ -153,6 +153,9 @@ namespace FenteRio.ViewModels
         public class SingleDateSchedule : TimeOffRequest
         {
             public string ScheduleDetail { get; set; }
+            public bool IsSelected { get; set; }
+            public bool IsHighLight { get; set; }
+            public string NoteIcon { get; set; }
         }
 
         private bool cka(TimeOffRequest r2)

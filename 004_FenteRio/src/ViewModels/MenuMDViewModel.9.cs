@@ -5,18 +5,17 @@ using System.Collections.Generic;
 using Xamarin.Forms;
 
 using CommonUI.Controls.RensaLio;
-using CommonUI.Utilities;
 using CommonUI.ViewModels;
 using CommonUI.Models;
 
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
-using FenteRio.Data.Enumerations.WebApi;
 
 using PortableResources.Resources;
 
-using NOVAmobile.Utilities.Logging;
 using System.Threading.Tasks;
+using TimeOffRequestModel = FenteRio.Data.Models.TimeOffRequestModel;
+using PayCodeModel = FenteRio.Data.Models.PayCodeModel;
 
 namespace FenteRio.ViewModels
 {

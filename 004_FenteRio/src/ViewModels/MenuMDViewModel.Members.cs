@@ -2,6 +2,24 @@
 // commands, lists and methods. The constructor and most members are copied from DashboardViewModel,
 // whose code these pieces are an older copy of, a few from SettingsMDViewModel; the rest are
 // written from their uses.
+using CommonUI;
+using CommonUI.Controls;
+using CommonUI.Views;
+using FenteRio.Data.Models;
+using FenteRio.Data.Models.EmployeeModel;
+using FenteRio.Data.Models.FMLAModel;
+using FenteRio.Data.Models.MessageModel;
+using FenteRio.Data.Models.PayPeriodModel;
+using FenteRio.Data.Models.PayPolicyModel;
+using FenteRio.Data.Models.SettingModel;
+using FenteRio.Data.Models.TimesheetModel;
+using FenteRio.Data.Models.WebApiModel;
+using FenteRio.DataAccess;
+using FenteRio.Models.HomeModel;
+using FenteRio.Views;
+using Newtonsoft.Json;
+using MenuItem = FenteRio.Models.HomeModel.MenuItem;
+using PayPeriod = FenteRio.Data.Models.PayPeriodModel.PayPeriod;
 using CommonUI.Controls.RensaLio;
 using CommonUI.Interface;
 using CommonUI.ViewModels;
@@ -20,6 +38,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
+using FunctionKeyModel = FenteRio.Data.Models.FunctionKeyModel;
+using RensaLio = CommonUI.Controls.RensaLio;
+using Tools = FenteRio.DataAccess.Tools;
+using static FenteRio.App;
 
 namespace FenteRio.ViewModels
 {
@@ -459,6 +481,8 @@ namespace FenteRio.ViewModels
             }
         }
 
+        private bool _employeeListLoadTaskCompleted;
+        public string Version { get; set; }
         public bool isMaster { get; set; }
         public bool isDetail { get; set; }
         // Set when the user leaves the menu for the dashboard; the view reopens the menu on return.
@@ -4656,7 +4680,7 @@ namespace FenteRio.ViewModels
         private DateTime fendDate;
         private DateTime fstartDate;
         public bool isAndroid { get; set; }
-        private bool isStopDashboardTimeClock;
+        public bool isStopDashboardTimeClock;
         public bool lEnableAutoBeaconPunchAlert { get; set; }
         public bool lEnableDefaultTeam { get; set; }
         public bool lEnableNotification { get; set; }

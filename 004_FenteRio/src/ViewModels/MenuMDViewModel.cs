@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 using Acr.UserDialogs;
 using CommonUI.Controls.RensaLio;
 using CommonUI.ViewModels;
-using CommonUI.Views.ContentPages;
 
 using FenteRio.Data.Models;
 using FenteRio.Data.Enumerations;
@@ -18,7 +17,6 @@ using FenteRio.Data.Models.WebApiModel;
 using FenteRio.DataAccess.Helpers;
 
 using TimeOffRequestModel = FenteRio.Data.Models.TimeOffRequestModel;
-using DCalendarModel = FenteRio.Data.Models.DayCalendarModel;
 
 using Newtonsoft.Json;
 

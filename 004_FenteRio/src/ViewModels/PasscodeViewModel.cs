@@ -17,6 +17,9 @@ using CommonUI.ViewModels;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
 using Xamarin.Forms;
+using SettingModel = FenteRio.Data.Models.SettingModel;
+using SessionModel = FenteRio.Data.Models.SessionModel;
+using AuthenticationModel = FenteRio.Data.Models.AuthenticationModel;
 using DataResponse = FenteRio.Data.Models.WebApiModel.DataResponse<string>;
 
 #endregion
@@ -1185,6 +1188,7 @@ namespace FenteRio.ViewModels
         public enum PageType
         {
             CheckPasscode_Login,
+            CheckPasscode = CheckPasscode_Login,
             CheckPasscode_Settings,
             CheckPasscode_Resume,
             SavePasscode

@@ -16,7 +16,6 @@ namespace FenteRio.ViewModels
     using FenteRio.Data.Models.EmployeeModel;
     using FenteRio.Data.Models.GroupModel;
     using PortableResources.Resources;
-    using FenteRio.Data.Models.CommonModel;
     using CommonUI.Interface;
     using Xamarin.Forms.Maps;
     using System.Net.Http;

@@ -16,8 +16,10 @@ using FenteRio.Data.Models.GroupModel;
 using FenteRio.Data.Models.PayPeriodModel;
 using FenteRio.Data.Models.SettingModel;
 using FenteRio.Data.Models.TimesheetModel;
+using TimesheetField = FenteRio.Data.Models.TimesheetModel.TimesheetField;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.DataAccess;
+using Tools = CommonUI.Tools;
 using FenteRio.Views;
 using PortableResources.Resources;
 

@@ -1,6 +1,5 @@
 using System;
 using CommonUI.ViewModels;
-using FenteRio.Data.Models.SettingModel;
 using PortableResources.Resources;
 using Xamarin.Forms;
 
@@ -12,14 +11,14 @@ namespace FenteRio.ViewModels
     /// </summary>
     public class SettingsViewModel : BaseViewModel
     {
-        private Setting _Settings;
+        private Data.Models.Base.SettingModel.Setting _Settings;
 
         public SettingsViewModel(INavigation navigation)
         {
             _navigation = navigation;
         }
 
-        public Setting Settings
+        public Data.Models.Base.SettingModel.Setting Settings
         {
             get { return _Settings; }
             set { _Settings = value; OnPropertyChanged("Settings"); }

@@ -8,7 +8,6 @@ using CommonUI.ViewModels;
 using System.Linq;
 using System.Threading.Tasks;
 using FenteRio.DataAccess;
-using FenteRio.Data.APIRequests;
 using CommonUI;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.RegistrationModel;

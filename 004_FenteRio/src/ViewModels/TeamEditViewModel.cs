@@ -72,7 +72,7 @@ namespace FenteRio.ViewModels
                 IsEditTeam = true;
                 DefaultRow = "3";
 
-                if (_functionKeyObj.nEmployeeKeyType == EmployeeKeyType.EmployeeID)
+                if (_functionKeyObj.nEmployeeKeyType == (int)EmployeeKeyType.EmployeeID)
                     _keyType = EmployeeKeyType.EmployeeID;
 
                 SearchAction = new Command(() =>
@@ -148,7 +148,7 @@ namespace FenteRio.ViewModels
                 _functionKeyObj = pFunctionKeyObj;
                 _TeamDetailsViewModel = teamDetailsViewModel;
 
-                if (_functionKeyObj.nEmployeeKeyType == EmployeeKeyType.EmployeeID)
+                if (_functionKeyObj.nEmployeeKeyType == (int)EmployeeKeyType.EmployeeID)
                     _keyType = EmployeeKeyType.EmployeeID;
 
                 SaveAction = new Command(() =>

@@ -7,6 +7,7 @@ using CommonUI;
 using CommonUI.ViewModels;
 using FenteRio.Data.Enumerations;
 using FenteRio.DataAccess;
+using Tools = FenteRio.DataAccess.Tools;
 using PortableResources;
 using ZXing.Mobile;
 using Xamarin.Forms;
@@ -18,6 +19,7 @@ using FenteRio.Data.Models.TeamModel;
 using CommonUI.Interface;
 using FenteRio.Data.Models.FunctionKeyModel;
 using FenteRio.Data.Models.QRCodeModel;
+using Resources = PortableResources.Resources;
 
 namespace FenteRio.ViewModels
 {

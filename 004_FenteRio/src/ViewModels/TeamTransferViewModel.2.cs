@@ -5,29 +5,22 @@ using PortableResources;
 using System.Linq;
 using Xamarin.Forms;
 using System.ComponentModel;
-using CommonUI.Enumerations;
-using CommonUI.Tools;
 using CommonUI.ViewModels;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
-using FenteRio.Data.WebApiParameters;
-using FenteRio.Data.Models.TimeSheetModel;
 using System.Collections.ObjectModel;
-using ZXingNetMobile.Tools;
-using FenteRio.Data.WebApiParameters.TimeCheck;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.DataAccess;
-using FenteRio.Data.Enums;
 using FenteRio.Data.Models.GroupModel;
 using CommonUI.Models;
-using static FenteRio.Data.Models.TimeCheckModel.TenKeyless;
 using CommonUI.Controls.RensaLio;
 using Plugin.DeviceInfo.Abstractions;
-using ZXing.Net.Mobile.Forms;
 using ZXing;
 using FenteRio.Data.Models.MessageModel;
 using FenteRio.Data.Models.TeamModel;
 using FenteRio.Data.Models.ReasonModel;
+using Resources = PortableResources.Resources;
+using PortableResources.Resources;
 
 namespace FenteRio.ViewModels
 {

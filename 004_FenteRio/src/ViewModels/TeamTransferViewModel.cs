@@ -5,21 +5,17 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using CommonUI.Controls.RensaLio;
-using CommonUI.Definitions;
 using CommonUI.Interface;
 using CommonUI.ViewModels;
 using CommonUI.Views;
 using FenteRio.Data;
-using FenteRio.Data.Definitions;
 using FenteRio.Data.Enumerations;
-using FenteRio.Data.GenericRL;
 using FenteRio.Data.Models.FunctionKeyModel;
 using FenteRio.Data.Models.TeamModel;
-using FenteRio.Data.REST_APIs;
-using FenteRio.Data.Static;
 using Plugin.DeviceInfo;
 using PortableResources;
 using Xamarin.Forms;
+using Resources = PortableResources.Resources;
 
 namespace FenteRio.ViewModels
 {

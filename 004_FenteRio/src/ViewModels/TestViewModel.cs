@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Collections.ObjectModel;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.EmployeeModel;
-using FenteRio.Data.Models.Base.PayrollModel;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.TimesheetModel;

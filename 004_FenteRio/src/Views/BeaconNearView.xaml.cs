@@ -7,7 +7,6 @@ using FenteRio.Data.Models.BeaconModel;
 using FenteRio.Data.Models.WebApiModel;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.PunchModel;
-using FenteRio.Data.Models.DeviceSettingModel;
 using FenteRio.Data.Models.RegistrationModel;
 using Microsoft.AppCenter.Analytics;
 

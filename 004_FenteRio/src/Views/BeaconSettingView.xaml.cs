@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using FenteRio.ViewModels;
 
 using FenteRio.Data.Models;
+using BeaconModel = FenteRio.Data.Models.BeaconModel;
 
 namespace FenteRio.Views
 {

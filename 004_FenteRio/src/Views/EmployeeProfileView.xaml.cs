@@ -7,7 +7,6 @@ using PortableResources.Resources;
 using CommonUI.ViewModels;
 using FenteRio.Models;
 using CommonUI.Controls;
-using InTouchDataAccess.Models.Core;
 using Xamarin.Forms.Xaml;
 
 namespace FenteRio.Views

@@ -5,7 +5,6 @@ using CommonUI;
 using PortableResources.Resources;
 using CommonUI.ViewModels;
 using FenteRio.Models;
-using CommonUI.Extensions;
 
 namespace FenteRio.Views
 {

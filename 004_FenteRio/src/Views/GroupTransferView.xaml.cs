@@ -5,14 +5,13 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Maps;
 using FenteRio.ViewModels;
-using NOVAmobile.Util;
 using CommonUI.Controls;
 using CommonUI.Interface;
-using CommonUI.Util;
 using CommonUI.ViewModels;
 using PortableResources;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.FunctionKeyModel;
+using CommonUI.Controls.RensaLio;
 
 namespace FenteRio.Views
 {

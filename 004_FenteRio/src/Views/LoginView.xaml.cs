@@ -37,7 +37,7 @@ namespace FenteRio.Views
         } 
 
 
-        public LoginView(ILoginManager ILM, bool pShowPasswordChangedMessage, bool pFromLogout, bool IsRegister, string ClientId)
+        public LoginView(ILoginManager ILM, bool pShowPasswordChangedMessage = false, bool pFromLogout = false, bool IsRegister = false, string ClientId = "")
         {
             try
             {

@@ -7,12 +7,12 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using ZXing.Mobile;
-using FenteRio.Services;
 using FenteRio.DataAccess;
 using FenteRio.Data;
 using CommonUI;
 using System.Net.Http;
 using PortableResources;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 
 namespace FenteRio.Views
 {

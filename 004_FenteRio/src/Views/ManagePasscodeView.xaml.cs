@@ -6,15 +6,14 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using FenteRio.Views.Partials;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
-using FenteRio.Animations;
 using FenteRio;
 using FenteRio.Data;
 using System.Linq;
 using Plugin.DeviceInfo;
 using PortableResources;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 
 namespace FenteRio.Views
 {

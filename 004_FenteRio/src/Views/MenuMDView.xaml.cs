@@ -8,10 +8,8 @@ using System.Threading.Tasks;
 using FenteRio.Data.Models.TimeOffRequestModel;
 using FenteRio.Data.Models.PunchModel;
 using System.Collections.ObjectModel;
-using FenteRio.Utilities;
 using Xamarin.Forms.Maps;
 using ZXing;
-using ZXing.Common;
 using CommonUI;
 using CommonUI.Controls;
 using CommonUI.ViewModels;
@@ -20,7 +18,6 @@ using CommonUI.Interface;
 using FenteRio.DataAccess.Helpers;
 using FenteRio.Data;
 using PortableResources.Resources;
-using FenteRio.Data.Helpers;
 
 namespace FenteRio.Views
 {

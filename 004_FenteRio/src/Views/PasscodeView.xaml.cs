@@ -67,7 +67,7 @@ namespace FenteRio.Views
         /// pFromLogout is captured by the Appearing handler, so clearing it there also affects
         /// later appearances of this same page instance.
         /// </summary>
-        public PasscodeView(ILoginManager ILM, PasscodeViewModel.PageType pPageType, Boolean pFromLogout, bool isTimeOutLogout = false, string MobileVersionStr = "")
+        public PasscodeView(ILoginManager ILM, PasscodeViewModel.PageType pPageType = PasscodeViewModel.PageType.CheckPasscode_Login, Boolean pFromLogout = false, bool isTimeOutLogout = false, string MobileVersionStr = "")
         {
             try
             {

@@ -10,7 +10,7 @@ namespace FenteRio.Views
     public partial class PunchwithBeaconsView : ContentPage
     {
         PunchwithBeaconsViewModel _viewModel;
-        public PunchwithBeaconsView(INavigation navigation, bool fromTouchShortcut = false)
+        public PunchwithBeaconsView(INavigation navigation = null, bool fromTouchShortcut = false)
         {
             try
             {

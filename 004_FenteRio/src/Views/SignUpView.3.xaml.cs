@@ -1,13 +1,5 @@
 using CommonUI.Controls;
-using NOVAmobile.Api.Model;
-using NOVAmobile.ApiV1;
-using FenteRio.DataAccess.Core;
-using FenteRio.DataAccess.Repository;
-using FenteRio.DataAccess.Services.Core;
-using NOVAmobile.Helpers;
 using FenteRio.ViewModels;
-using NovaDataSources.Base;
-using NovaDataSources.Model;
 using Plugin.DeviceInfo;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

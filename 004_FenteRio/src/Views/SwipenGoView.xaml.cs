@@ -11,6 +11,7 @@ namespace FenteRio.Views
     using Xamarin.Forms;
     using Xamarin.Forms.Maps;
     using Xamarin.Forms.Xaml;
+using FunctionKeyModel = FenteRio.Data.Models.FunctionKeyModel;
 
     /// <summary>
     /// Swipe and GO view is punch view for PunchOnly Function Key

@@ -12,6 +12,9 @@ namespace FenteRio.Views
     using ViewModels;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
+using TeamModel = FenteRio.Data.Models.TeamModel;
+using FunctionKeyModel = FenteRio.Data.Models.FunctionKeyModel;
+using EmployeeModel = FenteRio.Data.Models.EmployeeModel;
 
     /// <summary>
     /// Team punch detail view

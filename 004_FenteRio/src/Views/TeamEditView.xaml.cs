@@ -1,6 +1,5 @@
 using System;
 using Xamarin.Forms;
-using FenteRio.Data.Models.AccessControlModel;
 using FenteRio.ViewModels;
 using FenteRio.Data.Models.EmployeeModel;
 using System.Collections.ObjectModel;

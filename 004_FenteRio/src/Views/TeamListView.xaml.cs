@@ -1,5 +1,4 @@
 using CommonUI.ViewModels;
-using FenteRio.Data.Models.AlertsModel;
 using FenteRio.Data.Models.FunctionKeyModel;
 using FenteRio.ViewModels;
 using System;

@@ -27,7 +27,7 @@ namespace FenteRio.Views
         /// bound before the page is shown, and its message handlers live only while the page is on
         /// screen.
         /// </summary>
-        public TeamTransferView(Team pTeamRecord, FunctionKey pFunctionKeyObj, ObservableCollection<TeamEmployee> pScanEmployeeList, string ConfiguredGroupValues = "")
+        public TeamTransferView(Team pTeamRecord = null, FunctionKey pFunctionKeyObj = null, ObservableCollection<TeamEmployee> pScanEmployeeList = null, string ConfiguredGroupValues = "")
         {
             try
             {

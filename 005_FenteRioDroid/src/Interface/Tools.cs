@@ -6,7 +6,6 @@ using System.Timers;
 using FenteRio.Droid;
 using CommonUI;
 using FenteRio.Data.Models.GroupModel;
-using FenteRio.MobileService;
 using Android.Locations;
 using Android.Content;
 using Android.OS;

@@ -13,7 +13,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using FenteRio.Core;
 using Android.Runtime;
 using Android.Locations;
 using Location = Android.Locations.Location;

@@ -43,7 +43,7 @@ namespace FenteRio.Droid.Renderers
             if (Control != null)
             {
                 Control.SetTextColor(Android.Graphics.Color.Black);
-                float fontScale = Resources.System.Configuration.FontScale;
+                float fontScale = Android.Content.Res.Resources.System.Configuration.FontScale;
 
                 if (FontSize > 0)
                 {

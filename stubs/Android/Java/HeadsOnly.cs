@@ -1,5 +1,6 @@
-// Stand-in for Mono.Android's Java.* types that the Android stand-in itself (not the binding) needs
-// and the Java.* stand-in does not hold yet.
+// Stand-in for the parts of Mono.Android's Java.* that the heads and the Android stand-in need and
+// the rest of the Java.* stand-in (Java/*/) does not hold: ClassCastException, and the conversion
+// of a string to Java.Lang.Object (a partial piece of Java.Lang.Object).
 namespace Java.Lang
 {
 	/// <summary>Thrown by a preference read with the wrong type, as on Android.</summary>

@@ -19,14 +19,10 @@ namespace FenteRio.Server
                 c => WithSession(c, Interfaces.PUNCH, true, s => PostPunches(c, s)));
             Add(new[] { "Punch/UploadPunches", "Employees/UploadPunches" },
                 c => WithSession(c, Interfaces.PUNCH, false, s => UploadPunches(c, s)));
-            Add(new[] { "Punch/GetPunches", "TimesheetDetail/GetTimesheetDetail", "TimesheetDetail/GetTimesheetDetailWithDateRange" },
+            Add(new[] { "Punch/GetPunches", "TimesheetDetail/GetTimesheetDetailWithDateRange" },
                 c => WithSession(c, Interfaces.TIMESHEET_DETAIL, true, s => PunchList(c, s)));
             Add("Lockout/GetEmployeeLockout", c => WithSession(c, Interfaces.LOCKOUT, true, s => EmployeeLockout(c, s)));
             Add("Lockout/GetGlobalLockout", c => WithSession(c, Interfaces.LOCKOUT, false, s => GlobalLockout(s)));
-            Add(new[] { "TimeOff/AddTimeOffRequest", "TimeOff/AddTimeOffRequestMulti", "Employees/AddTimeOffRequestMulti" },
-                c => WithSession(c, Interfaces.TIMEOFF_REQUEST, false, s => AddTimeOff(c, s)));
-            Add(new[] { "TimeOff/GetTimeOffRequests", "TimeOff/GetTimeOffRequestById" },
-                c => WithSession(c, Interfaces.TIMEOFF_REQUEST, true, s => TimeOffList(c, s)));
         }
 
         private static DateTime? ParsePunchDate(string pText)
@@ -264,52 +260,6 @@ namespace FenteRio.Server
                 ["nGraceIn"] = oLockout.scheduleEarlyMinutes,
                 ["nGraceOut"] = 0
             }, Interfaces.LOCKOUT);
-        }
-
-        /// <summary>Stores a time-off request of the session's employee; the pay code must be a time-off code and the dates in order.</summary>
-        private object AddTimeOff(Call pCall, Session pSession)
-        {
-            DateTime? dStart = pCall.GetDate("dStartDate", "StartDate", "pStartDate", "dRequestDate", "dWorkDate");
-            DateTime? dEnd = pCall.GetDate("dEndDate", "EndDate", "pEndDate") ?? dStart;
-            int nPayCode = pCall.GetInt(0, "nPayCode", "PayCode", "pPayCode");
-            if (dStart == null || dEnd < dStart)
-                return Wire.Fail(Outcome.Fail(ErrorCodes.INCORRECT_DATE, "The request needs a start date on or before its end date."), Interfaces.TIMEOFF_REQUEST);
-            if (!pSession.Company.payCodes.Any(p => p.code == nPayCode && p.isTimeOff))
-                return Wire.Fail(Outcome.Fail(ErrorCodes.INCORRECT_DATA, "Pay code " + nPayCode + " is not a time-off code."), Interfaces.TIMEOFF_REQUEST);
-            TimeOffRecord oRequest = _state.AddTimeOff(new TimeOffRecord
-            {
-                ClientID = pSession.Company.clientId,
-                EmployeeSeq = EmployeeSeqOf(pCall, pSession),
-                StartDate = dStart.Value.Date,
-                EndDate = dEnd.Value.Date,
-                PayCode = nPayCode,
-                Hours = decimal.TryParse(pCall.Get("nHours", "Hours", "nAmount"), NumberStyles.Float, CultureInfo.InvariantCulture, out decimal nHours) ? nHours : 8,
-                Comment = pCall.Get("cComment", "Comment", "cNote") ?? "",
-                Status = 0,
-                Raw = pCall.RawBody
-            });
-            return Wire.Data(oRequest.Seq, Interfaces.TIMEOFF_REQUEST);
-        }
-
-        private object TimeOffList(Call pCall, Session pSession)
-        {
-            int nEmployee = EmployeeSeqOf(pCall, pSession);
-            int nSeq = pCall.GetInt(0, "ScheduleSeq", "pScheduleSeq", "RequestSeq");
-            var lRequests = _state.TimeOffRequests
-                .Where(r => r.ClientID == pSession.Company.clientId && r.EmployeeSeq == nEmployee && (nSeq == 0 || r.Seq == nSeq))
-                .Select(r => new JObject
-                {
-                    ["iScheduleSeq"] = r.Seq,
-                    ["iEmployeeSeq"] = r.EmployeeSeq,
-                    ["dStartDate"] = r.StartDate,
-                    ["dEndDate"] = r.EndDate,
-                    ["nPayCode"] = r.PayCode,
-                    ["cPayCodeDescription"] = pSession.Company.payCodes.FirstOrDefault(p => p.code == r.PayCode)?.description,
-                    ["nHours"] = r.Hours,
-                    ["cComment"] = r.Comment,
-                    ["nStatus"] = r.Status
-                }).ToList();
-            return Wire.List(lRequests, Interfaces.TIMEOFF_REQUEST);
         }
     }
 }

@@ -51,29 +51,40 @@ namespace FenteRio.Server
         }
 
         /// <summary>
-        /// Device lookup: the company must exist. The device is remembered with its company and gets
-        /// a validation key (the app keeps it as cNEWSValidationKey); with a passKey the key comes
-        /// back encrypted, and the passKey is remembered for the farm call that follows.
+        /// Device lookup. The app sends only the device ID (the query of
+        /// AppStore/Registration/DeviceLookup, from _context.Registration.cDeviceID) with an empty
+        /// body: no company, no login. The device is remembered and gets a validation key (the app
+        /// keeps it as cNEWSValidationKey); a device registered before keeps its company and key,
+        /// and the answer names that company (ClientID) and Registered. A company named in the
+        /// call is taken when it exists (INVALID_CLIENTID for an unknown one). With a passKey the
+        /// key comes back encrypted, and the passKey is remembered for the farm call that follows.
         /// </summary>
         private object DeviceLookup(Call pCall)
         {
-            Outcome oOutcome = CompanyOf(pCall, out SeedCompany oCompany);
-            if (!oOutcome.Ok)
-                return Wire.Fail(oOutcome, Interfaces.DEVICEREGISTRATION);
-
             string cKey = PassKeyOf(pCall);
-            string cDeviceID = pCall.DeviceID ?? ("passkey:" + cKey);
+            string cDeviceID = pCall.DeviceID;
+            if (string.IsNullOrWhiteSpace(cDeviceID))
+                return Wire.Fail(Outcome.Fail(ErrorCodes.MISSING_REGISTRATION, "The device ID is missing."), Interfaces.DEVICEREGISTRATION);
+            string cNamed = pCall.Get(ClientNames) ?? pCall.Get(CidNames);
+            SeedCompany oCompany = null;
+            if (cNamed != null)
+            {
+                Outcome oOutcome = _state.CheckCompany(cNamed, out oCompany);
+                if (!oOutcome.Ok)
+                    return Wire.Fail(oOutcome, Interfaces.DEVICEREGISTRATION);
+            }
+
             DeviceRecord oDevice = _state.Device(cDeviceID, true);
             string cValidationKey = _state.LookupDevice(oDevice, oCompany);
             string cLogin = LoginOf(pCall);
             if (!string.IsNullOrEmpty(cLogin))
                 oDevice.LoginID = cLogin;
-            if (cKey != null)
-            {
-                _passKeys[cKey] = oCompany.clientId;
-                return Wire.Data(Wire.Encrypt(cKey, cValidationKey), Interfaces.DEVICEREGISTRATION);
-            }
-            return Wire.Data(cValidationKey, Interfaces.DEVICEREGISTRATION);
+            if (cKey != null && oDevice.ClientID != null)
+                _passKeys[cKey] = oDevice.ClientID;
+            JObject oAnswer = Wire.Data(cKey != null ? Wire.Encrypt(cKey, cValidationKey) : cValidationKey, Interfaces.DEVICEREGISTRATION);
+            oAnswer["Registered"] = oDevice.Registered;
+            oAnswer["ClientID"] = oDevice.ClientID;
+            return oAnswer;
         }
 
         /// <summary>The client farm base URI of the call's company, AES-GCM encrypted with the passKey when one is sent.</summary>
@@ -123,20 +134,39 @@ namespace FenteRio.Server
         }
 
         /// <summary>
-        /// Registration validation: company, login and password must match the seed (INVALID_CLIENTID,
-        /// INVALID_USER, INVALID_PASSWORD). The answer carries the user's contacts for the code.
+        /// Registration validation. The app sends the device ID (query) and the password (the
+        /// passKey slot of PostJsonData) with the device setup sequence; the device must have been
+        /// looked up (MISSING_REGISTRATION otherwise). The company is the one named, else the
+        /// device's; the login is the one named, else the device's, else the one user whose
+        /// password it is (of the device's company, or of any company when the device has none).
+        /// An unknown company is INVALID_CLIENTID, an unknown login INVALID_USER, a wrong password
+        /// INVALID_PASSWORD. The answer carries the user's contacts for the code.
         /// </summary>
         private object RegistrationValidate(Call pCall, bool pWrapped)
         {
-            Outcome oOutcome = CompanyOf(pCall, out SeedCompany oCompany);
+            DeviceRecord oDevice = _state.Device(pCall.DeviceID, false);
+            SeedCompany oCompany = null;
             SeedUser oUser = null;
+            Outcome oOutcome = Outcome.Success();
+            if (!pWrapped && (oDevice == null || string.IsNullOrEmpty(oDevice.ValidationKey)))
+                oOutcome = Outcome.Fail(ErrorCodes.MISSING_REGISTRATION, "The device has not been looked up; start the registration again.");
+            string cClient = pCall.Get(ClientNames) ?? pCall.Get(CidNames) ?? oDevice?.ClientID;
+            if (oOutcome.Ok && cClient != null)
+                oOutcome = _state.CheckCompany(cClient, out oCompany);
             if (oOutcome.Ok)
-                oOutcome = _state.CheckCredentials(oCompany, LoginOf(pCall) ?? _state.Device(pCall.DeviceID, false)?.LoginID, SecretOf(pCall), out oUser);
+            {
+                string cLogin = LoginOf(pCall) ?? oDevice?.LoginID;
+                if (cLogin == null)
+                    oOutcome = _state.FindUserByPassword(oCompany, SecretOf(pCall), out oCompany, out oUser);
+                else if (oCompany == null)
+                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_CLIENTID, "The company ID is missing.");
+                else
+                    oOutcome = _state.CheckCredentials(oCompany, cLogin, SecretOf(pCall), out oUser);
+            }
 
             JObject oResponse = new JObject();
             if (oOutcome.Ok)
             {
-                DeviceRecord oDevice = _state.Device(pCall.DeviceID, false);
                 if (oDevice != null)
                 {
                     if (oDevice.Registered && oDevice.LoginID != null && !string.Equals(oDevice.LoginID, oUser.loginId, StringComparison.OrdinalIgnoreCase))
@@ -147,8 +177,10 @@ namespace FenteRio.Server
                     }
                     oDevice.ClientID = oCompany.clientId;
                     oDevice.LoginID = oUser.loginId;
+                    oDevice.DeviceSetupSeq = pCall.GetInt(oDevice.DeviceSetupSeq, "DeviceSetupSeq", "pDeviceSetupSeq", "ServiceType");
                 }
                 oResponse["UserInfo"] = UserInfoOf(oCompany, oUser);
+                oResponse["ClientID"] = oCompany.clientId;
                 oResponse["hasTimeCard"] = true;
             }
             oResponse["validationStatus"] = oOutcome.Ok ? 1 : 0;

@@ -37,6 +37,7 @@ namespace FenteRio.Server
             AddLoginRoutes();
             AddHomeRoutes();
             AddPunchRoutes();
+            AddWorkRoutes();
         }
 
         private void Add(string pKey, Func<Call, object> pHandler, bool pAllowTail = false)

@@ -54,6 +54,13 @@ namespace FenteRio.Server
         public List<SeedFunctionKey> functionKeys { get; set; } = new List<SeedFunctionKey>();
         public List<SeedMessage> messages { get; set; } = new List<SeedMessage>();
         public List<SeedSecurityQuestion> securityQuestions { get; set; } = new List<SeedSecurityQuestion>();
+        /// <summary>Hours worked in one week (Sunday to Saturday) above this are overtime.</summary>
+        public decimal overtimeWeeklyHours { get; set; } = 40;
+        public List<SeedAccrual> accruals { get; set; } = new List<SeedAccrual>();
+        public SeedPay pay { get; set; } = new SeedPay();
+        /// <summary>Attendance points older than this many days no longer count in the balance.</summary>
+        public int pointExpiryDays { get; set; } = 365;
+        public List<SeedPoint> points { get; set; } = new List<SeedPoint>();
 
         public SeedUser FindUser(string pLoginID)
         {
@@ -130,6 +137,60 @@ namespace FenteRio.Server
         public int code { get; set; }
         public string description { get; set; }
         public bool isTimeOff { get; set; }
+        /// <summary>How many supervisors up the chain approve a time-off request of this code (at least 1).</summary>
+        public int approvalLevels { get; set; } = 1;
+    }
+
+    /// <summary>An accrual rule: a carried-over balance plus hours earned per completed pay period of the year.</summary>
+    public class SeedAccrual
+    {
+        public string code { get; set; }
+        public int payCode { get; set; }
+        public decimal carryHours { get; set; }
+        public decimal hoursPerPeriod { get; set; }
+    }
+
+    public class SeedPay
+    {
+        public List<SeedPayRate> rates { get; set; } = new List<SeedPayRate>();
+        public decimal overtimeFactor { get; set; } = 1.5m;
+        public List<SeedDeduction> deductions { get; set; } = new List<SeedDeduction>();
+        public List<SeedPaycheck> paychecks { get; set; } = new List<SeedPaycheck>();
+    }
+
+    public class SeedPayRate
+    {
+        public int employeeSeq { get; set; }
+        public decimal hourlyRate { get; set; }
+    }
+
+    /// <summary>A deduction: a percent of gross pay, or a fixed amount per check.</summary>
+    public class SeedDeduction
+    {
+        public string description { get; set; }
+        public decimal percent { get; set; }
+        public decimal amount { get; set; }
+        public bool isTax { get; set; }
+    }
+
+    /// <summary>A paid pay period: the hours paid; amounts are computed from the rate and deductions.</summary>
+    public class SeedPaycheck
+    {
+        public int seq { get; set; }
+        public int employeeSeq { get; set; }
+        public DateTime periodStart { get; set; }
+        public DateTime checkDate { get; set; }
+        public decimal hours { get; set; }
+        public decimal overtimeHours { get; set; }
+    }
+
+    public class SeedPoint
+    {
+        public int employeeSeq { get; set; }
+        public DateTime date { get; set; }
+        public string rule { get; set; }
+        public string description { get; set; }
+        public decimal points { get; set; }
     }
 
     public class SeedPayPeriod

@@ -63,8 +63,29 @@ namespace FenteRio.Server
         public int PayCode { get; set; }
         public decimal Hours { get; set; }
         public string Comment { get; set; }
+        /// <summary>A ScheduleRequestStatus value (PENDING 0, APPROVED 1, DECLINED -1).</summary>
         public int Status { get; set; }
+        /// <summary>How many approval levels have approved it so far.</summary>
+        public int ApprovalLevel { get; set; }
+        public int PreviousApprovedUserSeq { get; set; }
+        public string SupervisorComment { get; set; }
+        public DateTime Requested { get; set; }
         public string Raw { get; set; }
+    }
+
+    /// <summary>An employee's timesheet for one pay period: submitted by the employee, approved by a supervisor.</summary>
+    public class TimesheetRecord
+    {
+        public int Seq { get; set; }
+        public string ClientID { get; set; }
+        public int EmployeeSeq { get; set; }
+        public DateTime PeriodStart { get; set; }
+        public DateTime PeriodEnd { get; set; }
+        public bool Submitted { get; set; }
+        public string SubmitComment { get; set; }
+        public bool Approved { get; set; }
+        public int ApprovedBy { get; set; }
+        public string ApproveComment { get; set; }
     }
 
     /// <summary>A rule's outcome: SUCCESS, or the error code and text the app reads.</summary>
@@ -90,11 +111,13 @@ namespace FenteRio.Server
         public List<PunchRecord> Punches { get; } = new List<PunchRecord>();
         public List<TimeOffRecord> TimeOffRequests { get; } = new List<TimeOffRecord>();
         public HashSet<string> ReadMessages { get; } = new HashSet<string>();
+        public List<TimesheetRecord> Timesheets { get; } = new List<TimesheetRecord>();
         public object Lock { get; } = new object();
 
         private readonly byte[] _jwtKey = RandomNumberGenerator.GetBytes(32);
         private int _punchSeq = 0;
         private int _requestSeq = 0;
+        private int _timesheetSeq = 0;
 
         public ServerState(Seed pSeed)
         {
@@ -139,15 +162,41 @@ namespace FenteRio.Server
             return Outcome.Success();
         }
 
-        /// <summary>Starts a device's registration for a company and returns its validation key.</summary>
+        /// <summary>
+        /// Starts a device's registration and returns its validation key. A device keeps its key
+        /// (and its company) until a lookup names another company; pCompany may be null.
+        /// </summary>
         public string LookupDevice(DeviceRecord pDevice, SeedCompany pCompany)
         {
-            if (!string.Equals(pDevice.ClientID, pCompany.clientId, StringComparison.OrdinalIgnoreCase) || string.IsNullOrEmpty(pDevice.ValidationKey))
+            bool lOtherCompany = pCompany != null && !string.Equals(pDevice.ClientID, pCompany.clientId, StringComparison.OrdinalIgnoreCase);
+            if (lOtherCompany || string.IsNullOrEmpty(pDevice.ValidationKey))
             {
-                pDevice.ClientID = pCompany.clientId;
+                if (pCompany != null)
+                    pDevice.ClientID = pCompany.clientId;
                 pDevice.ValidationKey = Guid.NewGuid().ToString("N");
             }
             return pDevice.ValidationKey;
+        }
+
+        /// <summary>
+        /// The user whose password this is, in pCompany or (when null) in any company: none is
+        /// INVALID_PASSWORD, more than one INVALID_USER (the password does not say who it is).
+        /// </summary>
+        public Outcome FindUserByPassword(SeedCompany pCompany, string pPassword, out SeedCompany pFound, out SeedUser pUser)
+        {
+            pFound = null;
+            pUser = null;
+            var lMatches = (pCompany != null ? new[] { pCompany } : Seed.companies.ToArray())
+                .SelectMany(c => c.users.Select(u => (c, u)))
+                .Where(m => !string.IsNullOrEmpty(pPassword) && m.u.password == pPassword)
+                .ToList();
+            if (lMatches.Count == 0)
+                return Outcome.Fail(ErrorCodes.INVALID_PASSWORD, "The password is not correct.");
+            if (lMatches.Count > 1)
+                return Outcome.Fail(ErrorCodes.INVALID_USER, "The password does not name one user; give the login ID.");
+            pFound = lMatches[0].c;
+            pUser = lMatches[0].u;
+            return Outcome.Success();
         }
 
         /// <summary>Makes a six-digit code for the device, valid for ten minutes, and "sends" it to the log.</summary>
@@ -368,6 +417,95 @@ namespace FenteRio.Server
             };
             Punches.Add(oPunch);
             return oPunch;
+        }
+
+        /// <summary>The employee's timesheet for the pay period holding pDate (made on first use).</summary>
+        public TimesheetRecord Timesheet(SeedCompany pCompany, int pEmployeeSeq, DateTime pDate)
+        {
+            var (dStart, dEnd) = pCompany.payPeriod.PeriodOf(pDate);
+            TimesheetRecord oSheet = Timesheets.FirstOrDefault(t => t.ClientID == pCompany.clientId && t.EmployeeSeq == pEmployeeSeq && t.PeriodStart == dStart);
+            if (oSheet == null)
+            {
+                oSheet = new TimesheetRecord { Seq = ++_timesheetSeq, ClientID = pCompany.clientId, EmployeeSeq = pEmployeeSeq, PeriodStart = dStart, PeriodEnd = dEnd };
+                Timesheets.Add(oSheet);
+            }
+            return oSheet;
+        }
+
+        /// <summary>
+        /// The worked spans of an employee between two dates, from the stored punches: each punch in
+        /// opens a span that the next punch out closes (a transfer neither opens nor closes one);
+        /// a span still open has no end.
+        /// </summary>
+        public List<(PunchRecord start, PunchRecord end)> WorkSpans(SeedCompany pCompany, int pEmployeeSeq, DateTime pFrom, DateTime pTo)
+        {
+            var lSpans = new List<(PunchRecord, PunchRecord)>();
+            PunchRecord oOpen = null;
+            foreach (PunchRecord p in Punches.Where(p => p.ClientID == pCompany.clientId && p.EmployeeSeq == pEmployeeSeq
+                                                      && p.PunchTime >= pFrom.Date && p.PunchTime < pTo.Date.AddDays(1))
+                                             .OrderBy(p => p.PunchTime))
+            {
+                if (p.FunctionKeyCode == (int)FunctionKeyCode.PUNCH_IN)
+                {
+                    if (oOpen != null)
+                        lSpans.Add((oOpen, null));
+                    oOpen = p;
+                }
+                else if (p.FunctionKeyCode == (int)FunctionKeyCode.PUNCH_OUT && oOpen != null)
+                {
+                    lSpans.Add((oOpen, p));
+                    oOpen = null;
+                }
+            }
+            if (oOpen != null)
+                lSpans.Add((oOpen, null));
+            return lSpans;
+        }
+
+        /// <summary>Hours of a closed span, to two decimals.</summary>
+        public static decimal Hours(PunchRecord pStart, PunchRecord pEnd)
+        {
+            if (pStart == null || pEnd == null)
+                return 0;
+            return Math.Round((decimal)(pEnd.PunchTime - pStart.PunchTime).TotalHours, 2);
+        }
+
+        /// <summary>
+        /// Regular and overtime hours between two dates: the hours of each week (Sunday to Saturday)
+        /// above the company's weekly overtime limit are overtime.
+        /// </summary>
+        public (decimal regular, decimal overtime) WorkedHours(SeedCompany pCompany, int pEmployeeSeq, DateTime pFrom, DateTime pTo)
+        {
+            decimal nRegular = 0, nOvertime = 0;
+            foreach (var oWeek in WorkSpans(pCompany, pEmployeeSeq, pFrom, pTo).GroupBy(s => s.start.PunchTime.Date.AddDays(-(int)s.start.PunchTime.DayOfWeek)))
+            {
+                decimal nWeek = oWeek.Sum(s => Hours(s.start, s.end));
+                decimal nOver = Math.Max(0, nWeek - pCompany.overtimeWeeklyHours);
+                nRegular += nWeek - nOver;
+                nOvertime += nOver;
+            }
+            return (nRegular, nOvertime);
+        }
+
+        /// <summary>
+        /// An accrual's balance on a date: the carried-over hours plus the hours earned for each pay
+        /// period of that year that has ended, minus the hours of approved time off of its pay code
+        /// that year.
+        /// </summary>
+        public (decimal carry, decimal earned, decimal used, decimal available) AccrualBalance(SeedCompany pCompany, SeedAccrual pAccrual, int pEmployeeSeq, DateTime pDate)
+        {
+            DateTime dYear = new DateTime(pDate.Year, 1, 1);
+            int nPeriods = 0;
+            var (dStart, dEnd) = pCompany.payPeriod.PeriodOf(dYear);
+            if (dStart < dYear)
+                (dStart, dEnd) = pCompany.payPeriod.PeriodOf(dEnd.AddDays(1));
+            for (; dEnd < pDate.Date; (dStart, dEnd) = pCompany.payPeriod.PeriodOf(dEnd.AddDays(1)))
+                nPeriods++;
+            decimal nEarned = Math.Round(nPeriods * pAccrual.hoursPerPeriod, 2);
+            decimal nUsed = TimeOffRequests.Where(r => r.ClientID == pCompany.clientId && r.EmployeeSeq == pEmployeeSeq && r.PayCode == pAccrual.payCode
+                                                    && r.Status == (int)ScheduleRequestStatus.APPROVED && r.StartDate.Year == pDate.Year)
+                                           .Sum(r => r.Hours);
+            return (pAccrual.carryHours, nEarned, nUsed, pAccrual.carryHours + nEarned - nUsed);
         }
 
         public TimeOffRecord AddTimeOff(TimeOffRecord pRequest)

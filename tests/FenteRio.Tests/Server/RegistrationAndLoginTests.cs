@@ -13,25 +13,36 @@ namespace FenteRio.Tests.Server
         private static int Code(JToken pAnswer) => (int)pAnswer["_errorCode"];
 
         [Fact]
-        public async Task DeviceLookupRefusesAnUnknownCompanyIDAndAcceptsTheSeededOne()
+        public async Task DeviceLookupByDeviceIDAloneAnswersWhetherItIsRegisteredAndToWhichCompany()
         {
             await using ServerFixture s = await ServerFixture.StartAsync();
-            JToken oWrong = await s.PostAsync("/NOVACentralServices/api/AppStore/Registration/DeviceLookup?devA", "", null, ("ClientID", "NOSUCH"));
-            JToken oRight = await s.PostAsync("/NOVACentralServices/api/AppStore/Registration/DeviceLookup?devA", "", null, ("ClientID", "demo01"));
-            Assert.Equal((int)ErrorCodes.INVALID_CLIENTID, Code(oWrong));
-            Assert.Equal((int)ErrorCodes.SUCCESS, Code(oRight));
-            Assert.False(string.IsNullOrEmpty((string)oRight["Data"]));
+            // As ServerAccess.DeviceLookup sends it: the device ID as the query, an empty body.
+            JToken oNone = await s.PostAsync("/AppStore/Registration/DeviceLookup?");
+            JToken oNew = await s.PostAsync("/AppStore/Registration/DeviceLookup?devA");
+            await s.RegisterAsync("devA");
+            JToken oKnown = await s.PostAsync("/AppStore/Registration/DeviceLookup?devA");
+
+            Assert.Equal((int)ErrorCodes.MISSING_REGISTRATION, Code(oNone));
+            Assert.Equal((int)ErrorCodes.SUCCESS, Code(oNew));
+            Assert.False((bool)oNew["Registered"]);
+            Assert.False(string.IsNullOrEmpty((string)oNew["Data"]));
+            Assert.True((bool)oKnown["Registered"]);
+            Assert.Equal("DEMO01", (string)oKnown["ClientID"]);
         }
 
         [Fact]
-        public async Task RegistrationValidateRefusesAWrongPasswordAndReturnsTheContactsForTheRightOne()
+        public async Task RegistrationValidateFindsTheUserByThePasswordOfALookedUpDevice()
         {
             await using ServerFixture s = await ServerFixture.StartAsync();
-            await s.PostAsync("/NOVACentralServices/api/AppStore/Registration/DeviceLookup?devB", "", null, ("ClientID", "DEMO01"));
-            JToken oWrong = await s.PostAsync("/farm1/AppStore/RegistrationValidate?devB", "", null, ("UserID", "jdoe"), ("passKey", "guess"));
-            JToken oRight = await s.PostAsync("/farm1/AppStore/RegistrationValidate?devB", "", null, ("UserID", "jdoe"), ("passKey", "Punch2026!"));
+            JToken oNotLookedUp = await s.PostAsync("/AppStore/RegistrationValidate?devB", "", null, ("passKey", "Punch2026!"));
+            await s.PostAsync("/AppStore/Registration/DeviceLookup?devB");
+            JToken oWrong = await s.PostAsync("/AppStore/RegistrationValidate?devB", "", null, ("passKey", "guess"), ("ServiceType", "0"));
+            JToken oRight = await s.PostAsync("/AppStore/RegistrationValidate?devB", "", null, ("passKey", "Punch2026!"), ("ServiceType", "0"));
+
+            Assert.Equal((int)ErrorCodes.MISSING_REGISTRATION, Code(oNotLookedUp));
             Assert.Equal((int)ErrorCodes.INVALID_PASSWORD, Code(oWrong));
             Assert.Equal((int)ErrorCodes.SUCCESS, Code(oRight));
+            Assert.Equal("jdoe", (string)oRight["UserInfo"]["UserID"]);
             Assert.Equal("jdoe@mail.example", (string)oRight["UserInfo"]["EmailID"]);
         }
 
@@ -39,14 +50,14 @@ namespace FenteRio.Tests.Server
         public async Task RegistrationConfirmNeedsTheSecurityCodeThatWasSent()
         {
             await using ServerFixture s = await ServerFixture.StartAsync();
-            await s.PostAsync("/NOVACentralServices/api/AppStore/Registration/DeviceLookup?devC", "", null, ("ClientID", "DEMO01"));
-            await s.PostAsync("/farm1/AppStore/RegistrationValidate?devC", "", null, ("UserID", "jdoe"), ("passKey", "Punch2026!"));
-            await s.PostAsync("/farm1/AppStore/RegisterDevice?devC", "", null, ("passKey", "Punch2026!"), ("ModelType", "PHONE1"));
+            await s.PostAsync("/AppStore/Registration/DeviceLookup?devC");
+            await s.PostAsync("/AppStore/RegistrationValidate?devC", "", null, ("passKey", "Punch2026!"));
+            await s.PostAsync("/AppStore/RegisterDevice?devC", "", null, ("passKey", "Punch2026!"), ("ModelType", "PHONE1"));
             string cCode = s.State.Devices["devC"].SecurityCode;
             string cOther = cCode == "000000" ? "111111" : "000000";
 
-            JToken oWrong = await s.PostAsync("/farm1/AppStore/RegistrationConfirm?devC", "", null, ("passKey", cOther));
-            JToken oRight = await s.PostAsync("/farm1/AppStore/RegistrationConfirm?devC", "", null, ("passKey", cCode));
+            JToken oWrong = await s.PostAsync("/AppStore/RegistrationConfirm?devC", "", null, ("passKey", cOther));
+            JToken oRight = await s.PostAsync("/AppStore/RegistrationConfirm?devC", "", null, ("passKey", cCode));
             Assert.Equal((int)ErrorCodes.INVALID_SECURITY_TOKEN, Code(oWrong));
             Assert.Equal((int)ErrorCodes.SUCCESS, Code(oRight));
             Assert.Equal("7001", (string)oRight["ClientCID"]);
@@ -92,9 +103,9 @@ namespace FenteRio.Tests.Server
         {
             await using ServerFixture s = await ServerFixture.StartAsync();
             string cKey = Guid.NewGuid().ToString();
-            // The body is the shared device (the registration's device, company and login).
-            string cDevice = "{\"DeviceID\":\"devE\",\"ClientID\":\"DEMO01\",\"UserID\":\"jdoe\",\"nAppType\":0}";
-            JToken oFarm = await s.PostAsync("/NOVACentralServices/api/AppStore/GetClientFarm?devE", cDevice, null, ("passKey", cKey), ("ServiceType", "3"));
+            // DataContext asks for the farm after the confirmation: the device ID names the company.
+            await s.RegisterAsync("devE");
+            JToken oFarm = await s.PostAsync("/AppStore/GetClientFarm?devE", "", null, ("passKey", cKey), ("ServiceType", "3"));
 
             // AesGcmEncryption's form: key = SHA-256 of the key text; Base64(nonce 12 | cipher | tag 16).
             byte[] aData = Convert.FromBase64String((string)oFarm["Data"]);

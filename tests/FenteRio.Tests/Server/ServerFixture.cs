@@ -72,20 +72,30 @@ namespace FenteRio.Tests.Server
             return cText == "" ? null : JToken.Parse(cText);
         }
 
-        /// <summary>Registers device pDevice for jdoe of DEMO01 through lookup, validation, code and confirmation.</summary>
-        public async Task RegisterAsync(string pDevice)
+        /// <summary>
+        /// Registers device pDevice as the app does: lookup by device ID only, validation with the
+        /// password alone (in the passKey slot), security code to the email, confirmation with it.
+        /// </summary>
+        public async Task RegisterAsync(string pDevice, string pPassword = "Punch2026!")
         {
-            await PostAsync("/NOVACentralServices/api/AppStore/Registration/DeviceLookup?" + pDevice, "", null, ("ClientID", "DEMO01"));
-            await PostAsync("/farm1/AppStore/RegistrationValidate?" + pDevice, "", null, ("UserID", "jdoe"), ("passKey", "Punch2026!"));
-            await PostAsync("/farm1/AppStore/RegisterDevice?" + pDevice, "", null, ("passKey", "Punch2026!"), ("ModelType", "EMAIL"));
-            await PostAsync("/farm1/AppStore/RegistrationConfirm?" + pDevice, "", null, ("passKey", State.Devices[pDevice].SecurityCode));
+            await PostAsync("/AppStore/Registration/DeviceLookup?" + pDevice);
+            await PostAsync("/AppStore/RegistrationValidate?" + pDevice, "", null, ("passKey", pPassword), ("ServiceType", "0"));
+            await PostAsync("/AppStore/RegisterDevice?" + pDevice, "", null, ("passKey", pPassword), ("ServiceType", "0"), ("ModelType", "EMAIL"));
+            await PostAsync("/AppStore/RegistrationConfirm?" + pDevice, "", null, ("passKey", State.Devices[pDevice].SecurityCode), ("ServiceType", "0"));
         }
 
-        /// <summary>Signs jdoe in on a registered device and returns the AuthToken.</summary>
-        public async Task<Guid> SignInAsync(string pDevice)
+        /// <summary>Signs a login in on a registered device and returns the AuthToken.</summary>
+        public async Task<Guid> SignInAsync(string pDevice, string pLogin = "jdoe", string pPassword = "Punch2026!")
         {
-            JToken oAuth = await PostAsync("/farm1/api/7001/AppStore/GetMobileAuthentication?" + pDevice, "{\"Login\":\"jdoe\",\"Password\":\"Punch2026!\"}");
+            JToken oAuth = await PostAsync("/farm1/api/7001/AppStore/GetMobileAuthentication?" + pDevice, "{\"Login\":\"" + pLogin + "\",\"Password\":\"" + pPassword + "\"}");
             return Guid.Parse((string)oAuth["Data"]["uAuthToken"]);
+        }
+
+        /// <summary>Registers a device for the login and signs it in.</summary>
+        public async Task<Guid> SessionAsync(string pDevice, string pLogin = "jdoe", string pPassword = "Punch2026!")
+        {
+            await RegisterAsync(pDevice, pPassword);
+            return await SignInAsync(pDevice, pLogin, pPassword);
         }
 
         public async ValueTask DisposeAsync()

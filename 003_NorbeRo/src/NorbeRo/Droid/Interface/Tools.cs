@@ -20,7 +20,6 @@ using Com.Syveza.Sdk.Android.Ble.Spec;
 using Com.Syveza.Sdk.Android.Ble.Util;
 using Com.Syveza.Sdk.Android.Common.Interfaces;
 using Java.Util;
-using FenteRio.Data.Models.AWSService.Base;
 using FenteRio.Data.Models.BeaconModel;
 using FenteRio.Data.Models.ScheduleModel;
 using Plugin.CurrentActivity;

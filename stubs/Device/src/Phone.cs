@@ -1,0 +1,410 @@
+// Part of the phone stand-in (stubs/Device): the phone a user holds. It starts an app's activity
+// through the Android stand-in (stubs/Android) as the launcher does, shows the screen in text after
+// each change, and takes the user's touches as commands:
+//   tap N          touch target N (a button, a list row, a tappable view, a switch, a tab...)
+//   type N TEXT    type TEXT into target N (an entry, an editor; a date, time or picker value)
+//   back           the back key (it cancels an open dialog)
+//   ok [TEXT] / cancel / pick N    answer the dialog shown (alert, action sheet, prompt, picker)
+//   open N         tap notification N
+//   screen         print the screen again
+//   quit
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.StandIn;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace FenteRio.Device
+{
+	public sealed class Phone : IDisposable
+	{
+		readonly TextWriter _out;
+		readonly object _printLock = new object();
+		readonly List<Dialog> _dialogs = new List<Dialog>();
+		readonly int _firstNotification;
+		Screen _screen = new Screen { Text = "", Targets = new List<Target>() };
+		string _printed;
+		Thread _watcher;
+		volatile bool _watching;
+
+		/// <summary>How long a touch may keep the UI thread before the phone says the app is not responding.</summary>
+		public int UiTimeoutMs { get; set; } = 30000;
+
+		/// <summary>Writes each command before its result (for a transcript when the commands come from a file).</summary>
+		public bool Echo { get; set; }
+
+		public Android.App.Activity Activity { get; private set; }
+
+		public Phone(TextWriter pOut)
+		{
+			_out = pOut;
+			lock (Host.Notifications)
+				_firstNotification = Host.Notifications.Count;
+			// What Xamarin.Forms.Platform.Android listens to, to show the app's dialogs.
+			MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (s, a) => Show(Dialog.ForAlert(a)));
+			MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (s, a) => Show(Dialog.ForActionSheet(a)));
+			MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, (s, a) => Show(Dialog.ForPrompt(a)));
+		}
+
+		public void Dispose()
+		{
+			StopWatching();
+			MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+			MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName);
+			MessagingCenter.Unsubscribe<Page, PromptArguments>(this, Page.PromptSignalName);
+		}
+
+		/// <summary>The dialogs open now, the last one on top.</summary>
+		public IList<Dialog> Dialogs
+		{
+			get { lock (_dialogs) return _dialogs.ToList(); }
+		}
+
+		void Show(Dialog pDialog)
+		{
+			lock (_dialogs)
+				_dialogs.Add(pDialog);
+		}
+
+		// ---- starting an app ----
+
+		/// <summary>The head's launcher activity: the type whose [Activity] says MainLauncher = true.</summary>
+		public static Type FindLauncher(Assembly pHead)
+		{
+			Type[] cTypes;
+			try
+			{
+				cTypes = pHead.GetTypes();
+			}
+			catch (ReflectionTypeLoadException ex)
+			{
+				cTypes = ex.Types.Where(t => t != null).ToArray();
+			}
+			return cTypes.FirstOrDefault(t => typeof(Android.App.Activity).IsAssignableFrom(t) && !t.IsAbstract
+				&& t.GetCustomAttribute<Android.App.ActivityAttribute>()?.MainLauncher == true);
+		}
+
+		/// <summary>The user taps the app's icon: the launcher activity is created and runs OnCreate, OnStart, OnResume.</summary>
+		public Android.App.Activity Start(Type pActivity)
+		{
+			Activity = Host.Launch(pActivity, new Android.Content.Intent(Android.Content.Intent.ActionMain));
+			return Activity;
+		}
+
+		// ---- the screen ----
+
+		/// <summary>Draws the screen as it is now; its numbers are the ones the next command names.</summary>
+		public Screen Look()
+		{
+			Screen cScreen = null;
+			List<Dialog> cDialogs = Dialogs.ToList();
+			List<string> cNotifications;
+			lock (Host.Notifications)
+				cNotifications = Host.Notifications.Skip(_firstNotification).ToList();
+			cNotifications = cNotifications.Skip(Math.Max(0, cNotifications.Count - 3)).ToList();
+			bool cDone = OnUi(() =>
+			{
+				try
+				{
+					cScreen = ScreenWriter.Draw(Activity ?? Host.TopActivity, Application.Current, cDialogs, cNotifications);
+				}
+				catch (Exception ex)
+				{
+					cScreen = new Screen { Text = "(the screen cannot be drawn: " + ex.GetType().Name + ": " + ex.Message + ")", Targets = new List<Target>() };
+				}
+			}, false);
+			if (!cDone || cScreen == null)
+				return _screen;
+			lock (_printLock)
+				_screen = cScreen;
+			return cScreen;
+		}
+
+		/// <summary>Prints the screen when it differs from the one printed last (or always, with pForce).</summary>
+		public bool PrintIfChanged(bool pForce = false)
+		{
+			lock (_printLock)
+			{
+				Screen cScreen = Look();
+				if (!pForce && cScreen.Text == _printed)
+					return false;
+				_printed = cScreen.Text;
+				Say("------------------------------------------------------------" + Environment.NewLine + cScreen.Text);
+				return true;
+			}
+		}
+
+		/// <summary>Lets what a touch started run: waits until the screen has stayed the same a moment.</summary>
+		public void Settle(int pQuietMs = 300, int pMaxMs = 5000)
+		{
+			var cClock = Stopwatch.StartNew();
+			string cLast = Look().Text;
+			int cQuiet = 0;
+			while (cClock.ElapsedMilliseconds < pMaxMs && cQuiet < pQuietMs)
+			{
+				Thread.Sleep(50);
+				string cNow = Look().Text;
+				cQuiet = cNow == cLast ? cQuiet + 50 : 0;
+				cLast = cNow;
+			}
+		}
+
+		void Say(string pText)
+		{
+			lock (_out)
+			{
+				_out.WriteLine(pText);
+				_out.Flush();
+			}
+		}
+
+		/// <summary>Runs an action on the UI thread, waiting at most UiTimeoutMs. False when it did not finish in time.</summary>
+		bool OnUi(Action pAction, bool pReport = true)
+		{
+			if (Host.IsUiThread)
+			{
+				pAction();
+				return true;
+			}
+			Exception cError = null;
+			var cDone = new ManualResetEventSlim();
+			Host.Post(() =>
+			{
+				try { pAction(); }
+				catch (Exception ex) { cError = ex; }
+				finally { cDone.Set(); }
+			});
+			if (!cDone.Wait(UiTimeoutMs))
+			{
+				if (pReport)
+					Say("(the app is not responding)");
+				return false;
+			}
+			if (cError != null)
+			{
+				// Android stops an app whose UI thread throws; the stand-in prints it and goes on.
+				Say("FATAL EXCEPTION: main " + cError);
+				return false;
+			}
+			return true;
+		}
+
+		// ---- touches ----
+
+		/// <summary>Runs one command; false when it is quit.</summary>
+		public bool Execute(string pCommand)
+		{
+			string cLine = (pCommand ?? "").Trim();
+			if (cLine.Length == 0)
+				return true;
+			if (Echo)
+				Say("> " + cLine);
+			string[] cParts = cLine.Split(new[] { ' ' }, 2);
+			string cVerb = cParts[0].ToLowerInvariant();
+			string cRest = cParts.Length > 1 ? cParts[1] : "";
+			Dialog cDialog = Dialogs.LastOrDefault();
+			string cError = null;
+			switch (cVerb)
+			{
+				case "quit":
+				case "exit":
+					return false;
+				case "screen":
+					PrintIfChanged(true);
+					return true;
+				case "help":
+					Say("commands: tap N | type N TEXT | back | ok [TEXT] | cancel | pick N | open N (notification) | screen | quit");
+					return true;
+				case "back":
+					if (cDialog != null)
+						Answer(cDialog, () => cDialog.Cancel(out cError));
+					else if (Activity != null)
+						OnUi(() => Activity.OnBackPressed());
+					else
+						OnUi(() => Application.Current?.MainPage?.SendBackButtonPressed());
+					break;
+				case "ok":
+				case "cancel":
+				case "pick":
+					if (cDialog == null)
+					{
+						cError = "no dialog is open";
+						break;
+					}
+					if (cVerb == "ok")
+						Answer(cDialog, () => cDialog.Ok(cRest, out cError));
+					else if (cVerb == "cancel")
+						Answer(cDialog, () => cDialog.Cancel(out cError));
+					else
+					{
+						int cChoice;
+						if (!int.TryParse(cRest.Trim(), out cChoice))
+							cError = "pick N: N is a number";
+						else
+							Answer(cDialog, () => cDialog.Pick(cChoice, out cError));
+					}
+					break;
+				case "tap":
+				case "type":
+					if (cDialog != null)
+					{
+						cError = "a " + cDialog.Kind + " is open: answer it with ok, cancel or pick N (back cancels it)";
+						break;
+					}
+					cError = Touch(cVerb, cRest);
+					break;
+				case "open":
+					int cId;
+					if (int.TryParse(cRest.Trim(), out cId))
+						Host.TapNotification(cId);
+					else
+						cError = "open N: N is the notification's number";
+					break;
+				default:
+					cError = "unknown command (help lists them)";
+					break;
+			}
+			if (cError != null)
+				Say("(" + cError + ")");
+			return true;
+		}
+
+		void Answer(Dialog pDialog, Func<bool> pAnswer)
+		{
+			bool cAnswered = false;
+			OnUi(() =>
+			{
+				// The dialog closes before the app's code after the await runs, as on the phone.
+				lock (_dialogs)
+					_dialogs.Remove(pDialog);
+				cAnswered = pAnswer();
+				if (!cAnswered)
+					lock (_dialogs)
+						_dialogs.Add(pDialog);
+			});
+		}
+
+		string Touch(string pVerb, string pRest)
+		{
+			string[] cParts = pRest.Split(new[] { ' ' }, 2);
+			int cNumber;
+			if (!int.TryParse(cParts[0], out cNumber))
+				return pVerb + " N: N is a number on the screen";
+			Target cTarget;
+			lock (_printLock)
+				cTarget = cNumber >= 1 && cNumber <= _screen.Targets.Count ? _screen.Targets[cNumber - 1] : null;
+			if (cTarget == null)
+				return "no " + cNumber + " on the screen";
+			if (pVerb == "type")
+			{
+				if (cTarget.Type == null)
+					return cTarget.Kind + " " + cNumber + " takes no text";
+				string cText = cParts.Length > 1 ? cParts[1] : "";
+				string cError = null;
+				OnUi(() =>
+				{
+					try
+					{
+						cTarget.Type(cText);
+					}
+					catch (FormatException)
+					{
+						cError = "\"" + cText + "\" is not a " + cTarget.Kind + " value";
+					}
+				});
+				return cError;
+			}
+			if (cTarget.Open != null)
+			{
+				Dialog cDialog = null;
+				OnUi(() => cDialog = cTarget.Open());
+				if (cDialog != null)
+					Show(cDialog);
+				return null;
+			}
+			if (cTarget.Tap == null)
+				return cTarget.Kind + " " + cNumber + (cTarget.Type != null ? " takes text: type " + cNumber + " TEXT" : " does nothing when tapped");
+			OnUi(cTarget.Tap);
+			return null;
+		}
+
+		// ---- the keyboard's focus ----
+
+		static VisualElement _focused;
+		static readonly BindablePropertyKey _isFocusedKey = (BindablePropertyKey)typeof(VisualElement).GetField("IsFocusedPropertyKey", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+
+		/// <summary>A touch on a text field gives it the focus (Focused / Unfocused), as the phone does.</summary>
+		internal static void Focus(VisualElement pElement)
+		{
+			if (_focused == pElement)
+				return;
+			VisualElement cOld = _focused;
+			_focused = pElement;
+			if (_isFocusedKey == null)
+				return;
+			if (cOld != null)
+				cOld.SetValue(_isFocusedKey, false);
+			pElement.SetValue(_isFocusedKey, true);
+		}
+
+		/// <summary>The keyboard types into a field: it takes the focus, and the text replaces what was there.</summary>
+		internal static void TypeInto(InputView pInput, string pText, int pMaxLength)
+		{
+			Focus(pInput);
+			if (pMaxLength >= 0 && pText.Length > pMaxLength)
+				pText = pText.Substring(0, pMaxLength);
+			pInput.Text = pText;
+		}
+
+		// ---- the run ----
+
+		/// <summary>Shows the screen and takes commands from pIn until quit or its end; the screen is printed after each change.</summary>
+		public void Run(TextReader pIn)
+		{
+			Settle();
+			PrintIfChanged(true);
+			_watching = true;
+			_watcher = new Thread(Watch) { IsBackground = true, Name = "screen" };
+			_watcher.Start();
+			try
+			{
+				string cLine;
+				while ((cLine = pIn.ReadLine()) != null)
+				{
+					if (!Execute(cLine))
+						break;
+					Settle();
+					PrintIfChanged();
+				}
+			}
+			finally
+			{
+				StopWatching();
+			}
+		}
+
+		void Watch()
+		{
+			while (_watching)
+			{
+				Thread.Sleep(250);
+				if (_watching)
+					PrintIfChanged();
+			}
+		}
+
+		void StopWatching()
+		{
+			_watching = false;
+			Thread cWatcher = _watcher;
+			_watcher = null;
+			if (cWatcher != null && cWatcher != Thread.CurrentThread)
+				cWatcher.Join(2000);
+		}
+	}
+}

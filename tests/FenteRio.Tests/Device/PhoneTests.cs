@@ -1,0 +1,168 @@
+using System;
+using Stopwatch = System.Diagnostics.Stopwatch;
+using System.IO;
+using System.Threading;
+using Android.App;
+using Android.OS;
+using FenteRio.Device;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace FenteRio.Tests.Device
+{
+    /// <summary>
+    /// The phone stand-in's screen and touch, on a small throwaway Forms app started through the
+    /// Android stand-in: a sign-in page (an entry and a button) and a welcome page (a list).
+    /// </summary>
+    [Collection("Android host")]
+    public class PhoneTests
+    {
+        class SignInPage : ContentPage
+        {
+            public SignInPage()
+            {
+                Title = "Sign in";
+                var name = new Entry { Placeholder = "Name" };
+                var status = new Label();
+                var signIn = new Button { Text = "Sign in" };
+                signIn.Clicked += async (s, e) =>
+                {
+                    if (string.IsNullOrEmpty(name.Text))
+                    {
+                        await DisplayAlert("Sign in", "Enter your name", "OK");
+                        status.Text = "Asked for a name";
+                        return;
+                    }
+                    await Navigation.PushAsync(new WelcomePage(name.Text));
+                };
+                Content = new StackLayout { Children = { new Label { Text = "Your name" }, name, signIn, status } };
+            }
+        }
+
+        class WelcomePage : ContentPage
+        {
+            public WelcomePage(string name)
+            {
+                Title = "Welcome";
+                var chosen = new Label();
+                var list = new ListView
+                {
+                    ItemsSource = new[] { "Punch in", "Time off" },
+                    ItemTemplate = new DataTemplate(() =>
+                    {
+                        var text = new Label();
+                        text.SetBinding(Label.TextProperty, ".");
+                        return new ViewCell { View = text };
+                    }),
+                };
+                list.ItemTapped += async (s, e) =>
+                {
+                    string choice = await DisplayActionSheet("Do " + e.Item, "Cancel", null, "Now", "Later");
+                    chosen.Text = e.Item + ": " + choice;
+                };
+                Content = new StackLayout { Children = { new Label { Text = "Hello, " + name }, list, chosen } };
+            }
+        }
+
+        [Activity]
+        class SignInActivity : FormsApplicationActivity
+        {
+            protected override void OnCreate(Bundle savedInstanceState)
+            {
+                base.OnCreate(savedInstanceState);
+                Forms.Init(this, savedInstanceState);
+                LoadApplication(new Xamarin.Forms.Application { MainPage = new NavigationPage(new SignInPage()) });
+            }
+        }
+
+        static string WaitFor(Phone phone, string text)
+        {
+            var clock = Stopwatch.StartNew();
+            string screen = phone.Look().Text;
+            while (!screen.Contains(text) && clock.ElapsedMilliseconds < 5000)
+            {
+                Thread.Sleep(20);
+                screen = phone.Look().Text;
+            }
+            Assert.Contains(text, screen);
+            return screen;
+        }
+
+        static void OnPhone(Action<Phone> steps)
+        {
+            using (var phone = new Phone(new StringWriter()))
+            {
+                Activity activity = phone.Start(typeof(SignInActivity));
+                try
+                {
+                    steps(phone);
+                }
+                finally
+                {
+                    Android.StandIn.Host.Destroy(activity);
+                }
+            }
+        }
+
+        [Fact]
+        public void TypingIntoTheEntryAndTappingTheButtonShowsTheNextPageAndBackReturns()
+        {
+            OnPhone(phone =>
+            {
+                string screen = WaitFor(phone, "== Sign in ==");
+                Assert.Contains("[1] entry: (Name)", screen);
+                Assert.Contains("[2] button: Sign in", screen);
+
+                phone.Execute("type 1 Ana");
+                WaitFor(phone, "[1] entry: \"Ana\"");
+                phone.Execute("tap 2");
+                screen = WaitFor(phone, "== Welcome ==");
+                Assert.Contains("Hello, Ana", screen);
+                Assert.Contains("[1] row: Punch in", screen);
+                Assert.Contains("[2] row: Time off", screen);
+
+                phone.Execute("back");
+                WaitFor(phone, "== Sign in ==");
+            });
+        }
+
+        [Fact]
+        public void AnAlertIsShownOverThePageAndOkAnswersIt()
+        {
+            OnPhone(phone =>
+            {
+                WaitFor(phone, "[2] button: Sign in");
+                phone.Execute("tap 2");
+                string screen = WaitFor(phone, "+-- alert: Sign in");
+                Assert.Contains("| Enter your name", screen);
+                Assert.DoesNotContain("Asked for a name", screen);
+
+                phone.Execute("ok");
+                screen = WaitFor(phone, "Asked for a name");
+                Assert.DoesNotContain("alert", screen);
+            });
+        }
+
+        [Fact]
+        public void TappingAListRowRaisesItemTappedAndPickAnswersTheActionSheet()
+        {
+            OnPhone(phone =>
+            {
+                WaitFor(phone, "[2] button: Sign in");
+                phone.Execute("type 1 Ana");
+                phone.Look();
+                phone.Execute("tap 2");
+                WaitFor(phone, "[2] row: Time off");
+
+                phone.Execute("tap 2");
+                string screen = WaitFor(phone, "+-- action sheet: Do Time off");
+                Assert.Contains("| (2) Later", screen);
+
+                phone.Execute("pick 2");
+                screen = WaitFor(phone, "Time off: Later");
+                Assert.DoesNotContain("action sheet", screen);
+            });
+        }
+    }
+}
