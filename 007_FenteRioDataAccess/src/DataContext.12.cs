@@ -82,7 +82,7 @@ namespace FenteRio.DataAccess
             return await _localAccess.GetAdditionalEmployeesFromLocal(pKeyType);
         }//GetAdditionalEmployeesFromLocal
 
-        public async Task<DataResponseList<T>> GetAllEmpTimesheetDetail<T>(int pUserSeq, int nStatus, List<GroupValue> pGroupValueList, PayPeriod pPayPeriod, string pPayCycle, string pFirstName, string pLastName, bool pPayType1, bool pPayType2, bool pPayType3) where T : TimesheetDetail       
+        public async Task<DataResponseList<T>> GetAllEmpTimesheetDetail<T>(int pUserSeq, int nStatus, List<GroupValue> pGroupValueList, PayPeriod pPayPeriod, string pPayCycle, string pFirstName, string pLastName, bool pPayType1, bool pPayType2, bool pPayType3)       
         {
             return await _serverAccess.GetAllEmpTimesheetDetail<T>(pUserSeq, nStatus, pGroupValueList, pPayPeriod, pPayCycle, pFirstName, pLastName, pPayType1, pPayType2, pPayType3);
         }//GetAllEmpTimesheetDetail

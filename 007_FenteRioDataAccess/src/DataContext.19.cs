@@ -149,12 +149,12 @@ namespace FenteRio.DataAccess
                 return null;
             }
         }
-        private async Task<FenteRio.Data.Models.AuthenticationModel.HRAuthentication> GetHRAuthentication(string jwtToken)
+        public async Task<FenteRio.Data.Models.AuthenticationModel.HRAuthentication> GetHRAuthentication(string jwtToken)
         {
             FenteRio.Data.Models.AuthenticationModel.HRAuthentication HrAuth = await _serverAccess.GetHRAuthentication(jwtToken);
             return HrAuth;
         }
-        public async Task<DataResponse<string>> GetHRClientFarm(FenteRio.Data.Models.RegistrationModel.Registration pRegistration)
+        public async Task<DataResponse<string>> GetHRClientFarm(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration)
         {
             return await _serverAccess.GetHRClientFarm(pRegistration);
         }

@@ -22,6 +22,8 @@ using System.Net.Http;
 using FenteRio.Data.Models.Base.ProvisionModel;
 using Newtonsoft.Json;
 using FenteRio.Data.Models.SSOModel;
+using WebApiResponseStatus = FenteRio.Data.Enumerations.WebApiResponseStatus;
+using DependencyService = Xamarin.Forms.DependencyService;
 
 namespace FenteRio.DataAccess
 {
@@ -1314,7 +1316,7 @@ namespace FenteRio.DataAccess
             }
         }
 
-        public async Task<DataResponse<string>> GetProvisionClientFarm(Data.Models.RegistrationModel.Registration pRegistration)
+        public async Task<DataResponse<string>> GetProvisionClientFarm(Data.Models.Base.RegistrationModel.Registration pRegistration)
         {
 
             Data.Enumerations.Environment eEnvironment;

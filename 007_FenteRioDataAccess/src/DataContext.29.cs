@@ -239,7 +239,7 @@ namespace FenteRio.DataAccess
         #endregion
 
         public async Task<RegistrationConfirmResponse> ValidateSecurityCode(
-            FenteRio.Data.Models.RegistrationModel.Registration pRegistration,
+            FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration,
             string pRegToken,
             string pPassword,
             string pDeviceOSType

@@ -64,6 +64,7 @@ namespace FenteRio.DataAccess
             }
             return new DataResponseList<Employee>(items.ToList());
         }
+
         public async Task<DataResponseList<Employee>> GetPagedEmployeeList()
         {
             var items = await _localAccess.GetAllEmployee<Employee>().ConfigureAwait(false);
@@ -325,7 +326,7 @@ namespace FenteRio.DataAccess
             var lResult = new DataResponseList<T>();
             // Read but never used in this method.
             TimesheetPeriod currentPeriod = Configuration.Preferences.Get(PreferenceKey.CurrentPayPeriodDatesKey, new TimesheetPeriod());
-            var _timesheetDetail = await _remoteAccess.GetTimesheetDetailWithoutGroup(pEmployeeSeq, pPayPeriod);
+            var _timesheetDetail = await _remoteAccess.GetTimesheetDetailWithoutGroup<T>(pEmployeeSeq, pPayPeriod);
 
             if (_timesheetDetail.Success)
             {
@@ -417,11 +418,11 @@ namespace FenteRio.DataAccess
         }
         public async Task<DataResponse<ExpensePeriod>> GetExpSummaryDateRange<T>(string ExpnStartDate, string ExpnEndDate)
         {
-            return await _remoteAccess.GetExpSummaryDateRange<T>(ExpnStartDate, ExpnEndDate);
+            return await _remoteAccess.GetExpSummaryDateRange(ExpnStartDate, ExpnEndDate);
         }
         public async Task<DataResponse<ExpensePeriod>> GetExpPeriod<T>(string ExpnDate)
         {
-            return await _remoteAccess.GetExpPeriod<T>(ExpnDate);
+            return await _remoteAccess.GetExpPeriod(ExpnDate);
         }
 
         public async Task<DataResponse<PayCode>> GetSinglePayCode(int nPayCode)

@@ -33,6 +33,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Sockets;
 using Newtonsoft.Json.Converters;
 using FenteRio.Data.Models.SubmitRuleModel;
+using ProvisionModel = FenteRio.Data.Models.ProvisionModel;
 
 namespace FenteRio.DataAccess
 {
@@ -541,6 +542,7 @@ namespace FenteRio.DataAccess
 
             return SyncResult;
         }
+
         public async Task<ObservableCollection<GroupValue>> GetGroupValues(int pGroupNumber = 0)
         {
             string whereCondition = " iGroupNumber = " + pGroupNumber;

@@ -24,6 +24,9 @@ using System.Data;
 using System.Data.Common;
 using System.IO;
 using FenteRio.Data.Models.PayPeriodModel;
+using WebApiObject = FenteRio.Data.Models.Base.WebApiModel.WebApiObject;
+using DependencyService = Xamarin.Forms.DependencyService;
+using Status = FenteRio.Data.Enumerations.WebApiResponseStatus;
 
 namespace FenteRio.DataAccess
 {
@@ -195,12 +198,6 @@ namespace FenteRio.DataAccess
             return response;
         }
 
-        public async Task<DataResponse<FMLARequestFormData>> GetFMLAInitialValue<T>(bool isUser)
-        {
-            DataResponse<FMLARequestFormData> response = await this.GetWebResponse<FMLARequestFormData>("FMLA_NewRequest", null, true, false);
-            return response;
-        }
-
         public async Task<DataResponse<FMLARuleSearchResult>> GetReasonCode<T>(FMLARequestFields FMLARequestFields)
         {
             Dictionary<string, string> myDictionary = new Dictionary<string, string>
@@ -218,116 +215,6 @@ namespace FenteRio.DataAccess
             return response; 
         }
 
-        public async Task<DataResponseList<FMLACases>> GetFMLACases<T>()
-        {
-            DataResponseList<FMLACases> response = await this.GetWebResponseList<FMLACases>("FMLA_GetRequestCases", new Dictionary<string, string>());
-            return response;
-        }
-
-        public async Task<DataResponse<FMLARequestEligibilityInfo>> GetFMLARequestEligibility<T>(FMLARequestFields FMLARequestFields)
-        {
-            DataResponse<FMLARequestEligibilityInfo> response = new DataResponse<FMLARequestEligibilityInfo>();
-
-            // make a dictionary
-            var myDictionary = new Dictionary<string, string>();
-            myDictionary.Add("sStartDate", FMLARequestFields.fmlaRequest.sStartDate.ToString("yyyy-MM-ddTHH:mm:ss"));
-            myDictionary.Add("sReturnDate", FMLARequestFields.fmlaRequest.sReturnDate.ToString("yyyy-MM-ddTHH:mm:ss"));
-            myDictionary.Add("lReturnDateIsUnlikely", FMLARequestFields.fmlaRequest.lReturnDateIsUnlikely == true ? "1" : "0");
-            myDictionary.Add("iReasonID", FMLARequestFields.fmlaRequest.iReasonID.ToString());
-            myDictionary.Add("lIllnessOrInjury", FMLARequestFields.fmlaRequest.lIllnessOrInjury == true ? "1" : "0");
-            myDictionary.Add("lMedicalProvider", FMLARequestFields.fmlaRequest.lMedicalProvider == true ? "1" : "0");
-            // Appending " " turns a null name or phone number into " ", so a value is always sent
-            // for these keys.
-            myDictionary.Add("sProviderName", FMLARequestFields.fmlaRequest.sProviderName + " " );
-            myDictionary.Add("sProviderPhoneNumber", FMLARequestFields.fmlaRequest.sProviderPhoneNumber + " ");
-            myDictionary.Add("iMaritalStatus", FMLARequestFields.fmlaRequest.iMaritalStatus.ToString());
-            myDictionary.Add("iGender", FMLARequestFields.fmlaRequest.iGender.ToString());
-            myDictionary.Add("dateBirthdate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss"));
-            myDictionary.Add("iCaseID", FMLARequestFields.fmlaRequest.iCaseID.ToString());
-            myDictionary.Add("lIsEmployee", FMLARequestFields.fmlaRequest.lIsEmployee == true ? "1" : "0");
-            myDictionary.Add("iFamilyMemberRelationID", FMLARequestFields.fmlaRequest.iFamilyMemberRelationID.ToString());
-            myDictionary.Add("sFirstname", FMLARequestFields.fmlaRequest.sFirstname + " ");
-            myDictionary.Add("sLastname", FMLARequestFields.fmlaRequest.sLastname + " ");
-            myDictionary.Add("lIsMilitaryRelated", FMLARequestFields.fmlaRequest.lIsMilitaryRelated == true ? "1" : "0");
-            // Access levels that aren't positive default to 3, 1 and 3 for cargo, employee number
-            // and SITI.
-            myDictionary.Add("iCargoAccessLevel", (FMLARequestFields.iCargoAccessLevel > 0) ? FMLARequestFields.iCargoAccessLevel.ToString() : "3");
-            myDictionary.Add("iEmployeeNumberAccessLevel", (FMLARequestFields.iEmployeeNumberAccessLevel > 0) ? FMLARequestFields.iEmployeeNumberAccessLevel.ToString() : "1");
-            myDictionary.Add("iSITIAccessLevel", (FMLARequestFields.iSITIAccessLevel > 0) ? FMLARequestFields.iSITIAccessLevel.ToString() : "3");
-
-            response = await this.GetWebResponse<FMLARequestEligibilityInfo>("FMLA_GetRequestEligibilityInfo", myDictionary, false, true);
-
-            return response;
-        }
-
-        public async Task<DataResponseList<ScheduleTemplate>> GetFMLAScheduleTemplates<T>()
-        {
-            DataResponseList<ScheduleTemplate> response = new DataResponseList<ScheduleTemplate>();
-
-            try
-            {
-                response = await this.GetWebResponseList<ScheduleTemplate>("FMLA_GetScheduleTemplates", new Dictionary<string, string>());
-            }
-            catch (Exception ex)
-            {
-
-            }
-
-            return response;
-        }
-
-        public async Task<DataResponseList<FMLACasesSummary>> GetFMLACasesSummary<T>()
-        {
-            DataResponseList<FMLACasesSummary> response = new DataResponseList<FMLACasesSummary>();
-
-            try
-            {
-                response = await this.GetWebResponseList<FMLACasesSummary>("FMLA_GetRequestCaseDetails", new Dictionary<string, string>());
-                if (response.Status == Status.OK)
-                {
-                }
-                else
-                {
-                    OnWebServiceError(response.Message);
-                }
-            }
-            catch (Exception ex)
-            {
-
-            }
-
-            return response;
-        }
-
-        public async Task<DataResponseList<FMLACasesDetail>> GetFMLACasesDetail<T>(int iReqID, int iCaseID)
-        {
-            DataResponseList<FMLACasesDetail> response = new DataResponseList<FMLACasesDetail>();
-
-            try
-            {
-                response = await this.GetWebResponseList<FMLACasesDetail>("FMLA_GetRequestCaseDetails", new Dictionary<string, string>()
-                {
-                    { "iReqID", iReqID.ToString()  },
-                    { "iCaseID", iCaseID.ToString()  },
-                });
-                if (response.Status == Status.OK)
-                {
-                    // Identify when the last exchange between the device and the web service took place.
-                    response.IdentityTransactionId = await IdentityTransaction("FMLA_GetRequestCaseDetails", "Start");
-                }
-                else
-                {
-                    OnWebServiceError(response.Message);
-                }
-            }
-            catch (Exception ex)
-            {
-
-            }
-
-            return response;
-        }
-
         public async Task<ClockProfile> GetClockProfile()
         {
             ClockProfile = new ClockProfile();
@@ -342,7 +229,7 @@ namespace FenteRio.DataAccess
 
             return ClockProfile;
         }
-                
+
         public async Task<DataResponse<string>> GetMobileVersion()
         {
             DataResponse<string> response = await this.GetWebResponse<string>("GetMobileVersion", new Dictionary<string, string>(), null, true);
@@ -861,7 +748,7 @@ namespace FenteRio.DataAccess
 
         public async Task<DataResponse<int>> UploadPunches()
         {
-            DataResponse<int> response = new DataResponse<int>();
+            DataResponseList<PostResponseObject> response = new DataResponseList<PostResponseObject>();
 
             try
             {
@@ -909,7 +796,7 @@ namespace FenteRio.DataAccess
                 {
                     // Submit Punches in the Order they were Entered
                     bool isCheckPayCodeSchedule = Tools.EngineSettings.UploadScheduleSwap;
-                    response = await PostPunches('\u0001' + Tools.EmployeeSeq().ToString() + '\u0002', '\u0001' + FenteRio.Setting.AuthenticationSetting.SingleOrDefault().sBadgeNumber + '\u0002', false, PunchType.None.ToString(), Tools.PunchGroupInformation, Tools.CachedPunchDateTime.ToString("MM-dd-yyyy HH:mm:ss"), Tools.PunchGPSLatitudeLongitude, "false", (int)EmployeeKeyType.AdditiveNumber, Tools.CellTowerData, Tools.PunchException, Tools.QuantityGood, Tools.QuantityScrap, Tools.ReasonCode, isCheckPayCodeSchedule, Tools.PayCodeSeq, Tools.StrPunchFrom);
+                    response = await PostPunches('\u0001' + Tools.EmployeeSeq().ToString() + '\u0002', '\u0001' + Tools.AuthenticationSetting.SingleOrDefault().sBadgeNumber + '\u0002', false, PunchType.None.ToString(), Tools.PunchGroupInformation, Tools.CachedPunchDateTime.ToString("MM-dd-yyyy HH:mm:ss"), Tools.PunchGPSLatitudeLongitude, "false", (int)EmployeeKeyType.AdditiveNumber, Tools.CellTowerData, Tools.PunchException, Tools.QuantityGood, Tools.QuantityScrap, Tools.ReasonCode, isCheckPayCodeSchedule, Tools.PayCodeSeq, Tools.StrPunchFrom);
 
                     if (response.Status == Status.OK)
                     {
@@ -976,7 +863,7 @@ namespace FenteRio.DataAccess
 
             ReleaseDBLock();
 
-            return response;
+            return new DataResponse<int>(response.Count) { _errorCode = response._errorCode, _interfaceID = response._interfaceID };
         }
 
         public async Task<bool> IsWebConnected()

@@ -38,7 +38,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using TimesheetField = FenteRio.Data.Models.TimesheetModel.TimesheetField;
-using MobileAuthentication = FenteRio.Data.Models.AuthenticationModel.MobileAuthentication;
+using MobileAuthentication = FenteRio.Data.Models.Base.AuthenticationModel.MobileAuthentication;
 using ClockAuthentication = FenteRio.Data.Models.AuthenticationModel.ClockAuthentication;
 using HRAuthentication = FenteRio.Data.Models.AuthenticationModel.HRAuthentication;
 using EmployeeGroup = FenteRio.Data.Models.Base.GroupModel.EmployeeGroup;

@@ -60,6 +60,14 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Threading.Tasks;
 using Registration = FenteRio.Data.Models.Base.RegistrationModel.Registration;
+using TimesheetField = FenteRio.Data.Models.TimesheetModel.TimesheetField;
+using PayPeriod = FenteRio.Data.Enumerations.PayPeriod;
+using ExpensePeriod = FenteRio.Data.Models.Base.ExpenseModel.ExpensePeriod;
+using ExpenseSheet = FenteRio.Data.Models.ExpenseModel.ExpenseSheet;
+using ExpenseDetail = FenteRio.Data.Models.ExpenseModel.ExpenseDetail;
+using ClockProfile = FenteRio.Data.Models.ProfileModel.ClockProfile;
+using AvailableBalance = FenteRio.Data.Models.PaycheckModel.AvailableBalance;
+using MobileFunctionKey = FenteRio.Data.Models.Base.FunctionKeyModel.MobileFunctionKey;
 
 namespace FenteRio.DataAccess
 {
@@ -304,7 +312,7 @@ namespace FenteRio.DataAccess
         #region Lockout
         Task<DataResponse<GlobalLockout>> GetGlobalLockoutFromLocal();
         Task<GlobalLockout> GetGlobalLockout();
-        Task<ObservableCollection<EmployeeLockout>> GetEmployeeLockout();
+        Task<DataResponseList<EmployeeLockout>> GetEmployeeLockout();
         Task<DataResponseList<EmployeeLockout>> GetEmployeeLockoutFromLocal();
         Task<DataResponseList<PayPolicy>> GetPayPoliciesFromLocal();
         /// <summary>
@@ -761,14 +769,14 @@ namespace FenteRio.DataAccess
         #endregion
 
         #region FMLA
-        Task<DataResponse<FMLARequestFormData>> GetFMLAInitialValue<T>(bool isUser);
+        Task<DataResponse<FMLARequestFormData>> GetFMLAInitialValue(bool isUser);
         Task<DataResponse<FMLARuleSearchResult>> GetReasonCode<T>(FMLARequestFields FMLARequestFields);
-        Task<DataResponseList<FMLACases>> GetFMLACases<T>();
-        Task<DataResponse<FMLARequestEligibilityInfo>> GetFMLARequestEligibility<T>(FMLARequestFields FMLARequestFields);
+        Task<DataResponseList<FMLACases>> GetFMLACases();
+        Task<DataResponse<FMLARequestEligibilityInfo>> GetFMLARequestEligibility(FMLARequestFields FMLARequestFields);
         Task<DataResponse<int>> SubmitFMLARequest<T>(FMLARequestFields FMLARequestFields, int activefmlaPC);
-        Task<DataResponseList<ScheduleTemplate>> GetFMLAScheduleTemplates<T>();
-        Task<DataResponseList<FMLACasesSummary>> GetFMLACasesSummary<T>();
-        Task<DataResponseList<FMLACasesDetail>> GetFMLACasesDetail<T>(int iReqID, int iCaseID);
+        Task<DataResponseList<ScheduleTemplate>> GetFMLAScheduleTemplates();
+        Task<DataResponseList<FMLACasesSummary>> GetFMLACasesSummary();
+        Task<DataResponseList<FMLACasesDetail>> GetFMLACasesDetail(int iReqID, int iCaseID);
         #endregion
 
         Task<ClockProfile> GetClockProfile();

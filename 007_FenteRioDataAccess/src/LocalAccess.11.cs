@@ -224,34 +224,6 @@ using Xamarin.Essentials;
         }
 
         /// <summary>
-        /// Returns all stored pay policies; an empty table gives an empty list with OK.
-        /// </summary>
-        public async Task<DataResponseList<PayPolicy>> GetPayPolicies<T>()
-        {
-            DataResponseList<PayPolicy> dataResponse = Tools.GetDefaultResponseList<PayPolicy>();
-            try
-            {
-                List<FenteRio.Data.Models.PayPolicyModel.PayPolicy> policies = await _db.Table<PayPolicy>().ToListAsync();
-
-                if (policies != null)
-                {
-                    dataResponse.DataList = new ObservableCollection<PayPolicy>(policies);
-                    Tools.SetDataResponseList(ref dataResponse, ErrorCodes.OK, Interfaces.SQL_GetPayPolicies);
-                }
-                else
-                {
-                    Tools.SetDataResponseList(ref dataResponse, ErrorCodes.INTERNAL_APP_ERROR, Interfaces.DataAccess);
-                }
-            }
-            catch (Exception e)
-            {
-                Tools.SetDataResponseList(ref dataResponse, ErrorCodes.INTERNAL_APP_ERROR, Interfaces.DataAccess);
-                Tools.PostError(e);
-            }
-            return dataResponse;
-        }
-
-        /// <summary>
         /// Returns every stored private message without filtering.
         /// </summary>
         public async Task<DataResponseList<PrivateMessage>> GetPrivateMessages()

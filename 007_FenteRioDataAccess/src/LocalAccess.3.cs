@@ -179,25 +179,6 @@ namespace FenteRio.DataAccess
                 throw ex;
             }
         }
-        public async Task<DataResponseList<Group>> GetGroups<T>()
-        {
-            try
-            {
-                List<Group> groups = new List<Group>();
-                // Private messaging uses groups of type "P" and public messaging uses type "A".
-                // Any other T gives an empty Success list.
-                if (typeof(T) == typeof(PrivateMessage))
-                { groups = await _db.Table<Group>().Where(g => g.sGroupType == "P").ToListAsync(); }
-                else if ((typeof(T) == typeof(PublicMessage)))
-                { groups = await _db.Table<Group>().Where(g => g.sGroupType == "A").ToListAsync(); }
-                return new DataResponseList<Group> { DataList = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.GroupModel.Group>(groups), _errorCode = ErrorCodes.Success };
-            }
-            catch (Exception ex)
-            {
-                Tools.PostError(ex);
-                throw ex;
-            }
-        }
         public async Task<DataResponseList<GroupValue>> GetCurrentGroupValuesFromLocal(int pGroupNumber, int pPrimaryGroupNumber = 0, int pPrimaryGroupValueSeq = 0)
         {
             try

@@ -20,48 +20,6 @@ namespace FenteRio.DataAccess
         #region Lockout
         #endregion Lockout
         #region Message
-        /// <summary>
-        /// Get Messages
-        /// </summary>
-        /// <returns></returns>
-        public async Task<DataResponseList<Message>> GetMessages<T>()
-        {
-            // Built with new rather than Tools.GetDefaultResponseList, so until one of the Set
-            // calls below runs the response carries none of the defaults the other list lookups
-            // start with.
-            DataResponseList<Message> DataResponse = new DataResponseList<Message>();
-            try
-            {
-                // Newest first by rDateTime, so the first element is the latest message.
-                List<Message> LocalList = (await _db.Table<Message>().OrderByDescending(c => c.rDateTime).ToListAsync());
-
-                if (LocalList != null)
-                {
-                    // An empty message table is treated as no data, not as a successful empty
-                    // list.
-                    if (LocalList.Count > 0)
-                    {
-                        DataResponse.DataList = new ObservableCollection<Message>(LocalList);
-                        Tools.SetDataResponseList(ref DataResponse, ErrorCodes.OK, Interfaces.IF0205);
-                    }
-                    else
-                    {
-                        Tools.SetDataResponseList(ref DataResponse, ErrorCodes.ClientErrorNoData, Interfaces.IF0207);
-                    }
-                }
-                else
-                {
-                    Tools.SetDataResponseList(ref DataResponse, ErrorCodes.ClientErrorNoData, Interfaces.IF0207);
-                }
-            }
-            catch (Exception Error)
-            {
-                Tools.SetDataResponseList(ref DataResponse, ErrorCodes.ClientErrorNoData, Interfaces.IF0207);
-                Tools.PostError(Error, "");
-            }
-            
-            return DataResponse;
-        }
         #endregion Message
         #region Schedule
         /// <summary>

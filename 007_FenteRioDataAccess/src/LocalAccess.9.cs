@@ -58,40 +58,6 @@ namespace FenteRio.DataAccess
             return result;
         }
 
-        public async Task<DataResponse<MobileAccess>> GetMobileAccess()
-        {
-            DataResponse<MobileAccess> result = Tools.GetDefaultResponse<MobileAccess>();
-
-            try
-            {
-                List<Access> accesses = await _db.Table<Access>().ToListAsync();
-                // An empty Access table counts as failure here, unlike GetMessages, where an empty
-                // table succeeds.
-                if (accesses != null && accesses.Count > 0)
-                {
-                    // When several rows share a role, the first one returned by the query wins; a
-                    // role with no row leaves that property null while the call still reports
-                    // NoError.
-                    result.Data = new MobileAccess()
-                    {
-                        User = accesses.Where((u) => u.nProfileTypeEnum == (int)ProfileRoles.User).FirstOrDefault(),
-                        Employee = accesses.Where((e) => e.nProfileTypeEnum == (int)ProfileRoles.Employee).FirstOrDefault()
-                    };
-
-                    Tools.SetDataResponse(ref result, ErrorCodes.NoError, Interfaces.DatabaseAccess);
-                }
-                else
-                    Tools.SetDataResponse(ref result, ErrorCodes.Failed, Interfaces.DatabaseQuery);
-            }
-            catch (Exception ex)
-            {
-                Tools.SetDataResponse(ref result, ErrorCodes.Failed, Interfaces.DatabaseQuery);
-                Tools.PostError(ex, "");
-            }
-
-            return result;
-        }
-
         /// <summary>
         /// Reads every table needed to sign in and stops at the first one that is missing,
         /// reporting which source failed. The optional parameters are not read here, and

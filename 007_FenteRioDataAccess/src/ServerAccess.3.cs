@@ -22,6 +22,51 @@ namespace FenteRio.DataAccess
     internal partial class ServerAccess
     {
         #region xxxPunch
+        public async Task<DataResponseList<T>> GetAllEmpTimesheetDetail<T>(int pUserSeq, int nStatus, List<GroupValue> pGroupValueList = null,
+                                                   PayPeriod pPayPeriod = PayPeriod.CurrentPeriod, string pPayCycle = "", string pFirstName = "", string pLastName = "",
+                                                   bool pPayType1 = false, bool pPayType2 = false, bool pPayType3 = false)
+        {
+            Log.Debug("ServerAccess", "[+++START of GetAllEmpTimesheetDetail] -> pUserSeq: {0}; pGroupValueList: {1}; pPayPeriod: {2}; pPayCycle: {3}; FirstNameFilter: {4}; LastNameFilter: {5}; PayType1: {6}; PayType2: {7}; PayType3: {8};",
+                                                pUserSeq, pGroupValueList == null ? "null" : pGroupValueList.Count.ToString(), pPayPeriod, pPayCycle, pFirstName, pLastName, pPayType1, pPayType2, pPayType3);
+
+            using (var httpClient = new HttpClient())
+            {
+                var _groups = _groupsObjToString(pGroupValueList);
+
+                // pPayCycle defaults to "", not null, so the default request sends "?PayPeriod=&"
+                // and then relies on TrimEnd.
+                var _query = pPayCycle == null
+                             ? "?PayPeriod=" + (int)pPayPeriod + "&"
+                             : "?PayPeriod=";
+
+
+                _query = ((_query + (pPayCycle == null ? "" : pPayCycle + "&")) +
+                            (!string.IsNullOrEmpty(_groups) ? "GroupValues=" + _groups + "&" : "") +
+                            (!string.IsNullOrEmpty(pFirstName) ? "FirstNameFilter=" + pFirstName + "%" + "&" : "") +
+                            (!string.IsNullOrEmpty(pLastName) ? "LastNameFilter=" + pLastName + "%" + "&" : "") +
+                            (pPayType1 ? "PayType1=" + pPayType1 + "&" : "") +
+                            (pPayType2 ? "PayType2=" + pPayType2 + "&" : "") +
+                            (pPayType3 ? "PayType3=" + pPayType3 : ""))
+                            .TrimEnd('&');
+
+
+                var request = new HttpRequestMessage()
+                {
+                    RequestUri = new Uri(string.Concat(ServiceURL.URL_GetAllEmpTimesheetDetail, nStatus, _query)),
+                    Method = HttpMethod.Get
+                };
+
+                Log.Debug("ServerAccess", "GetAllEmpTimesheetDetail with timesheet sheet status {0} url: {1}", nStatus, request.RequestUri);
+
+                var response = await httpClient.SendAsync(request);
+                response.EnsureSuccessStatusCode();
+                var dataJsonString = await response.Content.ReadAsStringAsync();
+
+                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
+                return returnData;
+            }
+        }
+
         #endregion
 
         #region xxxLockout
@@ -656,51 +701,6 @@ namespace FenteRio.DataAccess
 
 
         #region xxxAllEmployeeTimesheetDetail
-
-        public async Task<DataResponseList<T>> GetAllEmpTimesheetDetail<T>(int pUserSeq, int nStatus, List<GroupValue> pGroupValueList = null,
-                                                   PayPeriod pPayPeriod = PayPeriod.CurrentPeriod, string pPayCycle = "", string pFirstName = "", string pLastName = "",
-                                                   bool pPayType1 = false, bool pPayType2 = false, bool pPayType3 = false)
-        {
-            Log.Debug("ServerAccess", "[+++START of GetAllEmpTimesheetDetail] -> pUserSeq: {0}; pGroupValueList: {1}; pPayPeriod: {2}; pPayCycle: {3}; FirstNameFilter: {4}; LastNameFilter: {5}; PayType1: {6}; PayType2: {7}; PayType3: {8};",
-                                                pUserSeq, pGroupValueList == null ? "null" : pGroupValueList.Count.ToString(), pPayPeriod, pPayCycle, pFirstName, pLastName, pPayType1, pPayType2, pPayType3);
-
-            using (var httpClient = new HttpClient())
-            {
-                var _groups = _groupsObjToString(pGroupValueList);
-
-                // pPayCycle defaults to "", not null, so the default request sends "?PayPeriod=&"
-                // and then relies on TrimEnd.
-                var _query = pPayCycle == null
-                             ? "?PayPeriod=" + (int)pPayPeriod + "&"
-                             : "?PayPeriod=";
-
-
-                _query = ((_query + (pPayCycle == null ? "" : pPayCycle + "&")) +
-                            (!string.IsNullOrEmpty(_groups) ? "GroupValues=" + _groups + "&" : "") +
-                            (!string.IsNullOrEmpty(pFirstName) ? "FirstNameFilter=" + pFirstName + "%" + "&" : "") +
-                            (!string.IsNullOrEmpty(pLastName) ? "LastNameFilter=" + pLastName + "%" + "&" : "") +
-                            (pPayType1 ? "PayType1=" + pPayType1 + "&" : "") +
-                            (pPayType2 ? "PayType2=" + pPayType2 + "&" : "") +
-                            (pPayType3 ? "PayType3=" + pPayType3 : ""))
-                            .TrimEnd('&');
-
-
-                var request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(string.Concat(ServiceURL.URL_GetAllEmpTimesheetDetail, nStatus, _query)),
-                    Method = HttpMethod.Get
-                };
-
-                Log.Debug("ServerAccess", "GetAllEmpTimesheetDetail with timesheet sheet status {0} url: {1}", nStatus, request.RequestUri);
-
-                var response = await httpClient.SendAsync(request);
-                response.EnsureSuccessStatusCode();
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
-                return returnData;
-            }
-        }
 
         #endregion
 

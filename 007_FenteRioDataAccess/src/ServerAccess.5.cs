@@ -126,6 +126,7 @@ namespace FenteRio.DataAccess
         }
 
         /* Renamed to PostPunches because of PunchSeq metadata issue */
+
         public async Task<DataResponseList<PostResponseObject>> PostPunches(string pEmployeeSeqs, string pAdditionalIdNumbers, bool pIsTransfer, string pPunchType = "", string pGroups = "", string pPunchDate = "", string pGPS = "",  string pMealLockoutEnabled = "", int pEmployeeKeyType = (int)EmployeeKeyType.PunchAdditionalInfo, string[] CellTowerData = null, string PunchException = "", string QuantityGood = "", string QuantityScrap = "", string ReasonCode = "", bool isCheckPayCodeSchedule = false, short nPayCode = 0, string PunchFrom = "", string pTransferNotes = "" , int timeoutSeconds = 20)
         {
 

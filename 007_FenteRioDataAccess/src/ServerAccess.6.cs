@@ -1,5 +1,6 @@
 #region Using Directives
 using System;
+using Sockets.Plugin;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;

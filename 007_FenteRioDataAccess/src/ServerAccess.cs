@@ -730,7 +730,7 @@ namespace FenteRio.DataAccess
         /// <param name="pRegToken">Security Code</param>
         /// <param name="pPassword">Password</param>
         /// <returns>Status of confirmation</returns>
-        public async Task<RegistrationConfirmResponse> ValidateSecurityCode(FenteRio.Data.Models.RegistrationModel.Registration pRegistration, string pRegToken, string pPassword, string pDeviceOSType)
+        public async Task<RegistrationConfirmResponse> ValidateSecurityCode(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration, string pRegToken, string pPassword, string pDeviceOSType)
         {
             // The result starts as Failed with the generic application error. It is replaced only
             // when the server reports success.

@@ -1,4 +1,4 @@
-using FenteRio.Data.Models.FunctionKeyModel;
+using FenteRio.Data.Models.Base.FunctionKeyModel;
 using System;
 
 namespace FenteRio.Models

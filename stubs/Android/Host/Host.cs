@@ -424,6 +424,9 @@ namespace Android.StandIn
 			SendBroadcast(cIntent);
 		}
 
+		/// <summary>The dialog shown last (check IsShowing), for the stand-in's screen and touch.</summary>
+		public static Dialog TopDialog { get; internal set; }
+
 		// ---- notifications ----
 
 		internal static readonly Dictionary<int, Notification> Posted = new Dictionary<int, Notification>();

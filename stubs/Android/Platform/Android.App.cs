@@ -180,6 +180,7 @@ namespace Android.App
 		public virtual void Show()
 		{
 			IsShowing = true;
+			Host.TopDialog = this;
 			Host.Print("[dialog] " + Title);
 		}
 
@@ -188,33 +189,47 @@ namespace Android.App
 
 	public class AlertDialog : Dialog
 	{
+		/// <summary>BUTTON_POSITIVE, BUTTON_NEGATIVE.</summary>
+		const int Positive = -1, Negative = -2;
+
 		internal string Message;
 		internal View View;
-		internal readonly List<KeyValuePair<string, EventHandler<DialogClickEventArgs>>> Buttons = new List<KeyValuePair<string, EventHandler<DialogClickEventArgs>>>();
+		readonly SortedDictionary<int, Android.Widget.Button> _buttons = new SortedDictionary<int, Android.Widget.Button>();
 
 		protected AlertDialog(Context context) : base(context) { }
 
 		public void SetMessage(string message) { Message = message; }
-		public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) { Buttons.Add(new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler)); }
-		public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) { Buttons.Add(new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler)); }
+		public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) { AddButton(Positive, text, handler); }
+		public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) { AddButton(Negative, text, handler); }
+
+		void AddButton(int pWhich, string pText, EventHandler<DialogClickEventArgs> pHandler)
+		{
+			var cButton = new Android.Widget.Button(_context) { Text = pText };
+			cButton.Click += (sender, e) =>
+			{
+				Dismiss();
+				pHandler?.Invoke(this, new DialogClickEventArgs(pWhich));
+			};
+			_buttons[pWhich] = cButton;
+		}
+
+		/// <summary>The dialog's button (-1 positive, -2 negative); PerformClick on it is the user's tap.</summary>
+		public Android.Widget.Button GetButton(int whichButton)
+		{
+			Android.Widget.Button cButton;
+			return _buttons.TryGetValue(whichButton, out cButton) ? cButton : null;
+		}
 
 		/// <summary>Prints the dialog: title, message and its buttons.</summary>
 		public override void Show()
 		{
 			var cLine = new StringBuilder("[dialog] ");
 			if (!string.IsNullOrEmpty(Title)) cLine.Append(Title).Append(": ");
-			cLine.Append(Message);
-			if (Buttons.Count > 0) cLine.Append(" [").Append(string.Join(" | ", Buttons.Select(b => b.Key))).Append("]");
+			cLine.Append(Message ?? (View as Android.Widget.TextView)?.Text);
+			if (_buttons.Count > 0) cLine.Append(" [").Append(string.Join(" | ", _buttons.Reverse().Select(b => b.Value.Text))).Append("]");
 			Host.Print(cLine.ToString());
 			IsShowing = true;
-		}
-
-		/// <summary>The user presses a button of the dialog shown (the stand-in's touch).</summary>
-		public void Press(int pButton)
-		{
-			var cButton = Buttons[pButton];
-			Dismiss();
-			cButton.Value?.Invoke(this, new DialogClickEventArgs(-1 - pButton));
+			Host.TopDialog = this;
 		}
 
 		public class Builder : Java.Lang.Object

@@ -85,6 +85,37 @@ namespace FenteRio.Device
 			};
 		}
 
+		/// <summary>
+		/// A native dialog the head shows itself (Android.App.Dialog / AlertDialog): its title and
+		/// message (read from the host stand-in's fields) and its buttons, positive, negative, neutral;
+		/// pick N taps button N, cancel dismisses it.
+		/// </summary>
+		internal static Dialog ForNative(Android.App.Dialog pDialog)
+		{
+			const System.Reflection.BindingFlags cAny = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+			Func<string, object> cRead = n => typeof(Android.App.AlertDialog).GetField(n, cAny)?.GetValue(pDialog) ?? typeof(Android.App.Dialog).GetField(n, cAny)?.GetValue(pDialog);
+			var cAlert = pDialog as Android.App.AlertDialog;
+			var cButtons = new List<Android.Widget.Button>();
+			if (cAlert != null)
+				foreach (int cWhich in new[] { -1, -2, -3 })
+					if (cAlert.GetButton(cWhich) != null)
+						cButtons.Add(cAlert.GetButton(cWhich));
+			return new Dialog
+			{
+				Kind = "dialog",
+				Title = cRead("Title") as string,
+				Message = cRead("Message") as string ?? (cRead("View") as Android.Widget.TextView)?.Text,
+				Choices = cButtons.Select(b => b.Text).ToList(),
+				CancelText = "dismiss",
+				Native = pDialog,
+				_pick = i => cButtons[i].PerformClick(),
+				_cancel = () => pDialog.Dismiss(),
+			};
+		}
+
+		/// <summary>The head's own dialog this stands for (null for the Forms ones).</summary>
+		internal Android.App.Dialog Native { get; private set; }
+
 		/// <summary>ok [text]: the accept button (a prompt takes the text typed).</summary>
 		internal bool Ok(string pText, out string pError)
 		{

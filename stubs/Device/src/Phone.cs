@@ -3,9 +3,11 @@
 // each change, and takes the user's touches as commands:
 //   tap N          touch target N (a button, a list row, a tappable view, a switch, a tab...)
 //   type N TEXT    type TEXT into target N (an entry, an editor; a date, time or picker value)
+//   enter N        the keyboard's return key on entry N (Completed, ReturnCommand; a search)
 //   back           the back key (it cancels an open dialog)
 //   ok [TEXT] / cancel / pick N    answer the dialog shown (alert, action sheet, prompt, picker)
 //   open N         tap notification N
+//   start          tap the app's icon (after back has closed it)
 //   screen         print the screen again
 //   quit
 using System;
@@ -40,6 +42,9 @@ namespace FenteRio.Device
 
 		public Android.App.Activity Activity { get; private set; }
 
+		// The app's launcher activity, started again by start (the user taps the app's icon).
+		Type _launcher;
+
 		public Phone(TextWriter pOut)
 		{
 			_out = pOut;
@@ -59,10 +64,26 @@ namespace FenteRio.Device
 			MessagingCenter.Unsubscribe<Page, PromptArguments>(this, Page.PromptSignalName);
 		}
 
-		/// <summary>The dialogs open now, the last one on top.</summary>
+		/// <summary>The dialogs open now, the last one on top: the app's Forms dialogs, then the head's own.</summary>
 		public IList<Dialog> Dialogs
 		{
-			get { lock (_dialogs) return _dialogs.ToList(); }
+			get
+			{
+				List<Dialog> cOpen;
+				lock (_dialogs)
+					cOpen = _dialogs.ToList();
+				cOpen.AddRange(NativeDialogs());
+				return cOpen;
+			}
+		}
+
+		/// <summary>The dialog the head shows itself (the host stand-in's top dialog), while it shows.</summary>
+		static IEnumerable<Dialog> NativeDialogs()
+		{
+			Android.App.Dialog cTop = Host.TopDialog;
+			if (cTop == null || !cTop.IsShowing)
+				return Enumerable.Empty<Dialog>();
+			return new[] { Dialog.ForNative(cTop) };
 		}
 
 		void Show(Dialog pDialog)
@@ -89,10 +110,17 @@ namespace FenteRio.Device
 				&& t.GetCustomAttribute<Android.App.ActivityAttribute>()?.MainLauncher == true);
 		}
 
-		/// <summary>The user taps the app's icon: the launcher activity is created and runs OnCreate, OnStart, OnResume.</summary>
+		/// <summary>
+		/// The user taps the app's icon: the launcher activity is created and runs OnCreate, OnStart,
+		/// OnResume on the UI thread. Null when the start throws (printed as Android prints it) or
+		/// keeps the UI thread past UiTimeoutMs.
+		/// </summary>
 		public Android.App.Activity Start(Type pActivity)
 		{
-			Activity = Host.Launch(pActivity, new Android.Content.Intent(Android.Content.Intent.ActionMain));
+			_launcher = pActivity;
+			Android.App.Activity cActivity = null;
+			if (OnUi(() => cActivity = Host.Launch(pActivity, new Android.Content.Intent(Android.Content.Intent.ActionMain))))
+				Activity = cActivity;
 			return Activity;
 		}
 
@@ -111,7 +139,7 @@ namespace FenteRio.Device
 			{
 				try
 				{
-					cScreen = ScreenWriter.Draw(Activity ?? Host.TopActivity, Application.Current, cDialogs, cNotifications);
+					cScreen = ScreenWriter.Draw(Host.TopActivity, Application.Current, cDialogs, cNotifications);
 				}
 				catch (Exception ex)
 				{
@@ -125,18 +153,26 @@ namespace FenteRio.Device
 			return cScreen;
 		}
 
-		/// <summary>Prints the screen when it differs from the one printed last (or always, with pForce).</summary>
-		public bool PrintIfChanged(bool pForce = false)
+		/// <summary>
+		/// Prints the screen when it differs from the one printed last (or always, with pForce).
+		/// pIgnoreDigits leaves out changes of digits only (a running clock), for the watcher.
+		/// </summary>
+		public bool PrintIfChanged(bool pForce = false, bool pIgnoreDigits = false)
 		{
 			lock (_printLock)
 			{
 				Screen cScreen = Look();
-				if (!pForce && cScreen.Text == _printed)
+				if (!pForce && (pIgnoreDigits ? Undigit(cScreen.Text) == Undigit(_printed) : cScreen.Text == _printed))
 					return false;
 				_printed = cScreen.Text;
 				Say("------------------------------------------------------------" + Environment.NewLine + cScreen.Text);
 				return true;
 			}
+		}
+
+		static string Undigit(string pText)
+		{
+			return pText == null ? null : new string(pText.Where(c => !char.IsDigit(c)).ToArray());
 		}
 
 		/// <summary>Lets what a touch started run: waits until the screen has stayed the same a moment.</summary>
@@ -218,15 +254,19 @@ namespace FenteRio.Device
 					PrintIfChanged(true);
 					return true;
 				case "help":
-					Say("commands: tap N | type N TEXT | back | ok [TEXT] | cancel | pick N | open N (notification) | screen | quit");
+					Say("commands: tap N | type N TEXT | enter N | back | ok [TEXT] | cancel | pick N | open N (notification) | start | screen | quit");
 					return true;
 				case "back":
 					if (cDialog != null)
 						Answer(cDialog, () => cDialog.Cancel(out cError));
-					else if (Activity != null)
-						OnUi(() => Activity.OnBackPressed());
+					else if (Host.TopActivity != null)
+						OnUi(() => Host.TopActivity.OnBackPressed());
+					break;
+				case "start":
+					if (_launcher == null)
+						cError = "no app to start";
 					else
-						OnUi(() => Application.Current?.MainPage?.SendBackButtonPressed());
+						Start(_launcher);
 					break;
 				case "ok":
 				case "cancel":
@@ -251,6 +291,7 @@ namespace FenteRio.Device
 					break;
 				case "tap":
 				case "type":
+				case "enter":
 					if (cDialog != null)
 					{
 						cError = "a " + cDialog.Kind + " is open: answer it with ok, cancel or pick N (back cancels it)";
@@ -261,7 +302,7 @@ namespace FenteRio.Device
 				case "open":
 					int cId;
 					if (int.TryParse(cRest.Trim(), out cId))
-						Host.TapNotification(cId);
+						OnUi(() => Host.TapNotification(cId));
 					else
 						cError = "open N: N is the notification's number";
 					break;
@@ -283,7 +324,7 @@ namespace FenteRio.Device
 				lock (_dialogs)
 					_dialogs.Remove(pDialog);
 				cAnswered = pAnswer();
-				if (!cAnswered)
+				if (!cAnswered && pDialog.Native == null)
 					lock (_dialogs)
 						_dialogs.Add(pDialog);
 			});
@@ -300,6 +341,13 @@ namespace FenteRio.Device
 				cTarget = cNumber >= 1 && cNumber <= _screen.Targets.Count ? _screen.Targets[cNumber - 1] : null;
 			if (cTarget == null)
 				return "no " + cNumber + " on the screen";
+			if (pVerb == "enter")
+			{
+				if (cTarget.Enter == null)
+					return cTarget.Kind + " " + cNumber + " has no return key";
+				OnUi(cTarget.Enter);
+				return null;
+			}
 			if (pVerb == "type")
 			{
 				if (cTarget.Type == null)
@@ -394,7 +442,7 @@ namespace FenteRio.Device
 			{
 				Thread.Sleep(250);
 				if (_watching)
-					PrintIfChanged();
+					PrintIfChanged(false, true);
 			}
 		}
 

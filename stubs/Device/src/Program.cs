@@ -54,14 +54,19 @@ namespace FenteRio.Device
 				return 1;
 			}
 
-			// The app's own folders: Environment.SpecialFolder.Personal is the app's files folder on
-			// Android, and external storage is the host's storage root.
+			// The app's own folders: what Environment.SpecialFolder.Personal and LocalApplicationData
+			// give on Android is the app's files folder, so here they lie under a home of its own;
+			// external storage is the host's storage root.
 			string cData = ArgValue(args, "--data") ?? Path.Combine(Path.GetTempPath(), "fenterio-phone", cHead.Name + "-" + DateTime.UtcNow.ToString("yyyyMMddHHmmss") + "-" + Environment.ProcessId);
-			string cFiles = Path.Combine(cData, "files");
+			string cHome = Path.Combine(cData, "home");
 			string cStorage = Path.Combine(cData, "storage");
-			Directory.CreateDirectory(cFiles);
+			Directory.CreateDirectory(Path.Combine(cHome, "Documents"));
+			Directory.CreateDirectory(Path.Combine(cHome, ".local", "share"));
+			Directory.CreateDirectory(Path.Combine(cHome, ".config"));
 			Directory.CreateDirectory(cStorage);
-			Environment.SetEnvironmentVariable("HOME", cFiles);
+			Environment.SetEnvironmentVariable("HOME", cHome);
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(cHome, ".local", "share"));
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(cHome, ".config"));
 			Environment.SetEnvironmentVariable("FENTERIO_STORAGE", cStorage);
 			Host.StorageRoot = cStorage;
 			Console.WriteLine("[phone] " + cHead.Name + " installed; its data: " + cData);
@@ -71,8 +76,16 @@ namespace FenteRio.Device
 			if (!args.Contains("--no-server"))
 			{
 				string cUrl = ArgValue(args, "--server") ?? Environment.GetEnvironmentVariable(FenteRio.Server.Program.ServerUriSetting) ?? FreeUrl(FenteRio.Server.Program.DefaultUrl);
-				cServer = FenteRio.Server.Program.Build(new[] { "--urls", cUrl });
-				cServer.Start();
+				try
+				{
+					cServer = FenteRio.Server.Program.Build(new[] { "--urls", cUrl });
+					cServer.Start();
+				}
+				catch (Exception ex)
+				{
+					Console.Error.WriteLine("[phone] the server replacement cannot start on " + cUrl + ": " + ex.Message);
+					return 1;
+				}
 				Environment.SetEnvironmentVariable(FenteRio.Server.Program.ServerUriSetting, cUrl);
 				Console.WriteLine("[phone] server replacement on " + cUrl + " (" + FenteRio.Server.Program.ServerUriSetting + ")");
 			}
@@ -82,17 +95,9 @@ namespace FenteRio.Device
 			int cExit = 0;
 			using (var cPhone = new Phone(Console.Out) { Echo = Console.IsInputRedirected })
 			{
-				Console.WriteLine("[phone] starting " + cLauncher.FullName + " (tap N, type N TEXT, back, ok/cancel/pick N, open N, screen, help, quit)");
-				try
-				{
-					cPhone.Start(cLauncher);
-				}
-				catch (Exception ex)
-				{
-					// Android stops an app whose start throws.
-					Console.WriteLine("FATAL EXCEPTION: main " + ex);
+				Console.WriteLine("[phone] starting " + cLauncher.FullName + " (tap N, type N TEXT, enter N, back, ok/cancel/pick N, open N, start, screen, help, quit)");
+				if (cPhone.Start(cLauncher) == null)
 					cExit = 1;
-				}
 				if (cExit == 0)
 				{
 					cPhone.Run(Console.In);
@@ -109,6 +114,8 @@ namespace FenteRio.Device
 			}
 			if (cServer != null)
 				cServer.StopAsync().Wait(TimeSpan.FromSeconds(5));
+			// The app's own threads end with it, as its process does on the phone.
+			Environment.Exit(cExit);
 			return cExit;
 		}
 

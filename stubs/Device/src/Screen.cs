@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using AView = Android.Views.View;
@@ -26,6 +25,8 @@ namespace FenteRio.Device
 		internal Action<string> Type;
 		/// <summary>The choices a tap opens (a picker), chosen with pick N.</summary>
 		internal Func<Dialog> Open;
+		/// <summary>The keyboard's return key on the field (null: not a field with one).</summary>
+		internal Action Enter;
 	}
 
 	/// <summary>One drawing of the screen: its lines and its numbered targets.</summary>
@@ -55,7 +56,11 @@ namespace FenteRio.Device
 			if (pActivity != null)
 				cWriter.ActionBar(pActivity);
 			Page cPage = pApp?.MainPage;
-			if (cPage == null)
+			if (pActivity == null)
+				cWriter.Line("(home screen: no app in front; start opens it)");
+			else if (!(pActivity is Xamarin.Forms.Platform.Android.FormsApplicationActivity))
+				cWriter.Line("(" + pActivity.GetType().Name + " is in front: it shows no Forms page; back closes it)");
+			else if (cPage == null)
 				cWriter.Line("(no page)");
 			else
 				cWriter.Page(cPage.Navigation.ModalStack.LastOrDefault() ?? cPage, new List<Page>());
@@ -237,6 +242,7 @@ namespace FenteRio.Device
 				case Entry cEntry:
 					Touch(cEntry.IsPassword ? "password" : "entry", cEntry, Shown(cEntry.Text, cEntry.Placeholder, cEntry.IsPassword) + (cEntry.IsReadOnly ? " (read-only)" : ""),
 						() => Phone.Focus(cEntry), t => Phone.TypeInto(cEntry, t, cEntry.MaxLength), cEntry.IsEnabled && !cEntry.IsReadOnly);
+					_targets[_targets.Count - 1].Enter = cEntry.IsEnabled ? () => { Phone.Focus(cEntry); cEntry.SendCompleted(); } : (Action)null;
 					return;
 				case Editor cEditor:
 					Touch("editor", cEditor, Shown(cEditor.Text, cEditor.Placeholder, false),
@@ -245,6 +251,7 @@ namespace FenteRio.Device
 				case SearchBar cSearch:
 					Touch("search", cSearch, Shown(cSearch.Text, cSearch.Placeholder, false),
 						() => ((ISearchBarController)cSearch).OnSearchButtonPressed(), t => Phone.TypeInto(cSearch, t, cSearch.MaxLength), cSearch.IsEnabled);
+					_targets[_targets.Count - 1].Enter = cSearch.IsEnabled ? () => ((ISearchBarController)cSearch).OnSearchButtonPressed() : (Action)null;
 					return;
 				case Switch cSwitch:
 					Touch("switch", cSwitch, cSwitch.IsToggled ? "on" : "off", () => cSwitch.IsToggled = !cSwitch.IsToggled, null, cSwitch.IsEnabled);
@@ -335,8 +342,8 @@ namespace FenteRio.Device
 
 		void ListView(ListView pList)
 		{
-			HeaderOrFooter(pList.Header);
 			var cController = (IListViewController)pList;
+			HeaderOrFooter((object)(cController.HeaderElement as View) ?? pList.Header);
 			ITemplatedItemsList<Cell> cItems = ((ITemplatedItemsView<Cell>)pList).TemplatedItems;
 			if (pList.IsGroupingEnabled)
 			{
@@ -364,7 +371,7 @@ namespace FenteRio.Device
 					Group("row", cCell, cCell.IsEnabled && pList.IsEnabled ? () => cController.NotifyRowTapped(cIndex, cCell) : (Action)null, () => Cell(cCell));
 				}
 			}
-			HeaderOrFooter(pList.Footer);
+			HeaderOrFooter((object)(cController.FooterElement as View) ?? pList.Footer);
 		}
 
 		static string CellText(Cell pCell)

@@ -58,7 +58,7 @@ namespace FenteRio.Server
             Add(new[] { "AppStore/GetSingleEmployeeImage", "EmployeeList/GetSingleEmployeeImage", "EmployeeList/GetEmployeeImages" },
                 c => WithSession(c, Interfaces.EMPLOYEE_LIST, true, s => Wire.List(new object[0], Interfaces.EMPLOYEE_LIST)));
             Add(new[] { "AppStore/GetEmployeeHRProfileByID", "AppStore/GetEmployeeHRProfileBySeq", "EmployeeList/GetEmployeeHRProfileBySeq",
-                        "AppStore/GetEmployeeProfileBySeq", "EmployeeList/GetEmployeeProfileBySeq", "CompanyDirectoryEmpInfo/GetCompanyDirectoryEmployeeById" },
+                        "CompanyDirectoryEmpInfo/GetCompanyDirectoryEmployeeById" },
                 c => WithSession(c, Interfaces.EMPLOYEE_LIST, false, s => HRProfile(c, s)));
             Add(new[] { "AppStore/UpdateNotificationToken", "Notification/PostNotificationToken", "DeviceRegistration/UpdateNotificationToken" },
                 c => WithSession(c, Interfaces.PUSHNOTIFICATION, false, s => UpdateNotificationToken(c, s)));
@@ -311,6 +311,9 @@ namespace FenteRio.Server
             var (dPeriodStart, dPeriodEnd) = oCompany.payPeriod.PeriodOf(_state.Now());
             DateTime dFrom = pCall.GetDate("StartDate", "pStartDate", "dStartDate", "FromDate") ?? dPeriodStart;
             DateTime dTo = pCall.GetDate("EndDate", "pEndDate", "dEndDate", "ToDate") ?? dPeriodEnd;
+            // ScheduleListType OPEN_SCHEDULE lists the open shifts nobody has picked up yet.
+            if (pCall.GetInt(-1, "ScheduleListType") == (int)ScheduleListType.OPEN_SCHEDULE)
+                return OpenScheduleList(pCall, pSession, dFrom, dTo);
             List<int> lEmployees = (pCall.Get("EmployeeSeqs", "pEmployeeSeqs") ?? "")
                 .Split(',', StringSplitOptions.RemoveEmptyEntries).Select(x => int.TryParse(x, out int n) ? n : 0)
                 .Where(n => n > 0 && (n == pSession.User.employeeSeq || pSession.User.isUser)).ToList();

@@ -154,7 +154,10 @@ namespace FenteRio.Server
                 cEmail = pUser.email,
                 cPhone1 = pUser.phone1,
                 cPhone2 = pUser.phone2,
-                nMinimumElapsedTime = pCompany.lockout.minMinutesBetweenPunches
+                nMinimumElapsedTime = pCompany.lockout.minMinutesBetweenPunches,
+                cPTOApprovalDeclineLevelValue = pAsUser ? string.Join(",", pCompany.approvalLevels.Select(l => l.value)) : null,
+                cPTOApproveLevelCaption = pAsUser ? string.Join(",", pCompany.approvalLevels.Select(l => l.caption)) : null,
+                cPTODeclineLevelCaption = pAsUser ? string.Join(",", pCompany.approvalLevels.Select(l => l.declineCaption)) : null
             };
         }
 
@@ -177,6 +180,16 @@ namespace FenteRio.Server
                 lUserEmployeeSwitch = pUser.isUser && pUser.employeeSeq > 0,
                 cPayPolicies = oEmployee != null ? oEmployee.payPolicy.ToString() : ""
             };
+            // Time-off approval: multi-level single approver (a negative type), the user's level
+            // value, and undo allowed.
+            BaseAccess.Access oUserAccess = null;
+            if (pUser.isUser)
+            {
+                oUserAccess = Newtonsoft.Json.JsonConvert.DeserializeObject<BaseAccess.Access>(Newtonsoft.Json.JsonConvert.SerializeObject(oAccess));
+                oUserAccess.nPayCodeRequestApprovalType = -1;
+                oUserAccess.nPayCodeRequestApprovalLevel = pUser.approvalLevel;
+                oUserAccess.lEnablePayCodeReqStatusChangeBack = true;
+            }
             // The geofence of the GPS locations: lockout on, with the widest location radius.
             SeedGroupValue[] aGps = pCompany.groups.SelectMany(g => g.values).Where(v => v.latitude.HasValue && v.longitude.HasValue).ToArray();
             if (aGps.Length > 0)
@@ -189,7 +202,7 @@ namespace FenteRio.Server
             }
             return new BaseAccess.MobileAccess
             {
-                User = pUser.isUser ? oAccess : null,
+                User = oUserAccess,
                 Employee = pUser.employeeSeq > 0 ? oAccess : null
             };
         }

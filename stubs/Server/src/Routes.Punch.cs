@@ -75,7 +75,8 @@ namespace FenteRio.Server
             DateTime dTime = ParsePunchDate(pCall.Get("PunchDate", "pPunchDate")) ?? _state.Now();
             string cType = pCall.Get("PunchType", "pPunchType", "Type") ?? "SG";
             List<JObject> lResults = RecordPunches(pSession, PunchEmployees(pCall, pSession), dTime, cType,
-                                                   pCall.Get("Groups", "pGroups"), pCall.Get("GPS", "pGPS"), pCall.DeviceID, pCall.RawQuery);
+                                                   pCall.Get("Groups", "pGroups"), pCall.Get("GPS", "pGPS"), pCall.DeviceID, pCall.RawQuery,
+                                                   pCall.GetBool("MealLockoutEnabled") == true);
             // The call fails as a whole only when no punch was taken.
             JObject oFirstFailure = lResults.FirstOrDefault(r => !(bool)r["Success"]);
             Outcome oAll = lResults.Any(r => (bool)r["Success"]) || oFirstFailure == null
@@ -95,7 +96,7 @@ namespace FenteRio.Server
         /// "latitude,longitude".
         /// </summary>
         private List<JObject> RecordPunches(Session pSession, List<SeedEmployee> pEmployees, DateTime pTime, string pType,
-                                            string pGroups, string pGps, string pDeviceID, string pRaw)
+                                            string pGroups, string pGps, string pDeviceID, string pRaw, bool pMealLockout = false)
         {
             SeedCompany oCompany = pSession.Company;
             string cType = (pType ?? "SG").Trim().ToUpperInvariant();
@@ -126,7 +127,16 @@ namespace FenteRio.Server
             {
                 Outcome oOutcome;
                 int nCode = 0;
-                if (oEmployee == null || oEmployee.employeeSeq <= 0)
+                // A supervisor may punch a badge number the company doesn't know yet (the app's
+                // additional employee): the punch is kept under the badge until the employee is added.
+                bool lUnknownBadge = oEmployee != null && oEmployee.employeeSeq == -1 && pSession.User.isUser
+                                     && decimal.TryParse(oEmployee.id, NumberStyles.Integer, CultureInfo.InvariantCulture, out decimal nBadge) && nBadge > 0;
+                if (lUnknownBadge)
+                {
+                    oOutcome = CheckLinkage(oCompany, lGroupSeqs);
+                    nCode = cType == "O" ? (int)FunctionKeyCode.PUNCH_OUT : (cType == "GT" ? (int)FunctionKeyCode.GROUP_TRANSFER : (int)FunctionKeyCode.PUNCH_IN);
+                }
+                else if (oEmployee == null || oEmployee.employeeSeq <= 0)
                     oOutcome = Outcome.Fail(ErrorCodes.INVALID_EMPLOYEE, "The employee " + oEmployee?.id + " is not known.");
                 else if (oEmployee.employeeSeq != pSession.User.employeeSeq && !(pSession.User.isUser && oEmployee.supervisorSeq == pSession.User.employeeSeq))
                     oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, "No access to employee " + oEmployee.id + ".");
@@ -140,6 +150,10 @@ namespace FenteRio.Server
                     if (nLocation == 0 && oGpsGroup != null)
                         nLocation = oEmployee.groupValueSeqs.FirstOrDefault(s => oGpsGroup.values.Any(v => v.seq == s));
                     oOutcome = _state.CheckPunch(oCompany, oEmployee.employeeSeq, pTime, nCode, nLocation, nLat, nLon);
+                    if (oOutcome.Ok && pMealLockout && nCode == (int)FunctionKeyCode.PUNCH_IN)
+                        oOutcome = _state.CheckMeal(oCompany, oEmployee.employeeSeq, pTime);
+                    if (oOutcome.Ok)
+                        oOutcome = CheckLinkage(oCompany, lGroupSeqs);
                 }
 
                 JObject oResult = new JObject
@@ -151,7 +165,14 @@ namespace FenteRio.Server
                     ["ErrorNo"] = oOutcome.Ok ? "" : ((int)oOutcome.Code).ToString(),
                     ["ErrorMessage"] = oOutcome.Ok ? "" : oOutcome.Description
                 };
-                if (oOutcome.Ok)
+                if (oOutcome.Ok && lUnknownBadge)
+                {
+                    PunchRecord oPunch = _state.AddPunch(oCompany, 0, pTime, nCode, string.Join(",", lGroupSeqs), nLat, nLon, pDeviceID, pRaw);
+                    oPunch.UnknownBadge = oEmployee.id;
+                    oResult["Seq"] = oPunch.Seq;
+                    oResult["Description"] = $"Badge {oEmployee.id} {((FunctionKeyCode)nCode)} {pTime:HH:mm} (kept until the employee is added)";
+                }
+                else if (oOutcome.Ok)
                 {
                     PunchRecord oPunch = _state.AddPunch(oCompany, oEmployee.employeeSeq, pTime, nCode, string.Join(",", lGroupSeqs), nLat, nLon, pDeviceID, pRaw);
                     oResult["Seq"] = oPunch.Seq;

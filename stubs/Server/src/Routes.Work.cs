@@ -20,8 +20,8 @@ namespace FenteRio.Server
             Add("TimesheetDetail/GetTimesheetDetail", c => WithSession(c, Interfaces.TIMESHEET_DETAIL, true, s => TimesheetDetail(c, s)));
             Add("Timesheet/SubmitTimesheet", c => WithSession(c, Interfaces.TIMESHEET_SAVE, false, s => SubmitTimesheet(c, s)));
             Add("TimesheetSummary/GetTimesheetSummary", c => WithSession(c, Interfaces.TIMESHEET_SUMMARY, true, s => TimesheetSummary(c, s)));
-            Add(new[] { "Timesheet/ApproveTimesheets", "Timesheet/DailyApproveSubmitTimesheets" },
-                c => WithSession(c, Interfaces.TIMESHEET_APPROVAL, true, s => ApproveTimesheets(c, s, true)));
+            Add("Timesheet/ApproveTimesheets", c => WithSession(c, Interfaces.TIMESHEET_APPROVAL, true, s => ApproveTimesheets(c, s, true)));
+            Add("Timesheet/DailyApproveSubmitTimesheets", c => WithSession(c, Interfaces.TIMESHEET_APPROVAL, true, s => DailyApprove(c, s)));
             Add("Timesheet/RejectTimesheets", c => WithSession(c, Interfaces.TIMESHEET_APPROVAL, true, s => ApproveTimesheets(c, s, false)));
 
             Add(new[] { "TimeOff/AddTimeOffRequest", "TimeOff/AddTimeOffRequestMulti", "Employees/AddTimeOffRequestMulti" },
@@ -46,11 +46,20 @@ namespace FenteRio.Server
 
         #region Timesheets
 
-        /// <summary>The pay period a call names: PayPeriod 0 = previous, 1 = current (default), 2 = next.</summary>
+        /// <summary>The PayPeriod a call names, by number or by name (the data access sends the enum's name, e.g. CURRENT).</summary>
+        private static int PayPeriodOf(Call pCall)
+        {
+            string cPeriod = pCall.Get("PayPeriod", "pPayPeriod");
+            if (int.TryParse(cPeriod, out int nPeriod))
+                return nPeriod;
+            return Enum.TryParse(cPeriod, true, out PayPeriod ePeriod) ? (int)ePeriod : (int)PayPeriod.CURRENT;
+        }
+
+        /// <summary>The pay period a call names: PayPeriod PREVIOUS (0), CURRENT (1, the default), OTHER (2, the next one).</summary>
         private (DateTime start, DateTime end) PeriodOfCall(Call pCall, SeedCompany pCompany)
         {
             var (dStart, dEnd) = pCompany.payPeriod.PeriodOf(_state.Now());
-            int nPeriod = pCall.GetInt((int)PayPeriod.CURRENT, "PayPeriod", "pPayPeriod");
+            int nPeriod = PayPeriodOf(pCall);
             if (nPeriod == (int)PayPeriod.PREVIOUS)
                 return pCompany.payPeriod.PeriodOf(dStart.AddDays(-1));
             if (nPeriod == (int)PayPeriod.OTHER)
@@ -79,6 +88,9 @@ namespace FenteRio.Server
                 oRow["dPunchDate"] = oSpan.start.PunchTime;
                 oRow["dIn"] = oSpan.start.PunchTime;
                 oRow["dOut"] = oSpan.end == null ? null : (JToken)oSpan.end.PunchTime;
+                oRow["cNotes"] = oSpan.start.Unconfirmed || (oSpan.end?.Unconfirmed ?? false) ? "Missed punch, not yet confirmed" : "";
+                oRow["nApprovalStatus"] = oSheet.Approved || oSpan.start.DayApproved ? (int)TimesheetStatus.APPROVED : 0;
+                oRow["lApprovalStatus"] = oSheet.Approved || oSpan.start.DayApproved;
                 lRows.Add(oRow);
             }
             foreach (TimeOffRecord r in ApprovedTimeOff(oCompany, nEmployee, dStart, dEnd))
@@ -171,8 +183,11 @@ namespace FenteRio.Server
                     ["cApprovalStatus"] = oSheet.Approved ? "Approved" : (oSheet.Submitted ? "Submitted" : "Open"),
                     ["nMissPunchException"] = lMissing ? 1 : 0,
                     ["lMissPunchException"] = lMissing,
-                    ["PayPeriodEnum"] = pCall.GetInt((int)PayPeriod.CURRENT, "PayPeriod")
+                    ["nUnConfirmPunchException"] = _state.Punches.Count(p => p.ClientID == oCompany.clientId && p.EmployeeSeq == e.employeeSeq && p.Unconfirmed
+                                                                           && p.PunchTime.Date >= dStart && p.PunchTime.Date <= dEnd),
+                    ["PayPeriodEnum"] = PayPeriodOf(pCall)
                 });
+                lRows.Last()["lUnConfirmPunchException"] = (int)lRows.Last()["nUnConfirmPunchException"] > 0;
             }
             return Wire.List(lRows, Interfaces.TIMESHEET_SUMMARY);
         }
@@ -202,8 +217,53 @@ namespace FenteRio.Server
                     oSheet.ApproveComment = pCall.Get("ApproveComment", "Comment") ?? "";
                     if (!pApprove)
                         oSheet.Submitted = false;
+                    if (!pApprove)
+                        foreach (PunchRecord p in _state.Punches.Where(p => p.ClientID == oSheet.ClientID && p.EmployeeSeq == oSheet.EmployeeSeq
+                                                                         && p.PunchTime.Date >= oSheet.PeriodStart && p.PunchTime.Date <= oSheet.PeriodEnd))
+                            p.DayApproved = false;
+                    // The approval confirms the missed punches the timesheet holds.
+                    foreach (PunchRecord p in _state.Punches.Where(p => p.ClientID == oSheet.ClientID && p.EmployeeSeq == oSheet.EmployeeSeq
+                                                                     && p.PunchTime.Date >= oSheet.PeriodStart && p.PunchTime.Date <= oSheet.PeriodEnd))
+                        p.Unconfirmed = p.Unconfirmed && !pApprove;
                 }
                 lResults.Add(PostResult(nSeq, oOutcome, oOutcome.Ok ? (pApprove ? "Approved" : "Approval taken back") : oOutcome.Description));
+            }
+            return ListOfResults(lResults, Interfaces.TIMESHEET_APPROVAL);
+        }
+
+        /// <summary>
+        /// Daily approval: the rows (TimeSeqs, the punch in of each row) of the timesheets in
+        /// TimesheetSeq / MultiTimesheetSeqs. With IsUser the employee's supervisor approves them
+        /// (INVALID_ACCESS for anyone else); without, the employee submits its own rows. A row of an
+        /// approved timesheet is refused (APPROVE_TIMESHEET). One PostResponseObject per row.
+        /// </summary>
+        private object DailyApprove(Call pCall, Session pSession)
+        {
+            SeedCompany oCompany = pSession.Company;
+            bool lAsUser = pCall.GetBool("IsUser") == true;
+            var lSheets = SeqList((pCall.Get("TimesheetSeq") ?? "") + "," + (pCall.Get("MultiTimesheetSeqs") ?? ""))
+                .Select(n => _state.Timesheets.FirstOrDefault(t => t.Seq == n && t.ClientID == oCompany.clientId)).Where(t => t != null).ToList();
+            var lResults = new List<JObject>();
+            foreach (int nSeq in SeqList(pCall.Get("TimeSeqs")))
+            {
+                PunchRecord oIn = _state.Punches.FirstOrDefault(p => p.ClientID == oCompany.clientId && p.Seq == nSeq && p.FunctionKeyCode == (int)FunctionKeyCode.PUNCH_IN);
+                TimesheetRecord oSheet = oIn == null ? null : lSheets.FirstOrDefault(t => t.EmployeeSeq == oIn.EmployeeSeq && oIn.PunchTime.Date >= t.PeriodStart && oIn.PunchTime.Date <= t.PeriodEnd);
+                SeedEmployee oEmployee = oIn == null ? null : oCompany.FindEmployee(oIn.EmployeeSeq);
+                Outcome oOutcome = Outcome.Success();
+                if (oIn == null || oSheet == null)
+                    oOutcome = Outcome.Fail(ErrorCodes.MISSING_TIMESHEET, "Row " + nSeq + " is not in the timesheets named.");
+                else if (lAsUser ? !(pSession.User.isUser && oEmployee?.supervisorSeq == pSession.User.employeeSeq) : oIn.EmployeeSeq != pSession.User.employeeSeq)
+                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, lAsUser ? "Only the employee's supervisor approves the day." : "A day is submitted by its own employee.");
+                else if (oSheet.Approved)
+                    oOutcome = Outcome.Fail(ErrorCodes.APPROVE_TIMESHEET, "The timesheet is approved.");
+                if (oOutcome.Ok)
+                {
+                    if (lAsUser)
+                        oIn.DayApproved = true;
+                    else
+                        oIn.DaySubmitted = true;
+                }
+                lResults.Add(PostResult(nSeq, oOutcome, oOutcome.Ok ? (lAsUser ? "Day approved" : "Day submitted") : oOutcome.Description));
             }
             return ListOfResults(lResults, Interfaces.TIMESHEET_APPROVAL);
         }
@@ -292,26 +352,40 @@ namespace FenteRio.Server
                 ["cSupervisorComment"] = r.SupervisorComment,
                 ["iStatus"] = r.Status,
                 ["iApprovalLevel"] = r.ApprovalLevel,
-                ["iEmpApprovalLevel"] = Math.Max(1, oCode?.approvalLevels ?? 1),
+                ["iEmpApprovalLevel"] = LevelsFor(pCompany, r.PayCode).LastOrDefault(),
+                ["cLevelCaption"] = pCompany.approvalLevels.FirstOrDefault(l => l.value == r.ApprovalLevel)?.caption ?? "",
                 ["iPreviousApprovedUserSeq"] = r.PreviousApprovedUserSeq
             };
         }
 
-        /// <summary>The employee's supervisor pLevel steps up the chain (1 = the direct supervisor).</summary>
-        private static SeedEmployee SupervisorAt(SeedCompany pCompany, int pEmployeeSeq, int pLevel)
+        /// <summary>The level values that approve a request of this pay code: the first approvalLevels of the company's levels.</summary>
+        private static List<int> LevelsFor(SeedCompany pCompany, int pPayCode)
+        {
+            int nCount = Math.Max(1, pCompany.payCodes.FirstOrDefault(p => p.code == pPayCode)?.approvalLevels ?? 1);
+            return pCompany.approvalLevels.Select(l => l.value).Take(nCount).ToList();
+        }
+
+        /// <summary>Whether pUser is a supervisor somewhere above the employee in the supervisor chain.</summary>
+        private static bool IsAbove(SeedCompany pCompany, SeedUser pUser, int pEmployeeSeq)
         {
             SeedEmployee oCurrent = pCompany.FindEmployee(pEmployeeSeq);
-            for (int i = 0; i < pLevel && oCurrent != null; i++)
-                oCurrent = oCurrent.supervisorSeq > 0 ? pCompany.FindEmployee(oCurrent.supervisorSeq) : null;
-            return oCurrent;
+            for (int i = 0; i < 10 && oCurrent != null && oCurrent.supervisorSeq > 0; i++)
+            {
+                if (oCurrent.supervisorSeq == pUser.employeeSeq)
+                    return true;
+                oCurrent = pCompany.FindEmployee(oCurrent.supervisorSeq);
+            }
+            return false;
         }
 
         /// <summary>
         /// A supervisor approves (Status APPROVED) or declines (Status DECLINED) the requests in
-        /// ScheduleSeqs. Multi-level: the request's pay code names how many levels approve; level n
-        /// is the employee's supervisor n steps up, so each approval must come from the supervisor
-        /// of the next level (INVALID_ACCESS otherwise). The request becomes APPROVED when the last
-        /// level approves; a decline at any level is final. isSaveCommentOnly keeps only the comment.
+        /// ScheduleSeqs. Multi-level, as the app reads it: the company's approval levels are level
+        /// values (100, 101 ...), each approving user has one, and a request of a pay code needs the
+        /// pay code's number of levels in order. The approver must be above the employee in the
+        /// supervisor chain and hold the next level (INVALID_ACCESS otherwise); iApprovalLevel then
+        /// becomes that level, and iStatus APPROVED once the last level approved. A decline at any
+        /// level is final until undone. isSaveCommentOnly keeps only the comment.
         /// </summary>
         private object SaveTimeOffRequests(Call pCall, Session pSession)
         {
@@ -322,38 +396,42 @@ namespace FenteRio.Server
             foreach (int nSeq in SeqList(pCall.Get("ScheduleSeqs", "ScheduleSeq")))
             {
                 TimeOffRecord r = _state.TimeOffRequests.FirstOrDefault(x => x.Seq == nSeq && x.ClientID == oCompany.clientId);
+                List<int> lLevels = r == null ? new List<int>() : LevelsFor(oCompany, r.PayCode);
+                int nNext = lLevels.FirstOrDefault(l => l > (r?.ApprovalLevel ?? 0));
                 Outcome oOutcome = Outcome.Success();
                 if (r == null)
                     oOutcome = Outcome.Fail(ErrorCodes.MISSING_TIMEOFF_REQUEST, "Request " + nSeq + " is not known.");
-                else if (!pSession.User.isUser || SupervisorAt(oCompany, r.EmployeeSeq, r.ApprovalLevel + 1)?.employeeSeq != pSession.User.employeeSeq)
-                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, "The request waits for the approver of level " + (r.ApprovalLevel + 1) + ".");
-                else if (r.Status != (int)ScheduleRequestStatus.PENDING)
+                else if (r.Status != (int)ScheduleRequestStatus.PENDING || nNext == 0)
                     oOutcome = Outcome.Fail(ErrorCodes.APPROVE_TIMEOFF, "The request is no longer pending.");
+                else if (!pSession.User.isUser || !IsAbove(oCompany, pSession.User, r.EmployeeSeq) || pSession.User.approvalLevel != nNext)
+                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, "The request waits for approval level " + nNext + ".");
                 else if (!lCommentOnly && nStatus != (int)ScheduleRequestStatus.APPROVED && nStatus != (int)ScheduleRequestStatus.DECLINED)
                     oOutcome = Outcome.Fail(ErrorCodes.INCORRECT_DATA, "Status must be approved (1) or declined (-1).");
                 if (oOutcome.Ok)
                 {
                     r.SupervisorComment = pCall.Get("Comment") ?? r.SupervisorComment;
                     if (!lCommentOnly && nStatus == (int)ScheduleRequestStatus.DECLINED)
+                    {
                         r.Status = (int)ScheduleRequestStatus.DECLINED;
+                        r.DeclinedLevel = nNext;
+                    }
                     else if (!lCommentOnly)
                     {
-                        r.ApprovalLevel++;
+                        r.ApprovalLevel = nNext;
                         r.PreviousApprovedUserSeq = pSession.User.userSeq;
-                        int nLevels = Math.Max(1, oCompany.payCodes.FirstOrDefault(p => p.code == r.PayCode)?.approvalLevels ?? 1);
-                        if (r.ApprovalLevel >= nLevels)
+                        if (nNext == lLevels.Last())
                             r.Status = (int)ScheduleRequestStatus.APPROVED;
                     }
                 }
-                lResults.Add(PostResult(nSeq, oOutcome, oOutcome.Ok ? ((ScheduleRequestStatus)(r?.Status ?? 0)).ToString() : oOutcome.Description));
+                lResults.Add(PostResult(nSeq, oOutcome, oOutcome.Ok ? ((ScheduleRequestStatus)r.Status).ToString() : oOutcome.Description));
             }
             return ListOfResults(lResults, Interfaces.TIMEOFF_SAVE);
         }
 
         /// <summary>
-        /// Takes back the last approval or decline of the requests in ScheduleSeqs: only the
-        /// supervisor who gave it (the approver of the current level, or of the level that
-        /// declined); the request is PENDING again one level down.
+        /// Takes back the last decision on the requests in ScheduleSeqs: only a user of the level
+        /// that made it (and above the employee); the request is PENDING again, at the level
+        /// before that one.
         /// </summary>
         private object UndoTimeOffRequests(Call pCall, Session pSession)
         {
@@ -364,17 +442,19 @@ namespace FenteRio.Server
                 TimeOffRecord r = _state.TimeOffRequests.FirstOrDefault(x => x.Seq == nSeq && x.ClientID == oCompany.clientId);
                 Outcome oOutcome = Outcome.Success();
                 bool lDeclined = r != null && r.Status == (int)ScheduleRequestStatus.DECLINED;
-                int nLevel = r == null ? 0 : (lDeclined ? r.ApprovalLevel + 1 : r.ApprovalLevel);
+                int nLevel = r == null ? 0 : (lDeclined ? r.DeclinedLevel : r.ApprovalLevel);
                 if (r == null)
                     oOutcome = Outcome.Fail(ErrorCodes.MISSING_TIMEOFF_REQUEST, "Request " + nSeq + " is not known.");
                 else if (nLevel == 0)
-                    oOutcome = Outcome.Fail(ErrorCodes.APPROVE_TIMEOFF, "Nothing to undo: the request has no approval yet.");
-                else if (SupervisorAt(oCompany, r.EmployeeSeq, nLevel)?.employeeSeq != pSession.User.employeeSeq || !pSession.User.isUser)
-                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, "Only the approver of level " + nLevel + " can undo it.");
+                    oOutcome = Outcome.Fail(ErrorCodes.APPROVE_TIMEOFF, "Nothing to undo: no level has decided yet.");
+                else if (!pSession.User.isUser || pSession.User.approvalLevel != nLevel || !IsAbove(oCompany, pSession.User, r.EmployeeSeq))
+                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, "Only approval level " + nLevel + " can undo it.");
                 if (oOutcome.Ok)
                 {
-                    if (!lDeclined)
-                        r.ApprovalLevel--;
+                    if (lDeclined)
+                        r.DeclinedLevel = 0;
+                    else
+                        r.ApprovalLevel = LevelsFor(oCompany, r.PayCode).LastOrDefault(l => l < nLevel);
                     r.Status = (int)ScheduleRequestStatus.PENDING;
                 }
                 lResults.Add(PostResult(nSeq, oOutcome, oOutcome.Ok ? "Pending" : oOutcome.Description));

@@ -38,6 +38,11 @@ namespace FenteRio.Server
             AddHomeRoutes();
             AddPunchRoutes();
             AddWorkRoutes();
+            AddRuleRoutes();
+            AddMoreRoutes();
+            AddFeedRoutes();
+            AddPayRoutes();
+            AddEditRoutes();
         }
 
         private void Add(string pKey, Func<Call, object> pHandler, bool pAllowTail = false)
@@ -52,12 +57,12 @@ namespace FenteRio.Server
                 Add(cKey, pHandler, pAllowTail);
         }
 
-        /// <summary>The route whose key is the end of the path (or, for REST routes, followed by up to two ids).</summary>
+        /// <summary>The route whose key is the end of the path (or, for REST routes, followed by up to three segments).</summary>
         private Route Match(string[] pSegments, out int pStart, out int pTail)
         {
-            for (int nTail = 0; nTail <= 2; nTail++)
+            for (int nTail = 0; nTail <= 3; nTail++)
             {
-                for (int nLength = 5; nLength >= 1; nLength--)
+                for (int nLength = 7; nLength >= 1; nLength--)
                 {
                     int nStart = pSegments.Length - nTail - nLength;
                     if (nStart < 0)

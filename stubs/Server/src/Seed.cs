@@ -56,11 +56,23 @@ namespace FenteRio.Server
         public List<SeedSecurityQuestion> securityQuestions { get; set; } = new List<SeedSecurityQuestion>();
         /// <summary>Hours worked in one week (Sunday to Saturday) above this are overtime.</summary>
         public decimal overtimeWeeklyHours { get; set; } = 40;
+        /// <summary>The time-off approval levels in order (level values as the app reads them, e.g. 100, 101).</summary>
+        public List<SeedApprovalLevel> approvalLevels { get; set; } = new List<SeedApprovalLevel>();
         public List<SeedAccrual> accruals { get; set; } = new List<SeedAccrual>();
         public SeedPay pay { get; set; } = new SeedPay();
         /// <summary>Attendance points older than this many days no longer count in the balance.</summary>
         public int pointExpiryDays { get; set; } = 365;
         public List<SeedPoint> points { get; set; } = new List<SeedPoint>();
+        public List<SeedGroupLinkage> groupLinkages { get; set; } = new List<SeedGroupLinkage>();
+        public List<SeedReason> reasons { get; set; } = new List<SeedReason>();
+        public List<SeedSubmitRule> submitRules { get; set; } = new List<SeedSubmitRule>();
+        public List<SeedOpenSchedule> openSchedules { get; set; } = new List<SeedOpenSchedule>();
+        public List<SeedExpenseType> expenseTypes { get; set; } = new List<SeedExpenseType>();
+        public List<SeedFmlaCase> fmlaCases { get; set; } = new List<SeedFmlaCase>();
+        public List<SeedEmergencyContact> emergencyContacts { get; set; } = new List<SeedEmergencyContact>();
+        public SeedAnnouncement announcement { get; set; }
+        public List<SeedBenefitPlan> benefitPlans { get; set; } = new List<SeedBenefitPlan>();
+        public List<SeedFeedPost> feedPosts { get; set; } = new List<SeedFeedPost>();
 
         public SeedUser FindUser(string pLoginID)
         {
@@ -96,6 +108,15 @@ namespace FenteRio.Server
         public string email { get; set; }
         public string phone1 { get; set; }
         public string phone2 { get; set; }
+        /// <summary>The time-off approval level value this user approves at (0 = none).</summary>
+        public int approvalLevel { get; set; }
+    }
+
+    public class SeedApprovalLevel
+    {
+        public int value { get; set; }
+        public string caption { get; set; }
+        public string declineCaption { get; set; }
     }
 
     public class SeedEmployee
@@ -137,7 +158,7 @@ namespace FenteRio.Server
         public int code { get; set; }
         public string description { get; set; }
         public bool isTimeOff { get; set; }
-        /// <summary>How many supervisors up the chain approve a time-off request of this code (at least 1).</summary>
+        /// <summary>How many of the company's approval levels (the first ones) approve a time-off request of this code (at least 1).</summary>
         public int approvalLevels { get; set; } = 1;
     }
 
@@ -225,6 +246,37 @@ namespace FenteRio.Server
         public int minMinutesBetweenPunches { get; set; }
         /// <summary>A punch in earlier than this many minutes before the scheduled start is refused.</summary>
         public int scheduleEarlyMinutes { get; set; }
+        /// <summary>With meal lockout on, a punch in sooner than this many minutes after the day's punch out is refused.</summary>
+        public int mealMinutes { get; set; }
+    }
+
+    /// <summary>A primary group value and the values of a secondary group a transfer may pair it with.</summary>
+    public class SeedGroupLinkage
+    {
+        public int primaryGroupNumber { get; set; }
+        public string primaryValue { get; set; }
+        public int secondaryGroupNumber { get; set; }
+        public List<string> allowedValues { get; set; } = new List<string>();
+    }
+
+    public class SeedReason
+    {
+        public int seq { get; set; }
+        public string code { get; set; }
+        public string description { get; set; }
+        public string type { get; set; }
+    }
+
+    /// <summary>A question of the punch-out questionnaire: yes leads to yesSeq, no to noSeq; both 0 ends it.</summary>
+    public class SeedSubmitRule
+    {
+        public int seq { get; set; }
+        public string question { get; set; }
+        public int yesSeq { get; set; }
+        public int noSeq { get; set; }
+        public string rule { get; set; }
+        /// <summary>A "no" to this question tells the supervisor (a private message).</summary>
+        public bool email { get; set; }
     }
 
     public class SeedFunctionKey
@@ -252,5 +304,80 @@ namespace FenteRio.Server
     {
         public int id { get; set; }
         public string question { get; set; }
+    }
+
+    /// <summary>A published shift nobody works yet; an employee may pick it up.</summary>
+    public class SeedOpenSchedule
+    {
+        public int seq { get; set; }
+        public DateTime date { get; set; }
+        public string start { get; set; }
+        public string end { get; set; }
+        public int groupValueSeq { get; set; }
+    }
+
+    /// <summary>An expense type: the amount of an expense is its value times the factor (e.g. miles times the mileage rate).</summary>
+    public class SeedExpenseType
+    {
+        public int seq { get; set; }
+        public string code { get; set; }
+        public string description { get; set; }
+        public decimal factor { get; set; }
+    }
+
+    /// <summary>A leave case: approved time off of its pay code between its dates counts against its entitlement.</summary>
+    public class SeedFmlaCase
+    {
+        public int id { get; set; }
+        public string caseId { get; set; }
+        public string description { get; set; }
+        public int employeeSeq { get; set; }
+        public DateTime start { get; set; }
+        public DateTime end { get; set; }
+        public int payCode { get; set; }
+        public decimal entitlementHours { get; set; }
+    }
+
+    public class SeedEmergencyContact
+    {
+        public int employeeSeq { get; set; }
+        public int id { get; set; }
+        public string name { get; set; }
+        public string relationship { get; set; }
+        public string homePhone { get; set; }
+        public string workPhone { get; set; }
+    }
+
+    public class SeedAnnouncement
+    {
+        public int id { get; set; }
+        public string title { get; set; }
+        public string message { get; set; }
+        public bool published { get; set; }
+    }
+
+    public class SeedFeedPost
+    {
+        public int id { get; set; }
+        public string title { get; set; }
+        public string content { get; set; }
+        public bool pinned { get; set; }
+        public DateTime created { get; set; }
+        /// <summary>After this the post is no longer listed.</summary>
+        public DateTime? endDate { get; set; }
+        public int authorSeq { get; set; }
+    }
+
+    /// <summary>A benefit enrollment: costs per paycheck for the employee and the company.</summary>
+    public class SeedBenefitPlan
+    {
+        public int id { get; set; }
+        public int employeeSeq { get; set; }
+        public string planType { get; set; }
+        public string name { get; set; }
+        public string carrier { get; set; }
+        public decimal employeePerCheck { get; set; }
+        public decimal companyPerCheck { get; set; }
+        public DateTime start { get; set; }
     }
 }

@@ -50,6 +50,13 @@ namespace FenteRio.Server
         public decimal? Latitude { get; set; }
         public decimal? Longitude { get; set; }
         public string DeviceID { get; set; }
+        /// <summary>A missed punch added afterwards, not yet confirmed by the supervisor.</summary>
+        public bool Unconfirmed { get; set; }
+        /// <summary>For the punch in of a timesheet row: the employee submitted the day / the supervisor approved it.</summary>
+        public bool DaySubmitted { get; set; }
+        public bool DayApproved { get; set; }
+        /// <summary>For a punch a supervisor took for a badge the company doesn't know yet.</summary>
+        public string UnknownBadge { get; set; }
         public string Raw { get; set; }
     }
 
@@ -65,8 +72,10 @@ namespace FenteRio.Server
         public string Comment { get; set; }
         /// <summary>A ScheduleRequestStatus value (PENDING 0, APPROVED 1, DECLINED -1).</summary>
         public int Status { get; set; }
-        /// <summary>How many approval levels have approved it so far.</summary>
+        /// <summary>The value of the last approval level that approved it (0 = none yet).</summary>
         public int ApprovalLevel { get; set; }
+        /// <summary>The level value that declined it.</summary>
+        public int DeclinedLevel { get; set; }
         public int PreviousApprovedUserSeq { get; set; }
         public string SupervisorComment { get; set; }
         public DateTime Requested { get; set; }
@@ -112,6 +121,8 @@ namespace FenteRio.Server
         public List<TimeOffRecord> TimeOffRequests { get; } = new List<TimeOffRecord>();
         public HashSet<string> ReadMessages { get; } = new HashSet<string>();
         public List<TimesheetRecord> Timesheets { get; } = new List<TimesheetRecord>();
+        /// <summary>Open schedule seq -> the employee who picked it up.</summary>
+        public Dictionary<int, int> OpenPickups { get; } = new Dictionary<int, int>();
         public object Lock { get; } = new object();
 
         private readonly byte[] _jwtKey = RandomNumberGenerator.GetBytes(32);
@@ -333,6 +344,13 @@ namespace FenteRio.Server
         public List<(DateTime start, DateTime end, int groupValueSeq)> ShiftsOf(SeedCompany pCompany, int pEmployeeSeq, DateTime pFrom, DateTime pTo)
         {
             var lShifts = new List<(DateTime, DateTime, int)>();
+            // Open shifts the employee picked up are part of the schedule.
+            foreach (SeedOpenSchedule o in pCompany.openSchedules.Where(o => OpenPickups.TryGetValue(o.seq, out int e) && e == pEmployeeSeq
+                                                                          && o.date.Date >= pFrom.Date && o.date.Date <= pTo.Date))
+            {
+                var (dStart, dEnd) = OpenShiftTimes(o);
+                lShifts.Add((dStart, dEnd, o.groupValueSeq));
+            }
             foreach (SeedSchedule oSchedule in pCompany.schedules.Where(s => s.employeeSeq == pEmployeeSeq))
             {
                 TimeSpan tStart = TimeSpan.Parse(oSchedule.start);
@@ -346,6 +364,13 @@ namespace FenteRio.Server
                 }
             }
             return lShifts.OrderBy(s => s.Item1).ToList();
+        }
+
+        public static (DateTime start, DateTime end) OpenShiftTimes(SeedOpenSchedule pOpen)
+        {
+            TimeSpan tStart = TimeSpan.Parse(pOpen.start);
+            TimeSpan tEnd = TimeSpan.Parse(pOpen.end);
+            return (pOpen.date.Date + tStart, tEnd > tStart ? pOpen.date.Date + tEnd : pOpen.date.Date.AddDays(1) + tEnd);
         }
 
         /// <summary>Great-circle distance in metres.</summary>
@@ -397,6 +422,18 @@ namespace FenteRio.Server
                 if (nDistance > RadiusMetres(pCompany, oLocation))
                     return Outcome.Fail(ErrorCodes.PUNCH_NOT_ALLOWED, $"Outside the {oLocation.description} geofence ({nDistance:0} m away).");
             }
+            return Outcome.Success();
+        }
+
+        /// <summary>The meal rule: a punch in sooner than the meal minutes after the same day's last punch out is MEAL_LOCKOUT.</summary>
+        public Outcome CheckMeal(SeedCompany pCompany, int pEmployeeSeq, DateTime pTime)
+        {
+            PunchRecord oOut = Punches.Where(p => p.ClientID == pCompany.clientId && p.EmployeeSeq == pEmployeeSeq && p.PunchTime <= pTime
+                                               && p.PunchTime.Date == pTime.Date && p.FunctionKeyCode == (int)FunctionKeyCode.PUNCH_OUT)
+                                      .OrderByDescending(p => p.PunchTime).FirstOrDefault();
+            if (oOut != null && pCompany.lockout.mealMinutes > 0 && (pTime - oOut.PunchTime).TotalMinutes < pCompany.lockout.mealMinutes)
+                return Outcome.Fail(ErrorCodes.MEAL_LOCKOUT, "The meal break lasts " + pCompany.lockout.mealMinutes + " minutes: punch in from "
+                                                             + oOut.PunchTime.AddMinutes(pCompany.lockout.mealMinutes).ToString("HH:mm") + ".");
             return Outcome.Success();
         }
 

@@ -128,6 +128,30 @@ namespace FenteRio.Tests.Device
         }
 
         [Fact]
+        public void RunPrintsTheScreenAfterEachCommandFromItsInput()
+        {
+            var output = new StringWriter();
+            using (var phone = new Phone(output))
+            {
+                Activity activity = phone.Start(typeof(SignInActivity));
+                try
+                {
+                    phone.Run(new StringReader("type 1 Ana\ntap 2\nquit\n"));
+                }
+                finally
+                {
+                    Android.StandIn.Host.Destroy(activity);
+                }
+            }
+            string printed = output.ToString();
+            int signIn = printed.IndexOf("[1] entry: (Name)");
+            int typed = printed.IndexOf("[1] entry: \"Ana\"");
+            int welcome = printed.IndexOf("== Welcome ==");
+            Assert.True(signIn >= 0 && typed > signIn && welcome > typed, printed);
+            Assert.Contains("Hello, Ana", printed.Substring(welcome));
+        }
+
+        [Fact]
         public void AnAlertIsShownOverThePageAndOkAnswersIt()
         {
             OnPhone(phone =>

@@ -1,9 +1,10 @@
-using NorbeRo.Droid.Helpers;
 using CommonUI.Interface;
 using CommonUI.Models;
 using FenteRio;
 using FenteRio.DataAccess;
 using Xamarin.Forms;
+
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.ProcessQRCode))]
 
 namespace NorbeRo.Droid.Interface
 {

@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Graphics.Drawables;
 using NorbeRo.Droid.Renderers;
 using Java.Lang;
-using CustomXAML = CommonUI.CustomXAML;
+using CustomXAML = CommonUI.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Widget;
