@@ -399,7 +399,7 @@ namespace FenteRio.DataAccess
             if (tempSession.IsOffLine)
             {
                 var responseData = new DataResponse<Guid?>();
-                responseData.ReturnData = tempSession.AccessToken;
+                responseData.ReturnData = string.IsNullOrEmpty(tempSession.AccessToken) ? (Guid?)null : Guid.Parse(tempSession.AccessToken);
                 responseData.Status = WebApiResponseStatus.Success;
                 responseData.DisplayMessage = "SUCCESS";
                 return responseData;
@@ -484,7 +484,7 @@ namespace FenteRio.DataAccess
             {
                 Session session = await _localAccess.GetSessionDataFromLocal(1);
 
-                session.UserSeq = Convert.ToInt64(returnData.ReturnData);
+                session.UserSeq = (int)Convert.ToInt64(returnData.ReturnData);
 
                 string strTokenKey = "";
                 string[] arrToken = returnData.ErrorMessage.Split(new char[] { '(', ')' });
@@ -494,7 +494,7 @@ namespace FenteRio.DataAccess
                     strTokenKey = arrToken[1];
                 }
                 
-                session.AccessToken = Guid.Parse(strTokenKey);
+                session.AccessToken = Guid.Parse(strTokenKey).ToString();
 
                 if (returnData.WarningMessage == "auth")
                 {
@@ -513,7 +513,7 @@ namespace FenteRio.DataAccess
 
                 response.Status = WebApiResponseStatus.Success;
                 response.DisplayMessage = returnData.DisplayMessage;
-                response.ReturnData = session.AccessToken;
+                response.ReturnData = Guid.Parse(session.AccessToken);
                 response.WebApiReturnData = returnData.WebApiReturnData;
 
             }
