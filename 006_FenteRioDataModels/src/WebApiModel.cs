@@ -32,6 +32,24 @@ namespace FenteRio.Data.Models
 				_errorCode = ErrorCodes.SUCCESS;
 			}
 
+			/// <summary>
+			/// A response without data that carries the given error description.
+			/// </summary>
+			public DataResponse(string pErrorDescription)
+			{
+				_errorDescription = pErrorDescription;
+			}
+
+			/// <summary>The data, as the sign-in style of the data access names it.</summary>
+			[JsonIgnore]
+			public T _result { get { return Data; } set { Data = value; } }
+			/// <summary>The raw "data" of an envelope the data access reads further.</summary>
+			public object data { get; set; }
+			/// <summary>Number of the exchange with the web service this response belongs to.</summary>
+			public int IdentityTransactionId { get; set; }
+			/// <summary>The exchange record the web service sent with the response.</summary>
+			public object IdentityTransaction { get; set; }
+
 			// The other response styles the data access reads and fills.
 			public ErrorCodes ErrorCode { get { return _errorCode; } set { _errorCode = value; } }
 			public string ErrorDescription { get { return _errorDescription; } set { _errorDescription = value; } }
@@ -70,6 +88,15 @@ namespace FenteRio.Data.Models
 		/// List form of DataResponse; an ObservableCollection lets a bound list view react when
 		/// items are added or removed.
 		/// </summary>
+		/// <summary>
+		/// Status values of a response, as the local punch lists name them.
+		/// </summary>
+		public static class DataResponse
+		{
+			public const WebApiResponseStatus Failure = WebApiResponseStatus.Failed;
+			public const WebApiResponseStatus Success = WebApiResponseStatus.Success;
+		}
+
 		public class DataResponseList<T> : Base.WebApiModel.WebApiObject
 		{
 			public ObservableCollection<T> DataList { get; set; }
@@ -84,6 +111,26 @@ namespace FenteRio.Data.Models
 				DataList = new ObservableCollection<T>(pDataList);
 				_errorCode = ErrorCodes.SUCCESS;
 			}
+
+			/// <summary>
+			/// A response without data that carries the given error description.
+			/// </summary>
+			public DataResponseList(string pErrorDescription)
+			{
+				_errorDescription = pErrorDescription;
+			}
+
+			/// <summary>True when the call succeeded.</summary>
+			public bool Success { get; set; }
+			/// <summary>The rows, as the response style with a Value names them.</summary>
+			[JsonIgnore]
+			public System.Collections.IEnumerable Value { get { return DataList; } set { DataList = value as ObservableCollection<T> ?? new ObservableCollection<T>(System.Linq.Enumerable.Cast<T>(value)); } }
+			/// <summary>The rows, as the core service style of the data access names them.</summary>
+			public List<T> ResultSet { get; set; } = new List<T>();
+			/// <summary>Number of the exchange with the web service this response belongs to.</summary>
+			public int IdentityTransactionId { get; set; }
+			/// <summary>The exchange record the web service sent with the response.</summary>
+			public object IdentityTransaction { get; set; }
 
 			// The other response styles the data access reads and fills.
 			[JsonIgnore]

@@ -109,7 +109,7 @@ namespace FenteRio.DataAccess
                     pDependentIDToken = pPostObj.IDToken,
                     pJobRelationshipType = pPostObj.JobRelationshipType,
                     pGenderType = pPostObj.GenderType,
-                    pDateOfBirth = pPostObj.DateOfBirth.HasValue ? DateTime.ParseExact(pPostObj.DateOfBirth.Value, "yyyy-MM-dd'T'HH:mm:ss'.'fffffff", CultureInfo.InvariantCulture) : (DateTime?)null,
+                    pDateOfBirth = pPostObj.DateOfBirth != null ? DateTime.ParseExact(pPostObj.DateOfBirth, "yyyy-MM-dd'T'HH:mm:ss'.'fffffff", CultureInfo.InvariantCulture) : (DateTime?)null,
                     pSocialSecurityNumber = pPostObj.SocialSecurityNumber,
                     pPrimaryBeneficiaryPercentage = pPostObj.PrimaryBeneficiaryPercentage,
                     pContingentBeneficiaryPercentage = pPostObj.ContingentBeneficiaryPercentage,
@@ -177,67 +177,9 @@ namespace FenteRio.DataAccess
             return await PostAsync<LeaveRequestHR>(LeaveRequestApi.SaveLeaveRequest(), pLeaveRequest);
         }
 
-        /// <summary>
-        /// Calculation posts the whole request and receives a LeaveRequestHR back, presumably
-        /// carrying the computed amount; this method itself saves nothing.
-        /// </summary>
-        public async Task<DataResponse<LeaveRequestHR>> CalculateLeaveAmount(LeaveRequestHR pLeaveRequest)
-        {
-            return await PostAsync<LeaveRequestHR>(LeaveRequestApi.CalculateLeaveAmount(), pLeaveRequest);
-        }
-
         public async Task<DataResponseList<SubmitRule>> GetSubmitRuleQuestions()
         {
             return await GetListAsync<SubmitRule>(TeamTimesheetApi.GetSubmitRuleQuestions());
-        }
-
-        public async Task<DataResponseList<PostResponseObject>> ApproveTimesheets(string pTimesheetSeqs, bool pConnected, string pApproveComment = "")
-        {
-            // The work runs on a thread-pool task; the try/catch inside the lambda ensures the
-            // caller always receives a response object rather than an exception.
-            return await Task.Run(async () => 
-            {
-                try
-                {
-                    // pConnected is supplied by the caller; this method does not check the network
-                    // itself, and when it is false no request is made.
-                    if (pConnected)
-                    {
-                        TeamTimesheetModel breezeTimesheetModel = new TeamTimesheetModel();
-                        // The timesheet sequences travel as a single string; this method does not
-                        // split or validate them.
-                        breezeTimesheetModel.pTimeSeqsString = pTimesheetSeqs;
-                        breezeTimesheetModel.pApprovalComment = pApproveComment;
-                        return await PostListAsync<PostResponseObject>(TeamTimesheetApi.ApproveTimesheets(), breezeTimesheetModel);
-                    }
-                    else
-                    {
-                        // The offline response uses code 503 with the phone-status text for no
-                        // network access, so the UI can tell it apart from a server failure, which
-                        // gets the status name as its message.
-                        return new DataResponseList<PostResponseObject>
-                        {
-                            bResult = false,
-                            oData = null,
-                            nCode = (int)HttpStatusCode.ServiceUnavailable,
-                            sMessage = NovaUtilities.GetPhoneStatus(false, NetworkAccess.None)
-                        };
-                    }                    
-                }
-                catch (Exception ex)
-                {
-                    // Exceptions are logged at error level and reported as 503 with data set to
-                    // null, so callers must check bResult before reading oData.
-                    GlobalLogger.LogDebug("ex: ApproveTimesheets()", LogLevel.Error, ex);
-                    return new DataResponseList<PostResponseObject>
-                    {
-                        bResult = false,
-                        oData = null,
-                        nCode = (int)HttpStatusCode.ServiceUnavailable,
-                        sMessage = HttpStatusCode.ServiceUnavailable.ToString()
-                    };
-                }
-            });
         }
 
         public async Task<DataResponseList<PostResponseObject>> RejectTimesheets(string pTimesheetSeqs, bool pConnected, string pRejectComment = "")
@@ -326,49 +268,5 @@ namespace FenteRio.DataAccess
             });
         }
 
-        /// <summary>
-        /// Dates and the adjustment type are serialized by the JSON post; the enum's serialized
-        /// form follows the serializer settings used by PostAsync.
-        /// </summary>
-        public async Task<DataResponse<int>> AdjustCompTime(CompTimeDto compTimeDto, int employeeSeq, int timeSeq, CompAdjustmentType compAdjustmentType, DateTime startDate, DateTime endDate)
-        {
-            return await Task.Run(async () =>
-            {
-                try
-                {
-                    DataResponse<int> rValue = new DataResponse<int>();
-                    // This anonymous object's property names become the JSON field names the
-                    // endpoint receives, so renaming one changes the request body.
-                    var postParam = new
-                    {
-                        pCompTimeDTO = compTimeDto,
-                        pAdjustmentType = compAdjustmentType,
-                        pTimeSeq = timeSeq,
-                        pEmployeeSeq = employeeSeq,
-                        pStartDate = startDate,
-                        pEndDate = endDate
-                    };
-
-                    // No pConnected check is made here, unlike the other timesheet calls, so the
-                    // post is always attempted and any exception falls into the catch.
-                    rValue = await PostAsync<int>(TeamTimesheetApi.AdjustCompTime(), postParam);
-
-                    return rValue;
-                }
-                catch (Exception ex)
-                {
-                    // Failures are logged and returned as a failed response with code 503 and zero
-                    // data.
-                    GlobalLogger.LogDebug("ex: OpenTimesheet()", LogLevel.Error, ex);
-                    return new DataResponse<int>
-                    {
-                        bResult = false,
-                        oData = 0,
-                        nCode = (int)HttpStatusCode.ServiceUnavailable,
-                        sMessage = HttpStatusCode.ServiceUnavailable.ToString()
-                    };
-                }
-            });
-        }
     }
 }

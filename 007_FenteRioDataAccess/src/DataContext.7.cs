@@ -63,29 +63,6 @@ namespace FenteRio.DataAccess
             return DataResponseObject;
         }
 
-        public async Task<DataResponse<int>> ApproveExpenseSheet(int pExpenseSheetSeq, int pEmployeeSeq, bool pConnected)
-        {
-            DataResponse<int> DataResponseObject = new DataResponse<int>();
-            try
-            {
-                if (true)
-                {
-                    var parameters = new Dictionary<string, string>()
-                    {
-                        {"pExpenseSheetSeq", pExpenseSheetSeq.ToString()}
-                    };
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.ApproveExpenseSheet, ParentServices.ExpenseService, "", Auth.JWTToken.access_token, "YOUR_API_KEY", parameters);
-                    
-                }
-
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex, "DataContext.ApproveExpenseSheet");
-                new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
-            }
-            return DataResponseObject;
-        }
         public async Task<DataResponse<int>> RejectExpenseSheet(int pExpenseSheetSeq, int pEmployeeSeq, bool pConnected)
         {
             DataResponse<int> DataResponseObject = new DataResponse<int>();
@@ -105,44 +82,6 @@ namespace FenteRio.DataAccess
             catch (Exception ex)
             {
                 ErrorLogging.LogError(ex, "DataContext.RejectExpenseSheet");
-                new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
-            }
-            return DataResponseObject;
-        }
-        public async Task<DataResponse<int>> AddTimeOffRequest(TimeOffRequest pTimeOffRequestObject, bool pConnected)
-        {
-            DataResponse<int> DataResponseObject = new DataResponse<int>();
-            try
-            {
-                if (true)
-                {
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.AddTimeOffRequest, ParentServices.HomeService, JsonConvert.SerializeObject(pTimeOffRequestObject), Auth.JWTToken.access_token);
-                }
-
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex, "DataContext.AddTimeOffRequest");
-                new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
-            }
-            return DataResponseObject;
-        }
-
-        public async Task<DataResponse<int>> AddTimeOffRequestMulti(TimeOffRequest[] pTimeOffRequestObject, bool pConnected)
-        {
-            DataResponse<int> DataResponseObject = new DataResponse<int>();
-            try
-            {
-                if (true)
-                {
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.AddTimeOffRequestMulti, ParentServices.HomeService, JsonConvert.SerializeObject(pTimeOffRequestObject), Auth.JWTToken.access_token);
-
-                }
-
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex, "DataContext.AddTimeOffRequestMulti");
                 new Data.ViewModels.AlertViewModel().ProcessError(ex, "");
             }
             return DataResponseObject;
@@ -306,13 +245,13 @@ namespace FenteRio.DataAccess
 
                     Registration.cCustomer = Profile?.Provisioning.cCustomer;
                     Registration.cDatabase = Profile?.Provisioning.cDatabase;
-                    Registration.Provisioning.timeOffCategoryCodeEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.TIMEOFF && s.nAttribute == (int)TimeOffConfigAttributes.TIMEOFFCATEGORY);
-                    Registration.Provisioning.sSoEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.ADDON && s.nAttribute == 2);
+                    Registration.Provisioning.timeOffCategoryCodeEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.TIMEOFF && s.nAttribute == (int)TimeOffConfigAttributes.TIMEOFFCATEGORY) == true;
+                    Registration.Provisioning.sSoEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.ADDON && s.nAttribute == 2) == true;
                     Registration.Provisioning.sSoDescription = Profile?.Configuration.Find(s => s.cType == SettingCategory.ADDON && s.nAttribute == 2)?.cDescription;
-                    Registration.Provisioning.exchangeCalendarEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.ADDON && s.nAttribute == 5);
-                    Registration.Provisioning.securityQuestionExist = Profile?.Configuration.Exists(s => s.cType == SettingCategory.ADDON && s.nAttribute == 6);
+                    Registration.Provisioning.exchangeCalendarEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.ADDON && s.nAttribute == 5) == true;
+                    Registration.Provisioning.securityQuestionExist = Profile?.Configuration.Exists(s => s.cType == SettingCategory.ADDON && s.nAttribute == 6) == true;
                     Registration.Provisioning.securityQuestionDescription = Profile?.Configuration.Find(s => s.cType == SettingCategory.ADDON && s.nAttribute == 6)?.cDescription;
-                    Registration.Provisioning.requestTimeOffCalenderTimeEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.TIMEOFF && s.nAttribute == 20);
+                    Registration.Provisioning.requestTimeOffCalenderTimeEnabled = Profile?.Configuration.Exists(s => s.cType == SettingCategory.TIMEOFF && s.nAttribute == 20) == true;
                     Registration.Provisioning.newClockSmsDisable = ClocksmsDisabled();
                 }
                 catch (Exception exception)

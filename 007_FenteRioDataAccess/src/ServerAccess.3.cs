@@ -217,28 +217,6 @@ namespace FenteRio.DataAccess
 
         #region xxxTransfer
 
-        public async Task<DataResponseList<Group>> GetGroups<T>()
-        {
-            Log.Debug("ServerAccess", "[+++START of GetGroups]");
-
-            using (var httpClient = new HttpClient())
-            {
-                var request = new HttpRequestMessage()
-                {
-                    RequestUri = new Uri(ServiceURL.URL_GetGroups),
-                    Method = HttpMethod.Get
-                };
-                var response = await httpClient.SendAsync(request);
-                response.EnsureSuccessStatusCode();
-                var dataJsonString = await response.Content.ReadAsStringAsync();
-
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<Group>>(dataJsonString);
-                // The cast is an identity cast; the type parameter T plays no part in the request
-                // or result.
-                return (DataResponseList<Group>)returnData;
-            }
-        }
-
         #endregion
 
         #region xxxGroupValue -- Order by value

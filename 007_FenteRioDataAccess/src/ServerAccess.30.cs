@@ -233,7 +233,7 @@ namespace FenteRio.DataAccess
                         // Every paycheck is tagged with the signed-in employee's sequence; this
                         // throws when Profile or Employee is null, and the catch then returns an
                         // empty page.
-                        Paycheck lPaycheck = new Paycheck(Tools.GlobalContext.Profile.Employee.iSeq.ToString(), null);
+                        Paycheck lPaycheck = new Paycheck();
                         // The numeric iSeq is built from the pay date as yyyyMMdd, e.g. a pay date
                         // of 15 March 2024 gives 20240315; two paystubs on the same date therefore
                         // share one iSeq.
@@ -245,7 +245,7 @@ namespace FenteRio.DataAccess
 
                         lModel.Add(lPaycheck);
                     }
-                    lResponse.Data = new PagedResponse<Paycheck>(lModel, lTotalRecords);
+                    lResponse.Data = new PagedResponse<Paycheck> { PagedList = lModel, TotalRecords = lTotalRecords };
                     lResponse._errorCode = ErrorCodes.NoError;
                     lResponse._interfaceID = Interfaces.ServerAccess;
                 }

@@ -3,7 +3,6 @@
 using Newtonsoft.Json;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
-using FenteRio.Data.Models.Base.ClockInModel;
 using FenteRio.Data.Models.Base.PunchModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.ProfileModel;

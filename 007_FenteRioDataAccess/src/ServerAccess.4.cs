@@ -47,22 +47,5 @@ namespace FenteRio.DataAccess
         }
 
 
-        /// <returns>IsValid(bool), MessageCode(string), MessageText(string), CollectionData(List<TimeOffRequest>)</returns>
-        public async Task<DataResponseList<TimeOffRequest>> GetTimeOffRequests<T>(DateTime? pStartDate, DateTime? pEndDate, int? pEmployeeSeq, bool WithFMLA = false, int pUserSeq = 0)
-        {
-            // A null pStartDate, pEndDate or pEmployeeSeq becomes an empty value in the query, for
-            // example "&pStartDate=&", because a null interpolates as an empty string. Non-null
-            // dates use the culture-dependent default DateTime text.
-            return await HttpService.Client.GetCollection<DataResponseList<TimeOffRequest>>(ApplicationGlobals.ApiEndpoint +
-                                                                                          $"api/Schedule/GetTimeOffRequests?userSeq={ApplicationGlobals.LoginResponse.UserSeq}&pWithFMLA={WithFMLA}&pStartDate={pStartDate}&pEndDate={pEndDate}&pEmployeeSeq={pEmployeeSeq}&pUserSeq={pUserSeq}");
-        }
-        /// <returns>IsValid(bool), MessageCode(string), MessageText(string), CollectionData(List<TimeOffRequest>)</returns>
-        public async Task<DataResponseList<TimeOffRequest>> GetTimeOffRequestById<T>(int pScheduleSeq)
-        {
-            // Despite the method name, the id is sent as pScheduleSeq, and the result is a list.
-            return await HttpService.Client.GetCollection<DataResponseList<TimeOffRequest>>(ApplicationGlobals.ApiEndpoint +
-                                                                                          $"api/Schedule/GetTimeOffRequestById?userSeq={ApplicationGlobals.LoginResponse.UserSeq}&pScheduleSeq={pScheduleSeq}");
-        }
-        
     }
 }

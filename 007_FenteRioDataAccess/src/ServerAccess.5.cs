@@ -236,22 +236,6 @@ namespace FenteRio.DataAccess
         }
 
         // use Google server for geolocation and timezone after when sending punch
-        public async Task<FenteRio.Data.Models.Base.PunchModel.TimeZone> GetTimeZoneFromGoogleAPI(string timestamp, string lat, string lon)
-        {
-            // A new HttpClient is created per call and never disposed. No status check is made, so
-            // an error body is deserialized as it comes back.
-            var client = new HttpClient();
-            // Latitude, longitude and timestamp are concatenated without encoding, so callers must
-            // pass plain numeric text.
-            string urlString = "https://maps.googleapis.com/maps/api/timezone/json?location=" + lat + "," + lon + "&timestamp=" + timestamp + "&key=" + Globals.GOOGLE_API_KEY;
-            var response = await client.GetAsync(urlString);
-            var result = await response.Content.ReadAsStringAsync();
-            FenteRio.Data.Models.Base.PunchModel.TimeZone timeZone = JsonConvert.DeserializeObject<FenteRio.Data.Models.Base.PunchModel.TimeZone>(result);
-
-            return timeZone;
-        }
-
-        // use Google server for geolocation and timezone after when sending punch
         public async Task<LocationObj> GetGeolocationFromGoogleAPI(string[] CellTowerData)
         {
             var client = new HttpClient();

@@ -72,9 +72,9 @@ namespace FenteRio.DataAccess
                 // Tools.CovertIntListToString. How empty or null lists come out depends on that
                 // helper.
                 string wEmployeeSeqs = Tools.CovertIntListToString(pEmployeeSeqs);
-                // The whole path and query are passed as the first argument with the other parts
-                // empty. The joined sequences are appended as they are.
-                DataResponseList<Data.Models.EmployeeModel.Employee> employeesResult = await GetDataList<Data.Models.EmployeeModel.Employee>("ClockIn/GetEmployeesForEmployeeSeqs?EmployeeSeqs=" + wEmployeeSeqs, "", "", "");
+                // Controller, action and query go separately: passed whole as the controller, the
+                // URI builder would add "/" after the query and spoil the last sequence.
+                DataResponseList<Data.Models.EmployeeModel.Employee> employeesResult = await GetDataList<Data.Models.EmployeeModel.Employee>("ClockIn", "GetEmployeesForEmployeeSeqs", "EmployeeSeqs=" + wEmployeeSeqs, "");
                 if (employeesResult != null)
                 {
                     if (employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired || employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired)

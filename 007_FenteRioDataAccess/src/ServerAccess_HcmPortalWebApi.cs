@@ -488,30 +488,6 @@ namespace FenteRio.DataAccess
         #endregion DirectDeposits
 
         #region SubmitRule
-        public async Task<DataResponseList<SubmitRule>> GetSubmitRuleQuestions()
-        {
-            DataResponseList<SubmitRule> result = null;
-            result = new DataResponseList<SubmitRule>(string.Empty);
-
-            // Make HTTP GET call
-            string getUri = this._context.GetWebApiUri(ServerApiName.SubmitRule, ServerApiOperation.GetSubmitRuleQuestions);
-            try
-            {
-                string jsonData = await this.GetJsonData(getUri);
-
-                if (!string.IsNullOrEmpty(jsonData))
-                {
-                    // Convert the returned data into actual object
-                    result = JsonConvert.DeserializeObject<DataResponseList<SubmitRule>>(jsonData);
-                }
-                return result;
-            }
-            catch (Exception e)
-            {
-                Tools.PostError(e, "");
-                return new DataResponseList<SubmitRule>(string.Empty);
-            }
-        }
 
         #endregion SubmitRule
 

@@ -258,6 +258,8 @@ namespace FenteRio.ViewModels
                 OnPropertyChanged("ShowCloseButton");
             }
         }
+        // Whether the page shows the header's back button; the close button follows it on an end node.
+        public bool ShowBackButton { get; set; }
         public List<SubmitRule> QuestionList
         {
             get { return _QuestionList; }

@@ -146,6 +146,7 @@ namespace FenteRio.Data.Models.Base
             /// <summary>
             /// Function key ids (FunctionKey.nFunctionKeyIDEnum) this access allows.
             /// </summary>
+            [SQLite.Ignore]
             public List<int> jFunctionKeysAccess { get; set; }
         }
 

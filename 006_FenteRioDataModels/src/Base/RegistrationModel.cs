@@ -48,6 +48,7 @@ namespace FenteRio.Data.Models.Base
             public bool IsUploadLogFile { get; set; }
 
             // Members the data access and the app read and set.
+            [SQLite.Ignore]
             public ProvisionModel.Provisioning Provisioning { get; set; }
             public string cDevice { get; set; }
             public string Device { get; set; }

@@ -25,10 +25,10 @@ namespace CommonUI.Controls
         }
 
         public static readonly BindableProperty FontSizeProperty =
-            BindableProperty.Create(nameof(FontSize), typeof(double), typeof(NOVARadioButton), 14.0);
-        public double FontSize
+            BindableProperty.Create(nameof(FontSize), typeof(float), typeof(NOVARadioButton), 14f);
+        public float FontSize
         {
-            get { return (double)GetValue(FontSizeProperty); }
+            get { return (float)GetValue(FontSizeProperty); }
             set { SetValue(FontSizeProperty, value); }
         }
 

@@ -27,7 +27,7 @@ namespace CommonUI.Views
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()
         {
-            var response = await App.Context.GetPaycheckList(1, PageSize, new FenteRio.Data.Models.Base.PaycheckModel.PaycheckFilter());
+            var response = await App.Context.GetPaycheckList(1, PageSize, new FenteRio.Data.Models.PaycheckModel.PaycheckFilter());
             if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
             {
                 ShowError(response._errorCode);

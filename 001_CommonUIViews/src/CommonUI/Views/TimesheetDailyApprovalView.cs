@@ -66,7 +66,7 @@ namespace CommonUI.Views
                 {
                     if (!await DisplayAlert(AppResources.Approve, FormatDate(d.dWorkDate), AppResources.Yes, AppResources.No))
                         return;
-                    var response = await App.Context.DailyApproveSubmitTimesheets(d.iTimesheetSeq.ToString(), d.iTimeSeq.ToString(), IsConnected());
+                    var response = await App.Context.DailyApproveSubmitTimesheets(d.iTimesheetSeq.ToString(), d.iTimeSeq.ToString(), IsConnected(), "", "");
                     if (response._errorCode == ErrorCodes.Success)
                         await Reload();
                     else

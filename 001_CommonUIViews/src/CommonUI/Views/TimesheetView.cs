@@ -55,7 +55,7 @@ namespace CommonUI.Views
                 if (_timesheetSeq == 0)
                     return;
 
-                var response = await App.Context.SubmitTimesheet(_timesheetSeq.ToString(), IsConnected());
+                var response = await App.Context.SubmitTimesheet(_timesheetSeq.ToString(), IsConnected(), "");
                 if (response._errorCode == ErrorCodes.Success)
                     await DisplayAlert(AppResources.Success, AppResources.TimesheetSubmittedMsg, AppResources.OK);
                 else

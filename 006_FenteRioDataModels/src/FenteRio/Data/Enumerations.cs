@@ -637,7 +637,10 @@ namespace FenteRio.Data
 			InvalidRefreshToken = 824,
 			InvalidRefreshAuthenticationToken = InvalidRefreshToken,
 			Invalid_Mobile_RefreshAuthToken = InvalidRefreshToken,
-			Invalid_Token_RefreshAuthToken = InvalidRefreshToken
+			Invalid_Token_RefreshAuthToken = InvalidRefreshToken,
+
+			// The client signs in through self service only (SSO), not on the device.
+			SSO_SELFSERVEONLY = 900
 
 		}
 
@@ -1922,7 +1925,93 @@ namespace FenteRio.Data
 		public enum WebApiResponseStatus
 		{
 			Failed = 0,
-			Success = 1
+			Success = 1,
+
+			// Other spellings used by the data access.
+			OK = Success,
+			Failure = Failed
+		}
+
+		/// <summary>
+		/// Kinds of clock device the lockout checks tell apart.
+		/// </summary>
+		public enum DeviceTypes
+		{
+			CLOCK = 1,
+			PSION = 2
+		}
+
+		/// <summary>
+		/// Clock function key codes of the punch types (the transfer codes are in FunctionKeyCode).
+		/// </summary>
+		public enum FunctionKeys
+		{
+			SignIn = 1,
+			LeaveShift = 2,
+			Lunch = 3,
+			Break = 4,
+			Production = 5,
+			Idle = 6,
+			Expense = FunctionKeyCode.EXPENSE
+		}
+
+		/// <summary>
+		/// Where a lockout comes from.
+		/// </summary>
+		public enum LockOutTypes
+		{
+			EMPLOYEECONFIG = 1,
+			GLOBALSCHEDULE = 2,
+			EMPLOYEESCHEDULE = 3
+		}
+
+		/// <summary>
+		/// Outcome of a lockout check, in order of priority.
+		/// </summary>
+		public enum LockoutPriority
+		{
+			GOODTOLOGIN = 0,
+			PUNCHLOCKOUT = 1,
+			SCHEDULELOCKOUT = 2,
+			BOTH = 3
+		}
+
+		/// <summary>
+		/// Clock app types that keep a communication log.
+		/// </summary>
+		public enum ClockType
+		{
+			HOST1 = 1,
+			iChef = 2
+		}
+
+		/// <summary>
+		/// User types of a device registration.
+		/// </summary>
+		public enum DeviceRegistrationUserType
+		{
+			User = 0,
+			Employee = 3
+		}
+
+		/// <summary>
+		/// Status of a time off request in its approval.
+		/// </summary>
+		public enum TimeOffRequestStatusCode
+		{
+			Pending = 0,
+			ManagerApproved = 1,
+			Approved = 2,
+			Denied = 3,
+			Cancelled = 4
+		}
+
+		/// <summary>
+		/// Attributes of the time off configuration settings.
+		/// </summary>
+		public enum TimeOffConfigAttributes
+		{
+			TIMEOFFCATEGORY = 1
 		}
 
 		/// <summary>
