@@ -33,9 +33,11 @@ namespace FenteRio
             get { return CommonUI.App.MergedDictionary; }
         }
 
+
+        // HR is on for the client, read as SettingsMDViewModel reads it (Provisioning.hrEnabled).
         public static bool isHREnabled
         {
-            get { return CommonUI.App.isHREnabled; }
+            get { return Context?.Provisioning?.hrEnabled == true; }
         }
 
         public static void LoadTitle(string pTitle)

@@ -173,16 +173,19 @@ namespace FenteRio.Data.Models
 				set { _isSwiped = value; }
 			}
 
+			[SQLite.Ignore]
 			public ICommand OnSwipe {
 				get { return (_OnSwipe); }
 				set { _OnSwipe = value; }
 			}
 
+			[SQLite.Ignore]
 			public ICommand OnTapApprove1 {
 				get { return (_OnTapApprove1); }
 				set { _OnTapApprove1 = value; }
 			}
 
+			[SQLite.Ignore]
 			public ICommand OnTapApprove2 {
 				get { return (_OnTapApprove2); }
 				set { _OnTapApprove2 = value; }
@@ -558,6 +561,7 @@ namespace FenteRio.Data.Models
 				set { _dailyApprovalWithCheck = value; }
 			}
 
+			[SQLite.Ignore]
 			public ICommand OnTapApprove {
 				get { return (_OnTapApprove); }
 				set { _OnTapApprove = value; }

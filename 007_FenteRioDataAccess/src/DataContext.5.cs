@@ -37,10 +37,8 @@ namespace FenteRio.DataAccess
             {
                 _serverAccess = ApplicationData.serverAccess;
                 var _response = new DataResponseList<Reason>();
-                _response = await _serverAccess.CallWebApi<DataResponseList<Reason>>(new ServerParameters
-                {
-                    ApiCall = "api/Schedule/GetReasonCodes"
-                });
+                // The client web API's Reason/GetReasonCodes, through ServerAccess.
+                _response = await _serverAccess.GetReasonCodes<Reason>();
                 return _response;
             }
             catch (Exception ex)
@@ -113,11 +111,8 @@ namespace FenteRio.DataAccess
             {
                 _serverAccess = ApplicationData.serverAccess;
                 var _response = new DataResponseList<TimeOffRequest>();
-                _response = await _serverAccess.CallWebApi<DataResponseList<TimeOffRequest>>(new ServerParameters
-                {
-                    ApiCall = "api/Schedule/GetTimeOffRequests",
-                    ApiParameter = Params
-                });
+                // The client web API's TimeOff/GetTimeOffRequests, through ServerAccess.
+                _response = await _serverAccess.GetTimeOffRequests<T>(pStartDate, pEndDate, pEmployeeSeq, WithFMLA, pUserSeq);
                 return _response;
             }
             catch (Exception ex)
@@ -139,11 +134,8 @@ namespace FenteRio.DataAccess
             {
                 _serverAccess = ApplicationData.serverAccess;
                 var _response = new DataResponseList<TimeOffRequest>();
-                _response = await _serverAccess.CallWebApi<DataResponseList<TimeOffRequest>>(new ServerParameters
-                {
-                    ApiCall = "api/Schedule/GetTimeOffRequestById",
-                    ApiParameter = Params
-                });
+                // The client web API's TimeOff/GetTimeOffRequestById, through ServerAccess.
+                _response = await _serverAccess.GetTimeOffRequestById<T>(pScheduleSeq);
                 return _response;
             }
             catch (Exception ex)

@@ -179,7 +179,8 @@ namespace FenteRio.DataAccess
 
         public async Task<DataResponseList<SubmitRule>> GetSubmitRuleQuestions()
         {
-            return await GetListAsync<SubmitRule>(TeamTimesheetApi.GetSubmitRuleQuestions());
+            // The client web API's Punch/GetSubmitRuleQuestions, through ServerAccess.
+            return await _serverAccess.GetSubmitRuleQuestions();
         }
 
         public async Task<DataResponseList<PostResponseObject>> RejectTimesheets(string pTimesheetSeqs, bool pConnected, string pRejectComment = "")
@@ -197,7 +198,8 @@ namespace FenteRio.DataAccess
                         // The reject comment is stored as pDeclineComment; the approval comment
                         // field is left unset.
                         breezeTimesheetModel.pDeclineComment = pRejectComment;
-                        return await PostListAsync<PostResponseObject>(TeamTimesheetApi.RejectTimesheets(), breezeTimesheetModel);
+                        // The client web API's Timesheet/RejectTimesheets, through ServerAccess.
+                        return await _serverAccess.RejectTimesheets(pTimesheetSeqs, pConnected, pRejectComment);
                     }
                     else
                     {

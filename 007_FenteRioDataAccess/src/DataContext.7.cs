@@ -94,7 +94,8 @@ namespace FenteRio.DataAccess
             {
                 if (true)
                 {
-                    DataResponseObject = await GetPostCoreMethodAsync<EmployeeProfile>(WebServiceType.UpdateEmployeeProfile, ParentServices.MSCSService, JsonConvert.SerializeObject(pEmployeeProfile), Auth.JWTToken.access_token);
+                    // The client web API's Employees/SaveEmployeeProfile, through ServerAccess.
+                    DataResponseObject = await _serverAccess.SaveEmployeeProfile(pEmployeeProfile, pConnected);
                 }
 
             }
@@ -114,7 +115,8 @@ namespace FenteRio.DataAccess
             {
                 if (true)
                 {
-                    DataResponseObject = await GetPostCoreMethodAsync<int>(WebServiceType.PostSubmitRuleAnswers, ParentServices.ComplianceService, JsonConvert.SerializeObject(pAnswerList), Auth.JWTToken.access_token);
+                    // The client web API's Answer/PostAnswers, through ServerAccess.
+                    DataResponseObject = await _serverAccess.PostAnswers(pAnswerList);
                 }
 
             }
@@ -449,7 +451,8 @@ namespace FenteRio.DataAccess
                 whereCondition = $" deletedFlag <> {indexMessage}";
             }
 
-            var item = await GetDataResponseNotConnected<DataResponseList<Message>>("", "", whereCondition);
+            // The client web API's MobileMessage/GetMessages, through ServerAccess.
+            var item = await _serverAccess.GetMessages<T>(pUserType);
 
             if (item != null)
             {

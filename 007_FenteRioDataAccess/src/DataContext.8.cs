@@ -232,7 +232,8 @@ namespace FenteRio.DataAccess
 
         public async Task<DataResponse<string>> GetMobileVersion()
         {
-            DataResponse<string> response = await this.GetWebResponse<string>("GetMobileVersion", new Dictionary<string, string>(), null, true);
+            // The web API's MobileAuthentication/GetMobileVersion, through ServerAccess.
+            DataResponse<string> response = await _serverAccess.GetMobileVersion();
             return response;
         }
 
@@ -541,16 +542,10 @@ namespace FenteRio.DataAccess
                     url = WebApiService.Configuration.PunchEmployee;
                 }
 
-                // A timeout of 0 falls back to the call with default arguments. Any other value is
-                // passed through in seconds.
-                if (timeoutSeconds != 0)
-                {
-                    response = await this.GetWebResponseList<PostResponseObject>(url, parameters, true, false, null, timeoutSeconds);
-                }
-                else
-                {
-                    response = await this.GetWebResponseList<PostResponseObject>(url, parameters);
-                }
+                // The punch is posted to the client web API's Punch/PostPunches through
+                // ServerAccess.PostPunches, which takes the same values in another order.
+                response = await _serverAccess.PostPunches(PunchFrom, PunchException, CellTowerData, pGPS, pPunchDate, pEmployeeSeqs, pAdditionalIdNumbers,
+                    pMealLockoutEnabled, pTransferNotes, pIsTransfer, pPunchType, pGroups, pEmployeeKeyType, QuantityGood, QuantityScrap, ReasonCode, isCheckPayCodeSchedule, nPayCode, timeoutSeconds);
 
 
                 if (response.Status != Status.OK)

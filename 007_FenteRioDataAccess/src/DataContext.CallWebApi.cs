@@ -52,7 +52,7 @@ namespace FenteRio.DataAccess
         {
             try
             {
-                string cUri = _context.Registration.cClientAppWebApiUri + "/" + pParameters.ApiCall;
+                string cUri = (_context.Registration.cClientAppWebApiUri ?? "").TrimEnd('/') + "/" + pParameters.ApiCall;
                 if (!string.IsNullOrEmpty(pParameters.ApiParameter))
                 {
                     cUri += "?" + pParameters.ApiParameter;

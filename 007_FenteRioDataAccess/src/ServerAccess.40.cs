@@ -440,7 +440,7 @@ namespace FenteRio.DataAccess
                 }
                 // The log line records the full query, the body and the response for every
                 // completed call.
-                DataContext.Logger.Info("ServerAccess-PostPunches parameters=" + parameters + " postData=" + postData + " response=" + JsonConvert.SerializeObject(_r));
+                DataContext.Logger?.Info("ServerAccess-PostPunches parameters=" + parameters + " postData=" + postData + " response=" + JsonConvert.SerializeObject(_r));
             }
             catch (Exception ex)
             {

@@ -354,10 +354,10 @@ namespace FenteRio.ViewModels
 
                 // supRecList holds manager-approved requests whose approval record belongs to
                 // someone other than the signed-in user.
-                if (IsSelectedRecord || (SelectedStatus != null && SelectedStatus.ID == TimeOffRequestStatusCode.ManagerApproved))
+                if (IsSelectedRecord || (SelectedStatus != null && SelectedStatus.ID == (int)TimeOffRequestStatusCode.ManagerApproved))
                 {
                     //Only supervisor requests
-                    supRecList = reqList.Where(r => r.iStatus == TimeOffRequestStatusCode.ManagerApproved && r.iApprRecSeq != App.Context.Profile.User.iSeq).ToList();
+                    supRecList = reqList.Where(r => r.iStatus == (int)TimeOffRequestStatusCode.ManagerApproved && r.iApprRecSeq != App.Context.Profile.User.iSeq).ToList();
                 }
 
                 foreach (var tor in reqList)

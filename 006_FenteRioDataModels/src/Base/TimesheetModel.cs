@@ -201,7 +201,9 @@ namespace FenteRio.Data.Models.Base
             /// Nothing here initializes these collections. They are null until assigned or
             /// deserialized, so callers must check before enumerating.
             /// </summary>
+            [SQLite.Ignore]
             public ObservableCollection<GroupValue> GroupValueList { get; set; }
+            [SQLite.Ignore]
             public ObservableCollection<int> AccessibleGroupList { get; set; }
             public int nQuantityGood { get; set; }
             public int nQuantityBad { get; set; }

@@ -140,6 +140,7 @@ namespace FenteRio.Device
 				try
 				{
 					cScreen = ScreenWriter.Draw(Host.TopActivity, Application.Current, cDialogs, cNotifications);
+					Appear();
 				}
 				catch (Exception ex)
 				{
@@ -151,6 +152,28 @@ namespace FenteRio.Device
 			lock (_printLock)
 				_screen = cScreen;
 			return cScreen;
+		}
+
+		// The pages that have appeared (Page.Appearing) and not disappeared since.
+		List<Page> _appeared = new List<Page>();
+
+		/// <summary>
+		/// What Android's page renderers do when a page's view is attached to the window or taken
+		/// off it: Appearing for the pages now on the screen, Disappearing for those no longer on
+		/// it (on the UI thread, after each drawing). Nothing changes while no app is in front.
+		/// </summary>
+		void Appear()
+		{
+			if (!(Host.TopActivity is Xamarin.Forms.Platform.Android.FormsApplicationActivity) || Application.Current == null)
+				return;
+			List<Page> cShown = ScreenWriter.ShownPages(Application.Current);
+			List<Page> cGone = _appeared.Where(p => !cShown.Contains(p)).Reverse().ToList();
+			List<Page> cNew = cShown.Where(p => !_appeared.Contains(p)).ToList();
+			_appeared = cShown;
+			foreach (Page cPage in cGone)
+				((IPageController)cPage).SendDisappearing();
+			foreach (Page cPage in cNew)
+				((IPageController)cPage).SendAppearing();
 		}
 
 		/// <summary>

@@ -71,6 +71,33 @@ namespace FenteRio.Device
 			return new Screen { Text = string.Join(Environment.NewLine, cWriter._lines), Targets = cWriter._targets };
 		}
 
+		/// <summary>
+		/// The pages on the screen, outer ones first: the top modal page, else the main page, and
+		/// down each container its current page (a flyout page: its flyout and its detail).
+		/// </summary>
+		internal static List<Page> ShownPages(Application pApp)
+		{
+			var cPages = new List<Page>();
+			Page cPage = pApp?.MainPage;
+			if (cPage != null)
+				AddShown(cPage.Navigation.ModalStack.LastOrDefault() ?? cPage, cPages);
+			return cPages;
+		}
+
+		static void AddShown(Page pPage, List<Page> pPages)
+		{
+			if (pPage == null)
+				return;
+			pPages.Add(pPage);
+			if (pPage is FlyoutPage cFlyout)
+			{
+				AddShown(cFlyout.Flyout, pPages);
+				AddShown(cFlyout.Detail, pPages);
+			}
+			else if (pPage is IPageContainer<Page> cContainer)
+				AddShown(cContainer.CurrentPage, pPages);
+		}
+
 		void Line(string pText)
 		{
 			_lines.Add(new string(' ', 2 * _indent) + pText);
@@ -208,7 +235,13 @@ namespace FenteRio.Device
 			if (cTaps != null && cTaps.Count > 0 && pView.IsEnabled)
 			{
 				View cView = pView;
-				Group("tap", pView, () => { foreach (TapGestureRecognizer cTap in cTaps) cTap.SendTapped(cView); }, () => Plain(cView));
+				Group("tap", pView, () => { foreach (TapGestureRecognizer cTap in cTaps) cTap.SendTapped(cView); }, () =>
+				{
+					if (cView is Image cImage)
+						Line(Source(cImage.Source));
+					else
+						Plain(cView);
+				});
 				return;
 			}
 			Plain(pView);
@@ -221,7 +254,8 @@ namespace FenteRio.Device
 				case Label cLabel:
 					string cText = cLabel.FormattedText != null ? string.Concat(cLabel.FormattedText.Spans.Select(s => s.Text)) : cLabel.Text;
 					if (!string.IsNullOrWhiteSpace(cText))
-						Line(cText.Trim());
+						foreach (string cPart in cText.Trim().Replace("\r", "").Split('\n'))
+							Line(cPart.Trim());
 					return;
 				case Button cButton:
 					Touch("button", cButton, string.IsNullOrEmpty(cButton.Text) ? Source(cButton.ImageSource) : cButton.Text, () =>

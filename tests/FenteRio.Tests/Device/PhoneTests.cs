@@ -36,7 +36,10 @@ namespace FenteRio.Tests.Device
                     }
                     await Navigation.PushAsync(new WelcomePage(name.Text));
                 };
-                Content = new StackLayout { Children = { new Label { Text = "Your name" }, name, signIn, status } };
+                var appeared = new Label();
+                int times = 0;
+                Appearing += (s, e) => appeared.Text = "Sign in appeared " + (++times);
+                Content = new StackLayout { Children = { new Label { Text = "Your name" }, name, signIn, status, appeared } };
             }
         }
 
@@ -149,6 +152,21 @@ namespace FenteRio.Tests.Device
             int welcome = printed.IndexOf("== Welcome ==");
             Assert.True(signIn >= 0 && typed > signIn && welcome > typed, printed);
             Assert.Contains("Hello, Ana", printed.Substring(welcome));
+        }
+
+        [Fact]
+        public void PagesGetAppearingWhenTheyComeOnTheScreen()
+        {
+            OnPhone(phone =>
+            {
+                WaitFor(phone, "Sign in appeared 1");
+                phone.Execute("type 1 Ana");
+                phone.Look();
+                phone.Execute("tap 2");
+                WaitFor(phone, "== Welcome ==");
+                phone.Execute("back");
+                WaitFor(phone, "Sign in appeared 2");
+            });
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace NorbeRo.Droid
     /// Android implementation of ITools; most beacon and punch state is kept in the default shared
     /// preferences and GeofenceService statics.
     /// </summary>
-    public class Tools : ITools
+    public partial class Tools : ITools
     {
         public void ChangeActionBarTitle(bool MainMenu)
         {
