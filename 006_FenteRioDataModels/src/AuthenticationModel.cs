@@ -9,6 +9,14 @@ namespace FenteRio.Data.Models
 			public MobileAuthentication() : base()
 			{
 			}
+
+            /// <summary>
+            /// A successful response carrying this authentication.
+            /// </summary>
+            public WebApiModel.DataResponse<MobileAuthentication> CreateDataResponse()
+            {
+                return new WebApiModel.DataResponse<MobileAuthentication>(this);
+            }
         }
 
         public class ClockAuthentication : Base.AuthenticationModel.ClockAuthentication

@@ -15,6 +15,7 @@ using FenteRio.Data.Models.ReasonModel;
 using FenteRio.Data.Models.TimesheetModel;
 using FenteRio.Data.Models.WebApiModel;
 using ExpensePeriod = FenteRio.Data.Models.Base.ExpenseModel.ExpensePeriod;
+using Configuration = FenteRio.Data.Models.Base.ProfileModel.Configuration;
 
 namespace FenteRio.DataAccess
 {

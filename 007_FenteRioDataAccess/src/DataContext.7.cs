@@ -34,6 +34,7 @@ using System.Net.Sockets;
 using Newtonsoft.Json.Converters;
 using FenteRio.Data.Models.SubmitRuleModel;
 using ProvisionModel = FenteRio.Data.Models.ProvisionModel;
+using Configuration = FenteRio.Data.Models.Base.ProfileModel.Configuration;
 
 namespace FenteRio.DataAccess
 {

@@ -27,6 +27,7 @@ using FenteRio.Data.Models.PayPeriodModel;
 using WebApiObject = FenteRio.Data.Models.Base.WebApiModel.WebApiObject;
 using DependencyService = Xamarin.Forms.DependencyService;
 using Status = FenteRio.Data.Enumerations.WebApiResponseStatus;
+using PunchInstructions = FenteRio.Data.Models.Base.ProfileModel.PunchInstructions;
 
 namespace FenteRio.DataAccess
 {

@@ -20,14 +20,6 @@ namespace FenteRio.DataAccess
     }
 
     /// <summary>
-    /// The punch instructions of the clock profile.
-    /// </summary>
-    public class PunchInstructions
-    {
-        public string cInstructions { get; set; }
-    }
-
-    /// <summary>
     /// Wraps a list in a list response.
     /// </summary>
     public class DynamicData
@@ -38,15 +30,6 @@ namespace FenteRio.DataAccess
             typeof(TResponse).GetProperty("DataList")?.SetValue(response, pList);
             return response;
         }
-    }
-
-    /// <summary>
-    /// Time clock kinds of a clock profile.
-    /// </summary>
-    public enum TimeClockType
-    {
-        Standard = 0,
-        iChef = 1
     }
 
     public partial class DataContext

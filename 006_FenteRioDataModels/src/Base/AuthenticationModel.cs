@@ -51,6 +51,32 @@ namespace FenteRio.Data.Models.Base
             public JWTModel.JWTToken JWTTokenObj { get; set; }
 
             #endregion
+
+            // Members the data access and the app read and set.
+            public AccessTokenInfo JWTToken { get; set; }
+            public SignInEmployee Employee { get; set; }
+            /// <summary>
+            /// The password as typed and its base64 form for offline sign-in; both are set only
+            /// after the server accepted the sign-in.
+            /// </summary>
+            public string ClearPassword { get; set; }
+            public string CryptForOfflineMode { get; set; }
+        }
+
+        /// <summary>
+        /// The sign-in token of the HR services.
+        /// </summary>
+        public class AccessTokenInfo
+        {
+            public string access_token { get; set; }
+        }
+
+        /// <summary>
+        /// The employee of a sign-in.
+        /// </summary>
+        public class SignInEmployee
+        {
+            public int nEmployeeSeq { get; set; }
         }
         #endregion
 
@@ -83,6 +109,7 @@ namespace FenteRio.Data.Models.Base
 
             // Members the data access and the app read and set.
             public int iBadgeNumber { get; set; }
+            public ProfileModel.MobileProfile Profile { get; set; }
         }
 
         #endregion

@@ -34,6 +34,20 @@ namespace FenteRio.Data.Models.Base
             /// DependentData.
             /// </summary>
             public List<CustomFieldTextChanged> CustomFieldTextChangedList { get; set; }
+
+            // Members the data access and the app read and set.
+            public object IDToken { get; set; }
+            public object JobRelationshipType { get; set; }
+            public object GenderType { get; set; }
+            public string DateOfBirth { get; set; }
+            public object SocialSecurityNumber { get; set; }
+            public object PrimaryBeneficiaryPercentage { get; set; }
+            public object ContingentBeneficiaryPercentage { get; set; }
+            public object DisabledFlag { get; set; }
+            public object FirstName { get; set; }
+            public object MiddleName { get; set; }
+            public object LastName { get; set; }
+            public object Suffix { get; set; }
         }
         public class DependentConfig
         {

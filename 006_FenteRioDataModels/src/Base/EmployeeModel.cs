@@ -98,6 +98,15 @@ namespace FenteRio.Data.Models.Base
             public string EmployeeId { get; set; }
             public DateTime StampDate { get; set; }
             public bool IsActive { get; set; }
+            /// <summary>
+            /// The stored image of the employee (EmployeeImage.EmpImage).
+            /// </summary>
+            public string EmployeeImage { get; set; }
+            /// <summary>
+            /// The employee's iSeq under the name the image lookup uses.
+            /// </summary>
+            [SQLite.Ignore, Newtonsoft.Json.JsonIgnore]
+            public int EmpSeq { get { return iSeq; } }
         }
 
         /// <summary>
@@ -248,6 +257,18 @@ namespace FenteRio.Data.Models.Base
         {
             public int iEmployeeSeq { get; set; }
             public byte[] ImageData { get; set; }
+
+            // Members the data access and the app read and set.
+            /// <summary>
+            /// ImageData as base64 text, null without data.
+            /// </summary>
+            [SQLite.Ignore, Newtonsoft.Json.JsonIgnore]
+            public string EmpImage { get { return ImageData != null ? Convert.ToBase64String(ImageData) : null; } }
+            /// <summary>
+            /// Names the image file: the employee's seq.
+            /// </summary>
+            [SQLite.Ignore, Newtonsoft.Json.JsonIgnore]
+            public string ImageId { get { return iEmployeeSeq.ToString(); } }
         }
 
         public class EmployeeProfile

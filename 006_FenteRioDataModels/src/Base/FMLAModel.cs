@@ -69,6 +69,25 @@ namespace FenteRio.Data.Models.Base
             public string reasonCode { get; set; }
             public int fmlaRuleId { get; set; }
             public bool getReasonCode { get; set; }
+
+            // Members the data access and the app read and set.
+            public FMLARequestDetails fmlaRequest { get; set; }
+            public int iEmpSeq { get; set; }
+        }
+
+        /// <summary>
+        /// An FMLA request being filled in; the dates are strings as typed.
+        /// </summary>
+        public class FMLARequestDetails
+        {
+            public string sStartDate { get; set; }
+            public string sReturnDate { get; set; }
+            public bool lReturnDateIsUnlikely { get; set; }
+            public int iReasonID { get; set; }
+            public bool lIllnessOrInjury { get; set; }
+            public int iMaritalStatus { get; set; }
+            public int iGender { get; set; }
+            public string sBirthDate { get; set; }
         }
         public class requestTypeInfo
         {

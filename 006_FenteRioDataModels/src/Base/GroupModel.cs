@@ -50,6 +50,10 @@ namespace FenteRio.Data.Models.Base
             public string GroupDesc { get; set; }
             public string DisplayDesc { get; set; }
             public string cValue { get; set; }
+            /// <summary>
+            /// True unless the server marks the value inactive.
+            /// </summary>
+            public bool isActive { get; set; } = true;
         }
 
         /// <summary>

@@ -110,6 +110,8 @@ namespace FenteRio.Data.Models.Base
 
             // Members the data access and the app read and set.
             public DateTime rDateTime { get; set; }
+            public string cSubject { get; set; }
+            public Enumerations.DeleteItemFlag DeleteFlag { get; set; }
         }
 
         /// <summary>

@@ -30,6 +30,30 @@ namespace FenteRio.Data.Models.Base
 
             //This should only be used with CompanyId 10, but it will be null and ignored on all other clients.
             public List<CustomFieldTextChanged> CustomFieldTextChangedList { get; set; }
+
+            // Members the data access and the app read and set.
+            public int? SystemEntityId { get; set; }
+            public int? EmployeeSeq { get; set; }
+            public object GenderType { get; set; }
+            public object MaritalStatusType { get; set; }
+            public string DateOfBirth { get; set; }
+            public object SocialSecurityNumber { get; set; }
+            public object EthnicOriginType { get; set; }
+            public object EmailAddress { get; set; }
+            public object AlternateEmailAddress { get; set; }
+            public object CellularPhoneNumber { get; set; }
+            public object HomePhoneNumber { get; set; }
+            public object BusinessPhoneNumber { get; set; }
+            public object BusinessPhoneNumberExt { get; set; }
+            public object WebsiteUrl { get; set; }
+            public object Address1 { get; set; }
+            public object Address2 { get; set; }
+            public object Address3 { get; set; }
+            public object Address4 { get; set; }
+            public object City { get; set; }
+            public object State { get; set; }
+            public object PostCode { get; set; }
+            public object CountryCode { get; set; }
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace FenteRio.Data.Models.Base
 {
@@ -414,6 +415,9 @@ namespace FenteRio.Data.Models.Base
             public bool lDeviceIDIsEmployeeBased { get; set; }
             public bool lPunchInstructionEnabled { get; set; }
             public bool lPunchRulesEnabled { get; set; }
+            public Enumerations.TimeClockType iTimeClockType { get; set; }
+            [SQLite.Ignore]
+            public PunchInstructions punchInstructions { get; set; }
         }
 
         /// <summary>
@@ -425,6 +429,54 @@ namespace FenteRio.Data.Models.Base
             public Profile User { get; set; }
             public Profile Employee { get; set; }
             public ClockProfile Clock { get; set; }
+
+            // Members the data access and the app read and set.
+            /// <summary>
+            /// Starts empty, so a profile sent without settings reads as having none.
+            /// </summary>
+            public List<Configuration> Configuration { get; set; } = new List<Configuration>();
+            public ProfileProvisioning Provisioning { get; set; } = new ProfileProvisioning();
+        }
+
+        /// <summary>
+        /// A configuration setting of the signed-in profile: cType is a SettingCategory, nAttribute
+        /// the setting within it.
+        /// </summary>
+        public class Configuration
+        {
+            public string cType { get; set; }
+            public int nAttribute { get; set; }
+            public int nConfiguration { get; set; }
+            public string cValue { get; set; }
+            public string cDescription { get; set; }
+
+            /// <summary>
+            /// Preferences read under a key. Nothing stores one, so a read gives the default.
+            /// </summary>
+            public static class Preferences
+            {
+                public static T Get<T>(string pKey, T pDefault)
+                {
+                    return pDefault;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The customer and database a profile belongs to.
+        /// </summary>
+        public class ProfileProvisioning
+        {
+            public string cCustomer { get; set; }
+            public string cDatabase { get; set; }
+        }
+
+        /// <summary>
+        /// The punch instructions of a clock profile.
+        /// </summary>
+        public class PunchInstructions
+        {
+            public string cInstructions { get; set; }
         }
 
         /// <summary>

@@ -57,6 +57,15 @@ namespace FenteRio.Data.Models.Base
             public string cHours { get; set; }
             public int iEmployeeSeq { get; set; }
             public string PunchType { get; set; }
+            /// <summary>
+            /// The photo taken with the punch, sent back with its file name and size.
+            /// </summary>
+            public byte[] binImage { get; set; }
+            public string sPhotoName { get; set; }
+            public bool lPhotoSuccess { get; set; }
+            public int iPhotoWidth { get; set; }
+            public int iPhotoHeight { get; set; }
+            public int iPhotoOrientation { get; set; }
         }
 
         /// <summary>

@@ -110,7 +110,9 @@ namespace FenteRio.Server
                 SystemSettings = SystemSettingOf(oCompany),
                 Groups = new ObservableCollection<BaseGroup.Group>(GroupsOf(oCompany)),
                 ControlledMobileVersion = (_state.Seed.mobileVersion ?? "").Split(':')[0],
-                JwtToken = oSession.Jwt
+                JwtToken = oSession.Jwt,
+                JWTToken = new BaseAuth.AccessTokenInfo { access_token = oSession.Jwt },
+                Employee = oUser.employeeSeq > 0 ? new BaseAuth.SignInEmployee { nEmployeeSeq = oUser.employeeSeq } : null
             };
             return Wire.Data(oAuth, Interfaces.AUTHENTICATION);
         }
@@ -180,13 +182,13 @@ namespace FenteRio.Server
                 lUserEmployeeSwitch = pUser.isUser && pUser.employeeSeq > 0,
                 cPayPolicies = oEmployee != null ? oEmployee.payPolicy.ToString() : ""
             };
-            // Time-off approval: multi-level single approver (a negative type), the user's level
-            // value, and undo allowed.
+            // Time-off approval: multi-level single approver, the user's level value, and undo
+            // allowed.
             BaseAccess.Access oUserAccess = null;
             if (pUser.isUser)
             {
                 oUserAccess = Newtonsoft.Json.JsonConvert.DeserializeObject<BaseAccess.Access>(Newtonsoft.Json.JsonConvert.SerializeObject(oAccess));
-                oUserAccess.nPayCodeRequestApprovalType = -1;
+                oUserAccess.nPayCodeRequestApprovalType = (int)FenteRio.Data.Models.Helpers.ApprovalType.ApprovalMultiLevelSingleApprover;
                 oUserAccess.nPayCodeRequestApprovalLevel = pUser.approvalLevel;
                 oUserAccess.lEnablePayCodeReqStatusChangeBack = true;
             }

@@ -2029,5 +2029,32 @@ namespace FenteRio.Data
 			Succeeded = 1
 		}
 
+		/// <summary>
+		/// Time clock kinds of a clock profile.
+		/// </summary>
+		public enum TimeClockType
+		{
+			Standard = 0,
+			iChef = 1
+		}
+
+		/// <summary>
+		/// Whether a message was deleted.
+		/// </summary>
+		public enum DeleteItemFlag
+		{
+			No = 0,
+			Yes = 1
+		}
+
+		/// <summary>
+		/// The answer to a submit rule question (SubmitRule.iAnswer); 0 is no answer yet.
+		/// </summary>
+		public enum SrAnsEnum
+		{
+			Yes = 1,
+			No = 2
+		}
+
 	}
 }
