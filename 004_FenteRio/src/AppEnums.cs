@@ -158,15 +158,6 @@ namespace FenteRio
     }
 
     /// <summary>
-    /// The answer to a submit rule question.
-    /// </summary>
-    public enum SrAnsEnum
-    {
-        No = 0,
-        Yes = 1
-    }
-
-    /// <summary>
     /// Settings of the web API the pay code approval reads.
     /// </summary>
     public static class WebApiGlobals

@@ -88,7 +88,7 @@ namespace FenteRio.DataAccess
         /// Every optional flag and the group filter are forwarded unchanged; pGroupValueList
         /// defaults to null and pScheduleListType to 0.
         /// </summary>
-        public async Task<DataResponseList<Schedule>> GetSchedulesByEmployee<T>(DateTime pStartDate, DateTime pEndDate, int pEmployeeSeq, bool WithGroup, bool isEmployee = false, bool isBypassHideShift = false, List<GroupValue> pGroupValueList = null, int pScheduleListType = 0)
+        public async Task<DataResponseList<Schedule>> GetSchedulesByEmployee<T>(DateTime pStartDate, DateTime pEndDate, int pEmployeeSeq, bool WithGroup = false, bool isEmployee = false, bool isBypassHideShift = false, List<GroupValue> pGroupValueList = null, int pScheduleListType = 0)
         {
             var result = await _serverAccess.GetSchedulesByEmployee<T>(pStartDate, pEndDate, pEmployeeSeq, WithGroup, isEmployee, isBypassHideShift, pGroupValueList, pScheduleListType);
             return result;

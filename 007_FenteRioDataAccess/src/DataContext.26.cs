@@ -21,7 +21,7 @@ namespace FenteRio.DataAccess
         /// Unlike the guarded methods, this passes the server reply through as is, including any
         /// error code. An exception from the server call reaches the caller.
         /// </summary>
-        public async Task<DataResponseList<PostResponseObject>> SaveTimeOffRequest(string pScheduleSeqs, bool pConnected, int pStatus, string pComment, int pApprvLvl, bool isSaveCommentOnly)
+        public async Task<DataResponseList<PostResponseObject>> SaveTimeOffRequest(string pScheduleSeqs, bool pConnected, int pStatus, string pComment, int pApprvLvl = -1, bool isSaveCommentOnly = false)
         {
             DataResponseList<PostResponseObject> response;
 

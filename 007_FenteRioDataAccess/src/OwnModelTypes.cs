@@ -29,6 +29,11 @@ namespace FenteRio.Data.Models.TimeOffRequestModel
         public TimeOffRequestStatusCode Status { get; set; }
         public string Comment { get; set; }
         public int ApprovalLevel { get; set; }
+        /// <summary>
+        /// The range of request statuses (iStatus) the status covers.
+        /// </summary>
+        public int iMinLevel { get; set; }
+        public int iMaxLevel { get; set; }
     }
 
     /// <summary>

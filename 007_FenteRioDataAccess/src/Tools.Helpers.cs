@@ -24,6 +24,15 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
+        /// The current date and time in the phone's own time zone (the time the lockout check is
+        /// asked for).
+        /// </summary>
+        public static DateTime GetCurrentTimeZoneDate()
+        {
+            return DateTime.Now;
+        }
+
+        /// <summary>
         /// Message returned when the server cannot be reached.
         /// </summary>
         public static string MessageConnectionFail = "Unable to connect to the server.";

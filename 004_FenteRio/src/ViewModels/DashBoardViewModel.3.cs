@@ -18,7 +18,6 @@ using CommonUI.ViewModels;
 using CommonUI.Controls;
 using CommonUI.Controls.RensaLio;
 using FenteRio.DataAccess;
-using TapStatus = FenteRio.Data.Models.TimesheetModel.TimesheetDetail.TapStatus;
 using FenteRio.Data.Models.Base.WebApiModel;
 using CommonUI.Interface;
 using FenteRio.Models;

@@ -139,9 +139,9 @@ namespace FenteRio.ViewModels
                 // PostPunches receives the selected groups, GPS string, cell data, both
                 // quantities, reason, comment and function code. An empty reason code is sent when
                 // no reason is selected.
-                var webServiceResponse = await App.Context.PostPunches(cEmployeeId, deviceid: "", ensureConnected: true, Type: "GT",
-                groupCodes: cGroupCodes, punchDate, gpsLocation: gpsString, checkLocation: "", transferJob: 3, cellTowerCoordinates: sCellTowerCoordinates, phoneNo: "", iTotQty: QtyGoodMsgText, iTotQty2: QtyScrapMsgText, cReasonCode: cReasonCode,
-                avaClockOut: false, nFunction: funcCode, batchLabel: "", cComment: CommentNote, nDeviceType: 20);
+                var webServiceResponse = await App.Context.PostPunches(cEmployeeId, pAdditionalIdNumbers: "", pIsTransfer: true, pPunchType: "GT",
+                pGroups: cGroupCodes, punchDate, pGPS: gpsString, pMealLockoutEnabled: "", pEmployeeKeyType: 3, CellTowerData: sCellTowerCoordinates, PunchException: "", QuantityGood: QtyGoodMsgText, QuantityScrap: QtyScrapMsgText, ReasonCode: cReasonCode,
+                isCheckPayCodeSchedule: false, nPayCode: funcCode, PunchFrom: "", pTransferNotes: CommentNote, timeoutSeconds: 20);
 
                 // IsBusy is cleared before the result is examined, so the screen is no longer busy
                 // while the message is shown.

@@ -4591,9 +4591,9 @@ namespace FenteRio.ViewModels
         private string _DashBoardTSTotalOTHr;
         private string _DashBoardTSTotalPay;
         private string _DashBoardTSTotalRegHr;
-        private bool _DashBoardTap1Checked;
-        private bool _DashBoardTap2Checked;
-        private bool _DashBoardTap3Checked;
+        private bool? _DashBoardTap1Checked;
+        private bool? _DashBoardTap2Checked;
+        private bool? _DashBoardTap3Checked;
         private string _DashBoardTapText1;
         private string _DashBoardTapText2;
         private string _DashBoardTapText3;

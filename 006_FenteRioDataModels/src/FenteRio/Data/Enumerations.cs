@@ -1268,6 +1268,23 @@ namespace FenteRio.Data
             Noted = 3
 		}
 
+		/// <summary>
+		/// Status of a time off request as the request list counts and filters it (iStatus); the
+		/// values of ScheduleRequestStatus. PendingLocal and Mixed have no counterpart there: no
+		/// request the server sends has them.
+		/// </summary>
+		public enum RequestStatus
+		{
+			Pending = ScheduleRequestStatus.PENDING,
+			PendingLocal = 1002,
+			Approved = ScheduleRequestStatus.APPROVED,
+			Declined = ScheduleRequestStatus.DECLINED,
+			Mixed = 1003,
+			CancelPending = ScheduleRequestStatus.CANCEL_PENDING,
+			Canceled = ScheduleRequestStatus.CANCELED,
+			ModifyPending = ScheduleRequestStatus.MODIFY_PENDING
+		}
+
 		public enum SendTokenTo
 		{
 			EMAIL = 0,
@@ -1952,7 +1969,13 @@ namespace FenteRio.Data
 			Break = 4,
 			Production = 5,
 			Idle = 6,
-			Expense = FunctionKeyCode.EXPENSE
+			Expense = FunctionKeyCode.EXPENSE,
+			ClockInOut = FunctionKeyCode.SWIPE_N_GO,
+			ClockIn = FunctionKeyCode.PUNCH_IN,
+			ClockOut = FunctionKeyCode.PUNCH_OUT,
+			RequestTimeOff = FunctionKeyCode.REQUEST_TIMEOFF,
+			Timesheet = FunctionKeyCode.VIEW_TIMESHEET,
+			ManageTimesheet = FunctionKeyCode.APPROVE_TIMESHEET
 		}
 
 		/// <summary>
