@@ -2,7 +2,6 @@ using System;
 using Android.Graphics;
 using CommonUI.Controls;
 using FenteRio.Droid.Renderers;
-using NOVAmobile.PortableResources.Fonts;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
