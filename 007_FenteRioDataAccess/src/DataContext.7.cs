@@ -187,6 +187,14 @@ namespace FenteRio.DataAccess
             string pDefaultLanguage = "", AppType pSource = AppType.EmployeePortal, DeviceOSType pDeviceOSType = DeviceOSType.None, bool pFromReg = false)
         {
             DataResponse<MobileAuthentication> foreignkeycheckError = new DataResponse<MobileAuthentication>();
+            Password = pPassword;
+            // A passcode is checked against the one kept on this phone, as the sign-in in DataContext.Authentication does.
+            var tempProfile = Registration?.lIsUser == true ? Profile?.User : Profile?.Employee;
+            if (!string.IsNullOrEmpty(pPin) && pSource != AppType.ClockInOUt && pPin != tempProfile?.cLocalPassPin)
+            {
+                Tools.SetDataResponse(ref foreignkeycheckError, ErrorCodes.Pin_is_not_match, Interfaces.IMobileResult);
+                return foreignkeycheckError;
+            }
 
             DataResponse<MobileAuthentication> DataResponseObject = await GetMobileAuthenticationAsync(WebServiceType.GetMobileProfile, "Login", Profile?.User?.cUserName ?? Auth?.MobileProfile?.Employee?.cUserName ?? "", Profile?.User?.cPassword ?? Auth?.MobileProfile?.Employee?.cPassword ?? "",
                     Auth?.JWTToken?.access_token, "", true, false, "",
@@ -229,7 +237,7 @@ namespace FenteRio.DataAccess
                     break;
                 default:
                 case ResponseCodes.ERROR:
-                    break;
+                    return DataResponseObject; // a refusal (its error code and description) goes back to the page as it came
             }
 
             if (!(Profile is null))

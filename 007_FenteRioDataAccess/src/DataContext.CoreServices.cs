@@ -114,8 +114,9 @@ namespace FenteRio.DataAccess
 
         private enum LoginSecurity
         {
-            Password = 0,
-            PIN = 1
+            // The values of the settings' nLoginMethod (LoginMethod.STANDARD and PASSCODE).
+            Password = 1,
+            PIN = 2
         }
 
         private static class SettingCategory

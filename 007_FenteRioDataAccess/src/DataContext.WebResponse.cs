@@ -64,7 +64,10 @@ namespace FenteRio.DataAccess
 
         private string ClockServiceUri(string pMethod, Dictionary<string, string> pParameters)
         {
-            string cUri = Registration.cClientAppWebApiUri + "/ClockService/" + pMethod;
+            // Before the client farm is known (the registration's version check), the call goes
+            // to the central registration service.
+            string cBase = string.IsNullOrEmpty(Registration.cClientAppWebApiUri) ? _localAccess.GetRegistrationWebApiUriFromLocal(Registration.isProduction) : Registration.cClientAppWebApiUri;
+            string cUri = cBase + "/ClockService/" + pMethod;
             if (pParameters != null && pParameters.Count > 0)
             {
                 cUri += "?" + string.Join("&", pParameters.Select(p => Tools.GetUrlParameter(p.Key, p.Value)));

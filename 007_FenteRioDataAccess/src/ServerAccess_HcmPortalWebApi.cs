@@ -726,7 +726,7 @@ namespace FenteRio.DataAccess
         {
             SignUpInfoResponse result = null;
             // Make HTTP GET call
-            string getUri = this._context.GetWebApiUri(ServerApiName.SignUpInformation, ServerApiOperation.GetSignUpInformation, clientID);
+            string getUri = this._context.GetWebApiUri(ServerApiName.SignUpInformation, ServerApiOperation.GetSignUpInformation, clientID, WebApiUri.HRAPPSTORE);
             string jsonData = await this.GetJsonData(getUri);
             if (!string.IsNullOrEmpty(jsonData))
             {
@@ -743,7 +743,7 @@ namespace FenteRio.DataAccess
             var postContent = JsonConvert.SerializeObject(pPostObj, Newtonsoft.Json.Formatting.Indented);
             HttpResponseMessage response =
                 await RestHelper.PostMessageAsync(
-                    this._context.GetWebApiUri(ServerApiName.SignUpInformation, ServerApiOperation.SaveSignUpInformation, clientID),
+                    this._context.GetWebApiUri(ServerApiName.SignUpInformation, ServerApiOperation.SaveSignUpInformation, clientID, WebApiUri.HRAPPSTORE),
                     postContent);
             if (response != null && response.Content != null)
             {
@@ -768,7 +768,7 @@ namespace FenteRio.DataAccess
             // Provide the post data and address to the Helper
             HttpResponseMessage response =
                 await RestHelper.PostMessageAsync(
-                    this._context.GetWebApiUri(ServerApiName.SignUpRegisterUser, ServerApiOperation.SaveSignUpPassword, clientID),
+                    this._context.GetWebApiUri(ServerApiName.SignUpRegisterUser, ServerApiOperation.SaveSignUpPassword, clientID, WebApiUri.HRAPPSTORE),
                     JsonConvert.SerializeObject(pPostObj));
             if (response != null && response.Content != null)
             {

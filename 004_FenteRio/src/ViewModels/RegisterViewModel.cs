@@ -869,7 +869,9 @@ namespace FenteRio.ViewModels
                                     // A fresh Registration replaces the static record on every
                                     // page-1 submit. Later pages and a re-created view model read
                                     // this same instance.
-                                    RegRecord = new Registration();
+                                    // It is also the context's registration: the data access reads the
+                                    // device ID and client of every registration call from there.
+                                    App.Context.Registration = RegRecord = new Registration();
                                     RegRecord.cDeviceModel = DeviceModel + "-" + DeviceVersion;
                                     // When the platform reports no device id, a fixed prefix plus
                                     // App.AppCode is used instead. Otherwise the AppCode is

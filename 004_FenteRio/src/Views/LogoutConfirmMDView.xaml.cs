@@ -60,7 +60,7 @@ namespace FenteRio.Views
             // Subscribing on Appearing and unsubscribing on Disappearing keeps the download
             // warning shown only while this page is visible and avoids stacking duplicate handlers
             // on repeated visits.
-            MessagingCenter.Subscribe<LogoutConfirmMDViewModel, string>(this, "WaitForDownloadingError", (sender, arg) =>
+            MessagingCenter.Subscribe<LogoutConfirmMDViewModel>(this, "WaitForDownloadingError", (sender) =>
             {
                 DisplayAlert(AppResources.Error, AppResources.WaitForDownloading, AppResources.OK);
             });
@@ -68,7 +68,7 @@ namespace FenteRio.Views
 
         void UnsubscribeMessages()
         {
-            MessagingCenter.Unsubscribe<LogoutConfirmMDViewModel, string>(this, "WaitForDownloadingError");
+            MessagingCenter.Unsubscribe<LogoutConfirmMDViewModel>(this, "WaitForDownloadingError");
         }
     }
 }

@@ -4,6 +4,8 @@ using Mobile.Android.Helper;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.ExportSchedule))]
+
 namespace FenteRio.Droid.Interface
 {
     public class ExportSchedule : IExportSchedule

@@ -2,6 +2,8 @@ using CommonUI.Interface;
 using System;
 using System.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.FileAccess))]
+
 namespace FenteRio.Droid.Interface
 {
     public class FileAccess : IFileAccess

@@ -5,6 +5,8 @@ using System.Globalization;
 using System.Threading;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.Localize))]
+
 namespace FenteRio.Droid.Interface
 {
     public class Localize : ILocalize

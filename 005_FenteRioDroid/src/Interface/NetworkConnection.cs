@@ -4,6 +4,8 @@ using FenteRio.DataAccess;
 using System;
 using System.Net;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.NetworkConnection_Android))]
+
 namespace FenteRio.Droid.Interface
 {
 

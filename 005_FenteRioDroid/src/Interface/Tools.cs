@@ -18,6 +18,8 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Java.Util.Zip;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.Droid.Interface.Tools))]
+
 namespace FenteRio.Droid.Interface
 {
     public class Tools : CommonUI.Interface.ITools

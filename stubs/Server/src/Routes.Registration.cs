@@ -48,6 +48,86 @@ namespace FenteRio.Server
             Add(new[] { "DeviceRegistration/GetMobileVersion", "MobileAuthentication/GetMobileVersion", "AppStore/GetMobileVersion",
                         "GetMobileVersionReg", "GetAppVersionReg", "MobileVersion/GetMobileVersion" },
                 c => Wire.Data(_state.Seed.mobileVersion ?? "", Interfaces.DEVICEREGISTRATION));
+
+            Add("SignUpInformation/GetSignUpInformation", SignUpInformation);
+            Add("SignUpInformation/SaveSignUpInformation", SaveSignUpInformation);
+            Add("SignUpRegisterUser/SaveSignUpPassword", SaveSignUpPassword);
+        }
+
+        /// <summary>Sign-ups whose answers matched an employee: session token -> (company, employee, login).</summary>
+        private readonly System.Collections.Generic.Dictionary<string, (SeedCompany Company, SeedEmployee Employee, string Login)> _signUps =
+            new System.Collections.Generic.Dictionary<string, (SeedCompany, SeedEmployee, string)>();
+
+        /// <summary>
+        /// The questions a new user answers to sign up for the company of the query (the app sends
+        /// the company ID as the bare query): first and last name and the employee ID, all three
+        /// required. An unknown company gets no questions (success false).
+        /// </summary>
+        private object SignUpInformation(Call pCall)
+        {
+            if (!_state.CheckCompany(pCall.Args.FirstOrDefault(), out SeedCompany oCompany).Ok)
+                return new JObject { ["success"] = false, ["LoginVerificationInfo"] = null, ["Data"] = new JObject() };
+            JArray aQuestions = new JArray(
+                new JObject { ["ID"] = 1, ["Type"] = 0, ["Text"] = "First Name" },
+                new JObject { ["ID"] = 2, ["Type"] = 0, ["Text"] = "Last Name" },
+                new JObject { ["ID"] = 3, ["Type"] = 0, ["Text"] = "Employee ID" });
+            return new JObject
+            {
+                ["success"] = true,
+                ["LoginVerificationInfo"] = new JObject { ["RequiredCount"] = 3, ["Questions"] = aQuestions },
+                ["Data"] = new JObject()
+            };
+        }
+
+        private static JObject SignUpAnswer(bool pSuccess, string pMessage, JObject pData = null)
+        {
+            return new JObject { ["Success"] = pSuccess, ["Message"] = pMessage, ["Data"] = pData };
+        }
+
+        /// <summary>
+        /// The answers (LoginVerificationInfo with Questions[].Answer) must name one employee of the
+        /// company by first name, last name and employee ID, who has no login yet. The answer is
+        /// the login the user gets (the employee ID) and a session token for the password step.
+        /// </summary>
+        private object SaveSignUpInformation(Call pCall)
+        {
+            if (!_state.CheckCompany(pCall.Args.FirstOrDefault(), out SeedCompany oCompany).Ok)
+                return SignUpAnswer(false, "The company ID is not known.");
+            JArray aQuestions = pCall.Body?["Questions"] as JArray ?? new JArray();
+            string Answer(int pID) => ((string)aQuestions.FirstOrDefault(q => (int?)q["ID"] == pID)?["Answer"] ?? "").Trim();
+            SeedEmployee oEmployee = oCompany.employees.FirstOrDefault(e =>
+                string.Equals(e.firstName, Answer(1), StringComparison.OrdinalIgnoreCase)
+                && string.Equals(e.lastName, Answer(2), StringComparison.OrdinalIgnoreCase)
+                && string.Equals(e.id, Answer(3), StringComparison.OrdinalIgnoreCase));
+            if (oEmployee == null)
+                return SignUpAnswer(false, "No employee matches these answers.");
+            if (oCompany.users.Any(u => u.employeeSeq == oEmployee.employeeSeq))
+                return SignUpAnswer(false, "This employee already has a login.");
+            string cToken = Guid.NewGuid().ToString("N");
+            _signUps[cToken] = (oCompany, oEmployee, oEmployee.id);
+            return SignUpAnswer(true, "", new JObject
+            {
+                ["UserID"] = oEmployee.id,
+                ["SessionToken"] = cToken,
+                ["PasswordComplexityMessage"] = "The password needs at least 8 characters."
+            });
+        }
+
+        /// <summary>
+        /// Sets the password of a matched sign-up (SignUpRegisterUserPost: UserID, Password,
+        /// SessionToken): the employee gets a login with it, and the session token is used up.
+        /// </summary>
+        private object SaveSignUpPassword(Call pCall)
+        {
+            string cToken = pCall.Get("SessionToken");
+            if (cToken == null || !_signUps.TryGetValue(cToken, out var oSignUp) || !string.Equals(oSignUp.Login, pCall.Get("UserID"), StringComparison.OrdinalIgnoreCase))
+                return SignUpAnswer(false, "The sign-up session is not known.");
+            string cPassword = pCall.Get("Password") ?? "";
+            if (cPassword.Length < 8)
+                return SignUpAnswer(false, "The password needs at least 8 characters.");
+            _signUps.Remove(cToken);
+            oSignUp.Company.users.Add(new SeedUser { loginId = oSignUp.Login, password = cPassword, employeeSeq = oSignUp.Employee.employeeSeq });
+            return SignUpAnswer(true, "");
         }
 
         /// <summary>

@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 using Mobile.Android.Helper;
 using CommonUI.Models;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.ExportSchedule))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class ExportSchedule : IExportSchedule

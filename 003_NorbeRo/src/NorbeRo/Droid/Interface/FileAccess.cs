@@ -20,6 +20,8 @@ using App = NOVAmobile.App;
 using static Android.Graphics.ImageDecoder;
 using FenteRio.Data.Enumerations;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.FileAccess))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class FileAccess : IFileAccess

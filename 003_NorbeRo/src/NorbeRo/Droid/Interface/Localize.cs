@@ -5,6 +5,8 @@ using System.Globalization;
 using System.Threading;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.Localize))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class Localize : ILocalize

@@ -18,6 +18,8 @@ using Android.Telephony;
 using Java.Net;
 using System.Net.NetworkInformation;
 using Android.Text.Method;
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.NetworkConnection_Android))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class NetworkConnectionType

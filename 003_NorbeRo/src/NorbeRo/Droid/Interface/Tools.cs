@@ -26,9 +26,11 @@ using Plugin.CurrentActivity;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.Tools))]
+
 namespace NorbeRo.Droid.Interface
 {
-    public class Tools : ITools
+    public partial class Tools : ITools
     {
         public void ChangeActionBarTitle(bool MainMenu)
         {

@@ -18,6 +18,8 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorbeRo.Droid.Interface.TouchID))]
+
 namespace NorbeRo.Droid.Interface
 {
     public class TouchID : ITouchID
