@@ -276,6 +276,14 @@ namespace FenteRio
 			return lstTimesheetGroupValues;
 		}
 
+		/// <summary>
+		/// Posts an error the heads caught; hands it on to the data access, which logs it.
+		/// </summary>
+		public static void PostError(Exception exception, string message = "")
+		{
+			FenteRio.DataAccess.Tools.PostError(exception, message);
+		}
+
 		#endregion
 	}
 }

@@ -10,6 +10,8 @@ using Android.Media;
 using Android.OS;
 using Newtonsoft.Json;
 using FenteRio.Data.Enumerations;
+using UploadPunchErrorMessage = FenteRio.Data.Enumerations.ShowBeaconNotificationType;
+using GeofenceFunction = FenteRio.Data.Enumerations.FunctionKeyCode;
 using FenteRio.Data.Models.Base.AuthenticationModel;
 using FenteRio.Data.Models.Base.BeaconModel;
 using FenteRio.Data.Models.Base.WebApiModel;

@@ -208,7 +208,7 @@ namespace FenteRio.DataAccess
 		/// </summary>
 		public async Task<DataResponse<MobileProfile>> GetMobileProfileFromLocal()
 		{
-			return await _localAccess.GetMobileProfile<MobileProfile>();
+			return await _localAccess.GetProfiles(true); // the stored user and employee, decrypted, as LoginPage reads them
 		}
 
 		/// <summary>

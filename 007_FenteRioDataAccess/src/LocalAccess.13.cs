@@ -1,3 +1,4 @@
+using FenteRio.Core.DataAccess;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.Base.SystemSettingModel;
@@ -51,6 +52,23 @@ namespace FenteRio.DataAccess
             return _responseLockoutList;
         }
 
+        public async Task<SystemSetting> GetSystemSetting()
+        {
+            var _settingResult = new SystemSetting();
+            try
+            {
+                // When the table is empty this gives null, replacing the default set above, so
+                // callers may receive null.
+                _settingResult = await _db.Table<Data.Models.SystemSettingModel.SystemSetting>().FirstOrDefaultAsync();
+            }
+            catch (Exception ex)
+            {
+                // On failure the caller gets the empty default SystemSetting, not null.
+                _ = Tools.PostError(ex);
+            }
+
+            return _settingResult;
+        }
         #region sync team member
         /// <summary>
         /// Lists changed members of a team since pStampSince for sync, then appends removed members

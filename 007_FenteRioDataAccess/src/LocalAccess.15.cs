@@ -3,17 +3,29 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using FenteRio.Data.Models.AutomationsModel;
 using FenteRio.Data.Models.EmployeeModel;
+using FenteRio.Data.Models.EquipmentModel;
 using FenteRio.Data.Models.GroupModel;
+using FenteRio.Data.Models.JobModel;
+using FenteRio.Data.Models.OperationModel;
 using FenteRio.Data.Models.PayPolicyModel;
+using FenteRio.Data.Models.PunchesModel;
+using FenteRio.Data.Models.PunchValidationModel;
 using FenteRio.Data.Models.TeamModel;
 using FenteRio.Data.Models.TimesheetModel;
+using FenteRio.Data.Models.UserInfoModel;
+using FenteRio.Data.Models.VersionModel;
 using FenteRio.Data.Models.WebApiModel;
 using SQLite;
 using Xamarin.Essentials;
 using System.Collections.ObjectModel;
 using static SQLite.SQLiteOpenFlags;
+using DeleteCommand = FenteRio.Data.Models.WebApiModel.DeleteCommand;
 using Task = System.Threading.Tasks.Task;
+using FenteRio.Data.Models.ReasonCodeModel;
+using FenteRio.Data.Models.TimeDateModel;
+using Tools = FenteRio.Data.Tools;
 
 namespace FenteRio.DataAccess
 {

@@ -290,9 +290,10 @@ namespace FenteRio.DataAccess
         /// <returns>MobilePunch type, because Mobile Punch is the record of offline punches.</returns>
         public async Task<DataResponseList<MobilePunch>> GetOfflinePunches()
         {
-            var retList = new DataResponseList<MobilePunch>();
+            var retList = new DataResponseList<MobilePunch>(new List<MobilePunch>()); // a read of the phone's table: success, none yet
             try
             {
+                await _db.CreateTableAsync<MobilePunch>(); // a new phone has no punch table yet
                 var list = await _db.Table<MobilePunch>().ToListAsync();
                 if (list.Count > 0)
                 {

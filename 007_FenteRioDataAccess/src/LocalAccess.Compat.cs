@@ -133,8 +133,9 @@ namespace FenteRio.DataAccess
             {
                 if (pProfile != null)
                 {
-                    await RefreshProfile(pProfile as FenteRio.Data.Models.ProfileModel.MobileProfile
-                        ?? Newtonsoft.Json.JsonConvert.DeserializeObject<FenteRio.Data.Models.ProfileModel.MobileProfile>(Newtonsoft.Json.JsonConvert.SerializeObject(pProfile)));
+                    // Saved encrypted, as every other profile write (the sign-in has just made pProfile the
+                    // context's Profile): LoginPage and GetStoredPassword decrypt what they read back.
+                    await UpdateProfileInLocal();
                 }
             }
             catch (Exception ex)
@@ -149,7 +150,8 @@ namespace FenteRio.DataAccess
         /// </summary>
         public void SaveMultiHomeProfileLogins(FenteRio.Data.Models.Base.ProfileModel.MobileProfile pProfile)
         {
-            _ = UpdateMobileProfileInLocal(pProfile, "");
+            // Nothing more to write: the sign-in has just saved this profile (UpdateMobileProfileInLocal);
+            // a second, unawaited rewrite of the profile table left it empty while the next login read it.
         }
     }
 }

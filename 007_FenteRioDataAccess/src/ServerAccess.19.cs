@@ -2,19 +2,32 @@ using System;
 using System.Collections.ObjectModel;
 using System.Dynamic;
 using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.AttendanceModel;
+using FenteRio.Data.Models.Base.AttendanceModel;
 using FenteRio.Data.Models.Base.LockoutModel;
+using FenteRio.Data.Models.Base.PtoModel;
 using FenteRio.Data.Models.Base.WebApiModel;
 using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.LockoutModel;
+using FenteRio.Data.Models.PtoModel;
+using FenteRio.Data.Models.RequestModel;
 using FenteRio.Data.Models.WebApiModel;
 using Xamarin.Essentials;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using FenteRio.Data.Models;
+using FenteRio.Data.Models.Base.ClockModel;
+using FenteRio.Data.Models.Base.CommModels;
 using FenteRio.Data.Models.Base.EmployeeModel;
 using FenteRio.Data.Models.Base.ProfileModel;
+using FenteRio.Data.Models.DataUpload;
+using FenteRio.Data.Models.LifelineModel;
+using FenteRio.Data.Models.PathfinderModel;
+using FenteRio.Data.Models.Version;
+using FenteRio.Services;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
+using Button = FenteRio.Data.Models.EmployeeModel.Button;
 
 namespace FenteRio.DataAccess
 {

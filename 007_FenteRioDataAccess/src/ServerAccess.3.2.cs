@@ -4,11 +4,16 @@ using System.Threading.Tasks;
 namespace FenteRio.DataAccess
 {
     using Data.Enumerations;
+    using Message.Services;
     using FenteRio.Data;
     using FenteRio.Data.Models;
     using FenteRio.Data.Models.Base.AuthenticationModel;
     using FenteRio.Data.Models.Base.RegistrationModel;
+    using FenteRio.Data.Models.EffectiveRuleModel;
+    using FenteRio.Data.Models.FeedModel;
+    using FenteRio.Data.Models.GpsStatusModel;
     using FenteRio.Data.Models.MessageModel;
+    using FenteRio.Data.Models.NewsModel;
     using FenteRio.Data.Models.WebApiModel;
     using Newtonsoft.Json;
 

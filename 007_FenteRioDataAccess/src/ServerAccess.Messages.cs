@@ -1,5 +1,6 @@
 using FenteRio.Data;
 using FenteRio.Data.Enumerations;
+using FenteRio.Data.Extentions;
 using FenteRio.Data.Models.MessageModel;
 using FenteRio.Data.Models.WebApiModel;
 using Plugin.Geolocator;

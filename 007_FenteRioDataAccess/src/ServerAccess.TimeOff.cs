@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using FenteRio.Data;
 using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.TimeOffModel;
 using FenteRio.Data.Models.WebApiModel;
 using System;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.OS;
 using Android.Util;
 using Com.Syveza.Sdk.Android.Ble.Connection;
-using Com.Syveza.Sdk.Android.Ble.Connection.OnPackages;
 using Com.Syveza.Sdk.Android.Cloud;
 using Com.Syveza.Sdk.Android.Cloud.Api.Executor;
 using Com.Syveza.Sdk.Android.Cloud.Exception;

@@ -17,8 +17,7 @@ using AndroidX.Core.Content;
 using FenteRio;
 using FenteRio.DataAccess;
 using FenteRio.Interface;
-using NOVAmobile.Messages;
-using NOVAmobile.Messages.MobileMsg;
+using NotificationType = FenteRio.Data.Enumerations.MobileKeyType;
 using FenteRio.Views;
 using Plugin.CurrentActivity;
 using Plugin.Permissions;
@@ -809,12 +808,12 @@ namespace NorbeRo.Droid
             }
         }
 
-        public async Task NavigateToNOVAmobilePage(FenteRio.Data.Models.FunctionKeyModel.FunctionKey pFunctionKeyObj, string pPage)
+        public async Task NavigateToFenteRioPage(FenteRio.Data.Models.FunctionKeyModel.FunctionKey pFunctionKeyObj, string pPage)
         {
           
         }
 
-        public void SetNOVAmobileMasterDetailPage(string pPage)
+        public void SetFenteRioMasterDetailPage(string pPage)
         {
             
         }

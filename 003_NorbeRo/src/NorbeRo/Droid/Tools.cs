@@ -15,7 +15,6 @@ using Android.Locations;
 using Java.IO;
 using System.IO;
 using Android.Preferences;
-using Com.Syveza.Sdk.Android.Tracking.Spaces;
 using System.Threading.Tasks;
 using System.Collections.ObjectModel;
 using Application = Android.App.Application;

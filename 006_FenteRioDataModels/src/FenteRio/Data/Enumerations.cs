@@ -728,6 +728,7 @@ namespace FenteRio.Data
 			PUNCH_IN = 52,
 			PUNCH_OUT = 53,
 			GROUP_TRANSFER = 54,
+			Transfer = GROUP_TRANSFER,
 			HOURS_INPUT = 55,
 			DOLLAR_INPUT = 56,
 			REQUEST_TIMEOFF = 58,
@@ -985,6 +986,29 @@ namespace FenteRio.Data
 			Room8Entry = 4,
 			Room8Exit = 5,
 			Enable2017Encounter = 6
+		}
+
+		/// <summary>
+		/// What AccessShowNeverSetting does with the beacon "never show" preference. Integer
+		/// constants, not an enum: callers pass them to an int parameter both bare and cast.
+		/// </summary>
+		public static class LocalNotificationSettingType
+		{
+			public const int Access = 0;
+			public const int Clear = 1;
+			public const int Set = 3;
+			public const int ClearAll = 4;
+		}
+
+		/// <summary>
+		/// The stored beacon "never show" preference; Undefined when it was never stored.
+		/// </summary>
+		public enum LocalNotificationSetting
+		{
+			Undefined = -1,
+			DontShowIt = 0,
+			ShowIt = 3,
+			NeverShowIt = 4
 		}
 
 		public enum Location
@@ -1329,6 +1353,7 @@ namespace FenteRio.Data
 			/// </summary>
 			UploadPunchFailed = 0,
 			Expired = 1,
+			ExpireNotification = Expired,
 			Never = 2,
 			None = -1
 		}

@@ -13,10 +13,10 @@ using FenteRio.DataAccess;
 using System;
 using System.IO;
 using Xamarin.Forms;
-using static NorbeRo.Droid.App;
+using static FenteRio.App;
 using XForms = Xamarin.Forms.Forms;
 using Stream = System.IO.Stream;
-using App = NOVAmobile.App;
+using App = FenteRio.App;
 using static Android.Graphics.ImageDecoder;
 using FenteRio.Data.Enumerations;
 

@@ -1,11 +1,9 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using NorbeRo.Interfaces;
 using FenteRio;
 using System.Threading.Tasks;
 using FenteRio.DataAccess;
 using System;
-using CommonFunctions = CommonUI.CommonFunctions;
 using NorbeRo.Droid.Renderers;
 using Android.Webkit;
 using A = Android;
@@ -14,7 +12,7 @@ using Android.Content;
 using Java.Lang;
 using System.Net.Http;
 
-[assembly: ExportRenderer(typeof(CommonUI.CustomXAML.NOVAWebView), typeof(NOVAWebViewRenderer))]
+[assembly: ExportRenderer(typeof(CommonUI.Controls.NOVAWebView), typeof(NOVAWebViewRenderer))]
 namespace NorbeRo.Droid.Renderers
 {
     public class NOVAWebViewRenderer : WebViewRenderer
