@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CommonUI.Controls;
+using CommonUI.Controls.RensaLio;
 using FenteRio.Droid.Renderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -63,7 +64,7 @@ namespace FenteRio.Droid.Renderers
 
                     if (((RensaLio)sender).ItemsSource != null)
                     {
-                        foreach (RensaLio.PickerItem item in ((RensaLio)sender).ItemsSource)
+                        foreach (PickerItem item in ((RensaLio)sender).ItemsSource)
                         {
                             items.Add(item.Description);
                         }
