@@ -442,8 +442,9 @@ namespace FenteRio.DataAccess
             _serverAccess = new ServerAccess(this);
             // The static self always points to the most recently built context that was given a
             // connection. The parameterless constructor leaves self, the accessors and the locator
-            // unset.
+            // unset. The log reads its settings from the same context.
             self = this;
+            if (Logger is NTLog oLog) oLog.Context = this;
         }
         #endregion
 
