@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -342,6 +343,17 @@ namespace FenteRio.Device
 				case Image _:
 				case BoxView _:
 					return;
+				case View cCustom when !(cCustom is Layout):
+					// A control of the app's own that the head draws as an Android checkable (a
+					// radio button): it carries a Text and a Checked flag.
+					PropertyInfo cChecked = cCustom.GetType().GetProperty("Checked", typeof(bool));
+					PropertyInfo cText2 = cCustom.GetType().GetProperty("Text", typeof(string));
+					if (cChecked != null && cChecked.CanWrite && cText2 != null)
+					{
+						Touch("radio", cCustom, ((bool)cChecked.GetValue(cCustom) ? "(o) " : "( ) ") + cText2.GetValue(cCustom), () => cChecked.SetValue(cCustom, true), null, cCustom.IsEnabled);
+						return;
+					}
+					break;
 			}
 			Children(pView);
 		}
