@@ -1190,7 +1190,7 @@ namespace FenteRio
                     Context.Settings.nGroupNumberToGroupBy = groupList[0].iGroupNumber;
                 }
 
-                await Context.GetPagedEmployeeList();
+                await Context.GetEmployeesSync();
 
                 // When the employee list task finishes, a DashboardView on top reloads its data
                 // unless its model already marked the load complete.

@@ -4,6 +4,7 @@ using FenteRio.Data.Models.FunctionKeyModel;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FenteRio.CommonUIDependency))]
 namespace FenteRio
 {
     /// <summary>

@@ -655,7 +655,7 @@ namespace FenteRio.Droid
                     await GeofenceService.SaveTextAsync("LogFile", "UploadPunch Post");
                     client.Timeout = TimeSpan.FromSeconds(10);
 
-                    var clockResponse = await client.PostAsync(uri, content);
+                    var clockResponse = await client.PostAsync(FenteRio.DataAccess.DataContext.ApplyServerUriSetting(uri), content);
                     if (clockResponse.IsSuccessStatusCode)
                     {
                         clockdata = await clockResponse.Content.ReadAsStringAsync();
@@ -804,7 +804,7 @@ namespace FenteRio.Droid
                     content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                     client.Timeout = TimeSpan.FromSeconds(10);
 
-                    var clockResponse = await client.PostAsync(uri, content);
+                    var clockResponse = await client.PostAsync(FenteRio.DataAccess.DataContext.ApplyServerUriSetting(uri), content);
                     if (clockResponse.IsSuccessStatusCode)
                     {
                         var clockdata = await clockResponse.Content.ReadAsStringAsync();
@@ -890,7 +890,7 @@ namespace FenteRio.Droid
                     content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                     client.Timeout = TimeSpan.FromSeconds(10);
 
-                    var authResponse = await client.PostAsync(uri, content);
+                    var authResponse = await client.PostAsync(FenteRio.DataAccess.DataContext.ApplyServerUriSetting(uri), content);
                     if (authResponse.IsSuccessStatusCode)
                     {
                         string authdata = await authResponse.Content.ReadAsStringAsync();

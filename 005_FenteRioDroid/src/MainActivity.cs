@@ -55,6 +55,9 @@ namespace FenteRio.Droid
         {
             base.OnCreate(bundle);
             activity = this;
+            // The log (Settings' Send Log) is set up before the App builds its DataContext, as the other head
+            // does, in the folder this head's services log to (GeofenceService.SaveTextAsync).
+            InitializeNLog();
             AndroidEnvironment.UnhandledExceptionRaiser += AndroidEnvironment_UnhandledExceptionRaiser;
             Android.Util.Log.Info(TAG, "Hello World");
 
@@ -526,6 +529,13 @@ namespace FenteRio.Droid
             }
         }
 
+
+        private void InitializeNLog()
+        {
+            System.Reflection.Assembly android = this.GetType().Assembly;
+            FenteRio.DataAccess.DataContext.Logger = new FenteRio.DataAccess.NTLog();
+            FenteRio.DataAccess.DataContext.Logger.Initialize(android, android.GetName().Name, Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + "/FenteRioLogFile");
+        }
 
         private void updateView()
         {

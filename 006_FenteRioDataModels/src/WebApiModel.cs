@@ -69,13 +69,16 @@ namespace FenteRio.Data.Models
 			public bool Success { get; set; }
 			public Exception Exception { get; set; }
 
-			// HCM style
+			// HCM style: the envelope's object is the response's Data, and an OK status is a
+			// success (the callers read _errorCode and Data).
 			public string status { get; set; }
-			public HttpStatusCode statusCode { get; set; }
+			private HttpStatusCode _statusCode;
+			public HttpStatusCode statusCode { get { return _statusCode; } set { _statusCode = value; if (value == HttpStatusCode.OK) _errorCode = ErrorCodes.SUCCESS; } }
 			public string error { get; set; }
 			public object links { get; set; }
 			public object meta { get; set; }
-			public T genericObj { get; set; }
+			[JsonIgnore]
+			public T genericObj { get { return Data; } set { Data = value; } }
 
 			// Member service style
 			public bool bResult { get; set; }

@@ -329,8 +329,16 @@ namespace FenteRio.DataAccess
 
             RecordLoginAttempt(pUsername, pPassword);
             
-            if (pSource == AppType.EmployeePortal || pSource == AppType.ManagerPortal)
+            // The client's provisioning, its HR address and the HR and payroll options, read after
+            // the phone's sign-in as the HR sign-in of DataContext.Authentication reads them.
+            if (pSource != AppType.ClockInOUt)
+            {
+                await RefreshProvisioning();
+                Registration.cHRClientName = Provisioning.clientName;
+                await InitRegForASC(Registration, pPassword);
                 await GetHrCommonConfig();
+                await GetPayrollCommonConfig();
+            }
             
 
             return DataResponseObject;

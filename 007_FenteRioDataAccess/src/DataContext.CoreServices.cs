@@ -330,19 +330,29 @@ namespace FenteRio.DataAccess
         {
             // The profile login of the registration, passcode and login pages is the AppStore
             // sign-in on the client farm (ServerAccess.GetMobileAuthentication); a good answer
-            // becomes Auth.
+            // becomes Auth, and its access rows and function keys the context's Access and
+            // FunctionKeyList, and the profile type the registration's, as InitializeContext takes them.
             if (pWebService == WebServiceType.GetMobileProfile)
             {
                 int nSource;
                 AppType eSource = int.TryParse(pParameters["pAccessModule"], out nSource) ? (AppType)nSource : AppType;
-                // Right after RegistrationConfirm no client farm is known yet: it is looked up
-                // (and saved) first, as GetClientFarmUrlAsync does.
-                if (Registration != null && string.IsNullOrEmpty(Registration.cClientAppWebApiUri))
-                    await GetClientFarmUrlAsync();
                 DataResponse<MobileAuthentication> oResponse = await _serverAccess.GetMobileAuthentication<MobileAuthentication>(pParameters["pUsername"], pParameters["pPassword"],
                     Registration?.cDeviceID, Registration?.lIsUser, pParameters["pLocalPassPin"], pParameters["UpdateVersionStr"], eSource);
                 if (oResponse != null && oResponse._errorCode == ErrorCodes.Success)
+                {
                     Auth = oResponse.Data;
+                    Access = Auth.MobileAccess;
+                    FunctionKeyList = Auth.MobileFunctionKey;
+                    CurrentProfileType = Registration?.lIsUser == true ? ProfileType.User : ProfileType.Employee;
+                    // Right after RegistrationConfirm no client farm is known yet: the sign-in's
+                    // registration gives the CID (as InitializeContext takes it), and the farm is
+                    // looked up (and saved) with it, as GetClientFarmUrlAsync does.
+                    if (Registration != null && string.IsNullOrEmpty(Registration.cClientAppWebApiUri))
+                    {
+                        Registration.cCID = Auth.MobileRegistration?.cCID;
+                        await GetClientFarmUrlAsync();
+                    }
+                }
                 return oResponse ?? new DataResponse<MobileAuthentication>();
             }
             string cUri = OnlineAccess.ApiUrl + pService + "/" + pWebService;

@@ -113,7 +113,8 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// The groups (loaded as GetGroups does) as a list response.
+        /// The groups (loaded as GetGroups does) as a list response; when the device holds none
+        /// yet, they are read from the server and kept on the device.
         /// </summary>
         public async Task<DataResponseList<FenteRio.Data.Models.GroupModel.Group>> GetGroups<T>()
         {
@@ -121,6 +122,18 @@ namespace FenteRio.DataAccess
             try
             {
                 response.DataList = await GetGroups();
+                if (response.DataList == null || response.DataList.Count == 0)
+                {
+                    DataResponseList<FenteRio.Data.Models.GroupModel.Group> serverResponse = await _serverAccess.GetGroups<T>();
+                    if (serverResponse._errorCode != ErrorCodes.Success)
+                        return serverResponse;
+                    Groups = serverResponse.DataList;
+                    await _localAccess.RefreshGroups(Groups);
+                    GroupList.Clear();
+                    foreach (var group in Groups)
+                        GroupList.Add(group.iGroupNumber);
+                    response.DataList = Groups;
+                }
                 Tools.SetDataResponseList(ref response, ErrorCodes.Success, Interfaces.CLIENT);
             }
             catch (Exception ex)

@@ -52,6 +52,22 @@ namespace FenteRio.DataAccess
             _context = pContext;
             _db = pConnection;
             _lastConnection = pConnection;
+            // The settings table of a new install: InitSettingsContext reads it (and saves the
+            // first-run defaults when it is empty) before anything else writes it; so are the
+            // tables below.
+            SQLiteConnectionWithLock oConnection = pConnection.GetConnection();
+            using (oConnection.Lock())
+            {
+                oConnection.CreateTable<FenteRio.Data.Models.SettingModel.Setting>();
+                // The tables the punch, team and transfer pages read before anything has been
+                // kept in them (enrolled badges, offline punches, teams and transfer templates).
+                oConnection.CreateTable<FenteRio.Data.Models.EmployeeModel.AdditionalEmployee>();
+                oConnection.CreateTable<FenteRio.Data.Models.PunchModel.MobilePunch>();
+                oConnection.CreateTable<FenteRio.Data.Models.TeamModel.Team>();
+                oConnection.CreateTable<FenteRio.Data.Models.TeamModel.TeamEmployeeRelation>();
+                oConnection.CreateTable<FenteRio.Data.Models.TeamModel.TransferTemplate>();
+                oConnection.CreateTable<FenteRio.Data.Models.TeamModel.TemplateGroupRelation>();
+            }
         }
     }
 }

@@ -60,7 +60,7 @@ namespace FenteRio.DataAccess
             public static string URL_GetPublicMessages { get { return Root + "Message/GetPublicMessages"; } }
             public static string URL_GetTimesheet { get { return Root + "Timesheet/GetTimesheetSummary"; } }
             public static string URL_GetTimesheetApprovals { get { return Root + "Timesheet/GetTimesheetApprovals"; } }
-            public static string URL_GetTimesheetDetail { get { return Root + "Timesheet/GetTimesheetDetail"; } }
+            public static string URL_GetTimesheetDetail { get { return Root + "Timesheet/GetTimesheetDetail/"; } }
             public static string URL_GetTimesheetDetailById { get { return Root + "Timesheet/GetTimesheetDetailById/"; } }
             public static string URL_GetTimesheetDetailGroup { get { return Root + "Timesheet/GetTimesheetDetailGroup/"; } }
             public static string URL_MarkMessageAsRead { get { return Root + "Message/MarkAsRead/"; } }

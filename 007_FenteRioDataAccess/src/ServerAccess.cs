@@ -777,7 +777,7 @@ namespace FenteRio.DataAccess
             {
                 // Goes through GetJsonData, so the call carries the AuthToken header and not the
                 // HR cookies.
-                string data = await GetJsonData("/BusinessService/json-ps/api-ps/v1/userOptions");
+                string data = await GetJsonData(_context.Registration.cHCMAppWebApiUri + "/BusinessService/json-ps/api-ps/v1/userOptions");
                 DataResponse<PayrollUserOptions> result = JsonConvert.DeserializeObject<DataResponse<PayrollUserOptions>>(data);
                 return result;
 
@@ -798,7 +798,7 @@ namespace FenteRio.DataAccess
         {
             try
             {
-                string data = await GetJsonData("/BusinessService/json/api-ta/v1/XXfocustimecard/meta/userOptions");
+                string data = await GetJsonData(_context.Registration.cHCMAppWebApiUri + "/BusinessService/json/api-ta/v1/XXfocustimecard/meta/userOptions");
                 DataResponse<HRUserOptions> result = JsonConvert.DeserializeObject<DataResponse<HRUserOptions>>(data);
                 return result;
             }

@@ -38,13 +38,14 @@ namespace FenteRio.DataAccess
         public static string MessageConnectionFail = "Unable to connect to the server.";
 
         /// <summary>
-        /// The folder the clock keeps its files in, ending with a separator.
+        /// The folder the clock keeps its files in, ending with a separator; on a phone, which sets
+        /// no clock folder, the app's own folder.
         /// </summary>
         public static string StoragePath
         {
             get
             {
-                string cPath = ClockFileStoragePath ?? "";
+                string cPath = ClockFileStoragePath ?? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 if (cPath != "" && !cPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                     cPath += Path.DirectorySeparatorChar;
                 return cPath;

@@ -63,7 +63,8 @@ namespace FenteRio.ViewModels
                         nCode = FunctionDetails.nCode,
                         nTemplateType = FunctionDetails.nTemplateType,
                         nEmployeeKeyType = FunctionDetails.nEmployeeKeyType,
-                        IsBaseOnPayCodeSchedule = FunctionDetails.IsBaseOnPayCodeSchedule
+                        IsBaseOnPayCodeSchedule = FunctionDetails.IsBaseOnPayCodeSchedule,
+                        IsSubmitRule = FunctionDetails.IsSubmitRule
                     };
 
                     CommonUI.App.EntryFromMenu = true;

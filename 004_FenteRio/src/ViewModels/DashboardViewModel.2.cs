@@ -15,7 +15,7 @@ namespace FenteRio.ViewModels
 {
 	public partial class DashboardViewModel : CommonUI.ViewModels.BaseViewModel
 	{
-        private async void refreshAfterStatus() 
+        protected virtual async void refreshAfterStatus() 
         {
             DataResponseList<TimeOffRequest> qReqListResp;
 

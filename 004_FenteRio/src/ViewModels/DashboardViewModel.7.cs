@@ -75,7 +75,7 @@ namespace FenteRio.ViewModels
             return hours;
         }
 
-        private async Task LoadDashBoardPTO(int ProfileSelected)
+        protected virtual async Task LoadDashBoardPTO(int ProfileSelected)
         {
             try
             {

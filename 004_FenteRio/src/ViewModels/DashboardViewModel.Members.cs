@@ -1,6 +1,8 @@
 // Members the DashboardViewModel pieces use and no piece declares: backing fields, commands,
 // lists and the few methods, written from their uses (several copied from MenuMDViewModel and
-// SettingsMDViewModel, which hold older copies of the same dashboard code).
+// SettingsMDViewModel, which hold older copies of the same dashboard code). MenuMDViewModel
+// derives from this class: the backing fields its pieces use are protected, and the nested
+// ScheduleItem, DashBoardTaps and SingleDateSchedule (from MenuMDViewModel.8) serve both.
 using CommonUI.Controls.RensaLio;
 using CommonUI.Interface;
 using CommonUI.ViewModels;
@@ -28,116 +30,116 @@ namespace FenteRio.ViewModels
         #region Backing fields
         private ObservableCollection<Accrual> _accrualList;
         private bool _AddedMySelf;
-        private string _DashBoardAbsentColor;
-        private string _DashBoardAddressLine1;
-        private string _DashBoardAddressLine2;
+        protected string _DashBoardAbsentColor;
+        protected string _DashBoardAddressLine1;
+        protected string _DashBoardAddressLine2;
         private string _DashboardApproachBreakTimeStr;
         private string _DashboardApproachWeeklyOTStr;
         private string _DashboardBackStr;
-        private string _DashBoardcMessage;
-        private decimal _DashBoardDailyTotalHrs;
-        private string _DashBoardEarlyOutColor;
+        protected string _DashBoardcMessage;
+        protected decimal _DashBoardDailyTotalHrs;
+        protected string _DashBoardEarlyOutColor;
         private string _DashboardEmptyMsgStr;
         private string _DashboardFMLAStr;
-        private ObservableCollection<Grouping<string, FMLACasesSummary>> _DashBoardFMLASummaryGrouped;
+        protected ObservableCollection<Grouping<string, FMLACasesSummary>> _DashBoardFMLASummaryGrouped;
         private string _DashboardGoToTSStr;
         private string _DashboardHrsStr;
         private string _DashboardINStr;
-        private Boolean _DashBoardIsLoadingAddress;
-        private Boolean _DashBoardIsLockout;
-        private Boolean _DashBoardIsPunch;
-        private bool _DashboardItem1_isSwiped;
-        private bool _DashboardItem2_isSwiped;
-        private bool _DashboardItem3_isSwiped;
+        protected Boolean _DashBoardIsLoadingAddress;
+        protected Boolean _DashBoardIsLockout;
+        protected Boolean _DashBoardIsPunch;
+        protected bool _DashboardItem1_isSwiped;
+        protected bool _DashboardItem2_isSwiped;
+        protected bool _DashboardItem3_isSwiped;
         private string _DashboardManagerStr;
         private string _DashboardMeStr;
-        private string _DashBoardMissingColor;
-        private int _DashboardMsgCount;
+        protected string _DashBoardMissingColor;
+        protected int _DashboardMsgCount;
         private string _DashboardNextStr;
         private string _DashboardNoScheduleFoundStr;
         private string _DashboardOTStr;
         private string _DashboardOUTStr;
-        private string _DashBoardOvertimeColor;
-        private string _DashBoardPageDotBackgroundColor;
+        protected string _DashBoardOvertimeColor;
+        protected string _DashBoardPageDotBackgroundColor;
         private string _DashboardPayStr;
         private string _DashboardPTOStr;
-        private string _DashBoardPunchInColor;
-        private string _DashBoardPunchOutColor;
+        protected string _DashBoardPunchInColor;
+        protected string _DashBoardPunchOutColor;
         private string _DashboardRegStr;
         private string _DashboardRequestLeaveStr;
-        private string _DashBoardSchedulePeriod;
-        private ObservableCollection<PickerItem> _DashBoardSchedulePeriodList;
+        protected string _DashBoardSchedulePeriod;
+        protected ObservableCollection<PickerItem> _DashBoardSchedulePeriodList;
         private string _DashboardScheduleWorkHoursStr;
         private string _DashboardSchStr;
-        private Boolean _DashBoardShowAddress;
-        private Boolean _DashBoardShowLocation;
+        protected Boolean _DashBoardShowAddress;
+        protected Boolean _DashBoardShowLocation;
         private string _DashboardSubmitStr;
         private string _DashboardSummaryStr;
-        private bool? _DashBoardTap1Checked;
-        private string _DashboardTap1TitleStr;
-        private bool? _DashBoardTap2Checked;
-        private string _DashboardTap2TitleStr;
-        private bool? _DashBoardTap3Checked;
-        private string _DashboardTap3TitleStr;
-        private bool _DashBoardTapHighlight1;
-        private bool _DashBoardTapHighlight2;
-        private bool _DashBoardTapHighlight3;
-        private bool _DashBoardTapHighlight4;
-        private bool _DashBoardTapHighlight5;
-        private bool _DashBoardTapHighlight6;
-        private string _DashboardTapSettingsStr;
-        private string _DashBoardTapText1;
-        private string _DashBoardTapText2;
-        private string _DashBoardTapText3;
-        private string _DashBoardTapText4;
-        private string _DashBoardTapText5;
-        private string _DashBoardTapText6;
-        private string _DashBoardTardyColor;
+        protected bool? _DashBoardTap1Checked;
+        protected string _DashboardTap1TitleStr;
+        protected bool? _DashBoardTap2Checked;
+        protected string _DashboardTap2TitleStr;
+        protected bool? _DashBoardTap3Checked;
+        protected string _DashboardTap3TitleStr;
+        protected bool _DashBoardTapHighlight1;
+        protected bool _DashBoardTapHighlight2;
+        protected bool _DashBoardTapHighlight3;
+        protected bool _DashBoardTapHighlight4;
+        protected bool _DashBoardTapHighlight5;
+        protected bool _DashBoardTapHighlight6;
+        protected string _DashboardTapSettingsStr;
+        protected string _DashBoardTapText1;
+        protected string _DashBoardTapText2;
+        protected string _DashBoardTapText3;
+        protected string _DashBoardTapText4;
+        protected string _DashBoardTapText5;
+        protected string _DashBoardTapText6;
+        protected string _DashBoardTardyColor;
         private string _DashboardTeamStr;
-        private string _DashboardTimeClock;
-        private string _DashboardTodayDate;
+        protected string _DashboardTimeClock;
+        protected string _DashboardTodayDate;
         private string _DashboardTotalHoursStr;
-        private int _DashboardTSAbsentCount;
-        private int _DashboardTSEarlyOutCount;
-        private string _DashBoardTSLastPunchInDate;
-        private string _DashBoardTSLastPunchInTime;
-        private string _DashBoardTSLastPunchOutDate;
-        private string _DashBoardTSLastPunchOutTime;
-        private int _DashboardTSMissingCount;
-        private bool _DashBoardTSOpenTranferDetailView;
-        private double _DashboardTSOvertimeCount;
-        private string _DashBoardTSPayperiodDate;
-        private double _DashBoardTSProgressBar1;
-        private double _DashBoardTSProgressBar2;
-        private double _DashBoardTSProgressBar3;
-        private string _DashBoardTSProgressBarMaxValue1;
-        private string _DashBoardTSProgressBarMaxValue2;
-        private string _DashBoardTSProgressBarMaxValue3;
-        private string _DashBoardTSProgressBarValue1;
-        private string _DashBoardTSProgressBarValue2;
-        private string _DashBoardTSProgressBarValue3;
-        private int _DashBoardTSProgressBarWidth1;
-        private int _DashBoardTSProgressBarWidth2;
-        private int _DashBoardTSProgressBarWidth3;
+        protected int _DashboardTSAbsentCount;
+        protected int _DashboardTSEarlyOutCount;
+        protected string _DashBoardTSLastPunchInDate;
+        protected string _DashBoardTSLastPunchInTime;
+        protected string _DashBoardTSLastPunchOutDate;
+        protected string _DashBoardTSLastPunchOutTime;
+        protected int _DashboardTSMissingCount;
+        protected bool _DashBoardTSOpenTranferDetailView;
+        protected double _DashboardTSOvertimeCount;
+        protected string _DashBoardTSPayperiodDate;
+        protected double _DashBoardTSProgressBar1;
+        protected double _DashBoardTSProgressBar2;
+        protected double _DashBoardTSProgressBar3;
+        protected string _DashBoardTSProgressBarMaxValue1;
+        protected string _DashBoardTSProgressBarMaxValue2;
+        protected string _DashBoardTSProgressBarMaxValue3;
+        protected string _DashBoardTSProgressBarValue1;
+        protected string _DashBoardTSProgressBarValue2;
+        protected string _DashBoardTSProgressBarValue3;
+        protected int _DashBoardTSProgressBarWidth1;
+        protected int _DashBoardTSProgressBarWidth2;
+        protected int _DashBoardTSProgressBarWidth3;
         private string _DashboardTSStr;
-        private int _DashboardTSTardyCount;
-        private string _DashBoardTSTotalOTHr;
-        private string _DashBoardTSTotalPay;
-        private string _DashBoardTSTotalRegHr;
-        private string _DashBoardView1Command;
-        private string _DashBoardView2Command;
-        private string _DashBoardView3Command;
-        private string _DashBoardView4Command;
-        private string _DashBoardView5Command;
-        private string _DashBoardView6Command;
+        protected int _DashboardTSTardyCount;
+        protected string _DashBoardTSTotalOTHr;
+        protected string _DashBoardTSTotalPay;
+        protected string _DashBoardTSTotalRegHr;
+        protected string _DashBoardView1Command;
+        protected string _DashBoardView2Command;
+        protected string _DashBoardView3Command;
+        protected string _DashBoardView4Command;
+        protected string _DashBoardView5Command;
+        protected string _DashBoardView6Command;
         private string _DashboardWeeklyPeriodStr;
-        private DateTime _DateWeekCommand1;
-        private DateTime _DateWeekCommand2;
-        private DateTime _DateWeekCommand3;
-        private DateTime _DateWeekCommand4;
-        private DateTime _DateWeekCommand5;
-        private DateTime _DateWeekCommand6;
-        private DateTime _DateWeekCommand7;
+        protected DateTime _DateWeekCommand1;
+        protected DateTime _DateWeekCommand2;
+        protected DateTime _DateWeekCommand3;
+        protected DateTime _DateWeekCommand4;
+        protected DateTime _DateWeekCommand5;
+        protected DateTime _DateWeekCommand6;
+        protected DateTime _DateWeekCommand7;
         private bool _displayGroupField1;
         private bool _displayGroupField2;
         private bool _displayGroupField3;
@@ -152,11 +154,11 @@ namespace FenteRio.ViewModels
         private string _EmpID;
         private ImageSource _EmpImage;
         private string _EmpJobTitle;
-        private ObservableCollection<PickerItem> _EmpList;
+        protected ObservableCollection<PickerItem> _EmpList;
         private bool _employeeListLoadTaskCompleted;
-        private ObservableCollection<Grouping<string, TimeOffRequest>> _EmpViewSchReqGrouped;
-        private ObservableCollection<Grouping<string, TimeOffRequest>> _EmpViewSchReqGroupedTemp;
-        private bool _excludechildren;
+        protected ObservableCollection<Grouping<string, TimeOffRequest>> _EmpViewSchReqGrouped;
+        protected ObservableCollection<Grouping<string, TimeOffRequest>> _EmpViewSchReqGroupedTemp;
+        protected bool _excludechildren;
         private string _groupItem1Caption;
         private string _groupItem2Caption;
         private string _groupItem3Caption;
@@ -165,17 +167,17 @@ namespace FenteRio.ViewModels
         private string _groupItem6Caption;
         private string _groupItem7Caption;
         private string _groupItem8Caption;
-        private bool _hasDashBoardTSPunchInValue;
-        private bool _hasDashBoardTSPunchOutValue;
-        private bool _IsDashboardOnePage;
+        protected bool _hasDashBoardTSPunchInValue;
+        protected bool _hasDashBoardTSPunchOutValue;
+        protected bool _IsDashboardOnePage;
         private bool _IsDashBoardSelfSelected;
-        private bool _IsDashboardThreePages;
-        private bool _IsDashboardTwoPages;
-        private bool _IsPTOFunckeyEnabled;
+        protected bool _IsDashboardThreePages;
+        protected bool _IsDashboardTwoPages;
+        protected bool _IsPTOFunckeyEnabled;
         private bool _IsShowDashBoardRightButtons;
         private bool _IsShowDashBoardToggleButtons;
-        private bool _IsTimesheetFunckeyEnabled;
-        private bool _lTSBtnAction4;
+        protected bool _IsTimesheetFunckeyEnabled;
+        protected bool _lTSBtnAction4;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey1;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey10;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey11;
@@ -188,18 +190,18 @@ namespace FenteRio.ViewModels
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey7;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey8;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu2Fuckey9;
-        private string _Menu2Icon1;
-        private string _Menu2Icon10;
-        private string _Menu2Icon11;
-        private string _Menu2Icon12;
-        private string _Menu2Icon2;
-        private string _Menu2Icon3;
-        private string _Menu2Icon4;
-        private string _Menu2Icon5;
-        private string _Menu2Icon6;
-        private string _Menu2Icon7;
-        private string _Menu2Icon8;
-        private string _Menu2Icon9;
+        protected string _Menu2Icon1;
+        protected string _Menu2Icon10;
+        protected string _Menu2Icon11;
+        protected string _Menu2Icon12;
+        protected string _Menu2Icon2;
+        protected string _Menu2Icon3;
+        protected string _Menu2Icon4;
+        protected string _Menu2Icon5;
+        protected string _Menu2Icon6;
+        protected string _Menu2Icon7;
+        protected string _Menu2Icon8;
+        protected string _Menu2Icon9;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey1;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey10;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey11;
@@ -213,9 +215,9 @@ namespace FenteRio.ViewModels
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey8;
         private Data.Models.Base.FunctionKeyModel.FunctionKey _Menu3Fuckey9;
         private string _Menu3Icon1;
-        private string _Menu3Icon10;
-        private string _Menu3Icon11;
-        private string _Menu3Icon12;
+        protected string _Menu3Icon10;
+        protected string _Menu3Icon11;
+        protected string _Menu3Icon12;
         private string _Menu3Icon2;
         private string _Menu3Icon3;
         private string _Menu3Icon4;
@@ -223,19 +225,19 @@ namespace FenteRio.ViewModels
         private string _Menu3Icon6;
         private string _Menu3Icon7;
         private string _Menu3Icon8;
-        private string _Menu3Icon9;
-        private string _ReturnErrorStr;
-        private int _scheduleCount;
-        private ObservableCollection<Grouping<string, ScheduleItem>> _schedulesByDate;
-        private ObservableCollection<Grouping<string, ScheduleItem>> _schedulesByEmp;
-        private string _SchWeeklyTotalHrs;
-        private string _SelectedColorDay1;
-        private string _SelectedColorDay2;
-        private string _SelectedColorDay3;
-        private string _SelectedColorDay4;
-        private string _SelectedColorDay5;
-        private string _SelectedColorDay6;
-        private string _SelectedColorDay7;
+        protected string _Menu3Icon9;
+        protected string _ReturnErrorStr;
+        protected int _scheduleCount;
+        protected ObservableCollection<Grouping<string, ScheduleItem>> _schedulesByDate;
+        protected ObservableCollection<Grouping<string, ScheduleItem>> _schedulesByEmp;
+        protected string _SchWeeklyTotalHrs;
+        protected string _SelectedColorDay1;
+        protected string _SelectedColorDay2;
+        protected string _SelectedColorDay3;
+        protected string _SelectedColorDay4;
+        protected string _SelectedColorDay5;
+        protected string _SelectedColorDay6;
+        protected string _SelectedColorDay7;
         private GroupValue _selectedGroupItem1;
         private GroupValue _selectedGroupItem2;
         private GroupValue _selectedGroupItem3;
@@ -244,63 +246,63 @@ namespace FenteRio.ViewModels
         private GroupValue _selectedGroupItem6;
         private GroupValue _selectedGroupItem7;
         private GroupValue _selectedGroupItem8;
-        private PickerItem _SelectedSchPicker;
-        private string _SelectedTSBtn2;
-        private string _SelectedTSBtnColor1;
-        private string _SelectedTSBtnColor2;
-        private string _SelectedTSBtnColor3;
-        private string _SelectedTSBtnColor4;
-        private bool _ShowMenu2ArrowDown;
-        private bool _ShowMenu2ArrowUp;
-        private bool _ShowMenu3ArrowDown;
-        private bool _ShowMenu3ArrowUp;
-        private string _StartofDateWeek1;
-        private string _StartofDateWeek2;
-        private string _StartofDateWeek3;
-        private string _StartofDateWeek4;
-        private string _StartofDateWeek5;
-        private string _StartofDateWeek6;
-        private string _StartofDateWeek7;
-        private string _StartofWeekDate1;
-        private string _StartofWeekDate2;
-        private string _StartofWeekDate3;
-        private string _StartofWeekDate4;
-        private string _StartofWeekDate5;
-        private string _StartofWeekDate6;
-        private string _StartofWeekDate7;
+        protected PickerItem _SelectedSchPicker;
+        protected string _SelectedTSBtn2;
+        protected string _SelectedTSBtnColor1;
+        protected string _SelectedTSBtnColor2;
+        protected string _SelectedTSBtnColor3;
+        protected string _SelectedTSBtnColor4;
+        protected bool _ShowMenu2ArrowDown;
+        protected bool _ShowMenu2ArrowUp;
+        protected bool _ShowMenu3ArrowDown;
+        protected bool _ShowMenu3ArrowUp;
+        protected string _StartofDateWeek1;
+        protected string _StartofDateWeek2;
+        protected string _StartofDateWeek3;
+        protected string _StartofDateWeek4;
+        protected string _StartofDateWeek5;
+        protected string _StartofDateWeek6;
+        protected string _StartofDateWeek7;
+        protected string _StartofWeekDate1;
+        protected string _StartofWeekDate2;
+        protected string _StartofWeekDate3;
+        protected string _StartofWeekDate4;
+        protected string _StartofWeekDate5;
+        protected string _StartofWeekDate6;
+        protected string _StartofWeekDate7;
         private string _SupName;
         #endregion
 
         private List<FenteRio.Data.Models.PayPeriodModel.PayPeriod> _DashBoardPayPeriodObjList;
         private List<FenteRio.Data.Models.TimesheetModel.TimesheetDetail> _DashBoardTimesheetSummaryList;
         private ObservableCollection<Schedule> _SchedulesByEmployee;
-        private PickerItem _selectedEmp;
+        protected PickerItem _selectedEmp;
         private Models.HomeModel.MenuItem _selectedMenuItem;
-        private DateTime _ViewPTOStartDate;
-        private DateTime _ViewPTOEndDate;
-        private ObservableCollection<FenteRio.Data.Models.PayCodeModel.PayCode> _scheduleTemplate;
-        private Dictionary<string, string> _CalendarDate;
-        private List<SingleDateSchedule> _SelectedScheduleList;
-        private ObservableCollection<Grouping<string, SingleDateSchedule>> _SelectedScheduleGrouped;
-        private Dictionary<string, bool> _SelectedDateDict;
-        private string _SelectedDateString;
-        private bool _isRegularMode = true;
-        private bool _isSelectMode;
-        private bool _isApproveMode;
-        private bool _isDeclineMode;
-        private bool _isUndoMode;
-        private bool _isUndoSelectedMode;
-        private bool _IsShowApproveOption;
-        private bool _isLoadingCalendar;
-        private bool _ShowCalendarRecord;
-        private bool _isShowPopUp;
-        private bool _isShowPopUp_PTONote;
-        private string _EmployeeCommentNote;
-        private string _SupervisorCommentNote;
-        private List<PickerItem> _PTODetailStatusPickerList;
-        private ObservableCollection<PickerItem> _StatusList;
-        private PickerItem _selectedStatus;
-        private TimeOffRequest _selectedLongPressItem;
+        protected DateTime _ViewPTOStartDate;
+        protected DateTime _ViewPTOEndDate;
+        protected ObservableCollection<FenteRio.Data.Models.PayCodeModel.PayCode> _scheduleTemplate;
+        protected Dictionary<string, string> _CalendarDate;
+        protected List<SingleDateSchedule> _SelectedScheduleList;
+        protected ObservableCollection<Grouping<string, SingleDateSchedule>> _SelectedScheduleGrouped;
+        protected Dictionary<string, bool> _SelectedDateDict;
+        protected string _SelectedDateString;
+        protected bool _isRegularMode = true;
+        protected bool _isSelectMode;
+        protected bool _isApproveMode;
+        protected bool _isDeclineMode;
+        protected bool _isUndoMode;
+        protected bool _isUndoSelectedMode;
+        protected bool _IsShowApproveOption;
+        protected bool _isLoadingCalendar;
+        protected bool _ShowCalendarRecord;
+        protected bool _isShowPopUp;
+        protected bool _isShowPopUp_PTONote;
+        protected string _EmployeeCommentNote;
+        protected string _SupervisorCommentNote;
+        protected List<PickerItem> _PTODetailStatusPickerList;
+        protected ObservableCollection<PickerItem> _StatusList;
+        protected PickerItem _selectedStatus;
+        protected TimeOffRequest _selectedLongPressItem;
         private bool _hasEmployeeProfile;
         private bool _IsAndroidOriOS;
         private ObservableCollection<Models.HomeModel.MenuItem> _MenuItems2;
@@ -311,12 +313,12 @@ namespace FenteRio.ViewModels
         private Models.HomeModel.MenuItem myteamItem;
         private Models.HomeModel.MenuItem messageItem;
         private Models.HomeModel.MenuItem settingItem;
-        private ScheduleRequestStatus pStatus;
+        protected ScheduleRequestStatus pStatus;
         private int EnableBeaconScanCounter;
         private int DashBoardTapCount;
         public bool isStopDashboardTimeClock;
-        private DateTime fstartDate;
-        private DateTime fendDate;
+        protected DateTime fstartDate;
+        protected DateTime fendDate;
 
         public int ApprovalLevel { get; set; }
         public bool IsEnableMultiLevelScheduleApproval { get; set; }
@@ -363,7 +365,7 @@ namespace FenteRio.ViewModels
         public ICommand OpenNoteAction { get; set; }
         #endregion
 
-        public void EnableMenuItems(bool bEnabling, FenteRio.Models.HomeModel.MenuItem pSelectedMenuItem)
+        public virtual void EnableMenuItems(bool bEnabling, FenteRio.Models.HomeModel.MenuItem pSelectedMenuItem)
         {
             if (this.IsEmployee) //employee
             {
@@ -378,9 +380,14 @@ namespace FenteRio.ViewModels
         /// <summary>
         /// Builds the "title;page" list of the dashboard tabs switched on in the settings, joined
         /// by commas, as the RefreshDashBoardTaps message expects. An empty string means no tab.
+        /// The tab flags are first taken from the settings, as the settings page takes them: the
+        /// first one switches tab 1 on when none is stored (DashBoardTap1Checked).
         /// </summary>
         public string LoadDashBoardTaps()
         {
+            DashBoardTap2Checked = App.Context.Settings.lDashBoardTap2;
+            DashBoardTap3Checked = App.Context.Settings.lDashBoardTap3;
+            DashBoardTap1Checked = App.Context.Settings.lDashBoardTap1;
             List<DashBoardTaps> taps = new List<DashBoardTaps>();
             if (App.Context.Settings.lDashBoardTap1)
                 taps.Add(new DashBoardTaps() { ID = 1, DashBoardName = DashboardTap1TitleStr, DashBoardCommValue = "1" });
@@ -475,7 +482,7 @@ namespace FenteRio.ViewModels
         /// Counts the selected requests (or the long-pressed one) and asks the view to confirm the
         /// action pStatus names; with none selected the view shows the matching error.
         /// </summary>
-        public void ConfirmSelectedRequests()
+        public virtual void ConfirmSelectedRequests()
         {
             try
             {
@@ -768,6 +775,30 @@ namespace FenteRio.ViewModels
         public ICommand PasscodeAction { get; set; }
         public ICommand PrivacyStatementAction { get; set; }
         public ICommand RefreshDBAction { get; set; }
+
+        /// <summary>
+        /// The MessagingCenter.Send calls of the view model pieces bind to this class. A message goes
+        /// out under the sender's own type: Xamarin.Forms matches subscribers by the exact sender
+        /// type, and MenuMDView listens to MenuMDViewModel, which runs this class's code as its own.
+        /// </summary>
+        protected static class MessagingCenter
+        {
+            public static void Send<TSender>(TSender sender, string message) where TSender : class
+            {
+                if (sender is MenuMDViewModel)
+                    Xamarin.Forms.MessagingCenter.Send((MenuMDViewModel)(object)sender, message);
+                else
+                    Xamarin.Forms.MessagingCenter.Send(sender, message);
+            }
+
+            public static void Send<TSender, TArgs>(TSender sender, string message, TArgs args) where TSender : class
+            {
+                if (sender is MenuMDViewModel)
+                    Xamarin.Forms.MessagingCenter.Send((MenuMDViewModel)(object)sender, message, args);
+                else
+                    Xamarin.Forms.MessagingCenter.Send(sender, message, args);
+            }
+        }
 
         public class ScheduleItem : Schedule
         {

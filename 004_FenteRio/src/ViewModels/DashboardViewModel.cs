@@ -58,7 +58,7 @@ namespace FenteRio.ViewModels
 
         public int PayCodeRequestApprovalType = -1;
 
-        private int progressivePayCodeRequestApprovalLevel = -1;
+        protected int progressivePayCodeRequestApprovalLevel = -1;
 
         /// <summary>
         /// MinValue means the calendar has not been paged yet.
@@ -66,10 +66,10 @@ namespace FenteRio.ViewModels
         public DateTime startDateCal = DateTime.MinValue;
 
         #region Approve/Decline, PTO Private Variables
-        private int PayCodeRequestApprovalLevel = -1;
-        private List<string> PTOApprovalDeclineLevelValue = new List<string>();
-        private List<string> PTOApprovalLevelCaption = new List<string>();
-        private List<string> PTODeclineLevelCaption = new List<string>();
+        protected int PayCodeRequestApprovalLevel = -1;
+        protected List<string> PTOApprovalDeclineLevelValue = new List<string>();
+        protected List<string> PTOApprovalLevelCaption = new List<string>();
+        protected List<string> PTODeclineLevelCaption = new List<string>();
 
         public List<CommonUI.Controls.RensaLio.PickerItem> statusPickerSelectList = new List<CommonUI.Controls.RensaLio.PickerItem>();
 
@@ -77,7 +77,7 @@ namespace FenteRio.ViewModels
 
         #region DashBoard
 
-        private List<FenteRio.Models.HomeModel.MenuItem> menuItems1 = new List<FenteRio.Models.HomeModel.MenuItem>();
+        protected List<FenteRio.Models.HomeModel.MenuItem> menuItems1 = new List<FenteRio.Models.HomeModel.MenuItem>();
 
         private bool _isDetail = true;
 
@@ -107,70 +107,70 @@ namespace FenteRio.ViewModels
 
         private string _Menu3Text8 = "";
 
-        private string _Menu3Text9 = "";
+        protected string _Menu3Text9 = "";
 
-        private string _Menu3Text10 = "";
+        protected string _Menu3Text10 = "";
 
-        private string _Menu3Text11 = "";
+        protected string _Menu3Text11 = "";
 
-        private string _Menu3Text12 = "";
+        protected string _Menu3Text12 = "";
 
-        private string _Menu2Text1 = "";
+        protected string _Menu2Text1 = "";
 
-        private string _Menu2Text2 = "";
+        protected string _Menu2Text2 = "";
 
-        private string _Menu2Text3 = "";
+        protected string _Menu2Text3 = "";
 
-        private string _Menu2Text4 = "";
+        protected string _Menu2Text4 = "";
 
-        private string _Menu2Text5 = "";
+        protected string _Menu2Text5 = "";
 
-        private string _Menu2Text6 = "";
+        protected string _Menu2Text6 = "";
 
-        private string _Menu2Text7 = "";
+        protected string _Menu2Text7 = "";
 
-        private string _Menu2Text8 = "";
+        protected string _Menu2Text8 = "";
 
-        private string _Menu2Text9 = "";
+        protected string _Menu2Text9 = "";
 
-        private string _Menu2Text10 = "";
+        protected string _Menu2Text10 = "";
 
-        private string _Menu2Text11 = "";
+        protected string _Menu2Text11 = "";
 
-        private string _Menu2Text12 = "";
+        protected string _Menu2Text12 = "";
 
-        private bool _DashBoardView0 = true;
+        protected bool _DashBoardView0 = true;
 
-        private bool _DashBoardView1 = true;
+        protected bool _DashBoardView1 = true;
 
-        private bool _DashBoardView2 = true;
+        protected bool _DashBoardView2 = true;
 
-        private bool _DashBoardView3 = true;
+        protected bool _DashBoardView3 = true;
 
-        private bool _DashBoardView4 = true;
+        protected bool _DashBoardView4 = true;
 
-        private bool _DashBoardView5 = true;
+        protected bool _DashBoardView5 = true;
 
-        private bool _DashBoardView6 = true;
+        protected bool _DashBoardView6 = true;
 
-        private bool _IsDashBoardPage2PTOSelected = true;
+        protected bool _IsDashBoardPage2PTOSelected = true;
 
         private string _DashBoardActionBarText = "";
 
         private bool _hasRecords = true;
 
-        private string _DashBoardLockoutMsg = "";
+        protected string _DashBoardLockoutMsg = "";
 
-        private Color _DashBoardbgColor = Color.FromHex("FFFFF");
+        protected Color _DashBoardbgColor = Color.FromHex("FFFFF");
 
-        private ObservableCollection<TimeOffRequest> _reqList = new ObservableCollection<TimeOffRequest>();
+        protected ObservableCollection<TimeOffRequest> _reqList = new ObservableCollection<TimeOffRequest>();
 
-        private ObservableCollection<TimeOffRequest> _EmpViewSchReqList = new ObservableCollection<TimeOffRequest>();
+        protected ObservableCollection<TimeOffRequest> _EmpViewSchReqList = new ObservableCollection<TimeOffRequest>();
 
         private ObservableCollection<TimeOffRequest> _EmpViewSchReqListTemp = new ObservableCollection<TimeOffRequest>();
         #endregion
 
-        private string _UndoButtonGridRow = "2";
+        protected string _UndoButtonGridRow = "2";
         #endregion
 
         public DashboardViewModel(INavigation navigation)

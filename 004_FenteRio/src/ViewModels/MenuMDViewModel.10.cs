@@ -15,7 +15,7 @@ using MenuItem = FenteRio.Models.HomeModel.MenuItem;
 
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel: BaseViewModel
+    public partial class MenuMDViewModel: DashboardViewModel
     {
         /// <summary>
         /// Rebuilds every localized label, menu entry and picker list after a language change;

@@ -18,7 +18,7 @@ using Xamarin.Forms;
 using CommonUI.Controls.RensaLio;
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel : BaseViewModel
+    public partial class MenuMDViewModel : DashboardViewModel
     {
         /// <summary>
         /// Maps the short code stored with a language picker item to the culture name it stands

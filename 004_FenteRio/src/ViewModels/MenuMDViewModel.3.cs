@@ -18,7 +18,7 @@ using CommonUI.Controls.RensaLio;
 
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel : BaseViewModel
+    public partial class MenuMDViewModel : DashboardViewModel
     {
         private async Task SetGenfenceGroup()
         {

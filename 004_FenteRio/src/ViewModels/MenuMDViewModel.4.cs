@@ -16,7 +16,7 @@ using Grouping = FenteRio.DataAccess.Helpers.Grouping<string, FenteRio.Data.Mode
 
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel : BaseViewModel
+    public partial class MenuMDViewModel : DashboardViewModel
     {
         #region functions
         long GetTime(DateTime inputDateTime)
@@ -71,7 +71,7 @@ namespace FenteRio.ViewModels
             return hours + minutes / 60 + seconds / 3600;
         }
 
-        private async Task LoadDashBoardPTO(int ProfileSelected)
+        protected override async Task LoadDashBoardPTO(int ProfileSelected)
         {
             #region PTO Data Fetch
             try

@@ -13,7 +13,7 @@ using FunctionKeyModel = FenteRio.Data.Models.FunctionKeyModel;
 
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel : BaseViewModel
+    public partial class MenuMDViewModel : DashboardViewModel
     {
         #region DashBoard3's Variable
         public string Menu3Icon9

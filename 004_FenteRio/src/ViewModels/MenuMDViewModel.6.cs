@@ -22,7 +22,7 @@ using FenteRio.Data.Models.AccrualModel;
 
 namespace FenteRio.ViewModels
 {
-	public partial class MenuMDViewModel : BaseViewModel
+	public partial class MenuMDViewModel : DashboardViewModel
 	{
         #region "Change Status"
         /// <summary>

@@ -20,7 +20,7 @@ using PortableResources.Resources;
 
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel : BaseViewModel
+    public partial class MenuMDViewModel : DashboardViewModel
     {
         #region DashBoard
         public bool DashBoardTap1Checked
@@ -1471,7 +1471,7 @@ namespace FenteRio.ViewModels
         /// View2 is checked first, so if both views are set only the employee menu changes. If
         /// neither is set, nothing changes.
         /// </summary>
-        public void EnableMenuItems(bool bEnabling, FenteRio.Models.HomeModel.MenuItem pSelectedMenuItem)
+        public override void EnableMenuItems(bool bEnabling, FenteRio.Models.HomeModel.MenuItem pSelectedMenuItem)
         {
             if (this.View2) //employee
             {

@@ -12,7 +12,7 @@ using Xamarin.Forms;
 
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel : BaseViewModel
+    public partial class MenuMDViewModel : DashboardViewModel
     {
         #region "--- Data Properties"
         #region "--- PopupMenu"
@@ -133,30 +133,7 @@ namespace FenteRio.ViewModels
         public ICommand CalendarSchStatusAction { get; set; }
 
 
-        public class ScheduleItem : Schedule
-        {
-            public ImageSource DisplayItemImage { get; set; }
-            public bool IsShowImage { get; set; }
-            public string cGroupValue1 { get; set; }
-            public bool IsShowGroup1 { get; set; }
-            public string cGroupValue2 { get; set; }
-            public bool IsShowGroup2 { get; set; }
-            public bool IsAbsentInSchedule { get; set; }
-        }
-        public class DashBoardTaps 
-        {
-            public int ID { get; set; }
-            public string DashBoardName { get; set; }
-            public string DashBoardCommValue { get; set; }
-        }
-
-        public class SingleDateSchedule : TimeOffRequest
-        {
-            public string ScheduleDetail { get; set; }
-            public bool IsSelected { get; set; }
-            public bool IsHighLight { get; set; }
-            public string NoteIcon { get; set; }
-        }
+        // ScheduleItem, DashBoardTaps and SingleDateSchedule: DashboardViewModel's, inherited (the same classes).
 
         private bool cka(TimeOffRequest r2)
         {

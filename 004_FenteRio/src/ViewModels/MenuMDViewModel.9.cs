@@ -19,7 +19,7 @@ using PayCodeModel = FenteRio.Data.Models.PayCodeModel;
 
 namespace FenteRio.ViewModels
 {
-    public partial class MenuMDViewModel : BaseViewModel
+    public partial class MenuMDViewModel : DashboardViewModel
     {
         #region "protected method"
         /// <summary>

@@ -22,9 +22,9 @@ using Newtonsoft.Json;
 
 namespace FenteRio.ViewModels
 {
-	public partial class MenuMDViewModel : BaseViewModel
+	public partial class MenuMDViewModel : DashboardViewModel
 	{
-		private async void refreshAfterStatus()
+		protected override async void refreshAfterStatus()
 		{
 			// With no range start yet, the calendar opens on the first day of the previous month.
 			if (startDateCal == DateTime.MinValue) { startDateCal = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1); }

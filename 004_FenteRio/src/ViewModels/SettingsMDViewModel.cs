@@ -47,7 +47,7 @@ namespace FenteRio.ViewModels
             PasscodeAction = new Command(() => LoadPasscodeView());
             RefreshDBAction = new Command(() => RefreshDB());
             
-            EnableBeaconAdminAction = new Command(() => { });
+            EnableBeaconAdminAction = new Command(async () => await EnableBeaconAdmin());
             LegalStatementAction = new Command(() => LoadLegalStatementWebPageView());
             PrivacyStatementAction = new Command(() => LoadPrivacyStatementWebPageView());
             TermsOfUseAction = new Command(() => LoadTermsOfUseWebPageView());

@@ -61,6 +61,7 @@ namespace FenteRio.Views
                 BindingContext = _viewModel;
 
                 App.MenuMDViewModelHandel = _viewModel;
+                App.MenuMDViewPage = this;
 
                 LoadData();
 

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Views;
 using CommonUI.Controls;
+using Mobile.Android.Renderers;
 using FenteRio.Droid.Renderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

@@ -21,13 +21,15 @@ namespace FenteRio.Droid
 			// aapt resource value: 0x7F070001
 			public const int BeaconJob = 2131165185;
 			// aapt resource value: 0x7F070002
-			public const int generic_back = 2131165186;
+			public const int fingerprint = 2131165186;
 			// aapt resource value: 0x7F070003
-			public const int no = 2131165187;
+			public const int generic_back = 2131165187;
 			// aapt resource value: 0x7F070004
-			public const int retry = 2131165188;
+			public const int no = 2131165188;
 			// aapt resource value: 0x7F070005
-			public const int yes = 2131165189;
+			public const int retry = 2131165189;
+			// aapt resource value: 0x7F070006
+			public const int yes = 2131165190;
 
 			static Drawable()
 			{

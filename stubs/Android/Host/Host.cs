@@ -2,13 +2,16 @@
 // the device readings, the preferences store, the running services and registered receivers, and
 // the calls a driver makes in place of the system (launching an activity, backgrounding it,
 // sending a broadcast). The readings are plain values, set from the environment at start:
-//   FENTERIO_GPS="lat,lon"          a GPS fix (none when unset)
+//   FENTERIO_GPS="lat,lon"          a GPS fix (none when unset; SetGps moves the phone)
+//   FENTERIO_BEACONS="uuid:major:minor:rssi:uniqueId[:txPower];..."  beacons in range (Libraries/SyvezaSdk.cs)
 //   FENTERIO_LOCATION=on|off        location providers enabled (default on)
 //   FENTERIO_BLUETOOTH=on|off       Bluetooth adapter state (default on)
 //   FENTERIO_NETWORK=wifi|mobile|none   active network (default wifi)
 //   FENTERIO_PERMISSIONS=grant|deny the user's answer to permission prompts (default grant)
 //   FENTERIO_SDK=29                 Build.VERSION.SdkInt (default 29)
 //   FENTERIO_STORAGE=/path          folder standing for external storage (default a temp folder)
+//   FENTERIO_FINGERPRINT=match|nomatch|none  the fingerprint sensor: the finger put on it is
+//                                   recognised, or not; none: no sensor (default none)
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -34,6 +37,7 @@ namespace Android.StandIn
 			GrantPermissions = (System.Environment.GetEnvironmentVariable("FENTERIO_PERMISSIONS") ?? "grant").Trim().ToLowerInvariant() != "deny";
 			int sdk;
 			SdkInt = int.TryParse(System.Environment.GetEnvironmentVariable("FENTERIO_SDK"), out sdk) ? sdk : 29;
+			Fingerprint = (System.Environment.GetEnvironmentVariable("FENTERIO_FINGERPRINT") ?? "none").Trim().ToLowerInvariant();
 			StorageRoot = System.Environment.GetEnvironmentVariable("FENTERIO_STORAGE");
 			if (string.IsNullOrEmpty(StorageRoot))
 				StorageRoot = Path.Combine(Path.GetTempPath(), "fenterio-host");
@@ -47,7 +51,7 @@ namespace Android.StandIn
 			return cValue == "off" || cValue == "0" || cValue == "false" || cValue == "no";
 		}
 
-		static double[] ParseGps(string pValue)
+		public static double[] ParseGps(string pValue)
 		{
 			if (string.IsNullOrWhiteSpace(pValue))
 				return null;
@@ -71,6 +75,8 @@ namespace Android.StandIn
 		public static bool GrantPermissions { get; set; }
 		public static int SdkInt { get; set; }
 		public static string StorageRoot { get; set; }
+		/// <summary>"match", "nomatch" or "none".</summary>
+		public static string Fingerprint { get; set; }
 		public static string PackageName { get; set; } = "com.fenterio";
 		public static float Density { get; set; } = 3.0f;
 		public static int WidthPixels { get; set; } = 1080;
@@ -203,6 +209,12 @@ namespace Android.StandIn
 		// ---- preferences ----
 
 		internal static readonly Dictionary<string, object> Preferences = new Dictionary<string, object>();
+
+		/// <summary>The app's data is cleared (a fresh install): its preferences are gone.</summary>
+		public static void ClearPreferences()
+		{
+			lock (Preferences) Preferences.Clear();
+		}
 
 		// ---- activities ----
 
@@ -360,20 +372,38 @@ namespace Android.StandIn
 				cRemoved = _services.Remove(pService.GetType());
 			if (cRemoved)
 				Post(() => pService.OnDestroy());
+			// The receivers a service registered go with it (Android unregisters a leaked receiver).
+			lock (_receivers)
+				foreach (BroadcastReceiver cReceiver in _receiverOwners.Where(o => o.Value == pService).Select(o => o.Key).ToList())
+				{
+					_receivers.RemoveAll(r => r.Key == cReceiver);
+					_receiverOwners.Remove(cReceiver);
+				}
 		}
 
 		// ---- broadcasts ----
 
 		static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> _receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
 
-		internal static void RegisterReceiver(BroadcastReceiver pReceiver, IntentFilter pFilter)
+		static readonly Dictionary<BroadcastReceiver, Context> _receiverOwners = new Dictionary<BroadcastReceiver, Context>();
+
+		internal static void RegisterReceiver(BroadcastReceiver pReceiver, IntentFilter pFilter, Context pOwner = null)
 		{
-			lock (_receivers) _receivers.Add(new KeyValuePair<BroadcastReceiver, IntentFilter>(pReceiver, pFilter));
+			lock (_receivers)
+			{
+				_receivers.Add(new KeyValuePair<BroadcastReceiver, IntentFilter>(pReceiver, pFilter));
+				if (pOwner != null)
+					_receiverOwners[pReceiver] = pOwner;
+			}
 		}
 
 		internal static void UnregisterReceiver(BroadcastReceiver pReceiver)
 		{
-			lock (_receivers) _receivers.RemoveAll(r => r.Key == pReceiver);
+			lock (_receivers)
+			{
+				_receivers.RemoveAll(r => r.Key == pReceiver);
+				_receiverOwners.Remove(pReceiver);
+			}
 		}
 
 		/// <summary>
@@ -407,12 +437,24 @@ namespace Android.StandIn
 				Post(() => cReceiver.OnReceive(cContext, pIntent));
 		}
 
-		/// <summary>The phone has started: BOOT_COMPLETED to the manifest receivers of the given assemblies.</summary>
+		/// <summary>
+		/// The phone restarts: the running services end (OnDestroy), then BOOT_COMPLETED goes to the
+		/// manifest receivers of the given assemblies.
+		/// </summary>
 		public static void Boot(params Assembly[] pManifestAssemblies)
 		{
+			foreach (Service cService in RunningServices)
+				StopService(cService);
 			foreach (Assembly cAssembly in pManifestAssemblies)
 				LoadManifest(cAssembly);
 			SendBroadcast(new Intent(Intent.ActionBootCompleted), pManifestAssemblies);
+		}
+
+		/// <summary>The phone moves: a new GPS fix (null: none), reported to the location listeners.</summary>
+		public static void SetGps(double[] pFix)
+		{
+			Gps = pFix;
+			Android.Locations.LocationManager.Moved();
 		}
 
 		/// <summary>Turns Bluetooth on or off and sends STATE_CHANGED as the adapter does.</summary>
@@ -437,7 +479,7 @@ namespace Android.StandIn
 			Notification cNotification;
 			lock (Posted)
 				Posted.TryGetValue(pId, out cNotification);
-			if (cNotification == null)
+			if (cNotification == null || pAction >= cNotification.Actions.Count)
 				return;
 			PendingIntent cPending = pAction < 0 ? cNotification.ContentIntent : cNotification.Actions[pAction].Intent;
 			if (cPending != null)

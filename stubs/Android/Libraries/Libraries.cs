@@ -287,6 +287,21 @@ namespace Javax.Crypto
 
 		public void Init(Java.Security.Spec.IAlgorithmParameterSpec @params) { _spec = @params; }
 
-		public ISecretKey GenerateKey() => null;
+		/// <summary>A new key; one made for the Android key store (a KeyGenParameterSpec) is kept there under its alias.</summary>
+		public ISecretKey GenerateKey()
+		{
+			var cKey = new SecretKey(_algorithm);
+			var cSpec = _spec as Android.Security.Keystore.KeyGenParameterSpec;
+			if (cSpec != null)
+				Java.Security.KeyStore.GetInstance("AndroidKeyStore").SetKeyEntry(cSpec.KeystoreAlias, cKey, null, null);
+			return cKey;
+		}
+
+		sealed class SecretKey : Java.Lang.Object, ISecretKey
+		{
+			internal SecretKey(string pAlgorithm) { Algorithm = pAlgorithm; }
+
+			public string Algorithm { get; }
+		}
 	}
 }

@@ -91,7 +91,7 @@ namespace Android.Content
 
 		public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
 		{
-			Host.RegisterReceiver(receiver, filter);
+			Host.RegisterReceiver(receiver, filter, this);
 			return null;
 		}
 
@@ -334,6 +334,12 @@ namespace Android.Content
 	{
 		readonly Dictionary<string, List<Dictionary<string, object>>> _tables = new Dictionary<string, List<Dictionary<string, object>>>();
 		long _nextId = 1;
+
+		/// <summary>The phone holds its own local calendar, as a device does out of the box.</summary>
+		public ContentResolver()
+		{
+			Insert(Android.Net.Uri.Parse("content://com.android.calendar/calendars"), new ContentValues { Values = { ["calendar_displayName"] = "Calendar", ["account_name"] = "phone" } });
+		}
 
 		List<Dictionary<string, object>> Table(Android.Net.Uri pUri)
 		{

@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.Graphics(.Drawables, .Drawables.Shapes), Android.Media,
-// Android.Provider, Android.Telephony(.Cdma, .Gsm), Android.Webkit, Android.Security.Keystore,
-// Android.Hardware.Fingerprints namespaces and the framework ids (Android.Resource, Android.Manifest):
+// Android.Provider, Android.Telephony(.Cdma, .Gsm), Android.Webkit, Android.Security.Keystore
+// namespaces and the framework ids (Android.Resource, Android.Manifest):
 // only the types and members the heads call. Nothing is drawn; a bitmap keeps its encoded bytes.
 using System;
 using System.Collections.Generic;
@@ -589,22 +589,5 @@ namespace Android.Security.Keystore
 
 	public class KeyPermanentlyInvalidatedException : Java.Security.InvalidKeyException
 	{
-	}
-}
-
-namespace Android.Hardware.Fingerprints
-{
-	/// <summary>A phone without a fingerprint sensor.</summary>
-	public sealed class FingerprintManager : Java.Lang.Object
-	{
-		public bool HasEnrolledFingerprints => false;
-		public bool IsHardwareDetected => false;
-
-		public sealed class CryptoObject : Java.Lang.Object
-		{
-			public CryptoObject(Javax.Crypto.Cipher cipher) { Cipher = cipher; }
-
-			public Javax.Crypto.Cipher Cipher { get; }
-		}
 	}
 }

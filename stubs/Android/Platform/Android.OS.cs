@@ -371,14 +371,15 @@ namespace Android.Locations
 		public bool IsFromMockProvider => false;
 	}
 
-	/// <summary>The fix is the FENTERIO_GPS setting; providers are on unless FENTERIO_LOCATION=off.</summary>
+	/// <summary>The fix is the FENTERIO_GPS setting (Host.SetGps moves it); providers are on unless FENTERIO_LOCATION=off.</summary>
 	public class LocationManager : Java.Lang.Object
 	{
 		public const string GpsProvider = "gps";
 		public const string NetworkProvider = "network";
 		public const string PassiveProvider = "passive";
 
-		readonly List<ILocationListener> _listeners = new List<ILocationListener>();
+		// The system's one location service: its listeners are shared by every LocationManager handed out.
+		static readonly List<ILocationListener> _listeners = new List<ILocationListener>();
 
 		public IList<string> AllProviders => new List<string> { PassiveProvider, GpsProvider, NetworkProvider };
 
@@ -412,6 +413,20 @@ namespace Android.Locations
 		public void RemoveUpdates(ILocationListener listener)
 		{
 			lock (_listeners) _listeners.Remove(listener);
+		}
+
+		/// <summary>The phone has a new fix (Host.SetGps): each listener gets it on the UI thread.</summary>
+		internal static void Moved()
+		{
+			List<ILocationListener> cListeners;
+			lock (_listeners) cListeners = _listeners.ToList();
+			var cManager = new LocationManager();
+			foreach (ILocationListener cListener in cListeners)
+			{
+				Location cLocation = cManager.GetLastKnownLocation(GpsProvider);
+				if (cLocation != null)
+					Host.Post(() => cListener.OnLocationChanged(cLocation));
+			}
 		}
 	}
 }

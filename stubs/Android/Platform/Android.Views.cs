@@ -55,12 +55,27 @@ namespace Android.Views
 		OutsideInset = 50331648,
 	}
 
+	public enum MetaKeyStates
+	{
+		None = 0,
+	}
+
 	public sealed class MotionEvent : Java.Lang.Object
 	{
+		float _x, _y;
+
 		public MotionEvent(MotionEventActions pAction) { Action = pAction; }
+
+		/// <summary>A touch at (x, y) pixels, eventTime ms after boot, of a gesture that went down at downTime.</summary>
+		public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState)
+			=> new MotionEvent(action) { DownTime = downTime, EventTime = eventTime, _x = x, _y = y };
 
 		public MotionEventActions Action { get; }
 		public MotionEventActions ActionMasked => Action;
+		public long DownTime { get; private set; }
+		public long EventTime { get; private set; }
+		public float GetX() => _x;
+		public float GetY() => _y;
 	}
 
 	public interface IMenuItem : Android.Runtime.IJavaObject
@@ -147,12 +162,11 @@ namespace Android.Views
 			return Click != null;
 		}
 
-		/// <summary>A touch on the view: the touch listener, then Touch and GenericMotion.</summary>
+		/// <summary>A touch on the view: the touch listener, then Touch (GenericMotion is for a mouse or joystick, not a finger).</summary>
 		public bool DispatchTouchEvent(MotionEvent e)
 		{
 			bool cHandled = _touchListener != null && _touchListener.OnTouch(this, e);
 			Touch?.Invoke(this, new TouchEventArgs(true, e));
-			GenericMotion?.Invoke(this, new GenericMotionEventArgs(true, e));
 			return cHandled;
 		}
 
@@ -239,11 +253,40 @@ namespace Android.Views
 
 		public GestureDetector(IOnGestureListener listener) { _listener = listener; }
 
+		// ViewConfiguration's touch slop and minimum fling velocity (8 dp, 50 dp a second).
+		static float TouchSlop => 8 * Android.StandIn.Host.Density;
+		static float MinimumFlingVelocity => 50 * Android.StandIn.Host.Density;
+
+		MotionEvent _down;
+
+		/// <summary>
+		/// Down goes to OnDown; an up that stayed within the touch slop is a tap (OnSingleTapUp), one
+		/// that moved off and ends faster than the minimum fling velocity is a fling (OnFling, with
+		/// the velocity in pixels a second from the down to the up).
+		/// </summary>
 		public bool OnTouchEvent(MotionEvent e)
 		{
-			if (e != null && e.Action == MotionEventActions.Up)
+			if (e == null)
+				return false;
+			if (e.Action == MotionEventActions.Down)
+			{
+				_down = e;
+				return _listener.OnDown(e);
+			}
+			if (e.Action != MotionEventActions.Up)
+				return false;
+			MotionEvent cDown = _down;
+			_down = null;
+			if (cDown == null)
 				return _listener.OnSingleTapUp(e);
-			return e != null && e.Action == MotionEventActions.Down && _listener.OnDown(e);
+			float cDx = e.GetX() - cDown.GetX(), cDy = e.GetY() - cDown.GetY();
+			if (cDx * cDx + cDy * cDy <= TouchSlop * TouchSlop)
+				return _listener.OnSingleTapUp(e);
+			float cSeconds = Math.Max(1, e.EventTime - cDown.EventTime) / 1000f;
+			float cVx = cDx / cSeconds, cVy = cDy / cSeconds;
+			if (Math.Abs(cVx) > MinimumFlingVelocity || Math.Abs(cVy) > MinimumFlingVelocity)
+				return _listener.OnFling(cDown, e, cVx, cVy);
+			return false;
 		}
 
 		public interface IOnGestureListener : Android.Runtime.IJavaObject

@@ -3,7 +3,7 @@
 // Java callable wrapper: an app listener, an implementor) goes through the [Register]
 // connector of the implemented method, as the Java peer's native method would; any other
 // call would run Java code of the SDK or the platform, which is not here, so it returns the
-// default value (0, false, IntPtr.Zero). Nonvirtual and static calls always run Java code.
+// default value (0, false, IntPtr.Zero). Nonvirtual calls always run Java code; a static call runs the host's Java class when it holds one (JavaSide.cs).
 using System;
 
 namespace Android.Runtime
@@ -42,17 +42,17 @@ namespace Android.Runtime
 
 		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (IntPtr);
+			return (IntPtr) DispatchStatic (jclass, jmethod, null, typeof (IntPtr));
 		}
 
 		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (IntPtr);
+			return (IntPtr) DispatchStatic (jclass, jmethod, parms, typeof (IntPtr));
 		}
 
 		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (IntPtr);
+			return (IntPtr) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (IntPtr));
 		}
 
 		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod)
@@ -87,17 +87,17 @@ namespace Android.Runtime
 
 		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (bool);
+			return (bool) DispatchStatic (jclass, jmethod, null, typeof (bool));
 		}
 
 		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (bool);
+			return (bool) DispatchStatic (jclass, jmethod, parms, typeof (bool));
 		}
 
 		public static unsafe bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (bool);
+			return (bool) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (bool));
 		}
 
 		public static sbyte CallByteMethod (IntPtr jobject, IntPtr jmethod)
@@ -132,17 +132,17 @@ namespace Android.Runtime
 
 		public static sbyte CallStaticByteMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (sbyte);
+			return (sbyte) DispatchStatic (jclass, jmethod, null, typeof (sbyte));
 		}
 
 		public static sbyte CallStaticByteMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (sbyte);
+			return (sbyte) DispatchStatic (jclass, jmethod, parms, typeof (sbyte));
 		}
 
 		public static unsafe sbyte CallStaticByteMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (sbyte);
+			return (sbyte) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (sbyte));
 		}
 
 		public static char CallCharMethod (IntPtr jobject, IntPtr jmethod)
@@ -177,17 +177,17 @@ namespace Android.Runtime
 
 		public static char CallStaticCharMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (char);
+			return (char) DispatchStatic (jclass, jmethod, null, typeof (char));
 		}
 
 		public static char CallStaticCharMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (char);
+			return (char) DispatchStatic (jclass, jmethod, parms, typeof (char));
 		}
 
 		public static unsafe char CallStaticCharMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (char);
+			return (char) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (char));
 		}
 
 		public static short CallShortMethod (IntPtr jobject, IntPtr jmethod)
@@ -222,17 +222,17 @@ namespace Android.Runtime
 
 		public static short CallStaticShortMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (short);
+			return (short) DispatchStatic (jclass, jmethod, null, typeof (short));
 		}
 
 		public static short CallStaticShortMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (short);
+			return (short) DispatchStatic (jclass, jmethod, parms, typeof (short));
 		}
 
 		public static unsafe short CallStaticShortMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (short);
+			return (short) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (short));
 		}
 
 		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod)
@@ -267,17 +267,17 @@ namespace Android.Runtime
 
 		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (int);
+			return (int) DispatchStatic (jclass, jmethod, null, typeof (int));
 		}
 
 		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (int);
+			return (int) DispatchStatic (jclass, jmethod, parms, typeof (int));
 		}
 
 		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (int);
+			return (int) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (int));
 		}
 
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod)
@@ -312,17 +312,17 @@ namespace Android.Runtime
 
 		public static long CallStaticLongMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (long);
+			return (long) DispatchStatic (jclass, jmethod, null, typeof (long));
 		}
 
 		public static long CallStaticLongMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (long);
+			return (long) DispatchStatic (jclass, jmethod, parms, typeof (long));
 		}
 
 		public static unsafe long CallStaticLongMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (long);
+			return (long) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (long));
 		}
 
 		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod)
@@ -357,17 +357,17 @@ namespace Android.Runtime
 
 		public static float CallStaticFloatMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (float);
+			return (float) DispatchStatic (jclass, jmethod, null, typeof (float));
 		}
 
 		public static float CallStaticFloatMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (float);
+			return (float) DispatchStatic (jclass, jmethod, parms, typeof (float));
 		}
 
 		public static unsafe float CallStaticFloatMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (float);
+			return (float) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (float));
 		}
 
 		public static double CallDoubleMethod (IntPtr jobject, IntPtr jmethod)
@@ -402,17 +402,17 @@ namespace Android.Runtime
 
 		public static double CallStaticDoubleMethod (IntPtr jclass, IntPtr jmethod)
 		{
-			return default (double);
+			return (double) DispatchStatic (jclass, jmethod, null, typeof (double));
 		}
 
 		public static double CallStaticDoubleMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
-			return default (double);
+			return (double) DispatchStatic (jclass, jmethod, parms, typeof (double));
 		}
 
 		public static unsafe double CallStaticDoubleMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
-			return default (double);
+			return (double) DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (double));
 		}
 
 		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod)
@@ -444,14 +444,17 @@ namespace Android.Runtime
 
 		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod)
 		{
+			DispatchStatic (jclass, jmethod, null, typeof (void));
 		}
 
 		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
+			DispatchStatic (jclass, jmethod, parms, typeof (void));
 		}
 
 		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms)
 		{
+			DispatchStatic (jclass, jmethod, ToArray (jmethod, parms), typeof (void));
 		}
 	}
 }

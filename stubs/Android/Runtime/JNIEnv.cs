@@ -1,4 +1,5 @@
-// Stand-in for Mono.Android's Android.Runtime.JNIEnv. No Java VM is behind it.
+// Stand-in for Mono.Android's Android.Runtime.JNIEnv. No Java VM is behind it; the Java classes the
+// host itself holds (the beacon SDK, see JavaSide.cs) are written in C#.
 // A handle is a number given out here. It names either a managed peer (a Java.Lang.Object,
 // registered by the object's constructor and held weakly, as the real runtime does) or a
 // value on the "Java side" (an array). A local reference made here (NewString, NewArray,
@@ -120,6 +121,9 @@ namespace Android.Runtime
 
 		public static IntPtr GetObjectClass (IntPtr jobject)
 		{
+			JavaInstance instance = GetJavaInstance (jobject);
+			if (instance != null)
+				return FindClass (instance.Class.Name);
 			object value = PeekObject (jobject);
 			if (value is string)
 				return FindClass ("java/lang/String");
@@ -272,12 +276,12 @@ namespace Android.Runtime
 
 		public static IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, params JValue[] constructorParameters)
 		{
-			return NewHandle ();
+			return NewInstanceOf (jclass, constructorParameters);
 		}
 
 		public static unsafe IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, JValue* constructorParameters)
 		{
-			return NewHandle ();
+			return NewInstanceOf (jclass, constructorParameters == null ? null : ToArray (constructorId, constructorParameters));
 		}
 
 		public static void FinishCreateInstance (IntPtr instance, string jniCtorSignature, params JValue[] constructorParameters)
@@ -466,13 +470,17 @@ namespace Android.Runtime
 		/// <summary>
 		/// A virtual call. When the object's class is managed code, its method for the Java name and
 		/// signature is found through the [Register] connector and called the way the Java peer's
-		/// native method calls it (n_X (jnienv, native__this, args...)). Otherwise the Java code that
-		/// would run is not here, and the default value is returned.
+		/// native method calls it (n_X (jnienv, native__this, args...)). An object of a Java class the
+		/// host holds (JavaSide.cs) runs that class's method. Otherwise the Java code that would run
+		/// is not here, and the default value is returned.
 		/// </summary>
 		static object Dispatch (IntPtr jobject, IntPtr jmethod, JValue[] parms, Type returnType)
 		{
 			object peer = PeekObject (jobject);
 			JniMember member = GetMember (jmethod);
+			object javaResult;
+			if (TryJavaInstance (jobject, member, parms, out javaResult))
+				return ToReturn (javaResult, returnType);
 			Delegate callback = peer == null || member == null ? null : GetCallback (peer.GetType (), member.Name, member.Signature);
 			if (callback == null)
 				return returnType == typeof (void) ? null : (returnType.IsValueType ? Activator.CreateInstance (returnType) : null);

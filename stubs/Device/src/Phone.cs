@@ -6,8 +6,11 @@
 //   enter N        the keyboard's return key on entry N (Completed, ReturnCommand; a search)
 //   back           the back key (it cancels an open dialog)
 //   ok [TEXT] / cancel / pick N    answer the dialog shown (alert, action sheet, prompt, picker)
-//   open N         tap notification N
-//   start          tap the app's icon (after back has closed it)
+//   open N [A]     tap notification N (or its action A: 1 = the first button)
+//   boot           the phone restarts (running services end; BOOT_COMPLETED is broadcast)
+//   gps LAT,LON    the phone moves (gps none: no fix); bluetooth on|off
+//   home           the home button (the app goes to the background)
+//   start          tap the app's icon (after home, or after back has closed it)
 //   screen         print the screen again
 //   quit
 using System;
@@ -44,6 +47,8 @@ namespace FenteRio.Device
 
 		// The app's launcher activity, started again by start (the user taps the app's icon).
 		Type _launcher;
+		// The activity home sent to the background, brought back by start.
+		Android.App.Activity _background;
 
 		public Phone(TextWriter pOut)
 		{
@@ -59,6 +64,12 @@ namespace FenteRio.Device
 		public void Dispose()
 		{
 			StopWatching();
+			// The phone's views go with it, as the renderers' do when the activity is destroyed:
+			// the pages still on the screen get Disappearing (and drop what they subscribed to).
+			List<Page> cAppeared = _appeared;
+			_appeared = new List<Page>();
+			if (cAppeared.Count > 0)
+				OnUi(() => { foreach (Page cPage in Enumerable.Reverse(cAppeared)) ((IPageController)cPage).SendDisappearing(); }, false);
 			MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
 			MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName);
 			MessagingCenter.Unsubscribe<Page, PromptArguments>(this, Page.PromptSignalName);
@@ -277,7 +288,7 @@ namespace FenteRio.Device
 					PrintIfChanged(true);
 					return true;
 				case "help":
-					Say("commands: tap N | type N TEXT | enter N | back | ok [TEXT] | cancel | pick N | open N (notification) | start | screen | quit");
+					Say("commands: tap N | type N TEXT | enter N | back | ok [TEXT] | cancel | pick N | open N [A] (notification, its action A) | home | start | boot | gps LAT,LON | bluetooth on|off | screen | quit");
 					return true;
 				case "back":
 					if (cDialog != null)
@@ -285,11 +296,20 @@ namespace FenteRio.Device
 					else if (Host.TopActivity != null)
 						OnUi(() => Host.TopActivity.OnBackPressed());
 					break;
+				case "home":
+					if (Host.TopActivity == null)
+						cError = "no app in front";
+					else
+						Host.Background(_background = Host.TopActivity);
+					break;
 				case "start":
 					if (_launcher == null)
 						cError = "no app to start";
+					else if (_background != null && _background == Host.TopActivity)
+						Host.Foreground(_background);
 					else
 						Start(_launcher);
+					_background = null;
 					break;
 				case "ok":
 				case "cancel":
@@ -323,11 +343,31 @@ namespace FenteRio.Device
 					cError = Touch(cVerb, cRest);
 					break;
 				case "open":
-					int cId;
-					if (int.TryParse(cRest.Trim(), out cId))
-						OnUi(() => Host.TapNotification(cId));
+					int cId, cAction = 0;
+					string[] cOpen = cRest.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+					if (cOpen.Length >= 1 && int.TryParse(cOpen[0], out cId) && (cOpen.Length < 2 || int.TryParse(cOpen[1], out cAction) && cAction > 0))
+						OnUi(() => Host.TapNotification(cId, cAction - 1));
 					else
-						cError = "open N: N is the notification's number";
+						cError = "open N [A]: N is the notification's number, A the number of its action";
+					break;
+				case "boot":
+					if (_launcher == null)
+						cError = "no app installed";
+					else
+						Host.Boot(_launcher.Assembly);
+					break;
+				case "gps":
+					double[] cFix = Host.ParseGps(cRest);
+					if (cFix == null && cRest.Trim() != "none")
+						cError = "gps LAT,LON (or gps none)";
+					else
+						Host.SetGps(cFix);
+					break;
+				case "bluetooth":
+					if (cRest.Trim() != "on" && cRest.Trim() != "off")
+						cError = "bluetooth on|off";
+					else
+						Host.SetBluetooth(cRest.Trim() == "on");
 					break;
 				default:
 					cError = "unknown command (help lists them)";
@@ -407,7 +447,7 @@ namespace FenteRio.Device
 		// ---- the keyboard's focus ----
 
 		static VisualElement _focused;
-		static readonly BindablePropertyKey _isFocusedKey = (BindablePropertyKey)typeof(VisualElement).GetField("IsFocusedPropertyKey", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+		static readonly BindablePropertyKey _isFocusedKey = (BindablePropertyKey)typeof(VisualElement).GetField("IsFocusedPropertyKey", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
 
 		/// <summary>A touch on a text field gives it the focus (Focused / Unfocused), as the phone does.</summary>
 		internal static void Focus(VisualElement pElement)
@@ -421,6 +461,16 @@ namespace FenteRio.Device
 			if (cOld != null)
 				cOld.SetValue(_isFocusedKey, false);
 			pElement.SetValue(_isFocusedKey, true);
+		}
+
+		/// <summary>The keyboard's return key on a text field: Android's entry clears its focus (Unfocused), then completes.</summary>
+		internal static void ClearFocus(VisualElement pElement)
+		{
+			if (_focused != pElement)
+				return;
+			_focused = null;
+			if (_isFocusedKey != null)
+				pElement.SetValue(_isFocusedKey, false);
 		}
 
 		/// <summary>The keyboard types into a field: it takes the focus, and the text replaces what was there.</summary>

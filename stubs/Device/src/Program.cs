@@ -95,7 +95,7 @@ namespace FenteRio.Device
 			int cExit = 0;
 			using (var cPhone = new Phone(Console.Out) { Echo = Console.IsInputRedirected })
 			{
-				Console.WriteLine("[phone] starting " + cLauncher.FullName + " (tap N, type N TEXT, enter N, back, ok/cancel/pick N, open N, start, screen, help, quit)");
+				Console.WriteLine("[phone] starting " + cLauncher.FullName + " (tap N, type N TEXT, enter N, back, ok/cancel/pick N, open N, home, start, screen, help, quit)");
 				if (cPhone.Start(cLauncher) == null)
 					cExit = 1;
 				if (cExit == 0)

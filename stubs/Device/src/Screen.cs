@@ -204,7 +204,8 @@ namespace FenteRio.Device
 					Page(cCarousel.CurrentPage, pChain);
 					return;
 			}
-			Line("== " + (pPage.Title ?? "") + " ==" + (pPage.IsBusy ? " (busy)" : ""));
+			// A page that sets no title (the register page hides its bar) shows none on the phone.
+			Line("== " + (string.IsNullOrEmpty(pPage.Title) ? "(no title)" : pPage.Title) + " ==" + (pPage.IsBusy ? " (busy)" : ""));
 			foreach (ToolbarItem cItem in pChain.SelectMany(p => p.ToolbarItems).Distinct())
 			{
 				ToolbarItem cThis = cItem;
@@ -277,7 +278,7 @@ namespace FenteRio.Device
 				case Entry cEntry:
 					Touch(cEntry.IsPassword ? "password" : "entry", cEntry, Shown(cEntry.Text, cEntry.Placeholder, cEntry.IsPassword) + (cEntry.IsReadOnly ? " (read-only)" : ""),
 						() => Phone.Focus(cEntry), t => Phone.TypeInto(cEntry, t, cEntry.MaxLength), cEntry.IsEnabled && !cEntry.IsReadOnly);
-					_targets[_targets.Count - 1].Enter = cEntry.IsEnabled ? () => { Phone.Focus(cEntry); cEntry.SendCompleted(); } : (Action)null;
+					_targets[_targets.Count - 1].Enter = cEntry.IsEnabled ? () => { Phone.Focus(cEntry); Phone.ClearFocus(cEntry); cEntry.SendCompleted(); } : (Action)null;
 					return;
 				case Editor cEditor:
 					Touch("editor", cEditor, Shown(cEditor.Text, cEditor.Placeholder, false),

@@ -285,7 +285,9 @@ namespace FenteRio.Server
             {
                 PayPeriodJson(dStart.AddDays(-pSession.Company.payPeriod.lengthDays), dStart.AddDays(-1), 0),
                 PayPeriodJson(dStart, dEnd, 1),
-                PayPeriodJson(dEnd.AddDays(1), dEnd.AddDays(pSession.Company.payPeriod.lengthDays), 2)
+                PayPeriodJson(dEnd.AddDays(1), dEnd.AddDays(pSession.Company.payPeriod.lengthDays), 2),
+                // The dashboard's week (PayPeriod.WeeklyCurrent): the Sunday-Saturday week of the date.
+                PayPeriodJson(dDate.Date.AddDays(-(int)dDate.DayOfWeek), dDate.Date.AddDays(6 - (int)dDate.DayOfWeek), (int)FenteRio.Data.Enumerations.PayPeriod.WeeklyCurrent)
             };
             return Wire.List(lPeriods, Interfaces.PAYPERIOD);
         }
@@ -319,6 +321,13 @@ namespace FenteRio.Server
                 .Where(n => n > 0 && (n == pSession.User.employeeSeq || pSession.User.isUser)).ToList();
             if (lEmployees.Count == 0)
                 lEmployees.Add(EmployeeSeqOf(pCall, pSession));
+            // GetSchedulesById: the one shift the ScheduleSeq names (employee * 100000 + days since 2026-01-01, as below).
+            int nOnly = pCall.GetInt(0, "ScheduleSeq");
+            if (nOnly > 0)
+            {
+                dFrom = dTo = new DateTime(2026, 1, 1).AddDays(nOnly % 100000);
+                lEmployees = lEmployees.Contains(nOnly / 100000) ? new List<int> { nOnly / 100000 } : new List<int>();
+            }
 
             var lResult = new List<JObject>();
             foreach (int nEmployee in lEmployees)

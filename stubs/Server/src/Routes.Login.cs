@@ -142,15 +142,20 @@ namespace FenteRio.Server
             {
                 iSeq = pAsUser ? pUser.userSeq : pUser.employeeSeq,
                 cLogin = pUser.loginId,
+                // The sign-in keeps the passcode on the user profile whose cUserName is the login.
+                cUserName = pUser.loginId,
                 cName = oEmployee?.FullName ?? pUser.loginId,
                 iAccessSeq = oEmployee?.accessSeq ?? 0,
-                nProfileTypeEnum = pAsUser ? 2 : 1,
+                // ProfileType: USER 0, EMPLOYEE 1 (the app finds its stored profiles by them).
+                nProfileTypeEnum = pAsUser ? 0 : 1,
                 nPayPolicy = oEmployee?.payPolicy,
                 EmpFullName = oEmployee?.FullName,
                 EmpID = oEmployee?.id,
                 EmpCardNum = oEmployee?.badge ?? 0,
                 EmpJobTitle = oEmployee?.jobTitle,
                 SupName = oSupervisor?.FullName,
+                // The profile page (function key 78, "My Profile") opens when the company grants the key.
+                lAccessProfile = pCompany.functionKeys.Any(k => k.code == (int)FunctionKeyCode.VIEW_PROFILE && k.forUser == pAsUser),
                 cFirstName = oEmployee?.firstName,
                 cLastName = oEmployee?.lastName,
                 cEmail = pUser.email,
@@ -172,6 +177,8 @@ namespace FenteRio.Server
             };
         }
 
+        private static readonly string[] GroupFieldNames = { "PayGroup", "Department", "Skill", "WorkGroup" };
+
         private static BaseAccess.MobileAccess MobileAccessOf(SeedCompany pCompany, SeedUser pUser)
         {
             SeedEmployee oEmployee = pCompany.FindEmployee(pUser.employeeSeq);
@@ -180,7 +187,19 @@ namespace FenteRio.Server
                 iAccessSeq = oEmployee?.accessSeq ?? 0,
                 lMobileAccess = true,
                 lUserEmployeeSwitch = pUser.isUser && pUser.employeeSeq > 0,
-                cPayPolicies = oEmployee != null ? oEmployee.payPolicy.ToString() : ""
+                // The company requires a passcode of this login: the app asks to set one after sign-in.
+                lEnablePasscode = pUser.requirePasscode,
+                // The employee is shown the punches missing their in or out punch (the dashboard's check).
+                lAllowAddEmpMissingPunch = true,
+                cPayPolicies = oEmployee != null ? oEmployee.payPolicy.ToString() : "",
+                // No exception colours set for the company: the dashboard shows its own grey.
+                cMissingPunchExceptionColor = "", cAbsentExceptionColor = "", cTardyExceptionColor = "",
+                cEarlyOutExceptionColor = "", cOvertimeExceptionColor = "",
+                // The timesheet columns (TimesheetField names, as DataContext.GetTimesheetFields
+                // splits them): the time columns, then each company group under the name the app
+                // reads for its number (Tool.GetTimesheetGroupValues: 1 PayGroup, 2 Department ...).
+                cTimesheetFields = string.Join(",", new[] { "DWORKDATE", "NPAYCODE", "TIN", "TOUT", "NREGHR", "NOVERT1", "MNOTE" }
+                    .Concat(pCompany.groups.Where(g => g.groupNumber >= 1 && g.groupNumber <= GroupFieldNames.Length).Select(g => GroupFieldNames[g.groupNumber - 1])))
             };
             // Time-off approval: multi-level single approver, the user's level value, and undo
             // allowed.
@@ -202,6 +221,7 @@ namespace FenteRio.Server
                 oAccess.nGPSGroupRadius = aGps.Max(v => v.radius);
                 oAccess.nGPSGroupDistanceType = pCompany.gpsRadiusUnitType;
             }
+            BeaconAccessOf(pCompany, oEmployee, oAccess);
             return new BaseAccess.MobileAccess
             {
                 User = oUserAccess,
@@ -219,6 +239,7 @@ namespace FenteRio.Server
                 cOrder = k.order,
                 cGroupNumbers = k.groupNumbers ?? "",
                 nPayCode = k.payCode,
+                IsSubmitRule = k.submitRule,
                 nTemplateType = (int)FunctionKeyTemplateType.ONLINE,
                 nEmployeeKeyType = pForUser ? 1 : 0
             }).ToArray();
@@ -314,10 +335,10 @@ namespace FenteRio.Server
             {
                 ["clientName"] = oSession.Company.hrClientName,
                 ["tmsMobileClientName"] = oSession.Company.clientId,
-                ["hrEnabled"] = false,
+                ["hrEnabled"] = oSession.Company.hrEnabled,
                 ["talentEnabled"] = false,
                 ["trainingEnabled"] = false,
-                ["payrollEnabled"] = false,
+                ["payrollEnabled"] = oSession.Company.payrollEnabled,
                 ["dorneniaEnabled"] = true,
                 ["farm"] = FarmUri(pCall),
                 ["apiGatewayFarm"] = GatewayUri(pCall)

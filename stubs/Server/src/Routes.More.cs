@@ -377,9 +377,10 @@ namespace FenteRio.Server
                 ["cEmail"] = oLogin?.email,
                 ["cPhone1"] = oLogin?.phone1,
                 ["cPhone2"] = oLogin?.phone2,
-                ["cEmergencyContact"] = oContact?.name,
-                ["cEmergencyPhone"] = oContact?.homePhone,
-                ["cRelation"] = oContact?.relationship,
+                // No emergency contact on file: the fields are empty, as the address fields are.
+                ["cEmergencyContact"] = oContact?.name ?? "",
+                ["cEmergencyPhone"] = oContact?.homePhone ?? "",
+                ["cRelation"] = oContact?.relationship ?? "",
                 ["cAddress1"] = "",
                 ["cAddress2"] = "",
                 ["cCity"] = "",

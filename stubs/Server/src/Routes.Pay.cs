@@ -26,6 +26,105 @@ namespace FenteRio.Server
             Add("BusinessService/json-ps/api-ps/v1/userOptions", c => WithJwt(c, s => Wire.Data(PayrollOptions(s), Interfaces.HCM)));
             Add("api-ta/v1/XXfocustimecard/meta/userOptions", c => WithJwt(c, s => Wire.Data(HROptions(s), Interfaces.HCM)));
             Add("benefits/api/v1/Employee/Enrollment/Summary", c => WithJwt(c, s => BenefitSummary(s)));
+            Add("Employees/GetBenefitSummary", c => WithSession(c, Interfaces.EMPLOYEE, false, s => Wire.Data(BenefitSummary(s), Interfaces.EMPLOYEE)));
+            Add("api/Paycheck/GetPaycheckList", c => WithJwt(c, s => Envelope(PaycheckList(c, s))), true);
+            Add("api/Paycheck/GetPaycheckDetails", c => WithJwt(c, s => PaycheckDetailsHcm(c, s)), true);
+            Add("api/Employee/GetEmployeeDirectory", c => WithJwt(c, s => Envelope(EmployeeDirectory(c, s))), true);
+            Add("Timecards/GetPayCycleDescriptions", c => WithSession(c, Interfaces.PAYPERIOD, true, s => Wire.List(new[] { new JObject
+            {
+                ["iSeq"] = 1,
+                ["iPayPeriodIndex"] = 0,
+                ["cDescription"] = s.Company.payPeriod.lengthDays == 7 ? "Weekly" : s.Company.payPeriod.lengthDays == 14 ? "Biweekly" : "Every " + s.Company.payPeriod.lengthDays + " days"
+            } }, Interfaces.PAYPERIOD)));
+            Add("Employee/GetEmployeeImages", c => WithSession(c, Interfaces.EMPLOYEE_LIST, true, s => Wire.List(s.Company.employeeImages
+                .Where(i => i.employeeSeq == EmployeeSeqOf(c, s)).Select(i => new JObject { ["iEmployeeSeq"] = i.employeeSeq, ["ImageData"] = i.image }).ToList(), Interfaces.EMPLOYEE_LIST)));
+        }
+
+        /// <summary>The envelope of the client API's api/... calls: data, status, error, links, meta.</summary>
+        private static JObject Envelope(IEnumerable<JToken> pData)
+        {
+            return new JObject { ["data"] = new JArray(pData), ["status"] = "success", ["error"] = null, ["links"] = null, ["meta"] = null };
+        }
+
+        /// <summary>
+        /// api/Paycheck/GetPaycheckList/{page}/{size}/{employee}: the employee's paychecks (0 = the
+        /// session's own; another only for a supervisor's team), newest first, one page.
+        /// </summary>
+        private IEnumerable<JToken> PaycheckList(Call pCall, Session pSession)
+        {
+            SeedCompany oCompany = pSession.Company;
+            int nPage = pCall.Tail.Count > 0 && int.TryParse(pCall.Tail[0], out int n1) ? Math.Max(1, n1) : 1;
+            int nSize = pCall.Tail.Count > 1 && int.TryParse(pCall.Tail[1], out int n2) ? Math.Max(1, n2) : 25;
+            int nAsked = pCall.Tail.Count > 2 && int.TryParse(pCall.Tail[2], out int n3) ? n3 : 0;
+            int nEmployee = nAsked > 0 && TeamOf(pSession).Any(e => e.employeeSeq == nAsked) ? nAsked : pSession.User.employeeSeq;
+            return oCompany.pay.paychecks.Where(p => p.employeeSeq == nEmployee).OrderByDescending(p => p.checkDate)
+                .Skip((nPage - 1) * nSize).Take(nSize).Select(p =>
+                {
+                    var (dStart, dEnd) = oCompany.payPeriod.PeriodOf(p.periodStart);
+                    var oPay = Breakdown(oCompany, p);
+                    return (JToken)new JObject
+                    {
+                        ["iPaycheckSeq"] = p.seq,
+                        ["iEmployeeSeq"] = p.employeeSeq,
+                        ["cPaycheckNumber"] = p.seq.ToString(),
+                        ["dPaycheckDate"] = p.checkDate,
+                        ["dPayPeriodStart"] = dStart,
+                        ["dPayPeriodEnd"] = dEnd,
+                        ["nAmount"] = oPay.net,
+                        ["nGrossPay"] = oPay.regular + oPay.overtime
+                    };
+                });
+        }
+
+        /// <summary>api/Paycheck/GetPaycheckDetails/{seq}: one of the session employee's pay stubs (0 = the latest); 404 for none.</summary>
+        private object PaycheckDetailsHcm(Call pCall, Session pSession)
+        {
+            SeedCompany oCompany = pSession.Company;
+            int nSeq = pCall.Tail.Count > 0 && int.TryParse(pCall.Tail[0], out int n) ? n : 0;
+            SeedPaycheck oCheck = oCompany.pay.paychecks.Where(p => p.employeeSeq == pSession.User.employeeSeq && (nSeq == 0 || p.seq == nSeq))
+                                                        .OrderByDescending(p => p.checkDate).FirstOrDefault();
+            if (oCheck == null)
+                return new Reply { StatusCode = 404 };
+            return Envelope(new[] { Paystub(oCompany, oCheck) });
+        }
+
+        /// <summary>
+        /// api/Employee/GetEmployeeDirectory/{page}/{size}/{search}: the company's employees whose
+        /// first or last name starts with the search ("null" = all; a trailing '*' is the app's
+        /// prefix mark), by last name.
+        /// </summary>
+        private IEnumerable<JToken> EmployeeDirectory(Call pCall, Session pSession)
+        {
+            SeedCompany oCompany = pSession.Company;
+            int nPage = pCall.Tail.Count > 0 && int.TryParse(pCall.Tail[0], out int n1) ? Math.Max(1, n1) : 1;
+            int nSize = pCall.Tail.Count > 1 && int.TryParse(pCall.Tail[1], out int n2) ? Math.Max(1, n2) : 25;
+            string cSearch = pCall.Tail.Count > 2 ? Uri.UnescapeDataString(pCall.Tail[2]).TrimEnd('*').Trim() : "";
+            if (cSearch == "null")
+                cSearch = "";
+            return oCompany.employees
+                .Where(e => cSearch == "" || e.firstName.StartsWith(cSearch, StringComparison.OrdinalIgnoreCase) || e.lastName.StartsWith(cSearch, StringComparison.OrdinalIgnoreCase)
+                         || e.FullName.StartsWith(cSearch, StringComparison.OrdinalIgnoreCase))
+                .OrderBy(e => e.lastName).ThenBy(e => e.firstName)
+                .Skip((nPage - 1) * nSize).Take(nSize).Select(e =>
+                {
+                    SeedUser oLogin = oCompany.users.FirstOrDefault(u => u.employeeSeq == e.employeeSeq);
+                    SeedGroupValue oDepartment = e.groupValueSeqs.Select(oCompany.FindGroupValue).FirstOrDefault(v => v != null && !v.latitude.HasValue);
+                    SeedGroupValue oLocation = e.groupValueSeqs.Select(oCompany.FindGroupValue).FirstOrDefault(v => v != null && v.latitude.HasValue);
+                    return (JToken)new JObject
+                    {
+                        ["iSeq"] = e.employeeSeq,
+                        ["cID"] = e.id,
+                        ["cFirstName"] = e.firstName,
+                        ["cLastName"] = e.lastName,
+                        ["cFullName"] = e.FullName,
+                        ["cJobTitle"] = e.jobTitle,
+                        ["cDepartment"] = oDepartment?.description,
+                        ["cLocation"] = oLocation?.description,
+                        ["cWorkEmail"] = oLogin?.email,
+                        ["cWorkPhone"] = oLogin?.phone1,
+                        ["cCellPhone"] = oLogin?.phone2
+                    };
+                });
         }
 
         /// <summary>A paycheck's amounts: regular and overtime pay, each deduction, and net pay.</summary>
@@ -80,11 +179,22 @@ namespace FenteRio.Server
             SeedPaycheck oCheck = oCompany.pay.paychecks.FirstOrDefault(p => p.seq == nSeq && p.employeeSeq == pSession.User.employeeSeq);
             if (oCheck == null)
                 return new Reply { StatusCode = 404 };
+            return Paystub(oCompany, oCheck);
+        }
+
+        /// <summary>
+        /// A pay stub: earnings, taxes and deductions with their year-to-date sums, and the totals
+        /// (taxes are the deductions marked isTax, the others are after-tax deductions).
+        /// </summary>
+        private static JObject Paystub(SeedCompany oCompany, SeedPaycheck oCheck)
+        {
             SeedEmployee oEmployee = oCompany.FindEmployee(oCheck.employeeSeq);
             decimal nRate = oCompany.pay.rates.FirstOrDefault(r => r.employeeSeq == oCheck.employeeSeq)?.hourlyRate ?? 0;
             var oPay = Breakdown(oCompany, oCheck);
             var lYtd = YearToDate(oCompany, oCheck).Select(p => Breakdown(oCompany, p)).ToList();
             var (dStart, dEnd) = oCompany.payPeriod.PeriodOf(oCheck.periodStart);
+            decimal nGross = oPay.regular + oPay.overtime;
+            decimal nTax = oPay.deductions.Where(d => d.rule.isTax).Sum(d => d.amount);
             return new JObject
             {
                 ["checkId"] = oCheck.seq,
@@ -108,7 +218,25 @@ namespace FenteRio.Server
                     ["current"] = d.amount,
                     ["ytd"] = lYtd.Sum(y => y.deductions[i].amount)
                 })),
-                ["netPayDistributions"] = new JArray(new JObject { ["id"] = 1, ["code"] = 1, ["description"] = "Direct deposit", ["type"] = "Checking", ["current"] = oPay.net })
+                ["taxes"] = new JArray(oPay.deductions.Select((d, i) => (d, i)).Where(x => x.d.rule.isTax).Select(x => new JObject
+                {
+                    ["id"] = x.i + 1,
+                    ["code"] = x.i + 1,
+                    ["description"] = x.d.rule.description,
+                    ["current"] = x.d.amount,
+                    ["ytd"] = lYtd.Sum(y => y.deductions[x.i].amount)
+                })),
+                ["netPayDistributions"] = new JArray(new JObject { ["id"] = 1, ["code"] = 1, ["description"] = "Direct deposit", ["type"] = "Checking", ["current"] = oPay.net }),
+                ["totalCurEarnings"] = nGross,
+                ["totalCurTax"] = nTax,
+                ["totalCurPretaxDeductions"] = 0m,
+                ["totalCurAftertaxDeductions"] = nGross - nTax - oPay.net,
+                ["totalCurrentNetPay"] = oPay.net,
+                ["totalEarningHours"] = oCheck.hours + oCheck.overtimeHours,
+                ["totalYtdEarnings"] = lYtd.Sum(y => y.regular + y.overtime),
+                ["totalYtdTax"] = lYtd.Sum(y => y.deductions.Where(d => d.rule.isTax).Sum(d => d.amount)),
+                ["totalYtdAftertaxDeductions"] = lYtd.Sum(y => y.deductions.Where(d => !d.rule.isTax).Sum(d => d.amount)),
+                ["totalYtdNetPay"] = lYtd.Sum(y => y.net)
             };
         }
 

@@ -75,7 +75,7 @@ namespace FenteRio.Server
             DateTime dTime = ParsePunchDate(pCall.Get("PunchDate", "pPunchDate")) ?? _state.Now();
             string cType = pCall.Get("PunchType", "pPunchType", "Type") ?? "SG";
             List<JObject> lResults = RecordPunches(pSession, PunchEmployees(pCall, pSession), dTime, cType,
-                                                   pCall.Get("Groups", "pGroups"), pCall.Get("GPS", "pGPS"), pCall.DeviceID, pCall.RawQuery,
+                                                   BeaconGroups(pCall, pSession, pCall.Get("Groups", "pGroups")), pCall.Get("GPS", "pGPS"), pCall.DeviceID, pCall.RawQuery,
                                                    pCall.GetBool("MealLockoutEnabled") == true);
             // The call fails as a whole only when no punch was taken.
             JObject oFirstFailure = lResults.FirstOrDefault(r => !(bool)r["Success"]);

@@ -24,6 +24,7 @@ namespace FenteRio.Server
             Add("Reason/GetReasonCodes", c => WithSession(c, Interfaces.PUNCH, true, s => ReasonCodes(c, s)));
             Add("Punch/GetSubmitRuleQuestions", c => WithSession(c, Interfaces.PUNCH, true, s => SubmitRuleQuestions(s)));
             Add("Answer/PostAnswers", c => WithSession(c, Interfaces.PUNCH, false, s => PostAnswers(c, s)));
+            Add("Punch/SendSubmitRuleEmail", c => WithSession(c, Interfaces.PUNCH, false, s => SendSubmitRuleEmail(c, s)));
             Add(new[] { "TimesheetDetail/InsertUnconfirmedPunch", "Timesheet/PostUnconfirmedPunches" },
                 c => WithSession(c, Interfaces.TIMESHEET_SAVE, true, s => InsertMissedPunches(c, s)));
         }
@@ -175,6 +176,30 @@ namespace FenteRio.Server
                 }
             }
             return Wire.Data(1, Interfaces.PUNCH);
+        }
+
+        /// <summary>
+        /// The e-mail of the answers to questions marked for e-mail (the app's list of SubmitRule)
+        /// to the employee's supervisor: the server has no mail gateway, so it is printed on the
+        /// console. Own or a supervisor's team only (INVALID_ACCESS). The answer is the number of
+        /// answers e-mailed.
+        /// </summary>
+        private object SendSubmitRuleEmail(Call pCall, Session pSession)
+        {
+            SeedCompany oCompany = pSession.Company;
+            int nEmployee = pCall.GetInt(pSession.User.employeeSeq, "EmployeeSeq");
+            SeedEmployee oEmployee = oCompany.FindEmployee(nEmployee);
+            if (oEmployee == null)
+                return Wire.Fail(Outcome.Fail(ErrorCodes.INVALID_EMPLOYEE, "Employee " + nEmployee + " is not known."), Interfaces.PUNCH);
+            if (nEmployee != pSession.User.employeeSeq && !(pSession.User.isUser && oEmployee.supervisorSeq == pSession.User.employeeSeq))
+                return Wire.Fail(Outcome.Fail(ErrorCodes.INVALID_ACCESS, "No access to employee " + oEmployee.id + "."), Interfaces.PUNCH);
+            SeedEmployee oSupervisor = oCompany.FindEmployee(oEmployee.supervisorSeq);
+            var lLines = ((pCall.Body as JArray)?.OfType<JObject>() ?? Enumerable.Empty<JObject>())
+                .Where(a => (bool?)a["bEmail"] == true)
+                .Select(a => (string)a["cQuestion"] + " " + ((int?)a["iAnswer"] == 1 ? "yes" : "no")).ToList();
+            if (lLines.Count > 0)
+                _state.Log("[server] e-mail to " + (oSupervisor?.FullName ?? "no supervisor") + " about " + oEmployee.FullName + "'s punch questionnaire: " + string.Join("; ", lLines));
+            return Wire.Data(lLines.Count, Interfaces.PUNCH);
         }
 
         /// <summary>

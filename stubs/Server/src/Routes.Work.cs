@@ -18,6 +18,12 @@ namespace FenteRio.Server
         private void AddWorkRoutes()
         {
             Add("TimesheetDetail/GetTimesheetDetail", c => WithSession(c, Interfaces.TIMESHEET_DETAIL, true, s => TimesheetDetail(c, s)));
+            // The REST form the data access sends with no AuthToken (ServerAccess.3: .../{employee}/absence?PayPeriod=n, .../GetTimesheetDetailGroup/{timeSeq}).
+            Add("Timesheet/GetTimesheetDetail", c => TimesheetDetailRest(c), true);
+            Add("Timesheet/GetTimesheetDetailGroup", c => TimesheetDetailGroup(c), true);
+            Add("Timesheet/GetTimesheetSummary", c => TimesheetSummaryRest(c));
+            // The employee download (DataContext.GetEmployeesSync): the session's team, as EmployeeList/GetEmployees answers.
+            Add("Employee/GetEmployees", c => WithSession(c, Interfaces.EMPLOYEE_LIST, true, s => Wire.List(TeamOf(s).Select(e => EmployeeJson(s.Company, e)).ToList(), Interfaces.EMPLOYEE_LIST)));
             Add("Timesheet/SubmitTimesheet", c => WithSession(c, Interfaces.TIMESHEET_SAVE, false, s => SubmitTimesheet(c, s)));
             Add("TimesheetSummary/GetTimesheetSummary", c => WithSession(c, Interfaces.TIMESHEET_SUMMARY, true, s => TimesheetSummary(c, s)));
             Add("Timesheet/ApproveTimesheets", c => WithSession(c, Interfaces.TIMESHEET_APPROVAL, true, s => ApproveTimesheets(c, s, true)));
@@ -28,7 +34,7 @@ namespace FenteRio.Server
                 c => WithSession(c, Interfaces.TIMEOFF_REQUEST, false, s => AddTimeOff(c, s)));
             Add(new[] { "TimeOff/GetTimeOffRequests", "TimeOff/GetTimeOffRequestById" },
                 c => WithSession(c, Interfaces.TIMEOFF_REQUEST, true, s => TimeOffList(c, s)));
-            Add("TimeOff/SaveTimeOffRequests", c => WithSession(c, Interfaces.TIMEOFF_SAVE, true, s => SaveTimeOffRequests(c, s)));
+            Add(new[] { "TimeOff/SaveTimeOffRequests", "Employees/SaveTimeOffRequest" }, c => WithSession(c, Interfaces.TIMEOFF_SAVE, true, s => SaveTimeOffRequests(c, s)));
             Add(new[] { "TimeOff/UndoMultiLevelTimeOffRequests", "Employees/UndoMultiLevelTimeOffRequests" },
                 c => WithSession(c, Interfaces.TIMEOFF_SAVE, true, s => UndoTimeOffRequests(c, s)));
 
@@ -74,8 +80,39 @@ namespace FenteRio.Server
         /// </summary>
         private object TimesheetDetail(Call pCall, Session pSession)
         {
-            SeedCompany oCompany = pSession.Company;
-            int nEmployee = EmployeeSeqOf(pCall, pSession);
+            return TimesheetDetail(pCall, pSession.Company, EmployeeSeqOf(pCall, pSession));
+        }
+
+        /// <summary>The employee named first after the action (no session is sent): the company that holds that employee.</summary>
+        private object TimesheetDetailRest(Call pCall)
+        {
+            int nEmployee = pCall.Tail.Count > 0 && int.TryParse(pCall.Tail[0], out int n) ? n : 0;
+            SeedCompany oCompany = _state.Seed.companies.FirstOrDefault(co => co.FindEmployee(nEmployee) != null);
+            if (oCompany == null)
+                return Wire.FailList(Outcome.Fail(ErrorCodes.INVALID_EMPLOYEE, "Employee " + nEmployee + " is not known."), Interfaces.TIMESHEET_DETAIL);
+            return TimesheetDetail(pCall, oCompany, nEmployee);
+        }
+
+        /// <summary>The group values of the punch a timesheet row starts with (its location).</summary>
+        private object TimesheetDetailGroup(Call pCall)
+        {
+            int nTimeSeq = pCall.Tail.Count > 0 && int.TryParse(pCall.Tail[0], out int n) ? n : 0;
+            PunchRecord oPunch = _state.Punches.FirstOrDefault(p => p.Seq == nTimeSeq);
+            if (oPunch == null)
+                return Wire.Fail(Outcome.Fail(ErrorCodes.INCORRECT_DATA, "Time " + nTimeSeq + " is not known."), Interfaces.TIMESHEET_DETAIL);
+            SeedCompany oCompany = _state.Seed.companies.First(co => co.clientId == oPunch.ClientID);
+            var lSeqs = (oPunch.GroupValueSeqs ?? "").Split(',').Select(x => int.TryParse(x.Trim(), out int v) ? v : 0).Where(v => v > 0).ToList();
+            var lValues = oCompany.groups.SelectMany(g => g.values.Where(v => lSeqs.Contains(v.seq)).Select(v => new JObject
+            {
+                ["iGroupValueSeq"] = v.seq,
+                ["GroupDesc"] = g.caption,
+                ["DisplayDesc"] = v.description
+            })).ToList();
+            return Wire.Data(new JObject { ["GroupValues"] = new JArray(lValues) }, Interfaces.TIMESHEET_DETAIL);
+        }
+
+        private object TimesheetDetail(Call pCall, SeedCompany oCompany, int nEmployee)
+        {
             SeedEmployee oEmployee = oCompany.FindEmployee(nEmployee);
             var (dStart, dEnd) = PeriodOfCall(pCall, oCompany);
             TimesheetRecord oSheet = _state.Timesheet(oCompany, nEmployee, dStart);
@@ -85,6 +122,8 @@ namespace FenteRio.Server
             {
                 JObject oRow = TimesheetRow(oSheet, oEmployee, oSpan.start.PunchTime.Date, 1, "REG", ServerState.Hours(oSpan.start, oSpan.end));
                 oRow["iTimeSeq"] = oSpan.start.Seq;
+                oRow["TimeSeq"] = oSpan.start.Seq;
+                oRow["lCalculate"] = true;
                 oRow["dPunchDate"] = oSpan.start.PunchTime;
                 oRow["dIn"] = oSpan.start.PunchTime;
                 oRow["dOut"] = oSpan.end == null ? null : (JToken)oSpan.end.PunchTime;
@@ -146,7 +185,8 @@ namespace FenteRio.Server
                 return Wire.Fail(Outcome.Fail(ErrorCodes.APPROVE_TIMESHEET, "The timesheet is already approved."), Interfaces.TIMESHEET_SAVE);
             oSheet.Submitted = true;
             oSheet.SubmitComment = pCall.Get("SubmitComment") ?? "";
-            return Wire.Data(oSheet.Seq, Interfaces.TIMESHEET_SAVE);
+            // The answer is how many timesheets were submitted (the app takes 1 as done).
+            return Wire.Data(1, Interfaces.TIMESHEET_SAVE);
         }
 
         /// <summary>
@@ -156,11 +196,26 @@ namespace FenteRio.Server
         /// </summary>
         private object TimesheetSummary(Call pCall, Session pSession)
         {
-            SeedCompany oCompany = pSession.Company;
-            var (dStart, dEnd) = PeriodOfCall(pCall, oCompany);
             int nOnly = pCall.GetInt(0, "EmployeeSeq");
+            return Wire.List(TimesheetSummaryRows(pCall, pSession.Company, TeamOf(pSession).Where(e => nOnly <= 0 || e.employeeSeq == nOnly)), Interfaces.TIMESHEET_SUMMARY);
+        }
+
+        /// <summary>The REST form (no session is sent): the summary of the employee in EmployeeSeq, paged.</summary>
+        private object TimesheetSummaryRest(Call pCall)
+        {
+            int nEmployee = pCall.GetInt(0, "EmployeeSeq");
+            SeedCompany oCompany = _state.Seed.companies.FirstOrDefault(co => co.FindEmployee(nEmployee) != null);
+            if (oCompany == null)
+                return Wire.Fail(Outcome.Fail(ErrorCodes.INVALID_EMPLOYEE, "Employee " + nEmployee + " is not known."), Interfaces.TIMESHEET_SUMMARY);
+            var lRows = TimesheetSummaryRows(pCall, oCompany, new[] { oCompany.FindEmployee(nEmployee) });
+            return Wire.Data(Paged(lRows.Cast<JToken>().ToList(), pCall), Interfaces.TIMESHEET_SUMMARY);
+        }
+
+        private List<JObject> TimesheetSummaryRows(Call pCall, SeedCompany oCompany, IEnumerable<SeedEmployee> pEmployees)
+        {
+            var (dStart, dEnd) = PeriodOfCall(pCall, oCompany);
             var lRows = new List<JObject>();
-            foreach (SeedEmployee e in TeamOf(pSession).Where(e => nOnly <= 0 || e.employeeSeq == nOnly))
+            foreach (SeedEmployee e in pEmployees)
             {
                 TimesheetRecord oSheet = _state.Timesheet(oCompany, e.employeeSeq, dStart);
                 var (nRegular, nOvertime) = _state.WorkedHours(oCompany, e.employeeSeq, dStart, dEnd);
@@ -189,7 +244,7 @@ namespace FenteRio.Server
                 });
                 lRows.Last()["lUnConfirmPunchException"] = (int)lRows.Last()["nUnConfirmPunchException"] > 0;
             }
-            return Wire.List(lRows, Interfaces.TIMESHEET_SUMMARY);
+            return lRows;
         }
 
         /// <summary>
@@ -313,7 +368,9 @@ namespace FenteRio.Server
             SeedCompany oCompany = pSession.Company;
             int nAsked = pCall.GetInt(0, "iEmployeeSeq", "EmployeeSeq");
             bool lTeam = pSession.User.isUser && pCall.GetInt(0, "iUserSeq") > 0 && nAsked <= 0;
-            var lSeqs = lTeam ? TeamOf(pSession).Select(e => e.employeeSeq).ToList() : new List<int> { EmployeeSeqOf(pCall, pSession) };
+            // A supervisor's list holds the requests of everyone below in the supervisor chain (the later approval levels decide them too).
+            var lSeqs = lTeam ? oCompany.employees.Where(e => e.employeeSeq == pSession.User.employeeSeq || IsAbove(oCompany, pSession.User, e.employeeSeq)).Select(e => e.employeeSeq).ToList()
+                              : new List<int> { EmployeeSeqOf(pCall, pSession) };
             DateTime? dFrom = pCall.GetDate("dStartDate");
             DateTime? dTo = pCall.GetDate("dEndDate");
             int nOnly = pCall.GetInt(0, "iScheduleSeq", "ScheduleSeq", "RequestSeq");
@@ -341,6 +398,8 @@ namespace FenteRio.Server
                 ["cEmployeeLastName"] = oEmployee?.lastName,
                 ["cEmployeeFullName"] = oEmployee?.FullName,
                 ["dWorkDate"] = r.StartDate,
+                ["tStartTime"] = r.StartDate,
+                ["tEndTime"] = r.EndDate,
                 ["dRequestedDate"] = r.Requested,
                 ["nPayCode"] = r.PayCode,
                 ["nPayCodeID"] = r.PayCode,
@@ -393,7 +452,7 @@ namespace FenteRio.Server
             int nStatus = pCall.GetInt(int.MinValue, "Status", "pStatus");
             bool lCommentOnly = pCall.GetBool("isSaveCommentOnly") == true;
             var lResults = new List<JObject>();
-            foreach (int nSeq in SeqList(pCall.Get("ScheduleSeqs", "ScheduleSeq")))
+            foreach (int nSeq in SeqList(pCall.Get("ScheduleSeqs", "ScheduleSeq", "Seqs")))
             {
                 TimeOffRecord r = _state.TimeOffRequests.FirstOrDefault(x => x.Seq == nSeq && x.ClientID == oCompany.clientId);
                 List<int> lLevels = r == null ? new List<int>() : LevelsFor(oCompany, r.PayCode);
@@ -405,8 +464,9 @@ namespace FenteRio.Server
                     oOutcome = Outcome.Fail(ErrorCodes.APPROVE_TIMEOFF, "The request is no longer pending.");
                 else if (!pSession.User.isUser || !IsAbove(oCompany, pSession.User, r.EmployeeSeq) || pSession.User.approvalLevel != nNext)
                     oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, "The request waits for approval level " + nNext + ".");
-                else if (!lCommentOnly && nStatus != (int)ScheduleRequestStatus.APPROVED && nStatus != (int)ScheduleRequestStatus.DECLINED)
-                    oOutcome = Outcome.Fail(ErrorCodes.INCORRECT_DATA, "Status must be approved (1) or declined (-1).");
+                else if (!lCommentOnly && nStatus != (int)ScheduleRequestStatus.APPROVED && nStatus != (int)ScheduleRequestStatus.DECLINED
+                         && nStatus != (int)ScheduleRequestStatus.Verified)
+                    oOutcome = Outcome.Fail(ErrorCodes.INCORRECT_DATA, "Status must be approved (1), verified (2: approved at a level below the company's last) or declined (-1).");
                 if (oOutcome.Ok)
                 {
                     r.SupervisorComment = pCall.Get("Comment") ?? r.SupervisorComment;
@@ -437,7 +497,7 @@ namespace FenteRio.Server
         {
             SeedCompany oCompany = pSession.Company;
             var lResults = new List<JObject>();
-            foreach (int nSeq in SeqList(pCall.Get("ScheduleSeqs", "ScheduleSeq")))
+            foreach (int nSeq in SeqList(pCall.Get("ScheduleSeqs", "ScheduleSeq", "Seqs")))
             {
                 TimeOffRecord r = _state.TimeOffRequests.FirstOrDefault(x => x.Seq == nSeq && x.ClientID == oCompany.clientId);
                 Outcome oOutcome = Outcome.Success();

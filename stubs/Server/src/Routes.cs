@@ -43,6 +43,7 @@ namespace FenteRio.Server
             AddFeedRoutes();
             AddPayRoutes();
             AddEditRoutes();
+            AddGroupRoutes();
         }
 
         private void Add(string pKey, Func<Call, object> pHandler, bool pAllowTail = false)
@@ -57,10 +58,10 @@ namespace FenteRio.Server
                 Add(cKey, pHandler, pAllowTail);
         }
 
-        /// <summary>The route whose key is the end of the path (or, for REST routes, followed by up to three segments).</summary>
+        /// <summary>The route whose key is the end of the path (or, for REST routes, followed by up to eight segments).</summary>
         private Route Match(string[] pSegments, out int pStart, out int pTail)
         {
-            for (int nTail = 0; nTail <= 3; nTail++)
+            for (int nTail = 0; nTail <= 8; nTail++)
             {
                 for (int nLength = 7; nLength >= 1; nLength--)
                 {

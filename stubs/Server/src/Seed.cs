@@ -36,13 +36,16 @@ namespace FenteRio.Server
         }
     }
 
-    public class SeedCompany
+    public partial class SeedCompany
     {
         public string clientId { get; set; }
         public string cid { get; set; }
         public string name { get; set; }
         public string hrClientName { get; set; }
         public bool ssoEnabled { get; set; }
+        /// <summary>The company's HR and payroll products (the provisioning's hrEnabled / payrollEnabled).</summary>
+        public bool hrEnabled { get; set; }
+        public bool payrollEnabled { get; set; }
         public int gpsRadiusUnitType { get; set; }
         public List<SeedUser> users { get; set; } = new List<SeedUser>();
         public List<SeedEmployee> employees { get; set; } = new List<SeedEmployee>();
@@ -70,6 +73,7 @@ namespace FenteRio.Server
         public List<SeedExpenseType> expenseTypes { get; set; } = new List<SeedExpenseType>();
         public List<SeedFmlaCase> fmlaCases { get; set; } = new List<SeedFmlaCase>();
         public List<SeedEmergencyContact> emergencyContacts { get; set; } = new List<SeedEmergencyContact>();
+        public List<SeedEmployeeImage> employeeImages { get; set; } = new List<SeedEmployeeImage>();
         public SeedAnnouncement announcement { get; set; }
         public List<SeedBenefitPlan> benefitPlans { get; set; } = new List<SeedBenefitPlan>();
         public List<SeedFeedPost> feedPosts { get; set; } = new List<SeedFeedPost>();
@@ -110,6 +114,8 @@ namespace FenteRio.Server
         public string phone2 { get; set; }
         /// <summary>The time-off approval level value this user approves at (0 = none).</summary>
         public int approvalLevel { get; set; }
+        /// <summary>The company requires a passcode of this login (Access.lEnablePasscode).</summary>
+        public bool requirePasscode { get; set; }
     }
 
     public class SeedApprovalLevel
@@ -287,6 +293,8 @@ namespace FenteRio.Server
         public bool forUser { get; set; }
         public string groupNumbers { get; set; } = "";
         public int payCode { get; set; }
+        /// <summary>The punch questionnaire follows a punch of this key.</summary>
+        public bool submitRule { get; set; }
     }
 
     public class SeedMessage
@@ -336,6 +344,13 @@ namespace FenteRio.Server
         public DateTime end { get; set; }
         public int payCode { get; set; }
         public decimal entitlementHours { get; set; }
+    }
+
+    /// <summary>An employee's photo (Base64 of the image file).</summary>
+    public class SeedEmployeeImage
+    {
+        public int employeeSeq { get; set; }
+        public string image { get; set; }
     }
 
     public class SeedEmergencyContact

@@ -79,6 +79,27 @@ namespace FenteRio.Tests.Device
             }
         }
 
+        /// <summary>An app that counts the times it is sent to sleep and resumed.</summary>
+        class NappingApp : Xamarin.Forms.Application
+        {
+            public int Sleeps, Resumes;
+            protected override void OnSleep() => Sleeps++;
+            protected override void OnResume() => Resumes++;
+        }
+
+        [Activity]
+        class NappingActivity : FormsApplicationActivity
+        {
+            public static NappingApp App;
+
+            protected override void OnCreate(Bundle savedInstanceState)
+            {
+                base.OnCreate(savedInstanceState);
+                Forms.Init(this, savedInstanceState);
+                LoadApplication(App = new NappingApp { MainPage = new ContentPage { Title = "Nap" } });
+            }
+        }
+
         static string WaitFor(Phone phone, string text)
         {
             var clock = Stopwatch.StartNew();
@@ -167,6 +188,27 @@ namespace FenteRio.Tests.Device
                 phone.Execute("back");
                 WaitFor(phone, "Sign in appeared 2");
             });
+        }
+
+        [Fact]
+        public void HomeSendsTheAppToSleepAndStartBringsTheSameActivityBack()
+        {
+            using (var phone = new Phone(new StringWriter()))
+            {
+                Activity activity = phone.Start(typeof(NappingActivity));
+                try
+                {
+                    phone.Execute("home");
+                    Assert.Equal((1, 0), (NappingActivity.App.Sleeps, NappingActivity.App.Resumes));
+                    phone.Execute("start");
+                    Assert.Equal((1, 1), (NappingActivity.App.Sleeps, NappingActivity.App.Resumes));
+                    Assert.Same(activity, Android.StandIn.Host.TopActivity);
+                }
+                finally
+                {
+                    Android.StandIn.Host.Destroy(activity);
+                }
+            }
         }
 
         [Fact]

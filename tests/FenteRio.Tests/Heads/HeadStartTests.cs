@@ -19,7 +19,7 @@ namespace FenteRio.Tests.Heads
         /// Other tests of the collection register their own services; put back the head's, as its
         /// [assembly: Dependency] lines give them.
         /// </summary>
-        static void RegisterHeadServices(Assembly pHead)
+        internal static void RegisterHeadServices(Assembly pHead)
         {
             MethodInfo cRegister = typeof(DependencyService).GetMethods().Single(m => m.Name == "Register" && m.GetGenericArguments().Length == 2 && m.GetParameters().Length == 0);
             foreach (DependencyAttribute cAttribute in pHead.GetCustomAttributes<DependencyAttribute>())
@@ -30,7 +30,7 @@ namespace FenteRio.Tests.Heads
             }
         }
 
-        static Page ShownPage()
+        internal static Page ShownPage()
         {
             return Android.StandIn.Host.Invoke(() =>
             {
@@ -44,7 +44,8 @@ namespace FenteRio.Tests.Heads
         {
             string cHome = Environment.GetEnvironmentVariable("HOME");
             string cFresh = Path.Combine(Path.GetTempPath(), "head-start-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(cFresh);
+            // the heads keep their database in the personal Documents folder, which must exist
+            Directory.CreateDirectory(Path.Combine(cFresh, "Documents"));
             Environment.SetEnvironmentVariable("HOME", cFresh);
             RegisterHeadServices(pHead);
             var activity = Android.StandIn.Host.LaunchMain(pHead);
@@ -71,6 +72,8 @@ namespace FenteRio.Tests.Heads
                 // NorbeRo sets the process-wide logger, whose Context nothing sets yet (it throws on
                 // the first error posted); leave none for the tests that follow.
                 FenteRio.DataAccess.DataContext.Logger = null;
+                SQLite.SQLiteAsyncConnection.ResetPool();
+                try { Directory.Delete(cFresh, true); } catch { }
             }
         }
 

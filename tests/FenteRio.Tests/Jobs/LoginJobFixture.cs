@@ -185,24 +185,31 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>
-        /// Registers this phone for jdoe of DEMO01 through the app's context, as the register
-        /// pages do (lookup, validate, register, confirm), and keeps the registration.
+        /// Registers this phone for jdoe (or another login) of DEMO01 through the app's context, as
+        /// the register pages do (lookup, validate, register, confirm), and keeps the registration.
         /// </summary>
-        public async Task RegisterAsync(string pDeviceID)
+        public async Task RegisterAsync(string pDeviceID, string pLogin = "jdoe", string pPassword = "Punch2026!", bool pIsUser = false)
         {
             DataContext oContext = FenteRio.App.Context;
-            var oRegistration = new Registration { cDeviceID = pDeviceID, cClientID = "DEMO01", cRegisterUserID = "jdoe", isProduction = true, nAppType = 0, lIsUser = false, cAppVersion = FenteRio.App.AppVersion };
+            var oRegistration = new Registration { cDeviceID = pDeviceID, cClientID = "DEMO01", cRegisterUserID = pLogin, isProduction = true, nAppType = 0, lIsUser = pIsUser, cAppVersion = FenteRio.App.AppVersion };
             oContext.Registration = oRegistration;
             Assert.Equal(ErrorCodes.Success, (await oContext.DeviceLookup(oRegistration))._errorCode);
-            Assert.Equal(ErrorCodes.Success, (await oContext.RegistrationValidate(oRegistration, "Punch2026!", "0"))._errorCode);
-            Assert.Equal(ErrorCodes.Success, (await oContext.RegisterDevice(oRegistration, SendTokenTo.EMAIL, "Punch2026!", "0"))._errorCode);
+            Assert.Equal(ErrorCodes.Success, (await oContext.RegistrationValidate(oRegistration, pPassword, "0"))._errorCode);
+            Assert.Equal(ErrorCodes.Success, (await oContext.RegisterDevice(oRegistration, SendTokenTo.EMAIL, pPassword, "0"))._errorCode);
             string cCode = Server.State.Devices[pDeviceID].SecurityCode;
-            Assert.Equal(ErrorCodes.Success, (await oContext.RegistrationConfirm(oRegistration, cCode, "Punch2026!", DeviceOSType.Android))._errorCode);
+            Assert.Equal(ErrorCodes.Success, (await oContext.RegistrationConfirm(oRegistration, cCode, pPassword, DeviceOSType.Android))._errorCode);
         }
 
         public async ValueTask DisposeAsync()
         {
             MessagingCenter.Unsubscribe<BaseViewModel, string>(_subscriber, "ErrorMessage");
+            // A main page shown starts the beacon set-up (App.InitializeBeacon), which ends 3 s
+            // later on this app's context: let it end before the next app replaces the context.
+            if (FenteRio.App._MainPage != null)
+            {
+                await Task.Delay(3500);
+                FenteRio.App._MainPage = null;
+            }
             try { Android.StandIn.Host.Destroy(_activity); } catch { }
             Environment.SetEnvironmentVariable(DataContext.ServerUriSetting, _cUriBefore);
             await Server.DisposeAsync();

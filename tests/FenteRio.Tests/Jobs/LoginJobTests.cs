@@ -97,6 +97,44 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task APasscodeTheCompanyRequiresIsSetUpAfterTheLoginAndSignsInAtEachStart()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await f.RegisterAsync("phoneRequired", "msmith", "Super2026!", true);
+            LoginViewModel vm = f.OnUi(() => new LoginViewModel(null, f.Manager, false, false, "DEMO01"));
+            f.OnUi(() => { vm.cPassword = "Super2026!"; vm.LoginAction.Execute(null); });
+            Assert.Equal("main", f.NextPage());
+
+            // The head shows the main page; the company requires a passcode (msmith's access), so
+            // the setup page comes over it.
+            FenteRio.App oApp = f.OnUi(() => (FenteRio.App)Application.Current);
+            f.OnUi(() => oApp.SetMainPage());
+            PasscodeView setup = f.OnUi(() => ((NavigationPage)oApp.MainPage).CurrentPage as PasscodeView);
+            Assert.NotNull(setup);
+            Assert.Equal(PortableResources.Resources.AppResources.SetupPasscode, setup.Title);
+            var saved = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            object oSubscriber = new object();
+            MessagingCenter.Subscribe<PasscodeViewModel>(oSubscriber, "SaveSuccess", s => saved.TrySetResult(true));
+            Tap(f, (PasscodeViewModel)setup.BindingContext, "1357");
+            Tap(f, (PasscodeViewModel)setup.BindingContext, "1357");
+            Assert.Same(saved.Task, await Task.WhenAny(saved.Task, Task.Delay(TimeSpan.FromSeconds(20))));
+            MessagingCenter.Unsubscribe<PasscodeViewModel>(oSubscriber, "SaveSuccess");
+            // The main page's beacon set-up finishes 3 s after it opened (App.InitializeBeacon).
+            await Task.Delay(3500);
+
+            // Each start asks for the passcode page, and the passcode signs the user in each time
+            // (the sign-in keeps it on the user's profile).
+            for (int i = 0; i < 2; i++)
+            {
+                f.Restart();
+                Assert.Equal("passcode", f.NextPage());
+                PasscodeViewModel login = f.OnUi(() => (PasscodeViewModel)new PasscodeView(f.Manager, PasscodeViewModel.PageType.CheckPasscode_Login).BindingContext);
+                Tap(f, login, "1357");
+                Assert.Equal("main", f.NextPage());
+            }
+        }
+
+        [Fact]
         public async Task LogoutFromTheMenuAndAResumeAfterTheIdleTimeReturnToTheLoginPage()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();

@@ -135,7 +135,8 @@ namespace FenteRio.Tests.Jobs
         /// <summary>The register page the app opened on a fresh install, and its view model.</summary>
         async Task<RegisterViewModel> RegisterPageAsync(LoginManager pManager)
         {
-            for (int i = 0; i < 400 && !(pManager.Pages.Contains("register") && RegisterView.registerViewModel != null); i++)
+            // The view model is made inside SetRegisterPage, before the page becomes the main page.
+            for (int i = 0; i < 400 && !(pManager.Pages.Contains("register") && RegisterView.registerViewModel != null && pManager.App?.MainPage is NavigationPage); i++)
                 await Task.Delay(50);
             Assert.True(RegisterView.registerViewModel != null, "the register page opens (asked: " + string.Join(",", pManager.Pages) + ") " + pManager.Failure);
             RegisterViewModel vm = RegisterView.registerViewModel;
@@ -188,9 +189,12 @@ namespace FenteRio.Tests.Jobs
                     var email = radios.Children.OfType<global::CommonUI.Controls.NOVARadioButton>().First();
                     email.Checked = true;
                     Assert.Equal(0, vm.nTemplateCode);
+                    // The chosen contact's hint is on this step, not on the code step that follows.
+                    await Until(() => Shows(TopPage(manager), vm.txtSend), "the contact's hint shows on page 2");
                     vm.cmdNext.Execute(null);
                     await Until(() => vm.pageNumber == 3 || _shown.Count > 0, "page 3 (the security code) opens");
                     Assert.True(_shown.Count == 0, string.Join(" | ", _shown));
+                    await Until(() => !Shows(TopPage(manager), vm.txtSend), "the hint is gone on page 3");
 
                     var oDevice = s.State.Devices.Values.Single(d => d.SecurityCode != null);
                     vm.cConfirmCode = oDevice.SecurityCode;
@@ -215,6 +219,16 @@ namespace FenteRio.Tests.Jobs
                     Android.StandIn.Host.Destroy(second);
                 }
             });
+        }
+
+        /// <summary>Whether a label with the text is shown on the page (it and every parent visible).</summary>
+        static bool Shows(Element pElement, string pText)
+        {
+            if (pElement is VisualElement oVisual && !oVisual.IsVisible)
+                return false;
+            if (pElement is Label oLabel && oLabel.Text == pText)
+                return true;
+            return ((IElementController)pElement).LogicalChildren.Any(c => Shows(c, pText));
         }
 
         /// <summary>The page the register page's navigation shows on top.</summary>

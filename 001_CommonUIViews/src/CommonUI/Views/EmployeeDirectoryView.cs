@@ -28,13 +28,13 @@ namespace CommonUI.Views
         protected override async Task<IEnumerable<ListRow>> LoadRows()
         {
             var response = await App.Context.GetEmployeeDirectory(1, PageSize, _searchBar.Text);
-            if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
+            if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.Data == null)
             {
                 ShowError(response._errorCode);
                 return null;
             }
 
-            return response.Data.PagedList.Select(p => new ListRow
+            return response.Data.Data.Select(p => new ListRow
             {
                 Text = p.cFullName,
                 Detail = p.cJobTitle + "  " + p.cDepartment,

@@ -28,6 +28,7 @@ namespace CommonUI.Views
         {
             _isNotificationEntry = pIsNotificationEntry;
             Title = AppResources.Home;
+            MainMenu.AddTo(this);
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()

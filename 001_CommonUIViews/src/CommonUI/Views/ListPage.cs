@@ -88,7 +88,7 @@ namespace CommonUI.Views
         /// <summary>
         /// Shows the text for an error code (network or unexpected error).
         /// </summary>
-        protected void ShowError(ErrorCodes pErrorCode)
+        protected internal void ShowError(ErrorCodes pErrorCode)
         {
             string message = pErrorCode == ErrorCodes.CONNECTION_ERROR ? AppResources.NetworkError : AppResources.UnexpectedErrorMsg;
             Device.BeginInvokeOnMainThread(async () => await DisplayAlert(AppResources.Error, message, AppResources.OK));

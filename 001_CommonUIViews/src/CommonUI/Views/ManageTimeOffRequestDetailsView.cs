@@ -46,9 +46,12 @@ namespace CommonUI.Views
             approveButton.Clicked += async (sender, e) => await SaveStatus(ScheduleRequestStatus.APPROVED);
             var declineButton = new Button { Text = AppResources.Decline };
             declineButton.Clicked += async (sender, e) => await SaveStatus(ScheduleRequestStatus.DECLINED);
+            var undoButton = new Button { Text = AppResources.Undo };
+            undoButton.Clicked += async (sender, e) => await UndoStatus();
             Header.Orientation = StackOrientation.Horizontal;
             Header.Children.Add(approveButton);
             Header.Children.Add(declineButton);
+            Header.Children.Add(undoButton);
         }
 
         /// <summary>
@@ -87,8 +90,48 @@ namespace CommonUI.Views
                 if (_request == null || _request.iStatus != (int)ScheduleRequestStatus.PENDING)
                     return;
 
-                var response = await App.Context.SaveTimeOffRequest(_scheduleSeq.ToString(), IsConnected(), (int)pStatus, "", -1, false);
-                if (response._errorCode == ErrorCodes.Success)
+                // The app's multi-level check (DashboardViewModel.ApproveOnTap / DeclineOnTap): the
+                // approver's level is sent; an approval is final only from the last level of
+                // cPTOApprovalDeclineLevelValue, below it the request is verified.
+                int level = 0;
+                if (App.Context.Access.User != null && App.Context.Profile.User != null && !string.IsNullOrEmpty(App.Context.Profile.User.cPTOApprovalDeclineLevelValue))
+                {
+                    level = App.Context.Access.User.nPayCodeRequestApprovalLevel;
+                    if (level <= 0)
+                        level = 101;
+                    List<string> decisionLevels = App.Context.Profile.User.cPTOApprovalDeclineLevelValue.Split(',').ToList();
+                    if (pStatus == ScheduleRequestStatus.APPROVED && Convert.ToInt32(decisionLevels[decisionLevels.Count - 1]) != level)
+                        pStatus = ScheduleRequestStatus.Verified;
+                }
+
+                var response = await App.Context.SaveTimeOffRequest(_scheduleSeq.ToString(), IsConnected(), (int)pStatus, "", level, false);
+                if (response._errorCode == ErrorCodes.Success && response.DataList != null && response.DataList.All(r => r.Success))
+                {
+                    await Navigation.PopAsync();
+                }
+                else
+                {
+                    await DisplayAlert(AppResources.Error, AppResources.TimeOffRequestUpdateErrorMessage, AppResources.OK);
+                }
+            }
+            catch (Exception ex)
+            {
+                FenteRio.DataAccess.Tools.PostError(ex, "");
+            }
+        }
+
+        /// <summary>
+        /// Takes back the decision of the approver's level: the request is pending again.
+        /// </summary>
+        private async Task UndoStatus()
+        {
+            try
+            {
+                if (_request == null)
+                    return;
+
+                var response = await App.Context.UndoMultiLevelTimeOffRequests(_scheduleSeq.ToString(), IsConnected(), (int)ScheduleRequestStatus.PENDING, App.Context.Access.User != null ? App.Context.Access.User.nPayCodeRequestApprovalLevel : -1);
+                if (response._errorCode == ErrorCodes.Success && response.DataList != null && response.DataList.All(r => r.Success))
                 {
                     await Navigation.PopAsync();
                 }

@@ -21,6 +21,9 @@ namespace CommonUI.Views
         public ManageTimeOffRequestsDualView(string pMenuTitle)
         {
             _menuTitle = pMenuTitle;
+            // A manager's page: the calls run on the user (manager) profile, as the dashboard's
+            // manager side sets it (DashboardViewModel.LoadDashBoard).
+            App.Context.CurrentProfileType = ProfileType.User;
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()

@@ -21,18 +21,18 @@ namespace CommonUI.Views
         public ManageTimeSheetView(FunctionKey pFunctionKeyObj)
         {
             _functionKeyObj = pFunctionKeyObj;
+            // A manager's page: the calls run on the user (manager) profile, as the dashboard's
+            // manager side sets it (DashboardViewModel.LoadDashBoard).
+            App.Context.CurrentProfileType = ProfileType.User;
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()
         {
-            var response = await App.Context.GetTimesheetSummary<TimesheetSummary>(PayPeriod.CURRENT, "", 0);
-            if (response._errorCode != ErrorCodes.Success || response.DataList == null)
-            {
-                ShowError(response._errorCode);
+            var summaries = await LoadTeamSummaries(this);
+            if (summaries == null)
                 return null;
-            }
 
-            return response.DataList.Select(s => new ListRow
+            return summaries.Select(s => new ListRow
             {
                 Text = s.cEmployeeLastName + ", " + s.cEmployeeFirstName + " [" + s.cEmployeeID + "]",
                 Detail = s.nWorkHours.ToString("0.00") + " " + AppResources.hours + "  " + s.cApprovalStatus,
@@ -45,6 +45,33 @@ namespace CommonUI.Views
                         await ShowResult(await App.Context.RejectTimesheets(s.iTimesheetSeq.ToString(), IsConnected()));
                 }
             });
+        }
+
+        /// <summary>
+        /// The current pay period's summary of each employee of the supervisor's team (the team
+        /// downloaded from the server, the summaries read from it); null after an error is shown.
+        /// </summary>
+        internal static async Task<List<TimesheetSummary>> LoadTeamSummaries(ListPage pPage)
+        {
+            var team = await App.Context.GetEmployeesSync();
+            if (team._errorCode != ErrorCodes.Success || team.DataList == null)
+            {
+                pPage.ShowError(team._errorCode);
+                return null;
+            }
+
+            var summaries = new List<TimesheetSummary>();
+            foreach (var employee in team.DataList.Where(e => e.iSeq != App.Context.Profile.Employee?.iSeq))
+            {
+                var response = await App.Context.GetPagedTimesheetSummary<TimesheetSummary>(1, 50, 0, PayPeriod.CURRENT, null, employee.iSeq, null, 0, "", "", null, null, null, null, null, null);
+                if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
+                {
+                    pPage.ShowError(response._errorCode);
+                    return null;
+                }
+                summaries.AddRange(response.Data.PagedList);
+            }
+            return summaries;
         }
 
         private async Task ShowResult<T>(FenteRio.Data.Models.WebApiModel.DataResponseList<T> pResponse)

@@ -31,6 +31,8 @@ namespace CommonUI.Views
             _userType = pProfileType == (int)ProfileType.USER ? UserType.User : UserType.Employee;
             _isMainPage = pIsMainPage;
             Title = AppResources.Messages;
+            if (pIsMainPage)
+                MainMenu.AddTo(this);
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()

@@ -28,13 +28,13 @@ namespace CommonUI.Views
         protected override async Task<IEnumerable<ListRow>> LoadRows()
         {
             var response = await App.Context.GetPaycheckList(1, PageSize, new FenteRio.Data.Models.PaycheckModel.PaycheckFilter());
-            if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
+            if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.Data == null)
             {
                 ShowError(response._errorCode);
                 return null;
             }
 
-            return response.Data.PagedList.Select(p => new ListRow
+            return response.Data.Data.Select(p => new ListRow
             {
                 Text = FormatDate(p.dPaycheckDate) + "  " + p.nAmount.ToString("C"),
                 Detail = FormatDate(p.dPayPeriodStart) + " - " + FormatDate(p.dPayPeriodEnd) + "  #" + p.cPaycheckNumber,

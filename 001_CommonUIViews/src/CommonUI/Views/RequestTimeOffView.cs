@@ -82,7 +82,9 @@ namespace CommonUI.Views
                 double hours;
                 if (payCode == null || !double.TryParse(_hoursEntry.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out hours) || hours <= 0)
                 {
-                    await DisplayAlert(AppResources.Error, AppResources.FieldsMustBeFilledIn, AppResources.OK);
+                    // The message takes the number of fields required (pay code, date and hours), as
+                    // SignUpViewModel fills it.
+                    await DisplayAlert(AppResources.Error, string.Format(AppResources.Culture, AppResources.FieldsMustBeFilledIn, 3), AppResources.OK);
                     return;
                 }
 

@@ -21,6 +21,7 @@ namespace CommonUI.Views
             _viewModel = new SubNavigationViewModel(Navigation, pMenuType);
             BindingContext = _viewModel;
             Title = AppResources.Manager;
+            MainMenu.AddTo(this);
         }
 
         protected override Task<IEnumerable<ListRow>> LoadRows()

@@ -17,6 +17,7 @@ namespace CommonUI.Views
         public TimeDashboardView()
         {
             Title = AppResources.Time;
+            MainMenu.AddTo(this);
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()

@@ -30,20 +30,20 @@ namespace CommonUI.Views
         {
             _functionKeyObj = pFunctionKeyObj;
             _employeeSeq = pEmployeeSeq;
+            // A manager's page: the calls run on the user (manager) profile, as the dashboard's
+            // manager side sets it (DashboardViewModel.LoadDashBoard).
+            App.Context.CurrentProfileType = ProfileType.User;
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()
         {
             if (_employeeSeq == 0)
             {
-                var summary = await App.Context.GetTimesheetSummary<TimesheetSummary>(PayPeriod.CURRENT, "", 0);
-                if (summary._errorCode != ErrorCodes.Success || summary.DataList == null)
-                {
-                    ShowError(summary._errorCode);
+                var summaries = await ManageTimeSheetView.LoadTeamSummaries(this);
+                if (summaries == null)
                     return null;
-                }
 
-                return summary.DataList.Select(s => new ListRow
+                return summaries.Select(s => new ListRow
                 {
                     Text = s.cEmployeeLastName + ", " + s.cEmployeeFirstName + " [" + s.cEmployeeID + "]",
                     Detail = s.nWorkHours.ToString("0.00") + " " + AppResources.hours + "  " + s.cApprovalStatus,
@@ -51,7 +51,7 @@ namespace CommonUI.Views
                 });
             }
 
-            var detail = await App.Context.GetTimesheetDetail<TimesheetDetail>(_employeeSeq, PayPeriod.CURRENT);
+            var detail = await App.Context.GetTimesheetDetailWithoutGroup<TimesheetDetail>(_employeeSeq, PayPeriod.CURRENT);
             if (detail._errorCode != ErrorCodes.Success || detail.DataList == null)
             {
                 ShowError(detail._errorCode);
@@ -64,10 +64,13 @@ namespace CommonUI.Views
                 Detail = d.cExpCode + "  " + d.nWorkHours.ToString("0.00") + " " + AppResources.hours,
                 Tapped = async () =>
                 {
-                    if (!await DisplayAlert(AppResources.Approve, FormatDate(d.dWorkDate), AppResources.Yes, AppResources.No))
+                    // An approved day is taken back with the timesheet's approval (undo).
+                    if (!await DisplayAlert(d.lApprovalStatus ? AppResources.Undo : AppResources.Approve, FormatDate(d.dWorkDate), AppResources.Yes, AppResources.No))
                         return;
-                    var response = await App.Context.DailyApproveSubmitTimesheets(d.iTimesheetSeq.ToString(), d.iTimeSeq.ToString(), IsConnected(), "", "");
-                    if (response._errorCode == ErrorCodes.Success)
+                    var response = d.lApprovalStatus
+                        ? await App.Context.RejectTimesheets(d.iTimesheetSeq.ToString(), IsConnected())
+                        : await App.Context.DailyApproveSubmitTimesheets(d.iTimesheetSeq.ToString(), d.iTimeSeq.ToString(), IsConnected(), "", "");
+                    if (response._errorCode == ErrorCodes.Success && response.DataList != null && response.DataList.All(r => r.Success))
                         await Reload();
                     else
                         ShowError(response._errorCode);

@@ -17,6 +17,7 @@ namespace CommonUI.Views
     {
         private readonly FunctionKey _functionKeyObj;
         private int _timesheetSeq;
+        private List<TimesheetDetail> _timesheetDetails = new List<TimesheetDetail>();
 
         public TimesheetView(FunctionKey pFunctionKeyObj)
         {
@@ -30,13 +31,15 @@ namespace CommonUI.Views
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()
         {
-            var response = await App.Context.GetTimesheetDetail<TimesheetDetail>(App.Context.Profile.Employee.iSeq, PayPeriod.CURRENT);
+            // As the dashboard's timesheet does: the rows come from the server (and are kept on the phone).
+            var response = await App.Context.GetTimesheetDetailWithoutGroup<TimesheetDetail>(App.Context.Profile.Employee.iSeq, PayPeriod.CURRENT);
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
                 ShowError(response._errorCode);
                 return null;
             }
 
+            _timesheetDetails = response.DataList.ToList();
             _timesheetSeq = response.DataList.Select(d => d.iTimesheetSeq).FirstOrDefault();
             return response.DataList.OrderBy(d => d.dWorkDate).Select(d => new ListRow
             {
@@ -55,8 +58,25 @@ namespace CommonUI.Views
                 if (_timesheetSeq == 0)
                     return;
 
+                // The app's checks before a submit (DashboardViewModel.SubmitTimesheet): days before
+                // today with a missing in or out punch, then absent days (a negative iTimeSeq), unless
+                // the employee's access allows approving with them.
+                var access = App.Context.Access.Employee;
+                int missing = _timesheetDetails.Count(t => t.dWorkDate.Date != DateTime.Today && (t.lMissingInPunch || t.lMissingOutPunch));
+                int absent = _timesheetDetails.Count(t => t.iTimeSeq < 0 && t.dWorkDate.Date != DateTime.Today);
+                if (access != null && !access.lAllowApproveWithMissingPunch && missing > 0)
+                {
+                    await DisplayAlert(AppResources.Error, string.Format(AppResources.Culture, AppResources.TimesheetSubmitMissingPunchMsg, missing), AppResources.OK);
+                    return;
+                }
+                if (access != null && !access.lAllowApproveWithAbsent && absent > 0)
+                {
+                    await DisplayAlert(AppResources.Error, string.Format(AppResources.Culture, AppResources.TimesheetSubmitAbsentMsg, absent), AppResources.OK);
+                    return;
+                }
+
                 var response = await App.Context.SubmitTimesheet(_timesheetSeq.ToString(), IsConnected(), "");
-                if (response._errorCode == ErrorCodes.Success)
+                if (response._errorCode == ErrorCodes.Success && response.Data == 1)
                     await DisplayAlert(AppResources.Success, AppResources.TimesheetSubmittedMsg, AppResources.OK);
                 else
                     await DisplayAlert(AppResources.Error, AppResources.TimesheetSubmittedErrorAlert, AppResources.OK);

@@ -15,6 +15,8 @@ namespace CommonUI.Views
     {
         protected override async Task<IEnumerable<ListRow>> LoadRows()
         {
+            // The team is downloaded from the server into the phone's list first.
+            await App.Context.GetEmployeesSync();
             var employees = await App.Context.GetEmployeeListFromLocal();
             return employees.OrderBy(e => e.cLastName).Select(e => new ListRow
             {

@@ -19,6 +19,29 @@ namespace CommonUI.Views
         public ViewSchedulesView()
         {
             Title = AppResources.Schedule;
+
+            // The schedules shown go to the phone's calendar through the head's IExportSchedule.
+            var exportItem = new ToolbarItem { Text = "Export to calendar" };
+            exportItem.Clicked += async (sender, e) => await ExportSchedules();
+            ToolbarItems.Add(exportItem);
+        }
+
+        private List<Schedule> _schedules = new List<Schedule>();
+
+        private async Task ExportSchedules()
+        {
+            try
+            {
+                var exporter = DependencyService.Get<CommonUI.Interface.IExportSchedule>();
+                if (exporter == null || _schedules.Count == 0)
+                    return;
+                await exporter.ExportSchedules(_schedules.Select(s => new CommonUI.Models.ScheduleExportItem { PayCode = s.cExpCode, GroupDescription = Title, StartTime = s.tStartTime, EndTime = s.tEndTime }).ToList(), false, 0);
+                await DisplayAlert(AppResources.Success, AppResources.SuccessSubmit, AppResources.OK);
+            }
+            catch (Exception ex)
+            {
+                FenteRio.DataAccess.Tools.PostError(ex, "");
+            }
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()
@@ -30,6 +53,7 @@ namespace CommonUI.Views
                 return null;
             }
 
+            _schedules = response.DataList.ToList();
             return response.DataList.OrderBy(s => s.tStartTime).Select(s => new ListRow
             {
                 Text = FormatDate(s.dWorkDate) + "  " + FormatTime(s.tStartTime) + " - " + FormatTime(s.tEndTime),

@@ -662,7 +662,7 @@ namespace NorbeRo.Droid
 					await PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "UploadPunch Post");
 
                     httpClient.Timeout = TimeSpan.FromSeconds(10);
-                    var result = await httpClient.PostAsync(url, httpContent);
+                    var result = await httpClient.PostAsync(FenteRio.DataAccess.DataContext.ApplyServerUriSetting(url), httpContent);
 
                     if (result.IsSuccessStatusCode)
                     {
@@ -834,7 +834,7 @@ namespace NorbeRo.Droid
 					httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 					httpClient.Timeout = TimeSpan.FromSeconds(10);
 
-					var result = await httpClient.PostAsync(url, httpContent);
+					var result = await httpClient.PostAsync(FenteRio.DataAccess.DataContext.ApplyServerUriSetting(url), httpContent);
 
 					if (result.IsSuccessStatusCode)
 					{
@@ -937,7 +937,7 @@ namespace NorbeRo.Droid
                     httpContent.Headers.Add("AuthToken", uAuthToken);
 					httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 					httpClient.Timeout = TimeSpan.FromSeconds(10);
-					var result = await httpClient.PostAsync(url, httpContent);
+					var result = await httpClient.PostAsync(FenteRio.DataAccess.DataContext.ApplyServerUriSetting(url), httpContent);
 
 					if (result.IsSuccessStatusCode)
 					{

@@ -1044,7 +1044,7 @@ namespace FenteRio.Data
 			// Other spellings used by the data access, the app and the heads (values travel as integers).
 			Passcode = PASSCODE,
 			PASSWORD = STANDARD,
-			LoginandHamburgerMenu = 4
+			LoginandHamburgerMenu = PASSCODE
 		}
 
 		public enum MaritalStatusType
@@ -1186,12 +1186,14 @@ namespace FenteRio.Data
 			Individual = 11,
 			NONEMPLOYEE = 12,
 			FreeLancer = 13,
-			PAYROLL = 14,
+			// ServerAccess.8 names the user profile PAYROLL ("user punch") and the employee profile HR
+			// ("employee punch"); ServerAccess.42 reads the user's fields under Current.
+			PAYROLL = USER,
 			Business = 15,
 			WEB = 16,
 			Mobile = 17,
-			Current = 18,
-			HR = 19,
+			Current = USER,
+			HR = EMPLOYEE,
 			Badge = 20,
 			Programs = 21,
 			None = -1

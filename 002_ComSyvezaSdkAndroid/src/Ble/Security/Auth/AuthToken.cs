@@ -1,5 +1,5 @@
 // Binding of the Java SDK classes below, in the binding generator's form; 002's other files or the app heads use them.
-// The Java SDK is not here: on the host stand-in its JNI calls reach nothing (see stubs/Android/Runtime/JNIEnv.cs).
+// The Java SDK is the host's: on the host stand-in its JNI calls reach the part the heads use (stubs/Android/Libraries/SyvezaSdk.cs, through Runtime/JavaSide.cs), else nothing.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;

@@ -5,7 +5,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using NorbeRo.Droid.Renderers;
-using NorbeRo.Interfaces;
+using Mobile.Android.Renderers;
 using Java.Lang;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -14,7 +14,7 @@ using AW = Android.Webkit;
 using Color = Android.Graphics.Color;
 using View = Android.Views.View;
 
-[assembly: ExportRendererAttribute(typeof(CommonUI.CustomXAML.NOVASwipeLabel), typeof(NOVASwipeLabelRenderer))]
+[assembly: ExportRendererAttribute(typeof(CommonUI.Controls.NOVASwipeLabel), typeof(NOVASwipeLabelRenderer))]
 namespace NorbeRo.Droid.Renderers
 {
     /// <summary>

@@ -8,10 +8,10 @@ using NorbeRo.Droid.Renderers;
 using Java.Lang;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using CommonFunctions = CommonUI.CommonFunctions;
+using Mobile.Android.Renderers;
 using View = Android.Views.View;
 
-[assembly: ExportRenderer(typeof(CommonUI.CustomXAML.NOVATapImage), typeof(NOVATapImageRenderer))]
+[assembly: ExportRenderer(typeof(CommonUI.Controls.NOVATapImage), typeof(NOVATapImageRenderer))]
 namespace NorbeRo.Droid.Renderers
 {
     /// <summary>

@@ -1,0 +1,274 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CommonUI.Views;
+using FenteRio.Data.Enumerations;
+using FenteRio.ViewModels;
+using FenteRio.Views;
+using OneSignalSDK.Xamarin;
+using PortableResources.Resources;
+using Xamarin.Forms;
+using Xunit;
+
+namespace FenteRio.Tests.Jobs
+{
+    /// <summary>
+    /// The home job: after login the app's main page shows the user's data, its menu opens the
+    /// dashboard, whose function keys open their pages (NavigateTo); an opened notification routes
+    /// the main page to its page.
+    /// </summary>
+    [Collection("Android host")]
+    public class HomeJobTests
+    {
+        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+
+        /// <summary>Registers the phone, signs jdoe in on the login page and lets the head show the main page.</summary>
+        private static async Task SignIn(LoginJobFixture f, string pDevice)
+        {
+            await f.RegisterAsync(pDevice);
+            LoginViewModel vm = f.OnUi(() => new LoginViewModel(null, f.Manager, false, false, "DEMO01"));
+            f.OnUi(() => { vm.cPassword = "Punch2026!"; vm.LoginAction.Execute(null); });
+            Assert.Equal("main", f.NextPage());
+        }
+
+        /// <summary>What the head's ShowMainPage does: the app sets its main page.</summary>
+        private static NavigationPage ShowMainPage(LoginJobFixture f)
+        {
+            return f.OnUi(() =>
+            {
+                ((App)Application.Current).SetMainPage();
+                return App._MainPage;
+            });
+        }
+
+        /// <summary>The page comes on the screen: platform-enabled, then Appearing.</summary>
+        private static void Draw(LoginJobFixture f, Page pPage)
+        {
+            f.OnUi(() =>
+            {
+                IsPlatformEnabled.SetValue(pPage, true);
+                pPage.SendAppearing();
+            });
+        }
+
+        private static async Task Until(Func<bool> pCondition, string pWhat)
+        {
+            for (int i = 0; i < 200 && !pCondition(); i++)
+                await Task.Delay(100);
+            Assert.True(pCondition(), pWhat);
+        }
+
+        /// <summary>The rows of a list page as "text | detail".</summary>
+        private static List<string> Rows(LoginJobFixture f, Page pPage)
+        {
+            return f.OnUi(() =>
+            {
+                ListView oList = ((Layout<View>)((ContentPage)pPage).Content).Children.OfType<ListView>().First();
+                return ((IEnumerable)oList.ItemsSource ?? new object[0]).Cast<ListRow>().Select(r => r.Text + " | " + r.Detail).ToList();
+            });
+        }
+
+        private static Page Top(LoginJobFixture f)
+        {
+            return f.OnUi(() => App._MainPage.Navigation.NavigationStack.Last());
+        }
+
+        [Fact]
+        public async Task AfterLoginTheHomeShowsTheFeedAndAFunctionKeyOfTheDashboardOpensItsPage()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneHome");
+
+            // The home page the settings choose (Home, as a new registration sets it).
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+            NavigationPage oMain = ShowMainPage(f);
+            Page oHome = f.OnUi(() => oMain.RootPage);
+            Assert.IsType<FeedsView>(oHome);
+            Draw(f, oHome);
+            await Until(() => Rows(f, oHome).Count > 0, "the feed is shown");
+            Assert.Contains(Rows(f, oHome), r => r.StartsWith("Holiday party"));
+
+            // The home menu opens the app's dashboard through the registered ILoginManager.
+            ToolbarItem oDashboardItem = f.OnUi(() => oHome.ToolbarItems.First(t => t.Text == AppResources.DashBoard));
+            f.OnUi(() => ((IMenuItemController)oDashboardItem).Activate());
+            await Until(() => Top(f) is DashboardView, "the dashboard is opened");
+            DashboardView oDashboard = (DashboardView)Top(f);
+            Draw(f, oDashboard);
+            DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
+            await Until(() => f.OnUi(() => vm.MenuItems2 != null && vm.MenuItems2.Count > 0), "the function keys are listed");
+            List<int> lCodes = f.OnUi(() => vm.MenuItems2.Select(m => m.FunctionKeyObject.nCode).ToList());
+            // The keys the seed grants jdoe that the dashboard has a page for (61 has none there).
+            Assert.Equal(new[] { 52, 77, 78, 74, 53, 54, 58, 65, 63, 64, 68 }, lCodes);
+
+            // A tap on the Schedule key opens the schedules page.
+            int nIndex = lCodes.IndexOf((int)FunctionKeyCode.VIEW_SCHEDULE);
+            f.OnUi(() => oDashboard.FindByName<ListView>("Menu2List").NotifyRowTapped(nIndex, null));
+            await Until(() => Top(f) is ViewSchedulesView, "the schedules page is opened");
+            Assert.Equal("Schedule", Top(f).Title);
+        }
+
+        [Fact]
+        public async Task AfterTheSignInTheAddressHasTheCidTheTimesheetFieldsAreReadAndTheDashboardReloadsTheEmployee()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneHomeReload");
+
+            // The client API address ends with the company's CID, taken from the sign-in.
+            Assert.EndsWith("/api/7001", App.Context.Registration.cClientAppWebApiUri);
+            // The access rows list the timesheet columns: the group columns are read by number.
+            var oFields = App.Context.GetTimesheetFields(ProfileType.Employee);
+            Assert.Equal(ErrorCodes.OK, oFields._errorCode);
+            Assert.Equal(new[] { 1, 2 }, Tool.GetTimesheetGroupValues(oFields.DataList).Select(g => g.iGroupNumber));
+
+            // The dashboard opens on its first tab for the employee (Self), with the current week.
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+            Page oHome = ShowMainPage(f).RootPage;
+            Draw(f, oHome);
+            ToolbarItem oDashboardItem = f.OnUi(() => oHome.ToolbarItems.First(t => t.Text == AppResources.DashBoard));
+            f.OnUi(() => ((IMenuItemController)oDashboardItem).Activate());
+            await Until(() => Top(f) is DashboardView, "the dashboard is opened");
+            DashboardView oDashboard = (DashboardView)Top(f);
+            Draw(f, oDashboard);
+            DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
+            await Until(() => f.OnUi(() => !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the week is shown");
+            Assert.True(vm.IsDashBoardSelfSelected);
+            Assert.True(App.Context.Settings.lDashBoardTap1);
+
+            // Coming back to it reloads the employee's dashboard, not the user's (which would
+            // switch the profile type to User).
+            f.OnUi(() => { oDashboard.SendDisappearing(); oDashboard.SendAppearing(); });
+            await Task.Delay(2000);
+            await Until(() => f.OnUi(() => !vm.IsBusy), "the dashboard is reloaded");
+            Assert.True(vm.IsDashBoardSelfSelected);
+            Assert.Equal(ProfileType.Employee, App.Context.CurrentProfileType);
+        }
+
+        /// <summary>
+        /// Opens a push notification with the data while the home page is shown: the app asks the
+        /// head for its main page again, and the head's ShowMainPage sets it.
+        /// </summary>
+        private static NavigationPage OpenNotification(LoginJobFixture f, Dictionary<string, object> pData)
+        {
+            f.OnUi(() => OneSignal.Default.OpenNotification(pData));
+            Assert.Equal("main", f.NextPage());
+            // Each app started in this process subscribed once; later requests repeat the first.
+            while (f.Manager.Pages.TryTake(out string cPage, TimeSpan.FromMilliseconds(200)))
+                Assert.Equal("main", cPage);
+            return ShowMainPage(f);
+        }
+
+        /// <summary>The buttons above a list page's rows.</summary>
+        private static IEnumerable<Button> HeaderButtons(Page pPage)
+        {
+            return ((StackLayout)((StackLayout)((ContentPage)pPage).Content).Children[0]).Children.OfType<Button>();
+        }
+
+        private static List<Type> Stack(LoginJobFixture f, NavigationPage pPage)
+        {
+            return f.OnUi(() => pPage.Navigation.NavigationStack.Select(p => p.GetType()).ToList());
+        }
+
+        [Fact]
+        public async Task ANotificationOpensItsPageOverTheFeedAndOnlyWhenItsFunctionIsThere()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneNotify");
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.MESSAGES;
+            ShowMainPage(f);
+
+            // An open shift offered: its details, with the pick-up button, over the feed.
+            NavigationPage oMain = OpenNotification(f, new Dictionary<string, object> { ["NotifyType"] = "OpenSchedules", ["OpenScheduleID"] = "5" });
+            Assert.Equal(new[] { typeof(FeedsView), typeof(ViewScheduleDetailsView) }, Stack(f, oMain));
+            Assert.Contains(f.OnUi(() => HeaderButtons(oMain.CurrentPage).Select(b => b.Text).ToList()), t => t == AppResources.Submit);
+
+            // A schedule to confirm: its details, without the pick-up; an ID that is no number leaves the feed.
+            oMain = OpenNotification(f, new Dictionary<string, object> { ["NotifyType"] = "ScheduleConfirmation", ["ScheduleID"] = 7 });
+            Assert.Equal(new[] { typeof(FeedsView), typeof(ViewScheduleDetailsView) }, Stack(f, oMain));
+            Assert.Empty(f.OnUi(() => HeaderButtons(oMain.CurrentPage).ToList()));
+            oMain = OpenNotification(f, new Dictionary<string, object> { ["NotifyType"] = "ScheduleConfirmation", ["ScheduleID"] = "x" });
+            Assert.Equal(new[] { typeof(FeedsView) }, Stack(f, oMain));
+
+            // Without the schedule function key the schedule links open the home page the settings choose.
+            var oKeys = App.Context.FunctionKeyList.Employee;
+            App.Context.FunctionKeyList.Employee = new System.Collections.ObjectModel.ObservableCollection<FenteRio.Data.Models.Base.FunctionKeyModel.FunctionKey>(oKeys.Where(k => k.nCode != (int)FunctionKeyCode.VIEW_SCHEDULE));
+            oMain = OpenNotification(f, new Dictionary<string, object> { ["NotifyType"] = "OpenSchedules", ["OpenScheduleID"] = "5" });
+            Assert.Equal(new[] { typeof(MessagesView) }, Stack(f, oMain));
+            App.Context.FunctionKeyList.Employee = oKeys;
+
+            // A paycheck: the paychecks over the feed when paychecks are on, else the home page.
+            App.Context.PayrollConfig.payCheckEnabled = true;
+            oMain = OpenNotification(f, new Dictionary<string, object> { ["NotifyType"] = "PaycheckReceived" });
+            Assert.Equal(new[] { typeof(FeedsView), typeof(PaycheckListView) }, Stack(f, oMain));
+            App.Context.PayrollConfig.payCheckEnabled = false;
+            oMain = OpenNotification(f, new Dictionary<string, object> { ["NotifyType"] = "PaycheckReceived" });
+            Assert.Equal(new[] { typeof(MessagesView) }, Stack(f, oMain));
+
+            // Another kind opens the home page, and the route is followed once only.
+            oMain = OpenNotification(f, new Dictionary<string, object> { ["NotifyType"] = "Other" });
+            Assert.Equal(new[] { typeof(MessagesView) }, Stack(f, oMain));
+            f.OnUi(() => OneSignal.Default.OpenNotification(new Dictionary<string, object> { ["NotifyType"] = "PaycheckReceived" }));
+            f.OnUi(() => OneSignal.Default.OpenNotification(new Dictionary<string, object>()));
+            while (f.Manager.Pages.TryTake(out string cPage, TimeSpan.FromMilliseconds(500))) { }
+            Assert.Equal(new[] { typeof(MessagesView) }, Stack(f, ShowMainPage(f)));
+        }
+
+        [Fact]
+        public async Task TheHomePageIsTheOneTheSettingsChooseWhenTheUserHasIt()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneHomeChoice");
+            (int nHome, Type oPage)[] aChoices =
+            {
+                ((int)PageIndex.MESSAGES, typeof(MessagesView)),
+                ((int)PageIndex.TIME, typeof(TimeDashboardView)),
+                ((int)PageIndex.DASHBOARD, typeof(FeedsView)),
+                // jdoe manages nobody: the feed; the company has HR and jdoe benefits.
+                ((int)PageIndex.MYTEAM, typeof(FeedsView)),
+                ((int)PageIndex.BENEFITS, typeof(BenefitsSummaryView)),
+                ((int)PageIndex.HOME, typeof(FeedsView))
+            };
+            foreach (var c in aChoices)
+            {
+                App.Context.Settings.nHomePageEnum = c.nHome;
+                Assert.Equal(c.oPage, ShowMainPage(f).RootPage.GetType());
+            }
+
+            // The messages home page lists the user's messages, newest first, with the home menu.
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.MESSAGES;
+            Page oHome = ShowMainPage(f).RootPage;
+            Draw(f, oHome);
+            await Until(() => Rows(f, oHome).Count > 0, "the messages are shown");
+            Assert.Equal(new[] { "* Safety shoes", "* Holiday hours", "* Welcome" }, Rows(f, oHome).Select(r => r.Split(" | ")[0]));
+            Assert.Contains(oHome.ToolbarItems, t => t.Text == AppResources.DashBoard);
+            Assert.Empty(f.OnUi(() => new MessagesView()).ToolbarItems);
+        }
+
+        [Fact]
+        public async Task TheSideMenuBecomesTheMainPageAndTheHeadsMessagesRouteOpensTheMessagesOverIt()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneSideMenu");
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+            Page oHome = ShowMainPage(f).RootPage;
+
+            // Main Menu hands the side menu to the head in a navigation page; the head sets it as
+            // the main page (the heads' SetMasterDetailPage).
+            ToolbarItem oItem = oHome.ToolbarItems.First(t => t.Text == AppResources.MainMeu);
+            f.OnUi(() => ((IMenuItemController)oItem).Activate());
+            Assert.NotNull(App.MenuMDViewPage);
+            NavigationPage oMain = f.OnUi(() => (NavigationPage)App.MenuMDViewPage.Parent);
+            f.OnUi(() => ((App)Application.Current).SetMasterDetailPage(oMain));
+            Assert.Same(oMain, App._MainPage);
+
+            // On Android the messages open from a notification only over a modal page.
+            f.OnUi(() => ((App)Application.Current).GotoMessagesPage());
+            Assert.Equal(new[] { typeof(MenuMDView) }, Stack(f, oMain));
+            await f.OnUi(() => oMain.Navigation.PushModalAsync(new ContentPage()));
+            f.OnUi(() => ((App)Application.Current).GotoMessagesPage());
+            await Until(() => Stack(f, oMain).Count == 2, "the messages are opened");
+            Assert.Equal(new[] { typeof(MenuMDView), typeof(MessagesView) }, Stack(f, oMain));
+        }
+    }
+}

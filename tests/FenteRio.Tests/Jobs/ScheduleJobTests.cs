@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CommonUI.Interface;
+using CommonUI.Models;
+using CommonUI.Views;
+using FenteRio.Data.Enumerations;
+using FenteRio.Server;
+using Xamarin.Forms;
+using Xunit;
+using AppResources = PortableResources.Resources.AppResources;
+
+namespace FenteRio.Tests.Jobs
+{
+    /// <summary>
+    /// Issue 18: the employee's schedules (list, details, export to the calendar), accrual
+    /// balances, attendance points and leave cases, as the server computes them.
+    /// </summary>
+    [Collection("Android host")]
+    public class ScheduleJobTests
+    {
+        /// <summary>The head's calendar export: what the page hands it.</summary>
+        class Calendar : IExportSchedule
+        {
+            public static List<ScheduleExportItem> Items;
+            public Task ExportSchedules(List<ScheduleExportItem> scheduleList, bool HasAlarm, int ReminderTime)
+            {
+                Items = scheduleList;
+                return Task.CompletedTask;
+            }
+        }
+
+        [Fact]
+        public async Task AnEmployeeSeesTheWeekdayShiftsOpensOneAndExportsThemToTheCalendar()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneSchedule", "jdoe", "Punch2026!");
+            DependencyService.Register<IExportSchedule, Calendar>();
+            Calendar.Items = null;
+
+            ViewSchedulesView page = p.Open(() => new ViewSchedulesView());
+            var rows = await p.RowsWhen(page, r => r.Count > 0);
+            var days = Enumerable.Range(0, 15).Select(d => DateTime.Today.AddDays(d)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
+            Assert.Equal(days.Select(d => d.ToString("MM/dd/yyyy") + "  08:00 AM - 04:30 PM"), rows.Select(r => r.Text));
+
+            await p.Tap(rows[0]);
+            Page details = p.F.OnUi(() => page.Navigation.NavigationStack.Last());
+            p.Appear(details);
+            Assert.StartsWith(days[0].ToString("MM/dd/yyyy") + "  08:00 AM", Assert.Single(await p.RowsWhen(details, r => r.Count > 0)).Text);
+
+            p.ClickToolbar(page, "Export to calendar");
+            Assert.Equal(AppResources.SuccessSubmit, await p.NextAlert());
+            Assert.Equal(days.Select(d => d.AddHours(8)), Calendar.Items.Select(i => i.StartTime.Value));
+        }
+
+        [Fact]
+        public async Task AccrualBalancesCountTheApprovedTimeOffOfTheYear()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneAccrual", "jdoe", "Punch2026!");
+            SeedAccrual vacation = p.Company.accruals.Single(a => a.code == "VAC");
+            decimal before = p.F.Server.State.AccrualBalance(p.Company, vacation, 101, p.F.Server.State.Now()).available;
+            p.F.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = TimePhone.Yesterday, EndDate = TimePhone.Yesterday, PayCode = 10, Hours = 8, Status = (int)ScheduleRequestStatus.APPROVED });
+
+            ViewAccrualView page = p.Open(() => new ViewAccrualView());
+            var rows = await p.RowsWhen(page, r => r.Count > 0);
+            Assert.Equal("VAC  " + (before - 8).ToString("0.00") + " " + AppResources.hours, rows.Single(r => r.Text.StartsWith("VAC")).Text);
+        }
+
+        [Fact]
+        public async Task PointsAddUpWithinTheExpiryAndTheLeaveCaseIsListed()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phonePoints", "jdoe", "Punch2026!");
+            ViewPointView points = p.Open(() => new ViewPointView());
+            var rows = await p.RowsWhen(points, r => r.Count > 0);
+            DateTime now = p.F.Server.State.Now();
+            var expected = p.Company.points.Where(x => x.employeeSeq == 101 && x.date > now.AddDays(-p.Company.pointExpiryDays)).ToList();
+            Assert.Equal(expected.Select(x => x.rule).Distinct().OrderBy(x => x), rows.Select(r => r.Detail.Split(' ')[0]).OrderBy(x => x));
+            Assert.DoesNotContain(rows, r => r.Detail.Contains("2025"));
+
+            FmlaView fmla = p.Open(() => new FmlaView(null));
+            Assert.Equal("FMLA-2026-01  Family care", Assert.Single(await p.RowsWhen(fmla, r => r.Count > 0)).Text);
+        }
+    }
+}

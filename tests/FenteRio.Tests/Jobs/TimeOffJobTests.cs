@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using CommonUI.Controls.RensaLio;
+using CommonUI.ViewModels;
+using CommonUI.Views;
+using FenteRio.Data.Enumerations;
+using FenteRio.Server;
+using Xamarin.Forms;
+using Xunit;
+using AppResources = PortableResources.Resources.AppResources;
+
+namespace FenteRio.Tests.Jobs
+{
+    /// <summary>
+    /// Issue 17 (time-off approvals) and 18 (requests): an employee requests time off and sees it
+    /// in the list; a supervisor approves one request at its level and declines another, and
+    /// takes the decline back.
+    /// </summary>
+    [Collection("Android host")]
+    public class TimeOffJobTests
+    {
+        static T Find<T>(Element pElement) where T : Element
+        {
+            if (pElement is T t)
+                return t;
+            foreach (Element c in ((IElementController)pElement).LogicalChildren)
+            {
+                T x = Find<T>(c);
+                if (x != null)
+                    return x;
+            }
+            return null;
+        }
+
+        [Fact]
+        public async Task AnEmployeeRequestsTimeOffAndSeesTheRequest()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneTimeOff", "jdoe", "Punch2026!");
+            RequestTimeOffView page = p.Open(() => new RequestTimeOffView());
+            var payCodes = Find<global::CommonUI.Controls.RensaLio.RensaLio>(page);
+            await TimePhone.Until(() => p.F.OnUi(() => payCodes.ItemsSource != null));
+
+            p.F.OnUi(() => { Find<DatePicker>(page).Date = DateTime.Today.AddDays(7); Find<Entry>(page).Text = "8"; });
+            p.Click(page, AppResources.Submit);
+            Assert.Equal("At least 3 fields must be filled in.", await p.NextAlert());
+            Assert.Empty(p.F.Server.State.TimeOffRequests);
+
+            p.F.OnUi(() => payCodes.SelectedItem = payCodes.ItemsSource.Cast<PickerItem>().Single(c => c.Description == "Vacation"));
+            p.Click(page, AppResources.Submit);
+            Assert.Equal(AppResources.SuccessSubmit, await p.NextAlert());
+            TimeOffRecord r = Assert.Single(p.F.Server.State.TimeOffRequests);
+            Assert.Equal((101, 10, 8m, DateTime.Today.AddDays(7)), (r.EmployeeSeq, r.PayCode, r.Hours, r.StartDate));
+
+            ViewTimeOffRequestView list = p.Open(() => new ViewTimeOffRequestView());
+            var vm = (ViewTimeOffRequestViewModel)list.BindingContext;
+            await TimePhone.Until(() => p.F.OnUi(() => vm.SchedulesGrouped != null && vm.SchedulesGrouped.Count > 0));
+            Assert.Equal(r.Seq, p.F.OnUi(() => vm.SchedulesGrouped.SelectMany(g => g).Single().iScheduleSeq));
+        }
+
+        [Fact]
+        public async Task ASupervisorVerifiesAVacationAtTheFirstLevelDeclinesASickDayAndTakesTheDeclineBack()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneTimeOffApprove", "msmith", "Super2026!");
+            TimeOffRecord vacation = p.F.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = DateTime.Today.AddDays(3), EndDate = DateTime.Today.AddDays(3), PayCode = 10, Hours = 8, Requested = DateTime.Now });
+            TimeOffRecord sick = p.F.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = DateTime.Today.AddDays(4), EndDate = DateTime.Today.AddDays(4), PayCode = 11, Hours = 4, Requested = DateTime.Now });
+
+            ManageTimeOffRequestsDualView list = p.Open(() => new ManageTimeOffRequestsDualView(AppResources.requests));
+            var rows = await p.RowsWhen(list, r => r.Count >= 2);
+
+            // msmith holds level 100 of "100,101": the vacation (two levels) is verified and waits for 101.
+            await p.Tap(rows.Single(r => r.Detail.Contains("8.00")));
+            Page details = p.F.OnUi(() => list.Navigation.NavigationStack.Last());
+            p.Appear(details);
+            await p.RowsWhen(details, r => r.Count > 0);
+            p.Click(details, AppResources.Approve);
+            await TimePhone.Until(() => vacation.ApprovalLevel == 100);
+            Assert.Equal((100, (int)ScheduleRequestStatus.PENDING), (vacation.ApprovalLevel, vacation.Status));
+
+            await p.Tap(rows.Single(r => r.Detail.Contains("4.00")));
+            details = p.F.OnUi(() => list.Navigation.NavigationStack.Last());
+            p.Appear(details);
+            await p.RowsWhen(details, r => r.Count > 0);
+            p.Click(details, AppResources.Decline);
+            await TimePhone.Until(() => sick.Status == (int)ScheduleRequestStatus.DECLINED);
+            Assert.Equal(100, sick.DeclinedLevel);
+
+            p.Click(details, AppResources.Undo);
+            await TimePhone.Until(() => sick.Status == (int)ScheduleRequestStatus.PENDING);
+            Assert.Equal(0, sick.DeclinedLevel);
+        }
+    }
+}

@@ -1,0 +1,223 @@
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CommonUI.Views;
+using FenteRio.Data.Enumerations;
+using FenteRio.Server;
+using FenteRio.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xunit;
+
+namespace FenteRio.Tests.Jobs
+{
+    /// <summary>
+    /// The phone of one signed-in login for the time jobs: its pages' rows, the alerts and action
+    /// sheets they show (answered as the test says), and the server's clock set to yesterday
+    /// evening so that yesterday lies in the current pay period.
+    /// </summary>
+    public sealed class TimePhone : IAsyncDisposable
+    {
+        public LoginJobFixture F { get; private set; }
+        public readonly ConcurrentQueue<string> Alerts = new ConcurrentQueue<string>();
+        /// <summary>The button an action sheet is answered with (null: its cancel button).</summary>
+        public string SheetChoice;
+        private readonly object _subscriber = new object();
+        public static readonly DateTime Yesterday = DateTime.Today.AddDays(-1);
+
+        public static async Task<TimePhone> SignInAsync(string pDevice, string pLogin, string pPassword)
+        {
+            TimePhone p = new TimePhone();
+            p.F = await LoginJobFixture.StartAsync();
+            p.F.Server.State.Now = () => Yesterday.AddHours(20);
+            p.F.Server.State.Log = s => { };
+            MessagingCenter.Subscribe<Page, AlertArguments>(p._subscriber, Page.AlertSignalName, (s, a) => { p.Alerts.Enqueue(a.Message); a.SetResult(true); });
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(p._subscriber, Page.ActionSheetSignalName, (s, a) => a.SetResult(p.SheetChoice ?? a.Cancel));
+            var oContext = FenteRio.App.Context;
+            var r = new FenteRio.Data.Models.RegistrationModel.Registration { cDeviceID = pDevice, cClientID = "DEMO01", cRegisterUserID = pLogin, isProduction = true, nAppType = 0, lIsUser = false, cAppVersion = FenteRio.App.AppVersion };
+            oContext.Registration = r;
+            Assert.Equal(ErrorCodes.Success, (await oContext.DeviceLookup(r))._errorCode);
+            Assert.Equal(ErrorCodes.Success, (await oContext.RegistrationValidate(r, pPassword, "0"))._errorCode);
+            Assert.Equal(ErrorCodes.Success, (await oContext.RegisterDevice(r, SendTokenTo.EMAIL, pPassword, "0"))._errorCode);
+            Assert.Equal(ErrorCodes.Success, (await oContext.RegistrationConfirm(r, p.F.Server.State.Devices[pDevice].SecurityCode, pPassword, DeviceOSType.Android))._errorCode);
+            LoginViewModel vm = p.F.OnUi(() => new LoginViewModel(null, p.F.Manager, false, false, "DEMO01"));
+            p.F.OnUi(() => { vm.cPassword = pPassword; vm.LoginAction.Execute(null); });
+            Assert.Equal("main", p.F.NextPage());
+            return p;
+        }
+
+        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+
+        public SeedCompany Company => F.Server.State.Seed.companies[0];
+
+        /// <summary>A worked span of the employee, as the punch job stores it.</summary>
+        public void Punch(int pEmployeeSeq, DateTime pIn, DateTime? pOut)
+        {
+            F.Server.State.AddPunch(Company, pEmployeeSeq, pIn, (int)FunctionKeyCode.PUNCH_IN, "1", null, null, "", "");
+            if (pOut != null)
+                F.Server.State.AddPunch(Company, pEmployeeSeq, pOut.Value, (int)FunctionKeyCode.PUNCH_OUT, "1", null, null, "", "");
+        }
+
+        /// <summary>Opens the page in a navigation page (as the menu pushes it) and makes it appear.</summary>
+        public T Open<T>(Func<T> pMake) where T : Page
+        {
+            return F.OnUi(() =>
+            {
+                T oPage = pMake();
+                var oNav = new NavigationPage(oPage);
+                Application.Current.MainPage = oNav;
+                IsPlatformEnabled.SetValue(oPage, true);
+                oPage.SendAppearing();
+                return oPage;
+            });
+        }
+
+        /// <summary>A page the app pushed shows (as the platform makes it appear).</summary>
+        public void Appear(Page pPage)
+        {
+            F.OnUi(() => { IsPlatformEnabled.SetValue(pPage, true); pPage.SendAppearing(); });
+        }
+
+        static IEnumerable<Element> All(Element pElement)
+        {
+            yield return pElement;
+            foreach (Element c in ((IElementController)pElement).LogicalChildren)
+                foreach (Element x in All(c))
+                    yield return x;
+        }
+
+        /// <summary>The rows of a list page, once it has loaded them.</summary>
+        public List<ListRow> Rows(Page pPage)
+        {
+            return F.OnUi(() => All(pPage).OfType<ListView>().Select(l => l.ItemsSource).OfType<IEnumerable>().SelectMany(s => s.OfType<ListRow>()).ToList());
+        }
+
+        public async Task<List<ListRow>> RowsWhen(Page pPage, Func<List<ListRow>, bool> pDone)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var lRows = Rows(pPage);
+                if (pDone(lRows))
+                    return lRows;
+                await Task.Delay(100);
+            }
+            return Rows(pPage);
+        }
+
+        public async Task Tap(ListRow pRow)
+        {
+            await F.OnUi(() => pRow.Tapped());
+        }
+
+        public void Click(Page pPage, string pText)
+        {
+            F.OnUi(() => All(pPage).OfType<Button>().First(b => b.Text == pText).SendClicked());
+        }
+
+        public void ClickToolbar(Page pPage, string pText)
+        {
+            F.OnUi(() => ((IMenuItemController)pPage.ToolbarItems.First(t => t.Text == pText)).Activate());
+        }
+
+        /// <summary>The next alert's message (10 s at most).</summary>
+        public async Task<string> NextAlert()
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                if (Alerts.TryDequeue(out string cMessage))
+                    return cMessage;
+                await Task.Delay(100);
+            }
+            return null;
+        }
+
+        public static async Task Until(Func<bool> pDone)
+        {
+            for (int i = 0; i < 100 && !pDone(); i++)
+                await Task.Delay(100);
+        }
+
+        public async ValueTask DisposeAsync()
+        {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(_subscriber, Page.AlertSignalName);
+            MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(_subscriber, Page.ActionSheetSignalName);
+            await F.DisposeAsync();
+        }
+    }
+
+    /// <summary>
+    /// Issue 17: the employee's timesheet with the hours the server computes from the punches and
+    /// its submission (with the app's missing-punch check); the supervisor's timesheet approval
+    /// and daily approval with undo.
+    /// </summary>
+    [Collection("Android host")]
+    public class TimesheetJobTests
+    {
+        static readonly string Submit = PortableResources.Resources.AppResources.Submit_Timesheet;
+
+        [Fact]
+        public async Task AnEmployeeSeesThePunchedHoursAndSubmitsTheTimesheet()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneSheet", "jdoe", "Punch2026!");
+            p.Punch(101, TimePhone.Yesterday.AddHours(8), TimePhone.Yesterday.AddHours(16.5));
+
+            TimesheetView page = p.Open(() => new TimesheetView(null));
+            var rows = await p.RowsWhen(page, r => r.Count > 0);
+            Assert.Equal(TimePhone.Yesterday.ToString("MM/dd/yyyy") + "  08:00 AM - 04:30 PM", Assert.Single(rows).Text);
+            Assert.Contains("8.50", rows[0].Detail);
+
+            p.Click(page, Submit);
+            Assert.Equal("The timesheet has been submitted.", await p.NextAlert());
+            Assert.True(p.F.Server.State.Timesheets.Single(t => t.EmployeeSeq == 101).Submitted);
+        }
+
+        [Fact]
+        public async Task ADayWithAMissingPunchOutStopsTheSubmission()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneSheetMissing", "jdoe", "Punch2026!");
+            p.Punch(101, TimePhone.Yesterday.AddHours(8), null);
+
+            TimesheetView page = p.Open(() => new TimesheetView(null));
+            Assert.Contains("0.00", Assert.Single(await p.RowsWhen(page, r => r.Count > 0)).Detail);
+            p.Click(page, Submit);
+            Assert.Equal("The timesheet has 1 missing punches.", await p.NextAlert());
+            Assert.DoesNotContain(p.F.Server.State.Timesheets, t => t.EmployeeSeq == 101 && t.Submitted);
+        }
+
+        [Fact]
+        public async Task ASupervisorApprovesATimesheetThenTakesADayBackAndApprovesTheDay()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneApprove", "msmith", "Super2026!");
+            p.Punch(101, TimePhone.Yesterday.AddHours(8), TimePhone.Yesterday.AddHours(16.5));
+
+            ManageTimeSheetView manage = p.Open(() => new ManageTimeSheetView(null));
+            var rows = await p.RowsWhen(manage, r => r.Count >= 2);
+            ListRow john = rows.Single(r => r.Text == "Doe, John [E101]");
+            Assert.StartsWith("8.50", john.Detail);
+            p.SheetChoice = PortableResources.Resources.AppResources.Approve;
+            await p.Tap(john);
+            await TimePhone.Until(() => p.F.Server.State.Timesheets.Any(t => t.EmployeeSeq == 101 && t.Approved));
+            Assert.True(p.F.Server.State.Timesheets.Single(t => t.EmployeeSeq == 101).Approved);
+
+            TimesheetDailyApprovalView daily = p.Open(() => new TimesheetDailyApprovalView(null));
+            await p.Tap((await p.RowsWhen(daily, r => r.Count >= 2)).Single(r => r.Text == "Doe, John [E101]"));
+            Page days = null;
+            await TimePhone.Until(() => (days = p.F.OnUi(() => daily.Navigation.NavigationStack.Last())) != daily);
+            p.Appear(days);
+            ListRow day = Assert.Single(await p.RowsWhen(days, r => r.Count > 0));
+            Assert.EndsWith(PortableResources.Resources.AppResources.Approved, day.Text);
+
+            await p.Tap(day);
+            await TimePhone.Until(() => !p.F.Server.State.Timesheets.Single(t => t.EmployeeSeq == 101).Approved);
+            Assert.False(p.F.Server.State.Timesheets.Single(t => t.EmployeeSeq == 101).Approved);
+            day = Assert.Single(await p.RowsWhen(days, r => r.Count == 1 && !r[0].Text.EndsWith(PortableResources.Resources.AppResources.Approved)));
+
+            await p.Tap(day);
+            await TimePhone.Until(() => p.F.Server.State.Punches.Any(x => x.EmployeeSeq == 101 && x.DayApproved));
+            Assert.True(p.F.Server.State.Punches.First(x => x.EmployeeSeq == 101).DayApproved);
+        }
+    }
+}
