@@ -152,13 +152,16 @@ namespace FenteRio.Data.Models
 			public bool IsAuthorized { get; set; }
 			public int Code { get; set; }
 
-			// HCM style
+			// HCM style, as DataResponse: an OK status is a success and the envelope's rows are
+			// the response's DataList (the callers read _errorCode and DataList).
 			public string status { get; set; }
-			public HttpStatusCode statusCode { get; set; }
+			private HttpStatusCode _statusCode;
+			public HttpStatusCode statusCode { get { return _statusCode; } set { _statusCode = value; if (value == HttpStatusCode.OK) _errorCode = ErrorCodes.SUCCESS; } }
 			public string error { get; set; }
 			public object links { get; set; }
 			public object meta { get; set; }
-			public List<T> genericObj { get; set; }
+			[JsonIgnore]
+			public List<T> genericObj { get { return DataList == null ? null : new List<T>(DataList); } set { DataList = value == null ? null : new ObservableCollection<T>(value); } }
 
 			// Member service style
 			public bool bResult { get; set; }

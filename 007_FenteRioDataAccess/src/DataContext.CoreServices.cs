@@ -352,6 +352,10 @@ namespace FenteRio.DataAccess
                         Registration.cCID = Auth.MobileRegistration?.cCID;
                         await GetClientFarmUrlAsync();
                     }
+                    // The services host and farm of the punch address the heads post to
+                    // (WebApiUriForSendPunchNotification) are read from the sign-in address on the
+                    // client farm, which holds the CID, as GetWebApiUri builds it.
+                    GetWebApiUri("AppStore", "GetMobileAuthentication", Registration?.cDeviceID);
                 }
                 return oResponse ?? new DataResponse<MobileAuthentication>();
             }

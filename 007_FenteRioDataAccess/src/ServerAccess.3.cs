@@ -734,52 +734,6 @@ namespace FenteRio.DataAccess
         #region xxxExpense Claim
 
         #region xxxExpenseSheet
-        public async Task<DataResponseList<T>> GetExpenseSheet<T>(string pFromDate = "", string pToDate = "")
-        {
-            string response = null;
-            var querys = Regex.Replace(AppConfiguration.Current.RootApiUrl, @":\d+\/|http://" , "");
-            // The expense controller path depends on the host: that host gets "WL_Expenses/",
-            // every other root gets "expenses/". The result is appended to RootApiUrl as
-            // BaseAddress, so RootApiUrl must end with "/" for the relative request to land under
-            // it.
-            querys = querys.Contains("customer-host.example") ? "WL_Expenses/" : "expenses/";
-
-           // The whole exchange runs on a pool thread and blocks there on Wait/Result. The
-           // awaiting caller is not blocked, but exceptions from GetAsync come back wrapped in
-           // AggregateException rather than as HttpRequestException.
-           await Task.Run(() =>
-            {
-                using (var client = new HttpClient())
-                {
-                    client.BaseAddress = new Uri(AppConfiguration.Current.RootApiUrl + querys);
-                    //HTTP GET
-                    var responseTask = client.GetAsync("GetExpenseSheets?fromDate=" + pFromDate +  "&toDate=" + pToDate);
-                    responseTask.Wait();
-                    Log.Debug("ServerAccess", "[+++START of GetExpenseSheet] -> URL: {0}", responseTask.Result.RequestMessage.RequestUri);
-
-                    var result = responseTask.Result;
-                    if (result.IsSuccessStatusCode)
-                    {
-                        var readTask = result.Content.ReadAsStringAsync();
-                        readTask.Wait();
-                        response = readTask.Result;
-                    }
-                    else //web api sent error response
-                    {
-
-                        // On a non-success status the plain message text, not JSON, is handed to
-                        // the deserializer below, and no status check throws here as it does in
-                        // the EnsureSuccessStatusCode methods.
-                        response = string.Format("Query Timeout Expired: Location: Expenses/GetExpenseSheets");
-                    }
-                }
-            });
-
-            // Response is either the body or the message set above, never null, because both
-            // branches assign it.
-            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
-            return returnData;
-        }
         #endregion
 
         #region xxxExpenseDetail
@@ -902,40 +856,6 @@ namespace FenteRio.DataAccess
         #endregion
 
         #region xxxExpenseTypes
-        public async Task<DataResponseList<T>> GetExpenseTypes<T>()
-        {
-            string response = null;
-            var querys = Regex.Replace(AppConfiguration.Current.RootApiUrl, @":\d+\/|http://", "");
-            querys = querys.Contains("customer-host.example") ? "WL_Expenses/" : "expenses/";
-
-            await Task.Run(() =>
-            {
-                using (var client = new HttpClient())
-                {
-                    client.BaseAddress = new Uri(AppConfiguration.Current.RootApiUrl + querys);
-                    //HTTP GET
-                    var responseTask = client.GetAsync("GetExpenseTypes");
-                    responseTask.Wait();
-                    Log.Debug("ServerAccess", "[+++START of GetExpenseTypes] -> URL: {0}", responseTask.Result.RequestMessage.RequestUri);
-
-                    var result = responseTask.Result;
-                    if (result.IsSuccessStatusCode)
-                    {
-                        var readTask = result.Content.ReadAsStringAsync();
-                        readTask.Wait();
-                        response = readTask.Result;
-                    }
-                    else //web api sent error response
-                    {
-
-                        response = string.Format("Query Timeout Expired: Location: Expenses/GetExpenseTypes");
-                    }
-                }
-            });
-
-            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
-            return returnData;
-        }
         #endregion
 
         #region xxxExpenseChargeSources

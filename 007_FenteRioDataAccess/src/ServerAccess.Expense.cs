@@ -5,7 +5,7 @@ using FenteRio.Data;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models;
 using FenteRio.Data.Models.WebApiModel;
-using FenteRio.Data.Models.Expense;
+using FenteRio.Data.Models.ExpenseModel;
 
 namespace FenteRio.DataAccess
 {

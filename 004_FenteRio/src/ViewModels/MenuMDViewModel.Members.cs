@@ -15,7 +15,7 @@ namespace FenteRio.ViewModels
     public partial class MenuMDViewModel : DashboardViewModel
     {
         private string _EnableDefaultTeam;
-        private ObservableCollection<PickerItem> _ExportScheduleReminderList;
+        private ObservableCollection<PickerItem> _ExportScheduleReminderList = new ObservableCollection<PickerItem>();
         private ObservableCollection<PickerItem> _GroupList;
         private bool _IsShowEnableAutoBeaconPunchAlert;
         private ObservableCollection<PickerItem> _LanguageList;
@@ -36,11 +36,11 @@ namespace FenteRio.ViewModels
         private FunctionKeyModel.FunctionKey _Menu3Fuckey12;
         private FunctionKeyModel.FunctionKey _Menu3Fuckey9;
         private ObservableCollection<Models.HomeModel.MenuItem> _MenuItems1;
-        private ObservableCollection<PickerItem> _PageList;
-        private ObservableCollection<PickerItem> _employeeDisplayList;
-        private ObservableCollection<PickerItem> _groupDisplayList;
+        private ObservableCollection<PickerItem> _PageList = new ObservableCollection<PickerItem>();
+        private ObservableCollection<PickerItem> _employeeDisplayList = new ObservableCollection<PickerItem>();
+        private ObservableCollection<PickerItem> _groupDisplayList = new ObservableCollection<PickerItem>();
         private ObservableCollection<PickerItem> _payCycleList;
-        private ObservableCollection<PickerItem> _payPeriodList;
+        private ObservableCollection<PickerItem> _payPeriodList = new ObservableCollection<PickerItem>();
         private string _registeredAsString;
         private SingleDateSchedule _CalendarSelectedRecordToCheck;
         private PickerItem _selectedEmployeeDisplay;

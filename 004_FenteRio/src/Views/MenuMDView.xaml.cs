@@ -64,6 +64,7 @@ namespace FenteRio.Views
                 App.MenuMDViewPage = this;
 
                 LoadData();
+                _viewModel.RefreshLanguage();
 
                 if (Device.OnPlatform(iOS: true, Android: false, WinPhone: true))
                 {
@@ -373,6 +374,19 @@ namespace FenteRio.Views
                 _viewModel.isDetail = false;
             }
         }
+        /// <summary>
+        /// A function key tapped in the employee or manager menu runs that menu's command with the
+        /// key's 1-based position.
+        /// </summary>
+        void OnMenuItemTapped(object sender, ItemTappedEventArgs e)
+        {
+            var list = (ListView)sender;
+            list.SelectedItem = null;
+            var items = list == listView2 ? _viewModel.MenuItems2 : _viewModel.MenuItems3;
+            var command = list == listView2 ? _viewModel.Menu2Button : _viewModel.Menu3Button;
+            command.Execute((items.IndexOf((FenteRio.Models.HomeModel.MenuItem)e.Item) + 1).ToString());
+        }
+
         void PTOScheduleList_IsSelected(object sender, ItemTappedEventArgs e)
         {
         }

@@ -15,6 +15,7 @@ namespace FenteRio.Server
         private void AddHomeRoutes()
         {
             AddTeamRoutes();
+            AddDashboardRoutes();
             Add(new[] { "AppStore/GetMobileProfile", "MobileProfile/GetMobileProfile" },
                 c => WithSession(c, Interfaces.MOBILE_PROFILE, false, s => Wire.Data(MobileProfileOf(s.Company, s.User), Interfaces.MOBILE_PROFILE)));
             Add("MobileProfile/GetProfile",

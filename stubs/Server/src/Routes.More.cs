@@ -49,6 +49,7 @@ namespace FenteRio.Server
             Add("Expense/DeleteExpenseDetail", c => WithSession(c, Interfaces.EXPENSE, false, s => DeleteExpenseDetail(c, s)));
             Add("Expense/ApproveExpenseSheet", c => WithSession(c, Interfaces.EXPENSE, false, s => DecideExpenseSheet(c, s, 1)));
             Add("Expense/RejectExpenseSheet", c => WithSession(c, Interfaces.EXPENSE, false, s => DecideExpenseSheet(c, s, -1)));
+            AddSeedExpenseSheets();
 
             Add("TimeOff/GetFMLACases", c => WithSession(c, Interfaces.TIMEOFF_REQUEST, true, s => FmlaCases(c, s)));
             Add("TimeOff/GetFMLACasesSummary", c => WithSession(c, Interfaces.TIMEOFF_REQUEST, true, s => FmlaSummary(c, s)));
@@ -220,19 +221,42 @@ namespace FenteRio.Server
             if (oSheet.Status == 1)
                 return Wire.Fail(Outcome.Fail(ErrorCodes.APPROVE_PAYROLL_SCHEDULE, "The expense sheet of that month is approved."), Interfaces.EXPENSE);
             decimal nValue = (decimal?)oDetail["nExpenseValue"] ?? 0;
-            JObject oKept = new JObject
+            oSheet.Details.Add(ExpenseJson(oSheet, oType, dDate, nValue, (string)oDetail["cExpenseDescription"]));
+            return Wire.Data(SheetJson(oCompany, oSheet), Interfaces.EXPENSE);
+        }
+
+        /// <summary>An expense of the sheet: its amount is the value times the type's factor.</summary>
+        private JObject ExpenseJson(ExpenseSheetRecord pSheet, SeedExpenseType pType, DateTime pDate, decimal pValue, string pDescription)
+        {
+            return new JObject
             {
                 ["iExpenseSeq"] = ++_expenseSeq,
-                ["iExpenseSheetSeq"] = oSheet.Seq,
-                ["cExpenseDescription"] = (string)oDetail["cExpenseDescription"] ?? oType.description,
-                ["dExpenseDate"] = dDate,
-                ["nExpenseValue"] = nValue,
-                ["nExpenseAmount"] = Math.Round(nValue * oType.factor, 2),
-                ["cExpenseType"] = oType.code,
-                ["iExpenseTypeSeq"] = oType.seq
+                ["iExpenseSheetSeq"] = pSheet.Seq,
+                ["cExpenseDescription"] = pDescription ?? pType.description,
+                ["dExpenseDate"] = pDate,
+                ["nExpenseValue"] = pValue,
+                ["nExpenseAmount"] = Math.Round(pValue * pType.factor, 2),
+                ["cExpenseType"] = pType.code,
+                ["iExpenseTypeSeq"] = pType.seq
             };
-            oSheet.Details.Add(oKept);
-            return Wire.Data(SheetJson(oCompany, oSheet), Interfaces.EXPENSE);
+        }
+
+        /// <summary>Keeps the seed's expense sheets (sheets of the month of their start) with their expenses.</summary>
+        private void AddSeedExpenseSheets()
+        {
+            foreach (SeedCompany oCompany in _state.Seed.companies)
+                foreach (SeedExpenseSheet oSeed in oCompany.expenseSheets)
+                {
+                    var (dStart, dEnd) = ExpenseMonth(oSeed.start);
+                    ExpenseSheetRecord oSheet = new ExpenseSheetRecord
+                    {
+                        Seq = ++_expenseSheetSeq, ClientID = oCompany.clientId, EmployeeSeq = oSeed.employeeSeq, PeriodStart = dStart, PeriodEnd = dEnd,
+                        Description = oSeed.description, Status = oSeed.status
+                    };
+                    foreach (SeedExpense oExpense in oSeed.expenses)
+                        oSheet.Details.Add(ExpenseJson(oSheet, oCompany.expenseTypes.First(t => t.seq == oExpense.typeSeq), oExpense.date, oExpense.value, oExpense.description));
+                    _expenseSheets.Add(oSheet);
+                }
         }
 
         /// <summary>The employee's sheets between FromDate and ToDate, or a supervisor's team sheets (UserSeq).</summary>

@@ -71,6 +71,7 @@ namespace FenteRio.Server
         public List<SeedSubmitRule> submitRules { get; set; } = new List<SeedSubmitRule>();
         public List<SeedOpenSchedule> openSchedules { get; set; } = new List<SeedOpenSchedule>();
         public List<SeedExpenseType> expenseTypes { get; set; } = new List<SeedExpenseType>();
+        public List<SeedExpenseSheet> expenseSheets { get; set; } = new List<SeedExpenseSheet>();
         public List<SeedFmlaCase> fmlaCases { get; set; } = new List<SeedFmlaCase>();
         public List<SeedEmergencyContact> emergencyContacts { get; set; } = new List<SeedEmergencyContact>();
         public List<SeedEmployeeImage> employeeImages { get; set; } = new List<SeedEmployeeImage>();
@@ -331,6 +332,24 @@ namespace FenteRio.Server
         public string code { get; set; }
         public string description { get; set; }
         public decimal factor { get; set; }
+    }
+
+    /// <summary>An employee's expense sheet of the month of start (status 0 open, 1 approved, -1 rejected) with its expenses.</summary>
+    public class SeedExpenseSheet
+    {
+        public int employeeSeq { get; set; }
+        public DateTime start { get; set; }
+        public string description { get; set; }
+        public int status { get; set; }
+        public List<SeedExpense> expenses { get; set; } = new List<SeedExpense>();
+    }
+
+    public class SeedExpense
+    {
+        public DateTime date { get; set; }
+        public int typeSeq { get; set; }
+        public decimal value { get; set; }
+        public string description { get; set; }
     }
 
     /// <summary>A leave case: approved time off of its pay code between its dates counts against its entitlement.</summary>

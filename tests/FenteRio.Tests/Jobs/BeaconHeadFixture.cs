@@ -74,12 +74,8 @@ namespace FenteRio.Tests.Jobs
             f.OnUi(() => Android.StandIn.Host.TopActivity.StartService(new Intent(Android.StandIn.Host.TopActivity, Service)));
             await Until(() => Self != null && Android.StandIn.Host.RunningServices.Contains(Self), "the service is created");
 
-            // The company's CID (the sign-in answer's MobileRegistration.cCID) and the services host
-            // and farm of the punch address the heads post to ("services:farm", which the data
-            // access reads from an auth2 sign-in address holding the CID): this build's
-            // registration keeps neither yet (see the beacons report), so the phone is given them.
-            FenteRio.App.Context.Registration.cCID = f.Server.State.Seed.companies[0].cid;
-            FenteRio.App.Context.WebApiUriForSendPunchNotification = "services:farm1";
+            // The sign-in of the registration keeps the company's CID, so the login's sign-in address
+            // holds it and the data access takes the punch address's services and farm from it.
             LoginViewModel vm = f.OnUi(() => new LoginViewModel(null, f.Manager, false, false, "DEMO01"));
             f.OnUi(() => { vm.cPassword = "Punch2026!"; vm.LoginAction.Execute(null); });
             Assert.Equal("main", f.NextPage());

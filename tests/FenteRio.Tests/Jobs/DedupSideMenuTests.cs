@@ -59,12 +59,20 @@ namespace FenteRio.Tests.Jobs
             List<int> lCodes = f.OnUi(() => vm.MenuItems2.Select(m => m.FunctionKeyObject.nCode).ToList());
             Assert.Equal(new[] { 52, 77, 78, 74, 53, 54, 58, 65, 63, 64, 68 }, lCodes);
 
+            // The side menu's lists show what the view model built once the page has appeared.
+            ListView oEmployeeList = oPage.FindByName<ListView>("listView2");
+            await Until(() => f.OnUi(() => oEmployeeList.ItemsSource is IEnumerable<FenteRio.Models.HomeModel.MenuItem> rows
+                && rows.Select(m => m.FunctionKeyObject.nCode).SequenceEqual(lCodes)), "the function keys are rows of the menu's list");
+            Assert.Contains(f.OnUi(() => ((IEnumerable<FenteRio.Models.HomeModel.MenuItem>)oPage.FindByName<ListView>("listView1").ItemsSource).Select(m => m.PageLabel).ToList()),
+                l => l == PortableResources.Resources.AppResources.Messages);
+
             // The hamburger (the dashboard's command) presents the menu: MenuMDView hears it.
             f.OnUi(() => vm.OnTapCommand.Execute(null));
             Assert.True(f.OnUi(() => oPage.IsPresented));
 
-            var oSchedule = f.OnUi(() => vm.MenuItems2.First(m => m.FunctionKeyObject.nCode == (int)FunctionKeyCode.VIEW_SCHEDULE));
-            await f.OnUi(() => vm.NavigateTo(oSchedule));
+            // A tapped row opens its function's page.
+            int nSchedule = lCodes.IndexOf((int)FunctionKeyCode.VIEW_SCHEDULE);
+            f.OnUi(() => ((IListViewController)oEmployeeList).NotifyRowTapped(nSchedule, null));
             await Until(() => f.OnUi(() => App._MainPage.Navigation.NavigationStack.Last()) is ViewSchedulesView, "the schedules page is opened");
         }
 
