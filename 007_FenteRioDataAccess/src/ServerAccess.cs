@@ -48,6 +48,14 @@ namespace FenteRio.DataAccess
             try
             {
                 DataResponse<Guid?> uAuthToken = await GetData<Guid?>("AppServices", "RefreshAuthToken", BeaconMajor);
+                // The next requests go with the new token (the clock keeps its own).
+                if (uAuthToken != null && uAuthToken.Data.HasValue)
+                {
+                    if (_context.Registration.nAppType == 1)
+                        _context.ClockAuth.uAuthToken = uAuthToken.Data;
+                    else
+                        _context.Auth.uAuthToken = uAuthToken.Data;
+                }
                 return uAuthToken;
             }
             catch (Exception ex)

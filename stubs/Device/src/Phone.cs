@@ -7,6 +7,7 @@
 //   back           the back key (it cancels an open dialog)
 //   ok [TEXT] / cancel / pick N    answer the dialog shown (alert, action sheet, prompt, picker)
 //   open N [A]     tap notification N (or its action A: 1 = the first button)
+//   push K=V ...   open a push notification with that additional data (the OneSignal stand-in's OpenNotification)
 //   boot           the phone restarts (running services end; BOOT_COMPLETED is broadcast)
 //   gps LAT,LON    the phone moves (gps none: no fix); bluetooth on|off
 //   home           the home button (the app goes to the background)
@@ -288,7 +289,7 @@ namespace FenteRio.Device
 					PrintIfChanged(true);
 					return true;
 				case "help":
-					Say("commands: tap N | type N TEXT | enter N | back | ok [TEXT] | cancel | pick N | open N [A] (notification, its action A) | home | start | boot | gps LAT,LON | bluetooth on|off | screen | quit");
+					Say("commands: tap N | type N TEXT | enter N | back | ok [TEXT] | cancel | pick N | open N [A] (notification, its action A) | push KEY=VALUE ... | home | start | boot | gps LAT,LON | bluetooth on|off | screen | quit");
 					return true;
 				case "back":
 					if (cDialog != null)
@@ -350,6 +351,9 @@ namespace FenteRio.Device
 					else
 						cError = "open N [A]: N is the notification's number, A the number of its action";
 					break;
+				case "push":
+					cError = Push(cRest);
+					break;
 				case "boot":
 					if (_launcher == null)
 						cError = "no app installed";
@@ -376,6 +380,27 @@ namespace FenteRio.Device
 			if (cError != null)
 				Say("(" + cError + ")");
 			return true;
+		}
+
+		/// <summary>The user opens a push notification carrying KEY=VALUE pairs as its additional data,
+		/// through OneSignal.Default.OpenNotification of the OneSignal stand-in the app has loaded.</summary>
+		string Push(string pRest)
+		{
+			Dictionary<string, object> cData = new Dictionary<string, object>();
+			foreach (string cPair in pRest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				int cEq = cPair.IndexOf('=');
+				if (cEq < 1)
+					return "push KEY=VALUE ...: each pair is KEY=VALUE";
+				cData[cPair.Substring(0, cEq)] = cPair.Substring(cEq + 1);
+			}
+			Type cOneSignal = AppDomain.CurrentDomain.GetAssemblies()
+				.Select(a => a.GetType("OneSignalSDK.Xamarin.OneSignal", false)).FirstOrDefault(t => t != null);
+			if (cOneSignal == null)
+				return "the app has no push notifications";
+			object cDefault = cOneSignal.GetProperty("Default").GetValue(null);
+			OnUi(() => cDefault.GetType().GetMethod("OpenNotification").Invoke(cDefault, new object[] { cData }));
+			return null;
 		}
 
 		void Answer(Dialog pDialog, Func<bool> pAnswer)

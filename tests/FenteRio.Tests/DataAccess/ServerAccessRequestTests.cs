@@ -144,5 +144,26 @@ namespace FenteRio.Tests.DataAccess
                 System.Environment.SetEnvironmentVariable(DataContext.ServerUriSetting, cBefore);
             }
         }
+
+        [Fact]
+        public async Task ARefreshedAuthTokenGoesWithTheNextRequest()
+        {
+            Guid uOld = Guid.NewGuid(), uNew = Guid.NewGuid();
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":\"" + uNew + "\"}");
+            using var oTemp = NewContext(oApi.BaseUri, uOld);
+            try
+            {
+                ServerAccess oAccess = oTemp.Context.GetServerAccess();
+                await oAccess.RefreshAuthToken();
+                await oAccess.GetData<string>("Setting", "GetTimeZone", "");
+
+                Assert.Equal(uOld.ToString(), oApi.Requests[0].Headers["AuthToken"]);
+                Assert.Equal(uNew.ToString(), oApi.Requests[1].Headers["AuthToken"]);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
     }
 }
