@@ -54,23 +54,6 @@ namespace FenteRio.Tests.AppStart
             }
         }
 
-        class NewPhoneDatabase : ISQLite
-        {
-            public static string File;
-            public SQLiteAsyncConnection GetConnection() => new SQLiteAsyncConnection(File);
-        }
-
-        class Brand : IAppType
-        {
-            public AppType GetAppType() => AppType.FenteRio;
-        }
-
-        class Localize : ILocalize
-        {
-            public CultureInfo GetCurrentCultureInfo() => new CultureInfo("en-US");
-            public void SetCurrentCultureInfo() { }
-        }
-
         /// <summary>The head's ITools with every member left at its default (location mode off).</summary>
         public class DefaultTools : DispatchProxy
         {
@@ -89,8 +72,8 @@ namespace FenteRio.Tests.AppStart
         /// </summary>
         static async Task<string> FirstPageAsked(string pDatabaseFile)
         {
-            NewPhoneDatabase.File = pDatabaseFile;
-            DependencyService.Register<ISQLite, NewPhoneDatabase>();
+            PhoneDatabase.File = pDatabaseFile;
+            DependencyService.Register<ISQLite, PhoneDatabase>();
             DependencyService.Register<IAppType, Brand>();
             DependencyService.Register<ILocalize, Localize>();
             DependencyService.RegisterSingleton<ITools>(DispatchProxy.Create<ITools, DefaultTools>());

@@ -65,31 +65,6 @@ namespace FenteRio.Tests.Jobs
             }
         }
 
-        class PhoneDatabase : ISQLite
-        {
-            public static string File;
-            public SQLiteAsyncConnection GetConnection() => new SQLiteAsyncConnection(File);
-        }
-
-        class Brand : IAppType
-        {
-            public AppType GetAppType() => AppType.FenteRio;
-        }
-
-        class Localize : ILocalize
-        {
-            public CultureInfo GetCurrentCultureInfo() => new CultureInfo("en-US");
-            public void SetCurrentCultureInfo() { }
-        }
-
-        class Network : INetworkConnection
-        {
-            public bool IsConnected { get; set; } = true;
-            public void CheckNetworkConnection() { }
-            public bool IsNetworkChanged() => false;
-            public bool ResetIPAddress(string pingUri) => true;
-        }
-
         /// <summary>
         /// The head's ITouchID: a fingerprint reader when Present is set; a recognised finger sets
         /// CommonUI.App.TouchIDStatus to 2, as the head's fingerprint callback does.

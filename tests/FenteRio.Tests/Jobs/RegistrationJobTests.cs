@@ -79,32 +79,6 @@ namespace FenteRio.Tests.Jobs
             }
         }
 
-        class PhoneDatabase : ISQLite
-        {
-            public static string File;
-            public SQLiteAsyncConnection GetConnection() => new SQLiteAsyncConnection(File);
-        }
-
-        class Brand : IAppType
-        {
-            public AppType GetAppType() => AppType.FenteRio;
-        }
-
-        class Localize : ILocalize
-        {
-            public CultureInfo GetCurrentCultureInfo() => new CultureInfo("en-US");
-            public void SetCurrentCultureInfo() { }
-        }
-
-        /// <summary>The phone is on line.</summary>
-        class Network : INetworkConnection
-        {
-            public bool IsConnected { get; set; } = true;
-            public void CheckNetworkConnection() { }
-            public bool IsNetworkChanged() => false;
-            public bool ResetIPAddress(string pingUri) => true;
-        }
-
         /// <summary>The messages the pages would show (the view model's "ErrorMessage" and "Error").</summary>
         readonly List<string> _shown = new List<string>();
 
