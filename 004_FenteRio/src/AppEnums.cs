@@ -27,7 +27,7 @@ namespace FenteRio
         public const int SwipenGo_TimeIn = (int)FunctionKeyCode.PUNCH_OUT;
         public const int GroupTransfer = (int)FunctionKeyCode.GROUP_TRANSFER;
         public const int RequestTimeOff = (int)FunctionKeyCode.REQUEST_TIMEOFF;
-        public const int Timesheet = (int)FunctionKeyCode.VIEW_TIMESHEET;
+        public const int Timesheet = (int)FunctionKeyCode.SUBMIT_TIMESHEET; // 70: the key LoadMenuList gives the timesheet page
         public const int ViewAccrual = (int)FunctionKeyCode.VIEW_ACCRUAL;
         public const int ViewPoints = (int)FunctionKeyCode.VIEW_POINT;
         public const int ViewSchedules = (int)FunctionKeyCode.VIEW_SCHEDULE;

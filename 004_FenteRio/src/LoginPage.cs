@@ -30,6 +30,9 @@ namespace FenteRio
             //read local data for registration information
             try
             {
+                // The head keeps its App only once the App's constructor (which builds this page)
+                // has returned: a registration read done at once asked the head for its page before.
+                await System.Threading.Tasks.Task.Yield();
                 _ilm = ilm;
 
                 App.Context.InitializeGPS();

@@ -328,9 +328,9 @@ namespace FenteRio.DataAccess
                     }
                 }
 
-                if (result.Status == WebApiResponseStatus.Success)
+                if (result._errorCode == FenteRio.Data.Enumerations.ErrorCodes.Success)
                 {
-                    return new ObservableCollection<GroupValue>(result.ReturnData);
+                    return new ObservableCollection<GroupValue>(result.DataList);
                 }
                 else
                 {
@@ -1641,7 +1641,8 @@ namespace FenteRio.DataAccess
                 pRegistration.apiFarm = url;
                 return new DataResponse<SSOInfo>()
                 {
-                    ReturnData = result.ErrorMessage != null ? JsonConvert.DeserializeObject<SSOInfo>(result.ErrorMessage) : new SSOInfo(),
+                    _errorCode = FenteRio.Data.Enumerations.ErrorCodes.Successful,
+                    Data = result.ErrorMessage != null ? JsonConvert.DeserializeObject<SSOInfo>(result.ErrorMessage) : new SSOInfo(),
                     DisplayMessage = result.DisplayMessage,
                 };
             }

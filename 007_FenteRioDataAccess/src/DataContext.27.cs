@@ -387,10 +387,9 @@ namespace FenteRio.DataAccess
                             Registration.cClientAppWebApiUri = oDataResponseLocation.Data.ToString() + "/api/" + Registration.cCID;
                             Registration.cPingUri = oDataResponseLocation.Data.ToString();
                         }
-                        // The save is not awaited. Exceptions from it never reach the catch below.
-                        // It may still be running when the unregister call and the table drop
-                        // start.
-                        _ = Task.Run(async () =>
+                        // The save ends before the unregister call and the table drop start: still
+                        // running, it wrote the registration back after the drop.
+                        await Task.Run(async () =>
                         {
                             await _localAccess.RefreshRegistration(Registration);
                         });

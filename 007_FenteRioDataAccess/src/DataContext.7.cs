@@ -217,7 +217,7 @@ namespace FenteRio.DataAccess
                 case ResponseCodes.SUCCESS:
 
                     if(pSource != AppType.ClockInOUt)
-                        await UpdateProfile(DataResponseObject?.Data?.MobileProfile?.User?.cUserName == pUsername, pPin, pPassword);
+                        await UpdateProfile(DataResponseObject?.Data?.MobileProfile?.User?.cUserName == pUsername, string.IsNullOrEmpty(pPin) ? tempProfile?.cLocalPassPin : pPin, pPassword);
 
                     DataResponseObject.Data.MobileProfile?.Configuration.ForEach(s =>
                     {

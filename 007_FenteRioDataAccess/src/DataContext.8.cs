@@ -572,7 +572,9 @@ namespace FenteRio.DataAccess
 
             try
             {
-                response = await this.SendDataObjectListToWeb<PostResponseObject, UnconfirmedPunchObj>("InsertUnconfirmedPunch", pUnconfirmedPunchList);
+                // The missed punches go to the client web API's TimesheetDetail/InsertUnconfirmedPunch
+                // through ServerAccess.InsertUnconfirmedPunch, which takes the same list.
+                response = await _serverAccess.InsertUnconfirmedPunch(pUnconfirmedPunchList);
 
                 if (response.Status != Status.OK)
                 {

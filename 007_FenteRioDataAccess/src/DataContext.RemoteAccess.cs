@@ -228,6 +228,8 @@ namespace FenteRio.DataAccess
         public async Task SaveTimesheetDetail(TimesheetDetail pDetail)
         {
             await _db.CreateTableAsync<TimesheetDetail>();
+            // The row has no primary key: the one kept of the same punch (TimeSeq) is replaced.
+            await _db.ExecuteAsync("delete from \"" + (await _db.GetMappingAsync(typeof(TimesheetDetail))).TableName + "\" where TimeSeq = ?", pDetail.TimeSeq);
             await _db.InsertOrReplaceAsync(pDetail);
         }
     }

@@ -49,17 +49,19 @@ namespace FenteRio.DataAccess
             try
             {
                 var query = "select * from Employee";
-                // Tablet clocks need a clock-user token and are filtered by team membership. On
-                // the admin scanner path an admin token is needed instead, and rows are filtered
-                // by this clock device. Without the matching token the tablet path returns an
-                // empty list, while the scanner path throws.
+                // The phone needs the signed-in user's token and reads every employee the
+                // sign-in downloaded (GetEmployeesSync keeps them whole in Employee). On the
+                // admin scanner path an admin token is needed instead, and rows are filtered
+                // by this clock device. Without the matching token the phone returns an empty
+                // list, while the scanner path throws.
                 if (_context.ServicePath != LocalDataConstant.AdminScannerServicePath)
                 {
-                    // A TeamMemberSequence of '-1' turns the team filter off. Otherwise each
-                    // employee's iTeamMemberSequence is wrapped as ' '||seq||',' and matched with
-                    // LIKE against that constant.
-                    if (_context.ClockAuth.uAuthToken.HasValue)
-                        employees = new ObservableCollection<Employee>(await _db.QueryAsync<Employee>(query + $" Where iUpdate = 1 and ({pKeyType.GetDescription()})" + " And ('" + CommonConstant.TeamMemberSequence + "'='-1' OR (' '||iTeamMemberSequence||',' LIKE " + CommonConstant.TeamMemberSequence + "))"));
+                    // As GetAllEmployee does, the table is made first: the sign-in's download
+                    // may not have kept it yet.
+                    await _db.CreateTableAsync<Employee>();
+                    if (_context.Auth.uAuthToken.HasValue)
+                        employees = new ObservableCollection<Employee>(await _db.QueryAsync<Employee>(query));
+                    SetEmployeeDisplayText(employees, pKeyType);
                 }
                 else
                 {
@@ -83,6 +85,17 @@ namespace FenteRio.DataAccess
                 Tools.PostError(ex);
                 throw ex;
             }
+        }
+        /// <summary>
+        /// The text a list shows for each employee: the badge number (card key type) or the
+        /// employee ID, with the name as the display setting orders it.
+        /// </summary>
+        private ObservableCollection<T> SetEmployeeDisplayText<T>(ObservableCollection<T> pEmployees, EmployeeKeyType pKeyType) where T : Employee
+        {
+            foreach (T employee in pEmployees)
+                employee.cEmployeeDisplayText = Tools.GetEmployeeDisplayString(pKeyType == EmployeeKeyType.CARD_NUMBER ? employee.nCardNumber.ToString() : employee.cID,
+                    employee.cFirstName, employee.cLastName, _context.Settings.nEmployeeDisplayEnum, _context.Settings.cLanguage);
+            return pEmployees;
         }
         public async Task<DataResponse<GlobalLockout>> GetGlobalLockout()
         {
@@ -207,7 +220,7 @@ namespace FenteRio.DataAccess
                     foreach (var pGroupNumber in pGroupNumberList)
                     {
                         List<GroupValue> groupValues = new List<GroupValue>();
-                        DataResponseList<GroupValue> groupValuesResult = await _context.GetPagedGroupValues(pGroupNumber);
+                        DataResponseList<GroupValue> groupValuesResult = await _context.GetGroupValuesSync(pGroupNumber);
                         if (groupValuesResult._errorCode == ErrorCodes.Success)
                         {
                             groupValues = groupValuesResult.DataList.ToList();
@@ -397,10 +410,10 @@ namespace FenteRio.DataAccess
             try
             {
                 var query = "select e.* from TeamEmployeeRelation r inner join Employee e on r.iEmployeeSeq = e.iSeq";
-                // Only employees with iUpdate = 1 who are linked through TeamEmployeeRelation are
-                // returned. A clock-user token is required; without it the method throws.
-                if (_context.ClockAuth.uAuthToken.HasValue)
-                    return new ObservableCollection<TeamEmployee>(await _db.QueryAsync<TeamEmployee>(query + $" Where iUpdate = 1 and ({pKeyType.GetDescription()}) and r.iTeamSeq = {pTeamSeq}"));
+                // Only employees linked through TeamEmployeeRelation are returned. The signed-in
+                // user's token is required; without it the method throws.
+                if (_context.Auth.uAuthToken.HasValue)
+                    return SetEmployeeDisplayText(new ObservableCollection<TeamEmployee>(await _db.QueryAsync<TeamEmployee>(query + " Where r.iTeamSeq = ?", pTeamSeq)), pKeyType);
                 throw new Exception("Please login clock user to access team member data.");
             }
             catch (Exception ex)

@@ -13,7 +13,8 @@ namespace FenteRio.Data.Models.QRCodeModel
         public string Code { get; set; }
         public DateTime StartDate { get; set; }
         public DateTime EndDate { get; set; }
-        public string GroupInput { get; set; }
+        /// <summary>The groups of a code that carries them; "" for a badge code (date, date, ID only).</summary>
+        public string GroupInput { get; set; } = "";
         public string CodeType { get; set; }
     }
 }

@@ -61,11 +61,12 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// The central registration web API URI stored for this device.
+        /// The central registration web API stored for this device, as host and path: the code
+        /// puts the scheme in front ("http://" + it).
         /// </summary>
         public static string RegistrationWebApiUri
         {
-            get { return DataContext.self?.CentralProductionWebApiUri ?? ""; }
+            get { return System.Text.RegularExpressions.Regex.Replace(DataContext.self?.CentralProductionWebApiUri ?? "", "^https?://", ""); }
         }
 
         #region Cached punch

@@ -82,7 +82,17 @@ namespace FenteRio.ViewModels
         public string ReasonCodeMsgCaption { get { return _reasonCodeMsgCaption; } set { _reasonCodeMsgCaption = value; OnPropertyChanged("ReasonCodeMsgCaption"); } }
         public string cEmployeeDetail { get { return _cEmployeeDetail; } set { _cEmployeeDetail = value; OnPropertyChanged("cEmployeeDetail"); } }
         public ObservableCollection<PickerItem> ReasonCodePickerItemList { get { return _reasonCodePickerItemList; } set { _reasonCodePickerItemList = value; OnPropertyChanged("ReasonCodePickerItemList"); } }
-        public PickerItem SelectedReasonCodePickerItem { get { return _selectedReasonCodePickerItem; } set { _selectedReasonCodePickerItem = value; OnPropertyChanged("SelectedReasonCodePickerItem"); } }
+        public PickerItem SelectedReasonCodePickerItem
+        {
+            get { return _selectedReasonCodePickerItem; }
+            set
+            {
+                _selectedReasonCodePickerItem = value;
+                // The reason of the picked entry is the one the transfer sends.
+                SelectedReasonCode = (value != null && _reasonCodeMsgList != null) ? _reasonCodeMsgList.FirstOrDefault(r => r.iReasonSeq == value.ID) : null;
+                OnPropertyChanged("SelectedReasonCodePickerItem");
+            }
+        }
         public Reason SelectedReasonCode { get { return _selectedReasonCode; } set { _selectedReasonCode = value; OnPropertyChanged("SelectedReasonCode"); } }
         public ICommand OnTapCommand { get; set; }
         #endregion
@@ -104,6 +114,23 @@ namespace FenteRio.ViewModels
         }
 
         /// <summary>
+        /// The signed-in profile's function key of the same code and description as the one the
+        /// page was opened with (the dashboard hands on a copy without its prompts: group
+        /// captions, quantities, reason code); the key itself when none is found.
+        /// </summary>
+        private FunctionKey ProfileFunctionKey()
+        {
+            var keys = App.Context.FunctionKeyList == null ? null
+                : (App.Context.CurrentProfileType == ProfileType.Employee ? App.Context.FunctionKeyList.Employee : App.Context.FunctionKeyList.User);
+            var key = keys?.FirstOrDefault(k => k.nCode == _functionKeyObj.nCode && k.cDescription == _functionKeyObj.cDescription);
+            if (key == null)
+                return _functionKeyObj;
+            FunctionKey profileKey = new FunctionKey();
+            profileKey.ConvertedFromBase(key);
+            return profileKey;
+        }
+
+        /// <summary>
         /// Builds the group slots from a comma-separated list of group numbers ("1,3,5"): one empty
         /// GroupValue per number in _selectedGroupValueList, shown in the slot of its position with
         /// the function key's caption for that group. Slots past the list are hidden.
@@ -111,6 +138,9 @@ namespace FenteRio.ViewModels
         public void InitGroupValueList(string pGroupNumbers)
         {
             _selectedGroupValueList = new List<GroupValue>();
+            // One entry per group number (1 to 20), which the linkage punch fills in.
+            _selectedAllGroupValueList = Enumerable.Range(1, 20).Select(n => new GroupValue() { iGroupNumber = n, iGroupValueSeq = 0 }).ToList();
+            FunctionKey functionKey = _functionKeyObj != null ? ProfileFunctionKey() : null;
             List<bool> displayGroup = new List<bool>();
             List<string> groupCaption = new List<string>();
             for (int i = 0; i < 20; i++)
@@ -131,8 +161,8 @@ namespace FenteRio.ViewModels
                         _selectedGroupValueList.Add(groupValue);
                         int nSlot = _selectedGroupValueList.Count - 1;
                         displayGroup[nSlot] = true;
-                        if (_functionKeyObj != null)
-                            UpdateGroupCaption(nGroupNumber, _functionKeyObj);
+                        if (functionKey != null)
+                            UpdateGroupCaption(nGroupNumber, functionKey);
                         SetGroupSlot(nSlot, groupValue, GroupCaption[nGroupNumber - 1]);
                     }
                 }
@@ -141,32 +171,35 @@ namespace FenteRio.ViewModels
         }
 
         /// <summary>
-        /// Shows a group value and its caption in the slot at the given position (0 to 19).
+        /// Shows a group value and its caption in the slot at the given position (0 to 19), whose
+        /// value the transfer then sends for the value's group.
         /// </summary>
         private void SetGroupSlot(int pSlot, GroupValue pGroupValue, string pCaption)
         {
+            // The slot's value goes in the transfer's group codes at its group number - 1.
+            int nGroupIndex = pGroupValue.iGroupNumber - 1;
             switch (pSlot)
             {
-                case 0: SelectedGroupItem1 = pGroupValue; GroupText1 = pCaption; break;
-                case 1: SelectedGroupItem2 = pGroupValue; GroupText2 = pCaption; break;
-                case 2: SelectedGroupItem3 = pGroupValue; GroupText3 = pCaption; break;
-                case 3: SelectedGroupItem4 = pGroupValue; GroupText4 = pCaption; break;
-                case 4: SelectedGroupItem5 = pGroupValue; GroupText5 = pCaption; break;
-                case 5: SelectedGroupItem6 = pGroupValue; GroupText6 = pCaption; break;
-                case 6: SelectedGroupItem7 = pGroupValue; GroupText7 = pCaption; break;
-                case 7: SelectedGroupItem8 = pGroupValue; GroupText8 = pCaption; break;
-                case 8: SelectedGroupItem9 = pGroupValue; GroupText9 = pCaption; break;
-                case 9: SelectedGroupItem10 = pGroupValue; GroupText10 = pCaption; break;
-                case 10: SelectedGroupItem11 = pGroupValue; GroupText11 = pCaption; break;
-                case 11: SelectedGroupItem12 = pGroupValue; GroupText12 = pCaption; break;
-                case 12: SelectedGroupItem13 = pGroupValue; GroupText13 = pCaption; break;
-                case 13: SelectedGroupItem14 = pGroupValue; GroupText14 = pCaption; break;
-                case 14: SelectedGroupItem15 = pGroupValue; GroupText15 = pCaption; break;
-                case 15: SelectedGroupItem16 = pGroupValue; GroupText16 = pCaption; break;
-                case 16: SelectedGroupItem17 = pGroupValue; GroupText17 = pCaption; break;
-                case 17: SelectedGroupItem18 = pGroupValue; GroupText18 = pCaption; break;
-                case 18: SelectedGroupItem19 = pGroupValue; GroupText19 = pCaption; break;
-                case 19: SelectedGroupItem20 = pGroupValue; GroupText20 = pCaption; break;
+                case 0: SelectedGroupItem1 = pGroupValue; GroupText1 = pCaption; Group1Index = nGroupIndex; break;
+                case 1: SelectedGroupItem2 = pGroupValue; GroupText2 = pCaption; Group2Index = nGroupIndex; break;
+                case 2: SelectedGroupItem3 = pGroupValue; GroupText3 = pCaption; Group3Index = nGroupIndex; break;
+                case 3: SelectedGroupItem4 = pGroupValue; GroupText4 = pCaption; Group4Index = nGroupIndex; break;
+                case 4: SelectedGroupItem5 = pGroupValue; GroupText5 = pCaption; Group5Index = nGroupIndex; break;
+                case 5: SelectedGroupItem6 = pGroupValue; GroupText6 = pCaption; Group6Index = nGroupIndex; break;
+                case 6: SelectedGroupItem7 = pGroupValue; GroupText7 = pCaption; Group7Index = nGroupIndex; break;
+                case 7: SelectedGroupItem8 = pGroupValue; GroupText8 = pCaption; Group8Index = nGroupIndex; break;
+                case 8: SelectedGroupItem9 = pGroupValue; GroupText9 = pCaption; Group9Index = nGroupIndex; break;
+                case 9: SelectedGroupItem10 = pGroupValue; GroupText10 = pCaption; Group10Index = nGroupIndex; break;
+                case 10: SelectedGroupItem11 = pGroupValue; GroupText11 = pCaption; Group11Index = nGroupIndex; break;
+                case 11: SelectedGroupItem12 = pGroupValue; GroupText12 = pCaption; Group12Index = nGroupIndex; break;
+                case 12: SelectedGroupItem13 = pGroupValue; GroupText13 = pCaption; Group13Index = nGroupIndex; break;
+                case 13: SelectedGroupItem14 = pGroupValue; GroupText14 = pCaption; Group14Index = nGroupIndex; break;
+                case 14: SelectedGroupItem15 = pGroupValue; GroupText15 = pCaption; Group15Index = nGroupIndex; break;
+                case 15: SelectedGroupItem16 = pGroupValue; GroupText16 = pCaption; Group16Index = nGroupIndex; break;
+                case 16: SelectedGroupItem17 = pGroupValue; GroupText17 = pCaption; Group17Index = nGroupIndex; break;
+                case 17: SelectedGroupItem18 = pGroupValue; GroupText18 = pCaption; Group18Index = nGroupIndex; break;
+                case 18: SelectedGroupItem19 = pGroupValue; GroupText19 = pCaption; Group19Index = nGroupIndex; break;
+                case 19: SelectedGroupItem20 = pGroupValue; GroupText20 = pCaption; Group20Index = nGroupIndex; break;
             }
         }
 
@@ -253,14 +286,15 @@ namespace FenteRio.ViewModels
             DisplayReasonCodeMsg = false;
             if (_functionKeyObj != null)
             {
-                DisplayQtyGoodMsg = _functionKeyObj.lQtyGood;
-                QtyGoodMsgCaption = _functionKeyObj.cQtyGoodMsg;
+                FunctionKey functionKey = ProfileFunctionKey();
+                DisplayQtyGoodMsg = functionKey.lQtyGood;
+                QtyGoodMsgCaption = functionKey.cQtyGoodMsg;
                 QtyGoodMsgText = "";
-                DisplayQtyScrapMsg = _functionKeyObj.lQtyScrap;
-                QtyScrapMsgCaption = _functionKeyObj.cQtyScrapMsg;
+                DisplayQtyScrapMsg = functionKey.lQtyScrap;
+                QtyScrapMsgCaption = functionKey.cQtyScrapMsg;
                 QtyScrapMsgText = "";
-                DisplayReasonCodeMsg = _functionKeyObj.lReasonCode;
-                ReasonCodeMsgCaption = _functionKeyObj.cReasonCodeMsg;
+                DisplayReasonCodeMsg = functionKey.lReasonCode;
+                ReasonCodeMsgCaption = functionKey.cReasonCodeMsg;
 
                 if (DisplayReasonCodeMsg)
                 {

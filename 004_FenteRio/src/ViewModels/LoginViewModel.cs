@@ -35,6 +35,7 @@ namespace FenteRio.ViewModels
         string _cLoginId;
         string _cPassword;
         string _cClientId;
+        bool _isRegister;
         bool _isLoading;
         bool _showSSOLogin;
         bool _isShowGridBackground;
@@ -50,6 +51,7 @@ namespace FenteRio.ViewModels
             this._navigation = navigation;
             this._ILM = ILM;
             this._cClientId = ClientId;
+            this._isRegister = IsRegister;
             App.Context.LocationMode = DependencyService.Get<ITools>(DependencyFetchTarget.GlobalInstance).GetLocationMode();
             this.isIOS = Device.OnPlatform(true, false, true);
 
@@ -313,12 +315,19 @@ namespace FenteRio.ViewModels
 
         /// <summary>
         /// The single sign-on page returned a SAML response: it is exchanged for a verification
-        /// token, which then signs the user in.
+        /// token, which then signs the user in. While registering, the register page's second step
+        /// makes that exchange (RegisterViewModel.GetVerificationToken reads cVerifyToken).
         /// </summary>
         public async void AfterGetSAMLToken(string pSAMLResponse)
         {
             try
             {
+                if (_isRegister)
+                {
+                    App.Context.Registration.cVerifyToken = pSAMLResponse;
+                    _ILM.ShowRegisterPage(_cClientId, 2);
+                    return;
+                }
                 this.IsBusy = true;
                 var Response = await App.Context.GetVerificationToken(App.Context.Registration, pSAMLResponse);
                 if (Response._errorCode == ErrorCodes.Successful)
@@ -344,6 +353,12 @@ namespace FenteRio.ViewModels
         /// </summary>
         public async Task AfterSSOAuthenticated(string pToken)
         {
+            if (_isRegister)
+            {
+                App.Context.Registration.cVerifyToken = pToken;
+                _ILM.ShowRegisterPage(_cClientId, 2);
+                return;
+            }
             await AfterSSOAuthenticated(pToken, null, null);
         }
 

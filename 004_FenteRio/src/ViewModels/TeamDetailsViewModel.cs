@@ -346,7 +346,7 @@ namespace FenteRio.ViewModels
                 if (postResult._errorCode == ErrorCodes.OK && postResult.DataList != null)
                 {
                     int successCount = postResult.DataList.Where(x => x.Success).Count();
-                    if (postResult.DataList.Where(x => x.Success == false && x.Seq > 0).Count() == 0)
+                    if (postResult.DataList.Where(x => x.Success == false).Count() == 0)
                     {
                         MessagingCenter.Send(this, "TeamPunchSuccess", successCount.ToString() + " " + AppResources.PunchSuccessful);
                     }

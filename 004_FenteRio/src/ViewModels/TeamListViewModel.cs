@@ -118,8 +118,8 @@ namespace FenteRio.ViewModels
                         _keyType = Data.Enumerations.EmployeeKeyType.EmployeeCardNumber;
                     }
                     var epd = await Tools.ValidateEmployee(App.Context, EmployeeID, _keyType);
-                    // An employee result with a null cID counts as not found.
-                    if (epd != null && epd.cID != null)
+                    // An employee result with iSeq -1 counts as not found.
+                    if (epd != null && epd.iSeq != -1)
                     {
                         var te = new ObservableCollection<TeamEmployee>();
                         var senderEmployee = new TeamEmployee

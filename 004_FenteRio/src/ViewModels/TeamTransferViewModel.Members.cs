@@ -306,7 +306,7 @@ namespace FenteRio.ViewModels
                     existingValue.iGroupValueSeq = item.iGroupValueSeq;
                     existingValue.cGroupValue = item.cGroupValue;
                     existingValue.cGroupValueDescription = item.cGroupValueDescription;
-                    existingValue.cGroupDisplayText = item.cGroupDisplayText;
+                    existingValue.cGroupDisplayText = FenteRio.DataAccess.Tools.GetGroupDisplayString(item.cGroupValue, item.cGroupValueDescription, App.Context.Settings.nGroupDisplayEnum);
                     LoadGroupValues(_selectedGroupValueList);
                     var locked = await CheckLockout();
                     AllowPunch = !locked.Item1;
@@ -355,7 +355,11 @@ namespace FenteRio.ViewModels
                 }
                 string employeeSeqs = string.Join(",", employees.Where(x => x.iSeq != 0).Select(x => x.iSeq.ToString()));
                 string employeeIds = string.Join(",", employees.Where(x => x.iSeq == 0).Select(x => _keyType == EmployeeKeyType.CardNumber ? x.nCardNumber.ToString() : x.cID));
-                string transferGrpString = string.Join(",", _selectedGroupValueList.Select(g => g.iGroupNumber.ToString() + ":" + g.iGroupValueSeq.ToString()));
+                // The punch takes the groups as 20 slots, slot N the value of group number N.
+                string[] cGroups = new string[20];
+                foreach (GroupValue g in _selectedGroupValueList.Where(g => g.iGroupNumber >= 1 && g.iGroupNumber <= 20))
+                    cGroups[g.iGroupNumber - 1] = g.cGroupValue;
+                string transferGrpString = string.Join(",", cGroups.Select(c => c ?? ""));
 
                 string gpsString = "";
                 if (App.Context.Settings.lUseGPS && (App.Context.Access.Employee.lGPSLocationTracking || App.Context.Access.User.lGPSLocationTracking))
@@ -415,18 +419,20 @@ namespace FenteRio.ViewModels
 
                 var postResult = await App.Context.PostPunches(pEmployeeSeqs, pEmployeeIds, true, "GT", pTransferGrpString, localTime, pGpsString, "", (int)_keyType, cellTowerData, "", QtyGoodMsgText, QtyScrapMsgText, SelectedReasonCode != null ? SelectedReasonCode.cReasonCode : "", false, (short)_functionKeyObj.nPayCode, "", CommentNote);
                 IsBusy = false;
-                if (postResult._errorCode == ErrorCodes.OK && postResult.DataList.Where(x => x.Success == false && x.Seq > 0).Count() == 0)
+                // The page tells how it went (TeamTransferSuccess / TeamTransferError); a member
+                // the server refused makes the whole transfer an error.
+                if (postResult._errorCode == ErrorCodes.OK && postResult.DataList.Where(x => x.Success == false).Count() == 0)
                 {
-                    DisplayError(AppResources.PunchSuccessful);
+                    MessagingCenter.Send(this, "TeamTransferSuccess", postResult.DataList.Count().ToString() + " " + AppResources.PunchSuccessful);
                     CloseScreen();
                 }
                 else if (postResult._errorCode != ErrorCodes.OK)
                 {
-                    DisplayError(postResult._errorCode);
+                    MessagingCenter.Send(this, "TeamTransferError", postResult._errorDescription);
                 }
                 else
                 {
-                    DisplayError(AppResources.TeamTransferError);
+                    MessagingCenter.Send(this, "TeamTransferError");
                 }
             }
             catch (Exception ex)

@@ -10,6 +10,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CommonUI.Controls.NOVAWebView), typeof(FenteRio.Droid.Renderers.NOVAWebViewRenderer))]
 
 namespace FenteRio.Droid.Renderers
 {

@@ -102,7 +102,7 @@ namespace Xamarin.Forms.Platform.Android
 	public class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup where TElement : VisualElement
 	{
 		[Obsolete("This constructor is obsolete as of version 2.5. Please use VisualElementRenderer(Context) instead.")]
-		protected VisualElementRenderer() { }
+		protected VisualElementRenderer() : base(Xamarin.Forms.Forms.Context) { }
 		protected VisualElementRenderer(Context context) : base(context) { }
 
 		public TElement Element { get; private set; }
@@ -248,6 +248,21 @@ namespace Xamarin.Forms.Platform.Android
 			if (Control == null && e.NewElement != null)
 				SetNativeControl(new global::Android.Webkit.WebView(Context));
 			base.OnElementChanged(e);
+			Load();
+		}
+
+		/// <summary>The native control loads the element's address, now and when it changes.</summary>
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+			if (e.PropertyName == WebView.SourceProperty.PropertyName)
+				Load();
+		}
+
+		void Load()
+		{
+			if (Control != null && Element?.Source is UrlWebViewSource cSource)
+				Control.LoadUrl(cSource.Url);
 		}
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Graphics(.Drawables, .Drawables.Shapes), Android.Media,
-// Android.Provider, Android.Telephony(.Cdma, .Gsm), Android.Webkit, Android.Security.Keystore
+// Android.Provider, Android.Telephony(.Cdma, .Gsm), Android.Security.Keystore (Android.Webkit: Android.Webkit.cs)
 // namespaces and the framework ids (Android.Resource, Android.Manifest):
 // only the types and members the heads call. Nothing is drawn; a bitmap keeps its encoded bytes.
 using System;
@@ -483,74 +483,6 @@ namespace Android.Telephony.Gsm
 	{
 		public int Cid { get; set; }
 		public int Lac { get; set; }
-	}
-}
-
-namespace Android.Webkit
-{
-	public enum ClientError
-	{
-		Unknown = -1,
-		HostLookup = -2,
-		Connect = -6,
-		Timeout = -8,
-	}
-
-	[AttributeUsage(AttributeTargets.Method)]
-	public sealed class JavascriptInterfaceAttribute : Attribute
-	{
-	}
-
-	public sealed class CookieManager : Java.Lang.Object
-	{
-		readonly Dictionary<string, string> _cookies = new Dictionary<string, string>();
-
-		CookieManager() { }
-
-		public static CookieManager Instance { get; } = new CookieManager();
-
-		public string GetCookie(string url) { lock (_cookies) { string c; return _cookies.TryGetValue(url, out c) ? c : null; } }
-		public void SetCookie(string url, string value) { lock (_cookies) _cookies[url] = value; }
-		public void RemoveAllCookie() { lock (_cookies) _cookies.Clear(); }
-	}
-
-	public interface IWebResourceRequest : Android.Runtime.IJavaObject
-	{
-		Android.Net.Uri Url { get; }
-	}
-
-	public class WebResourceResponse : Java.Lang.Object
-	{
-	}
-
-	public class WebSettings : Java.Lang.Object
-	{
-		public bool DomStorageEnabled { get; set; }
-		public bool JavaScriptEnabled { get; set; }
-	}
-
-	/// <summary>Loads nothing: the URL is kept.</summary>
-	public class WebView : Android.Views.View
-	{
-		WebViewClient _client;
-
-		public WebView(Context context) : base(context) { }
-
-		public WebSettings Settings { get; } = new WebSettings();
-		public string Url { get; private set; }
-
-		public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) { }
-		public void LoadUrl(string url) { Url = url; }
-		public void SetWebViewClient(WebViewClient client) { _client = client; }
-		public void StopLoading() { }
-	}
-
-	public class WebViewClient : Java.Lang.Object
-	{
-		public virtual WebResourceResponse ShouldInterceptRequest(WebView view, IWebResourceRequest request) => null;
-		public virtual void OnPageFinished(WebView view, string url) { }
-		public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon) { }
-		public virtual void OnReceivedError(WebView view, ClientError errorCode, string description, string failingUrl) { }
 	}
 }
 

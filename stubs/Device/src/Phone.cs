@@ -10,6 +10,8 @@
 //   push K=V ...   open a push notification with that additional data (the OneSignal stand-in's OpenNotification)
 //   boot           the phone restarts (running services end; BOOT_COMPLETED is broadcast)
 //   gps LAT,LON    the phone moves (gps none: no fix); bluetooth on|off
+//   scan TEXT      a barcode in front of the camera: the app's next scan reads TEXT
+//   network on|off the phone's network (also wifi|mobile|none; off: the app's servers can't be reached)
 //   home           the home button (the app goes to the background)
 //   start          tap the app's icon (after home, or after back has closed it)
 //   screen         print the screen again
@@ -289,7 +291,7 @@ namespace FenteRio.Device
 					PrintIfChanged(true);
 					return true;
 				case "help":
-					Say("commands: tap N | type N TEXT | enter N | back | ok [TEXT] | cancel | pick N | open N [A] (notification, its action A) | push KEY=VALUE ... | home | start | boot | gps LAT,LON | bluetooth on|off | screen | quit");
+					Say("commands: tap N | type N TEXT | enter N | back | ok [TEXT] | cancel | pick N | open N [A] (notification, its action A) | push KEY=VALUE ... | home | start | boot | gps LAT,LON | bluetooth on|off | scan TEXT | network on|off | screen | quit");
 					return true;
 				case "back":
 					if (cDialog != null)
@@ -372,6 +374,15 @@ namespace FenteRio.Device
 						cError = "bluetooth on|off";
 					else
 						Host.SetBluetooth(cRest.Trim() == "on");
+					break;
+				case "scan":
+					// The camera sees a barcode: the next scan the app starts (the ZXing stand-in's
+					// MobileBarcodeScanner) reads TEXT; scan alone: nothing in front of the camera.
+					Environment.SetEnvironmentVariable("FENTERIO_SCAN_TEXT", cRest.Trim() == "" ? null : cRest.Trim());
+					break;
+				case "network":
+					if (!Network.Set(cRest))
+						cError = "network on|off (or wifi|mobile|none)";
 					break;
 				default:
 					cError = "unknown command (help lists them)";

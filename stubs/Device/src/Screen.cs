@@ -38,7 +38,7 @@ namespace FenteRio.Device
 	}
 
 	/// <summary>Draws the screen; runs on the UI thread.</summary>
-	internal sealed class ScreenWriter
+	internal sealed partial class ScreenWriter
 	{
 		// The views a CollectionView's template made for each item, kept as its renderer keeps them.
 		static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
@@ -331,6 +331,7 @@ namespace FenteRio.Device
 					return;
 				case WebView cWeb:
 					Line("web: " + (cWeb.Source is UrlWebViewSource cUrl ? cUrl.Url : cWeb.Source is HtmlWebViewSource ? "(html)" : ""));
+					WebPage(cWeb);
 					return;
 				case ListView cList:
 					ListView(cList);

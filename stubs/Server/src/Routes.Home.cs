@@ -81,7 +81,10 @@ namespace FenteRio.Server
                 ["cID"] = pEmployee.id,
                 ["nCardNumber"] = (int)pEmployee.badge,
                 ["cFirstName"] = pEmployee.firstName,
-                ["cLastName"] = pEmployee.lastName
+                ["cLastName"] = pEmployee.lastName,
+                ["dHireDate"] = pEmployee.hireDate,
+                ["iAccessSeq"] = pEmployee.accessSeq,
+                ["nPayPolicy"] = pEmployee.payPolicy
             };
             foreach (int nSeq in pEmployee.groupValueSeqs)
             {

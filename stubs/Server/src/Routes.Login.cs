@@ -162,6 +162,8 @@ namespace FenteRio.Server
                 cPhone1 = pUser.phone1,
                 cPhone2 = pUser.phone2,
                 nMinimumElapsedTime = pCompany.lockout.minMinutesBetweenPunches,
+                // Group linkages in the seed: the flat linkage type (1), which the transfer pages follow.
+                nEnabledGroupLinkageType = pCompany.groupLinkages.Count > 0 ? 1 : (int?)null,
                 cPTOApprovalDeclineLevelValue = pAsUser ? string.Join(",", pCompany.approvalLevels.Select(l => l.value)) : null,
                 cPTOApproveLevelCaption = pAsUser ? string.Join(",", pCompany.approvalLevels.Select(l => l.caption)) : null,
                 cPTODeclineLevelCaption = pAsUser ? string.Join(",", pCompany.approvalLevels.Select(l => l.declineCaption)) : null
@@ -231,7 +233,7 @@ namespace FenteRio.Server
 
         private static BaseFunctionKey.FunctionKey[] FunctionKeysOf(SeedCompany pCompany, bool pForUser)
         {
-            return pCompany.functionKeys.Where(k => k.forUser == pForUser).Select((k, i) => new BaseFunctionKey.FunctionKey
+            return pCompany.functionKeys.Where(k => k.forUser == pForUser).Select((k, i) => WithTransferPrompts(pCompany, k, new BaseFunctionKey.FunctionKey
             {
                 iFunctionKeySeq = (pForUser ? 1000 : 0) + i + 1,
                 nCode = k.code,
@@ -241,8 +243,8 @@ namespace FenteRio.Server
                 nPayCode = k.payCode,
                 IsSubmitRule = k.submitRule,
                 nTemplateType = (int)FunctionKeyTemplateType.ONLINE,
-                nEmployeeKeyType = pForUser ? 1 : 0
-            }).ToArray();
+                nEmployeeKeyType = k.employeeKeyType ?? (pForUser ? 1 : 0)
+            })).ToArray();
         }
 
         private static BaseGroup.Group[] GroupsOf(SeedCompany pCompany)

@@ -18,7 +18,7 @@ namespace FenteRio.Server
 
         private void AddRuleRoutes()
         {
-            Add("Group/GetGroupLinkages", c => WithSession(c, Interfaces.GROUP, true, s => GroupLinkages(s)));
+            Add("Group/GetGroupLinkages", c => GroupLinkagesOf(c));
             Add("Group/GetGroupLinkageDetails", c => WithSession(c, Interfaces.GROUP, true, s => GroupLinkageDetails(s)));
             Add("Group/GetTransferGroups", c => WithSession(c, Interfaces.GROUP, true, s => TransferGroups(c, s)));
             Add("Reason/GetReasonCodes", c => WithSession(c, Interfaces.PUNCH, true, s => ReasonCodes(c, s)));
@@ -242,6 +242,30 @@ namespace FenteRio.Server
                 lResults.Add(PostResult(nSeq, oOutcome, oOutcome.Ok ? "Missed punch added" : oOutcome.Description));
             }
             return ListOfResults(lResults, Interfaces.TIMESHEET_SAVE);
+        }
+
+        /// <summary>
+        /// The punches out of the period that no punch in opened (their punch in is missing): the
+        /// timesheet shows each as a row with only its out time.
+        /// </summary>
+        private List<PunchRecord> LonePunchOuts(SeedCompany pCompany, int pEmployeeSeq, DateTime pFrom, DateTime pTo)
+        {
+            var lLone = new List<PunchRecord>();
+            bool lOpen = false;
+            foreach (PunchRecord p in _state.Punches.Where(p => p.ClientID == pCompany.clientId && p.EmployeeSeq == pEmployeeSeq
+                                                             && p.PunchTime >= pFrom.Date && p.PunchTime < pTo.Date.AddDays(1))
+                                                    .OrderBy(p => p.PunchTime))
+            {
+                if (p.FunctionKeyCode == (int)FunctionKeyCode.PUNCH_IN)
+                    lOpen = true;
+                else if (p.FunctionKeyCode == (int)FunctionKeyCode.PUNCH_OUT)
+                {
+                    if (!lOpen)
+                        lLone.Add(p);
+                    lOpen = false;
+                }
+            }
+            return lLone;
         }
     }
 }

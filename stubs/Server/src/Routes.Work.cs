@@ -76,7 +76,8 @@ namespace FenteRio.Server
         /// <summary>
         /// The employee's timesheet rows for the pay period: one row per punch in with the punch out
         /// that closes it (work hours = the time between them; an open span has no out and no
-        /// hours), then a row per approved time-off request in the period.
+        /// hours), a row per punch out no punch in opened (no in, no hours), then a row per
+        /// approved time-off request in the period.
         /// </summary>
         private object TimesheetDetail(Call pCall, Session pSession)
         {
@@ -108,7 +109,11 @@ namespace FenteRio.Server
                 ["GroupDesc"] = g.caption,
                 ["DisplayDesc"] = v.description
             })).ToList();
-            return Wire.Data(new JObject { ["GroupValues"] = new JArray(lValues) }, Interfaces.TIMESHEET_DETAIL);
+            // DataContext.GetTimesheetDetailWithoutGroup reads this answer's Success and Value (then keeps the row on the phone).
+            JObject oAnswer = Wire.Data(new JObject { ["GroupValues"] = new JArray(lValues) }, Interfaces.TIMESHEET_DETAIL);
+            oAnswer["Success"] = true;
+            oAnswer["Value"] = oAnswer["Data"].DeepClone();
+            return oAnswer;
         }
 
         private object TimesheetDetail(Call pCall, SeedCompany oCompany, int nEmployee)
@@ -130,6 +135,17 @@ namespace FenteRio.Server
                 oRow["cNotes"] = oSpan.start.Unconfirmed || (oSpan.end?.Unconfirmed ?? false) ? "Missed punch, not yet confirmed" : "";
                 oRow["nApprovalStatus"] = oSheet.Approved || oSpan.start.DayApproved ? (int)TimesheetStatus.APPROVED : 0;
                 oRow["lApprovalStatus"] = oSheet.Approved || oSpan.start.DayApproved;
+                lRows.Add(oRow);
+            }
+            foreach (PunchRecord oOut in LonePunchOuts(oCompany, nEmployee, dStart, dEnd))
+            {
+                JObject oRow = TimesheetRow(oSheet, oEmployee, oOut.PunchTime.Date, 1, "REG", 0);
+                oRow["iTimeSeq"] = oOut.Seq;
+                oRow["TimeSeq"] = oOut.Seq;
+                oRow["lCalculate"] = true;
+                oRow["dPunchDate"] = oOut.PunchTime;
+                oRow["dIn"] = null;
+                oRow["dOut"] = oOut.PunchTime;
                 lRows.Add(oRow);
             }
             foreach (TimeOffRecord r in ApprovedTimeOff(oCompany, nEmployee, dStart, dEnd))

@@ -44,6 +44,8 @@ namespace FenteRio.Server
             AddPayRoutes();
             AddEditRoutes();
             AddGroupRoutes();
+            AddSsoRoutes();
+            AddTeamTransferRoutes();
         }
 
         private void Add(string pKey, Func<Call, object> pHandler, bool pAllowTail = false)

@@ -134,6 +134,7 @@ namespace FenteRio.Server
         public string firstName { get; set; }
         public string lastName { get; set; }
         public string jobTitle { get; set; }
+        public DateTime? hireDate { get; set; }
         public int accessSeq { get; set; }
         public int payPolicy { get; set; }
         public int supervisorSeq { get; set; }
@@ -296,6 +297,12 @@ namespace FenteRio.Server
         public int payCode { get; set; }
         /// <summary>The punch questionnaire follows a punch of this key.</summary>
         public bool submitRule { get; set; }
+        /// <summary>A transfer of this key asks the good and the scrap quantity and a reason code, under these captions (none when empty).</summary>
+        public string qtyGood { get; set; } = "";
+        public string qtyScrap { get; set; } = "";
+        public string reasonCode { get; set; } = "";
+        /// <summary>How the key's pages know an employee (EmployeeKeyType: 1 badge number, 3 employee ID); default badge for a supervisor's key.</summary>
+        public int? employeeKeyType { get; set; }
     }
 
     public class SeedMessage

@@ -123,6 +123,8 @@ namespace FenteRio.Server
         public List<TimesheetRecord> Timesheets { get; } = new List<TimesheetRecord>();
         /// <summary>Open schedule seq -> the employee who picked it up.</summary>
         public Dictionary<int, int> OpenPickups { get; } = new Dictionary<int, int>();
+        /// <summary>SSO verification tokens (Routes.Sso): a user's password until they expire.</summary>
+        public Dictionary<string, (SeedUser User, DateTime Expires)> VerifyTokens { get; } = new Dictionary<string, (SeedUser, DateTime)>();
         public object Lock { get; } = new object();
 
         private readonly byte[] _jwtKey = RandomNumberGenerator.GetBytes(32);
@@ -165,12 +167,18 @@ namespace FenteRio.Server
             pUser = pCompany?.FindUser(pLoginID);
             if (pUser == null)
                 return Outcome.Fail(ErrorCodes.INVALID_USER, "The login ID is not known.");
-            if (pPassword == null || pPassword != pUser.password)
+            if (pPassword == null || pPassword != pUser.password && !IsVerifyToken(pUser, pPassword))
             {
                 pUser = null;
                 return Outcome.Fail(ErrorCodes.INVALID_PASSWORD, "The password is not correct.");
             }
             return Outcome.Success();
+        }
+
+        /// <summary>An unexpired SSO verification token given to this user.</summary>
+        private bool IsVerifyToken(SeedUser pUser, string pToken)
+        {
+            return VerifyTokens.TryGetValue(pToken, out var oToken) && oToken.User == pUser && oToken.Expires > Now();
         }
 
         /// <summary>
@@ -199,7 +207,7 @@ namespace FenteRio.Server
             pUser = null;
             var lMatches = (pCompany != null ? new[] { pCompany } : Seed.companies.ToArray())
                 .SelectMany(c => c.users.Select(u => (c, u)))
-                .Where(m => !string.IsNullOrEmpty(pPassword) && m.u.password == pPassword)
+                .Where(m => !string.IsNullOrEmpty(pPassword) && (m.u.password == pPassword || IsVerifyToken(m.u, pPassword)))
                 .ToList();
             if (lMatches.Count == 0)
                 return Outcome.Fail(ErrorCodes.INVALID_PASSWORD, "The password is not correct.");

@@ -54,8 +54,7 @@ namespace FenteRio.Tests.Device
                     finally
                     {
                         Android.StandIn.Host.Destroy(activity);
-                        foreach (Android.App.Service cService in Android.StandIn.Host.RunningServices)
-                            cService.StopSelf();
+                        Jobs.BeaconHead.EndServices();
                     }
                 }
             }
@@ -67,15 +66,16 @@ namespace FenteRio.Tests.Device
                 try { Directory.Delete(cFresh, true); } catch (IOException) { }
             }
 
-            // The register page's first step: company, login and password, then Next; the page
+            // The register page's first step: company, SSO switch, login and password, then Next; the page
             // sets no title; the security-code step is not shown yet.
             string[] aLines = cScreen.Split(Environment.NewLine);
             Assert.Contains("== (no title) ==", aLines);
             Assert.Contains(PortableResources.Resources.AppResources.ClientId, aLines);
             Assert.Contains("[1] entry: ()", aLines);
-            Assert.Contains("[2] entry: (" + PortableResources.Resources.AppResources.UserID + ")", aLines);
-            Assert.Contains("[3] password: (" + PortableResources.Resources.AppResources.Password + ")", aLines);
-            Assert.Contains("[5] button: Next", aLines);
+            Assert.Contains("[2] switch: off", aLines);
+            Assert.Contains("[3] entry: (" + PortableResources.Resources.AppResources.UserID + ")", aLines);
+            Assert.Contains("[4] password: (" + PortableResources.Resources.AppResources.Password + ")", aLines);
+            Assert.Contains("[6] button: Next", aLines);
             Assert.DoesNotContain(aLines, l => l.Contains(PortableResources.Resources.AppResources.EnterSecurityCode));
         }
     }

@@ -66,8 +66,7 @@ namespace FenteRio.Tests.Heads
                 Android.StandIn.Host.Destroy(activity);
                 // The head starts its beacon/GPS service, which keeps working on App.Context; stop
                 // it, so the next start is a fresh one.
-                foreach (Android.App.Service cService in Android.StandIn.Host.RunningServices)
-                    cService.StopSelf();
+                Jobs.BeaconHead.EndServices();
                 Environment.SetEnvironmentVariable("HOME", cHome);
                 // NorbeRo sets the process-wide logger, whose Context nothing sets yet (it throws on
                 // the first error posted); leave none for the tests that follow.

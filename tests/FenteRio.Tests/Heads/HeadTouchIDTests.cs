@@ -82,8 +82,7 @@ namespace FenteRio.Tests.Heads
                 Android.StandIn.Host.Fingerprint = cSensorBefore;
                 global::CommonUI.App.TouchIDStatus = 0;
                 Android.StandIn.Host.Destroy(activity);
-                foreach (Android.App.Service cService in Android.StandIn.Host.RunningServices)
-                    cService.StopSelf();
+                Jobs.BeaconHead.EndServices();
                 Environment.SetEnvironmentVariable("HOME", cHome);
                 FenteRio.DataAccess.DataContext.Logger = null;
                 SQLite.SQLiteAsyncConnection.ResetPool();

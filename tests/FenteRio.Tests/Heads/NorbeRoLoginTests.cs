@@ -40,6 +40,10 @@ namespace FenteRio.Tests.Heads
             Environment.SetEnvironmentVariable(DataContext.ServerUriSetting, server.BaseUri + "/");
             Environment.SetEnvironmentVariable("HOME", cFresh);
             var head = typeof(NorbeRo.Droid.MainActivity).Assembly;
+            // A fresh install: no preferences, and no beacon scan of the head's service left over.
+            Android.StandIn.Host.ClearPreferences();
+            Jobs.BeaconHead.EndServices();
+            NorbeRo.Droid.PluginsHelp.GeofenceService.proximityManager = null;
             HeadStartTests.RegisterHeadServices(head);
             var activity = Android.StandIn.Host.LaunchMain(head);
             try
@@ -64,6 +68,12 @@ namespace FenteRio.Tests.Heads
                 // The company's provisioning has the time product (dorneniaEnabled): the head opens the
                 // WFM home page the settings choose (none yet: Messages).
                 Assert.Equal(PortableResources.Resources.AppResources.Messages, HeadStartTests.ShownPage().Title);
+                // The home page starts the beacon set-up (App.InitializeBeacon), which works on
+                // App.Context and ends some 6 s later with the head's service scanning: let it end
+                // before the restart replaces the context.
+                for (int i = 0; i < 300 && NorbeRo.Droid.PluginsHelp.GeofenceService.proximityManager?.IsScanning != true; i++)
+                    await Task.Delay(100);
+                Assert.True(NorbeRo.Droid.PluginsHelp.GeofenceService.proximityManager?.IsScanning, "the head scans for beacons");
 
                 // Started again on the same phone: registered, it asks jdoe to log in.
                 Android.StandIn.Host.Destroy(activity);
@@ -74,8 +84,10 @@ namespace FenteRio.Tests.Heads
             finally
             {
                 Android.StandIn.Host.Destroy(activity);
-                foreach (Android.App.Service cService in Android.StandIn.Host.RunningServices)
-                    cService.StopSelf();
+                // The service ends with the beacon scan the sign-in started; the settings kept
+                // would start it again: they are wiped.
+                Jobs.BeaconHead.EndServices();
+                Android.StandIn.Host.ClearPreferences();
                 Environment.SetEnvironmentVariable("HOME", cHome);
                 Environment.SetEnvironmentVariable(DataContext.ServerUriSetting, cUriBefore);
                 DataContext.Logger = null;

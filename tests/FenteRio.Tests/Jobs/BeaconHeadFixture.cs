@@ -58,6 +58,7 @@ namespace FenteRio.Tests.Jobs
         {
             // A fresh install: no preferences, and the head's service state of an earlier run gone.
             Android.StandIn.Host.ClearPreferences();
+            EndServices();
             Beacons.InRange = Beacons.Parse(pBeacons);
             Set("proximityManager", null);
             Get<System.Collections.IList>("AllBeaconsNearBy").Clear();
@@ -90,12 +91,26 @@ namespace FenteRio.Tests.Jobs
             return f;
         }
 
+        /// <summary>
+        /// The heads' services stop, with what their OnDestroy leaves running until the app's
+        /// process ends: their location updates and their beacon scans.
+        /// </summary>
+        public static void EndServices()
+        {
+            foreach (Android.App.Service cService in Android.StandIn.Host.RunningServices)
+            {
+                if (cService is Android.Locations.ILocationListener cListener)
+                    ((Android.Locations.LocationManager)cService.GetSystemService(Context.LocationService)).RemoveUpdates(cListener);
+                cService.StopSelf();
+            }
+            Of("FenteRio").ProximityManager?.Disconnect();
+            Of("NorbeRo").ProximityManager?.Disconnect();
+        }
+
         /// <summary>The service and its scan stop; the phone's storage of the test is removed.</summary>
         public void Stop()
         {
-            foreach (Android.App.Service cService in Android.StandIn.Host.RunningServices)
-                cService.StopSelf();
-            ProximityManager?.Disconnect();
+            EndServices();
             Beacons.InRange = null;
             Android.StandIn.Host.Gps = null;
             if (_storage != null)

@@ -57,7 +57,7 @@ namespace FenteRio.Tests.Jobs
 
             await Until(() => f.OnUi(() => vm.MenuItems2 != null && vm.MenuItems2.Count > 0), "the function keys are listed");
             List<int> lCodes = f.OnUi(() => vm.MenuItems2.Select(m => m.FunctionKeyObject.nCode).ToList());
-            Assert.Equal(new[] { 52, 77, 78, 74, 53, 54, 58, 65, 63, 64, 68 }, lCodes);
+            Assert.Equal(new[] { 52, 77, 78, 74, 53, 54, 70, 58, 65, 63, 64, 68 }, lCodes);
 
             // The side menu's lists show what the view model built once the page has appeared.
             ListView oEmployeeList = oPage.FindByName<ListView>("listView2");

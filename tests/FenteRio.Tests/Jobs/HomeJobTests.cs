@@ -99,8 +99,8 @@ namespace FenteRio.Tests.Jobs
             DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
             await Until(() => f.OnUi(() => vm.MenuItems2 != null && vm.MenuItems2.Count > 0), "the function keys are listed");
             List<int> lCodes = f.OnUi(() => vm.MenuItems2.Select(m => m.FunctionKeyObject.nCode).ToList());
-            // The keys the seed grants jdoe that the dashboard has a page for (61 has none there).
-            Assert.Equal(new[] { 52, 77, 78, 74, 53, 54, 58, 65, 63, 64, 68 }, lCodes);
+            // The keys the seed grants jdoe that the dashboard has a page for.
+            Assert.Equal(new[] { 52, 77, 78, 74, 53, 54, 70, 58, 65, 63, 64, 68 }, lCodes);
 
             // A tap on the Schedule key opens the schedules page.
             int nIndex = lCodes.IndexOf((int)FunctionKeyCode.VIEW_SCHEDULE);

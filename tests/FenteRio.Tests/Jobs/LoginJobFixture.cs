@@ -83,11 +83,21 @@ namespace FenteRio.Tests.Jobs
             public void TouchIDSetListen(bool IsListen) { }
         }
 
-        /// <summary>The head's ITools with every member left at its default.</summary>
+        /// <summary>
+        /// The head's ITools with every member left at its default. It counts the beacon set-ups
+        /// (App.InitializeBeacon) of an employee still running: each writes "EmployeeKeyType"
+        /// at once and ends with SetBeaconScan, 3 s and some server calls later.
+        /// </summary>
         public class DefaultTools : DispatchProxy
         {
+            public static int BeaconSetUps;
+
             protected override object Invoke(MethodInfo targetMethod, object[] args)
             {
+                if (targetMethod.Name == "SetAutoPostPunchInformation" && (string)args[0] == "EmployeeKeyType" && FenteRio.App.Context?.Access?.Employee != null)
+                    System.Threading.Interlocked.Increment(ref BeaconSetUps);
+                if (targetMethod.Name == "SetBeaconScan")
+                    System.Threading.Interlocked.Decrement(ref BeaconSetUps);
                 Type cType = targetMethod.ReturnType;
                 if (cType == typeof(Task))
                     return Task.CompletedTask;
@@ -120,6 +130,7 @@ namespace FenteRio.Tests.Jobs
             DependencyService.RegisterSingleton<ITools>(DispatchProxy.Create<ITools, DefaultTools>());
             DependencyService.Register<FenteRio.Interface.ITouchID, TouchID>();
             TouchID.Present = false;
+            DefaultTools.BeaconSetUps = 0;
             f.Manager = AppActivity.Manager = new LoginManager();
             f._activity = Android.StandIn.Host.Launch<AppActivity>();
             MessagingCenter.Subscribe<BaseViewModel, string>(f._subscriber, "ErrorMessage", (s, m) => f.Errors.Add(m));
@@ -163,10 +174,10 @@ namespace FenteRio.Tests.Jobs
         /// Registers this phone for jdoe (or another login) of DEMO01 through the app's context, as
         /// the register pages do (lookup, validate, register, confirm), and keeps the registration.
         /// </summary>
-        public async Task RegisterAsync(string pDeviceID, string pLogin = "jdoe", string pPassword = "Punch2026!", bool pIsUser = false)
+        public async Task RegisterAsync(string pDeviceID, string pLogin = "jdoe", string pPassword = "Punch2026!", bool pIsUser = false, string pClientId = "DEMO01")
         {
             DataContext oContext = FenteRio.App.Context;
-            var oRegistration = new Registration { cDeviceID = pDeviceID, cClientID = "DEMO01", cRegisterUserID = pLogin, isProduction = true, nAppType = 0, lIsUser = pIsUser, cAppVersion = FenteRio.App.AppVersion };
+            var oRegistration = new Registration { cDeviceID = pDeviceID, cClientID = pClientId, cRegisterUserID = pLogin, isProduction = true, nAppType = 0, lIsUser = pIsUser, cAppVersion = FenteRio.App.AppVersion };
             oContext.Registration = oRegistration;
             Assert.Equal(ErrorCodes.Success, (await oContext.DeviceLookup(oRegistration))._errorCode);
             Assert.Equal(ErrorCodes.Success, (await oContext.RegistrationValidate(oRegistration, pPassword, "0"))._errorCode);
@@ -178,13 +189,11 @@ namespace FenteRio.Tests.Jobs
         public async ValueTask DisposeAsync()
         {
             MessagingCenter.Unsubscribe<BaseViewModel, string>(_subscriber, "ErrorMessage");
-            // A main page shown starts the beacon set-up (App.InitializeBeacon), which ends 3 s
-            // later on this app's context: let it end before the next app replaces the context.
-            if (FenteRio.App._MainPage != null)
-            {
-                await Task.Delay(3500);
-                FenteRio.App._MainPage = null;
-            }
+            // A main page shown starts the beacon set-up (App.InitializeBeacon), which works on
+            // App.Context and the registered ITools: let it end before the next app replaces them.
+            for (int i = 0; i < 300 && DefaultTools.BeaconSetUps > 0; i++)
+                await Task.Delay(50);
+            FenteRio.App._MainPage = null;
             try { Android.StandIn.Host.Destroy(_activity); } catch { }
             Environment.SetEnvironmentVariable(DataContext.ServerUriSetting, _cUriBefore);
             await Server.DisposeAsync();

@@ -214,6 +214,11 @@ namespace FenteRio.Tests.Jobs
             PasscodeViewModel login = f.OnUi(() => (PasscodeViewModel)new PasscodeView(f.Manager, PasscodeViewModel.PageType.CheckPasscode_Login).BindingContext);
             f.OnUi(() => login.AuthenticateUserTouchID());
             Assert.Equal("main", f.NextPage());
+
+            // The finger's sign-in sends no passcode: the one set up still signs in afterwards.
+            PasscodeViewModel next = f.OnUi(() => (PasscodeViewModel)new PasscodeView(f.Manager, PasscodeViewModel.PageType.CheckPasscode_Login).BindingContext);
+            Tap(f, next, "1357");
+            Assert.Equal("main", f.NextPage());
         }
     }
 }

@@ -132,8 +132,16 @@ namespace FenteRio.Tests.Jobs
             Assert.True(FenteRio.App.isHREnabled);
             HRSettingsView page = f.OnUi(() => new HRSettingsView() { Title = PortableResources.Resources.AppResources.HRSettings });
             HRSettingsViewModel vm = f.OnUi(() => (HRSettingsViewModel)page.BindingContext);
+            // The page loads its list once for each of its Appearing handlers; a tap between two
+            // loads would be lost: the loads started (busy) and ended (the list set) are counted.
+            int nStarted = 0, nLoaded = 0;
+            vm.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "IsBusy" && vm.IsBusy) nStarted++;
+                if (e.PropertyName == "HRFieldList") nLoaded++;
+            };
             Appear(f, page);
-            await Until(f, () => vm.HRFieldList != null && vm.HRFieldList.Count > 0);
+            await Until(f, () => nStarted > 0 && nLoaded == nStarted && vm.HRFieldList.Count > 0);
             Assert.Equal(new[] { "My Company", "Account Information", "PTO", "Benefits" }, vm.HRFieldList.Select(i => i.cCaption));
 
             var benefits = vm.HRFieldList[3];

@@ -74,7 +74,9 @@ namespace FenteRio.Tests.Jobs
             p.Appear(details);
             await p.RowsWhen(details, r => r.Count > 0);
             p.Click(details, AppResources.Approve);
-            await TimePhone.Until(() => vacation.ApprovalLevel == 100);
+            // The approval ends when the app closes its details page (after the server's answer):
+            // a row tapped before that opens a page the closing takes away.
+            await TimePhone.Until(() => vacation.ApprovalLevel == 100 && p.F.OnUi(() => list.Navigation.NavigationStack.Last()) == list);
             Assert.Equal((100, (int)ScheduleRequestStatus.PENDING), (vacation.ApprovalLevel, vacation.Status));
 
             await p.Tap(rows.Single(r => r.Detail.Contains("4.00")));

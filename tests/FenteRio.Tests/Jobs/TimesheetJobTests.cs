@@ -8,6 +8,7 @@ using CommonUI.Views;
 using FenteRio.Data.Enumerations;
 using FenteRio.Server;
 using FenteRio.ViewModels;
+using FenteRio.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
@@ -81,7 +82,7 @@ namespace FenteRio.Tests.Jobs
             F.OnUi(() => { IsPlatformEnabled.SetValue(pPage, true); pPage.SendAppearing(); });
         }
 
-        static IEnumerable<Element> All(Element pElement)
+        public static IEnumerable<Element> All(Element pElement)
         {
             yield return pElement;
             foreach (Element c in ((IElementController)pElement).LogicalChildren)
@@ -172,6 +173,52 @@ namespace FenteRio.Tests.Jobs
             p.Click(page, Submit);
             Assert.Equal("The timesheet has been submitted.", await p.NextAlert());
             Assert.True(p.F.Server.State.Timesheets.Single(t => t.EmployeeSeq == 101).Submitted);
+        }
+
+        [Fact]
+        public async Task TheDashboardsTimesheetTabOpensTheTimesheetAndSubmitsIt()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneDashSheet", "jdoe", "Punch2026!");
+            p.Punch(101, TimePhone.Yesterday.AddHours(8), TimePhone.Yesterday.AddHours(16.5));
+
+            DashboardView dashboard = p.Open(() => new DashboardView(false));
+            DashboardViewModel vm = p.F.OnUi(() => (DashboardViewModel)dashboard.BindingContext);
+            await TimePhone.Until(() => p.F.OnUi(() => vm.IsTimesheetFunckeyEnabled && vm.MenuItems2 != null && vm.MenuItems2.Any(m => m.FunctionKeyObject.nCode == (int)FunctionKeyCode.SUBMIT_TIMESHEET)));
+
+            // Go to Timesheet: the employee's timesheet key of the menu opens the timesheet.
+            p.F.OnUi(() => vm.TSDetailAction.Execute(null));
+            Page sheet = null;
+            await TimePhone.Until(() => (sheet = p.F.OnUi(() => dashboard.Navigation.NavigationStack.Last())) is TimesheetView);
+            p.F.OnUi(() => dashboard.SendDisappearing());
+            p.Appear(sheet);
+            Assert.Contains("8.50", Assert.Single(await p.RowsWhen(sheet, r => r.Count > 0)).Detail);
+
+            // Back on the tab: the hours the timesheet brought, and Submit after the confirmation.
+            p.F.OnUi(() => dashboard.Navigation.PopAsync());
+            p.Appear(dashboard);
+            await TimePhone.Until(() => p.F.OnUi(() => vm.lTSBtnAction4 && !vm.IsBusy));
+            Assert.Equal("8.50", p.F.OnUi(() => vm.DashBoardTSTotalRegHr));
+            p.F.OnUi(() => vm.SelectedTSBtnAction.Execute("Btn4"));
+            Assert.Equal(Submit + "?", await p.NextAlert());
+            Assert.Equal(PortableResources.Resources.AppResources.TimesheetSubmittedMsg, await p.NextAlert());
+            Assert.True(p.F.Server.State.Timesheets.Single(t => t.EmployeeSeq == 101).Submitted);
+        }
+
+        [Fact]
+        public async Task AChosenPayPeriodShowsItsOwnHours()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneSheetPeriod", "jdoe", "Punch2026!");
+            DateTime previous = p.Company.payPeriod.PeriodOf(TimePhone.Yesterday).start.AddDays(-1);
+            p.Punch(101, previous.AddHours(9), previous.AddHours(13));
+            p.Punch(101, TimePhone.Yesterday.AddHours(8), TimePhone.Yesterday.AddHours(16.5));
+
+            TimesheetView page = p.Open(() => new TimesheetView(null));
+            Assert.Contains("8.50", Assert.Single(await p.RowsWhen(page, r => r.Count > 0)).Detail);
+            Picker periods = p.F.OnUi(() => TimePhone.All(page).OfType<Picker>().Single());
+            Assert.Equal(3, p.F.OnUi(() => periods.Items.Count));
+            p.F.OnUi(() => periods.SelectedIndex = 0);
+            ListRow row = Assert.Single(await p.RowsWhen(page, r => r.Count == 1 && r[0].Detail.Contains("4.00")));
+            Assert.StartsWith(previous.ToString("MM/dd/yyyy"), row.Text);
         }
 
         [Fact]

@@ -8,8 +8,8 @@ namespace CommonUI.Views
 {
     /// <summary>
     /// The menu of the library's main pages, as toolbar items: the app's dashboard (its function-key
-    /// menu), its side menu, the messages, and the app's settings and logout pages, opened through
-    /// the app's ILoginManager (registered with DependencyService).
+    /// menu), its side menu, the messages, and the app's settings, logout and HR settings pages,
+    /// opened through the app's ILoginManager (registered with DependencyService).
     /// </summary>
     internal static class MainMenu
     {
@@ -20,6 +20,9 @@ namespace CommonUI.Views
             pPage.ToolbarItems.Add(CreateItem(AppResources.Messages, () => pPage.Navigation.PushAsync(new MessagesView())));
             pPage.ToolbarItems.Add(CreateItem(AppResources.Settings, () => pPage.Navigation.PushAsync(LoginManager().GetNOVAmobilePage("SettingsMDView"))));
             pPage.ToolbarItems.Add(CreateItem(AppResources.Logout, () => pPage.Navigation.PushAsync(LoginManager().GetNOVAmobilePage("LogoutConfirmMDView"))));
+            // HR settings open by name through the app (its NavigateToNOVAmobilePage), when HR is on.
+            if (App.Context?.Provisioning?.hrEnabled == true)
+                pPage.ToolbarItems.Add(CreateItem(AppResources.HRSettings, () => LoginManager().NavigateToNOVAmobilePage(null, "HRSettingsView")));
         }
 
         /// <summary>

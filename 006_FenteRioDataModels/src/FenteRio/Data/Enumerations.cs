@@ -2001,7 +2001,8 @@ namespace FenteRio.Data
 			ClockIn = FunctionKeyCode.PUNCH_IN,
 			ClockOut = FunctionKeyCode.PUNCH_OUT,
 			RequestTimeOff = FunctionKeyCode.REQUEST_TIMEOFF,
-			Timesheet = FunctionKeyCode.VIEW_TIMESHEET,
+			// The employee timesheet key is 70: the dashboard menu (LoadMenuList) gives it the timesheet page.
+			Timesheet = FunctionKeyCode.SUBMIT_TIMESHEET,
 			ManageTimesheet = FunctionKeyCode.APPROVE_TIMESHEET
 		}
 
