@@ -91,6 +91,7 @@ namespace FenteRio.Tests.AppStart
             finally
             {
                 Android.StandIn.Host.Destroy(activity);
+                File.Delete(pDatabaseFile);
             }
         }
 

@@ -74,6 +74,9 @@ namespace FenteRio.Tests.DataAccess
         {
             return WithServerAsync(async (s, oContext) =>
             {
+                // Monday 14 December 2026 within jdoe's shift: the server's lockout refuses a punch
+                // outside it, whatever hour the test runs at.
+                s.State.Now = () => new DateTime(2026, 12, 14, 9, 0, 0);
                 Assert.Equal(ErrorCodes.Success, (await RegisterAndSignInAsync(s, oContext, "devPunch"))._errorCode);
                 await oContext.InitializeContext();
                 int iEmployeeSeq = oContext.Profile.Employee.iSeq;

@@ -70,6 +70,9 @@ namespace FenteRio.Tests.Jobs
             _storage = Android.StandIn.Host.StorageRoot;
             Android.StandIn.Host.StorageRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beacon-job-" + Guid.NewGuid().ToString("N"));
             LoginJobFixture f = await LoginJobFixture.StartAsync();
+            // The server's clock within jdoe's shift (its lockout refuses a punch outside it), so
+            // the punches do not depend on the hour the tests run at.
+            PunchJobTests.SetServerTime(f, 9, 0);
             await f.RegisterAsync(pDevice);
             DependencyService.RegisterSingleton<ITools>((ITools)Activator.CreateInstance(Tools));
             f.OnUi(() => Android.StandIn.Host.TopActivity.StartService(new Intent(Android.StandIn.Host.TopActivity, Service)));

@@ -29,6 +29,8 @@ namespace FenteRio.Tests.Jobs
             IWebProxy oProxyBefore = HttpClient.DefaultProxy;
             string cNetworkBefore = System.Environment.GetEnvironmentVariable("FENTERIO_NETWORK");
             await using LoginJobFixture f = await h.SignedInAsync("phoneBeaconOffline", InRange);
+            // The kept punch carries the phone's own time: no shift lockout, whatever hour the test runs.
+            f.Server.State.Seed.FindCompany("DEMO01").lockout.scheduleEarlyMinutes = 0;
             try
             {
                 await BeaconHead.Until(() => h.LastKnownLocation != null, "the service has the phone's position");

@@ -139,6 +139,7 @@ namespace FenteRio.Tests.Jobs
                 MessagingCenter.Unsubscribe<BaseViewModel, string>(this, "ErrorMessage");
                 MessagingCenter.Unsubscribe<RegisterViewModel>(this, "Error");
                 System.Environment.SetEnvironmentVariable(DataContext.ServerUriSetting, cBefore);
+                File.Delete(cFile);
             }
         }
 
