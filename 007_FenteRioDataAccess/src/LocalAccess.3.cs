@@ -49,17 +49,23 @@ namespace FenteRio.DataAccess
             try
             {
                 var query = "select * from Employee";
-                // The phone needs the signed-in user's token and reads every employee the
-                // sign-in downloaded (GetEmployeesSync keeps them whole in Employee). On the
+                // Tablet clocks need a clock-user token and are filtered by team membership; the
+                // phone needs the signed-in user's token and reads every employee the sign-in
+                // downloaded (GetEmployeesSync keeps them whole in Employee). On the
                 // admin scanner path an admin token is needed instead, and rows are filtered
-                // by this clock device. Without the matching token the phone returns an empty
-                // list, while the scanner path throws.
+                // by this clock device. Without the matching token the tablet path returns an
+                // empty list, while the scanner path throws.
                 if (_context.ServicePath != LocalDataConstant.AdminScannerServicePath)
                 {
                     // As GetAllEmployee does, the table is made first: the sign-in's download
                     // may not have kept it yet.
                     await _db.CreateTableAsync<Employee>();
-                    if (_context.Auth.uAuthToken.HasValue)
+                    // A TeamMemberSequence of '-1' turns the team filter off. Otherwise each
+                    // employee's iTeamMemberSequence is wrapped as ' '||seq||',' and matched with
+                    // LIKE against that constant.
+                    if (_context.ClockAuth.uAuthToken.HasValue)
+                        employees = new ObservableCollection<Employee>(await _db.QueryAsync<Employee>(query + $" Where iUpdate = 1 and ({pKeyType.GetDescription()})" + " And ('" + CommonConstant.TeamMemberSequence + "'='-1' OR (' '||iTeamMemberSequence||',' LIKE " + CommonConstant.TeamMemberSequence + "))"));
+                    else if (_context.Auth.uAuthToken.HasValue)
                         employees = new ObservableCollection<Employee>(await _db.QueryAsync<Employee>(query));
                     SetEmployeeDisplayText(employees, pKeyType);
                 }
@@ -410,8 +416,11 @@ namespace FenteRio.DataAccess
             try
             {
                 var query = "select e.* from TeamEmployeeRelation r inner join Employee e on r.iEmployeeSeq = e.iSeq";
-                // Only employees linked through TeamEmployeeRelation are returned. The signed-in
-                // user's token is required; without it the method throws.
+                // Only employees with iUpdate = 1 who are linked through TeamEmployeeRelation are
+                // returned. A clock-user token (or on the phone the signed-in user's token) is
+                // required; without it the method throws.
+                if (_context.ClockAuth.uAuthToken.HasValue)
+                    return new ObservableCollection<TeamEmployee>(await _db.QueryAsync<TeamEmployee>(query + $" Where iUpdate = 1 and ({pKeyType.GetDescription()}) and r.iTeamSeq = {pTeamSeq}"));
                 if (_context.Auth.uAuthToken.HasValue)
                     return SetEmployeeDisplayText(new ObservableCollection<TeamEmployee>(await _db.QueryAsync<TeamEmployee>(query + " Where r.iTeamSeq = ?", pTeamSeq)), pKeyType);
                 throw new Exception("Please login clock user to access team member data.");
