@@ -359,6 +359,16 @@ namespace FenteRio.ViewModels
         public ICommand TSDetailAction { get; set; }
         public ICommand RequestPTOAction { get; set; }
         public ICommand Menu2Button { get; set; }
+
+        /// <summary>
+        /// A function key tapped in the employee (pEmployeeMenu) or manager menu list runs that
+        /// menu's command with the key's 1-based position, as the menu buttons do.
+        /// </summary>
+        public void MenuItemTapped(bool pEmployeeMenu, Models.HomeModel.MenuItem pItem)
+        {
+            var items = pEmployeeMenu ? MenuItems2 : MenuItems3;
+            (pEmployeeMenu ? Menu2Button : Menu3Button).Execute((items.IndexOf(pItem) + 1).ToString());
+        }
         public ICommand Menu3Button { get; set; }
         public ICommand ClosePopUP { get; set; }
         public ICommand SelectedDayAction { get; set; }

@@ -1948,16 +1948,12 @@ namespace FenteRio.Views
         }
 
         /// <summary>
-        /// A function key tapped in the employee or manager menu runs that menu's command with the
-        /// key's 1-based position, as the menu buttons do.
+        /// A function key tapped in the employee or manager menu list runs through the view model.
         /// </summary>
         void OnMenuItemTapped(object sender, ItemTappedEventArgs e)
         {
-            var list = (ListView)sender;
-            list.SelectedItem = null;
-            var items = list == Menu2List ? _viewModel.MenuItems2 : _viewModel.MenuItems3;
-            var command = list == Menu2List ? _viewModel.Menu2Button : _viewModel.Menu3Button;
-            command.Execute((items.IndexOf((FenteRio.Models.HomeModel.MenuItem)e.Item) + 1).ToString());
+            ((ListView)sender).SelectedItem = null;
+            _viewModel.MenuItemTapped(sender == Menu2List, (FenteRio.Models.HomeModel.MenuItem)e.Item);
         }
 
         /// <summary>

@@ -375,16 +375,12 @@ namespace FenteRio.Views
             }
         }
         /// <summary>
-        /// A function key tapped in the employee or manager menu runs that menu's command with the
-        /// key's 1-based position.
+        /// A function key tapped in the employee or manager menu list runs through the view model.
         /// </summary>
         void OnMenuItemTapped(object sender, ItemTappedEventArgs e)
         {
-            var list = (ListView)sender;
-            list.SelectedItem = null;
-            var items = list == listView2 ? _viewModel.MenuItems2 : _viewModel.MenuItems3;
-            var command = list == listView2 ? _viewModel.Menu2Button : _viewModel.Menu3Button;
-            command.Execute((items.IndexOf((FenteRio.Models.HomeModel.MenuItem)e.Item) + 1).ToString());
+            ((ListView)sender).SelectedItem = null;
+            _viewModel.MenuItemTapped(sender == listView2, (FenteRio.Models.HomeModel.MenuItem)e.Item);
         }
 
         void PTOScheduleList_IsSelected(object sender, ItemTappedEventArgs e)

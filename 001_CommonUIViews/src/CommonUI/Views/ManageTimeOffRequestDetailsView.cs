@@ -105,14 +105,7 @@ namespace CommonUI.Views
                 }
 
                 var response = await App.Context.SaveTimeOffRequest(_scheduleSeq.ToString(), IsConnected(), (int)pStatus, "", level, false);
-                if (response._errorCode == ErrorCodes.Success && response.DataList != null && response.DataList.All(r => r.Success))
-                {
-                    await Navigation.PopAsync();
-                }
-                else
-                {
-                    await DisplayAlert(AppResources.Error, AppResources.TimeOffRequestUpdateErrorMessage, AppResources.OK);
-                }
+                await CloseWhenSaved(response);
             }
             catch (Exception ex)
             {
@@ -131,18 +124,27 @@ namespace CommonUI.Views
                     return;
 
                 var response = await App.Context.UndoMultiLevelTimeOffRequests(_scheduleSeq.ToString(), IsConnected(), (int)ScheduleRequestStatus.PENDING, App.Context.Access.User != null ? App.Context.Access.User.nPayCodeRequestApprovalLevel : -1);
-                if (response._errorCode == ErrorCodes.Success && response.DataList != null && response.DataList.All(r => r.Success))
-                {
-                    await Navigation.PopAsync();
-                }
-                else
-                {
-                    await DisplayAlert(AppResources.Error, AppResources.TimeOffRequestUpdateErrorMessage, AppResources.OK);
-                }
+                await CloseWhenSaved(response);
             }
             catch (Exception ex)
             {
                 FenteRio.DataAccess.Tools.PostError(ex, "");
+            }
+        }
+
+        /// <summary>
+        /// Closes the page when the server saved every request of the answer; tells the approver
+        /// otherwise.
+        /// </summary>
+        private async Task CloseWhenSaved(FenteRio.Data.Models.WebApiModel.DataResponseList<FenteRio.Data.Models.WebApiModel.PostResponseObject> pResponse)
+        {
+            if (pResponse._errorCode == ErrorCodes.Success && pResponse.DataList != null && pResponse.DataList.All(r => r.Success))
+            {
+                await Navigation.PopAsync();
+            }
+            else
+            {
+                await DisplayAlert(AppResources.Error, AppResources.TimeOffRequestUpdateErrorMessage, AppResources.OK);
             }
         }
 
