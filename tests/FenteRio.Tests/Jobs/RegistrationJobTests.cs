@@ -152,10 +152,7 @@ namespace FenteRio.Tests.Jobs
                 try
                 {
                     RegisterViewModel vm = await RegisterPageAsync(manager);
-                    vm.cClientId = "DEMO01";
-                    vm.cLoginId = "jdoe";
-                    vm.cPassword = "Punch2026!";
-                    vm.cmdNext.Execute(null);
+                    TypeAndNext(vm, "DEMO01", "jdoe", "Punch2026!");
                     await Until(() => vm.pageNumber == 2 || _shown.Count > 0, "page 2 (the contacts) opens");
                     Assert.True(_shown.Count == 0, string.Join(" | ", _shown));
 
@@ -196,6 +193,18 @@ namespace FenteRio.Tests.Jobs
             });
         }
 
+        /// <summary>The user types the first step's fields and taps Next, on the UI thread as the page's entries do.</summary>
+        static void TypeAndNext(RegisterViewModel pModel, string pClientId, string pLoginId, string pPassword)
+        {
+            Android.StandIn.Host.Invoke(() =>
+            {
+                pModel.cClientId = pClientId;
+                pModel.cLoginId = pLoginId;
+                pModel.cPassword = pPassword;
+                pModel.cmdNext.Execute(null);
+            });
+        }
+
         /// <summary>Whether a label with the text is shown on the page (it and every parent visible).</summary>
         static bool Shows(Element pElement, string pText)
         {
@@ -218,10 +227,7 @@ namespace FenteRio.Tests.Jobs
                 try
                 {
                     RegisterViewModel vm = await RegisterPageAsync(manager);
-                    vm.cClientId = "";
-                    vm.cLoginId = "jdoe";
-                    vm.cPassword = "Punch2026!";
-                    vm.cmdNext.Execute(null);
+                    TypeAndNext(vm, "", "jdoe", "Punch2026!");
                     await Until(() => _shown.Count > 0, "a message is shown");
 
                     Assert.Equal(PortableResources.Resources.AppResources.msgClient, _shown[0]);
@@ -244,10 +250,7 @@ namespace FenteRio.Tests.Jobs
                 try
                 {
                     RegisterViewModel vm = await RegisterPageAsync(manager);
-                    vm.cClientId = "NOSUCH";
-                    vm.cLoginId = "jdoe";
-                    vm.cPassword = "Punch2026!";
-                    vm.cmdNext.Execute(null);
+                    TypeAndNext(vm, "NOSUCH", "jdoe", "Punch2026!");
                     await Until(() => vm.pageNumber == 2 || _shown.Count > 0, "page 2 or a message");
                     if (_shown.Count == 0)
                     {
