@@ -21,8 +21,6 @@ namespace FenteRio.Tests.Jobs
     [Collection("Android host")]
     public class DedupSideMenuTests
     {
-        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-
         private static async Task<MenuMDView> OpenSideMenu(LoginJobFixture f, string pDevice)
         {
             await f.RegisterAsync(pDevice);
@@ -35,7 +33,7 @@ namespace FenteRio.Tests.Jobs
                 // The page CommonUI asks the app for by name.
                 MenuMDView oPage = (MenuMDView)new CommonUIDependency().GetNOVAmobilePage("MenuMDView");
                 App._MainPage.PushAsync(oPage);
-                IsPlatformEnabled.SetValue(oPage, true);
+                LoginJobFixture.IsPlatformEnabled.SetValue(oPage, true);
                 oPage.SendAppearing();
                 return oPage;
             });

@@ -29,19 +29,15 @@ namespace FenteRio.Tests.Jobs
             SetServerTime(f, 10, 0);
             await SignInAsync(f, pDevice);
             Page oHome = f.OnUi(() => App._MainPage.RootPage);
-            Draw(f, oHome);
-            ToolbarItem oDashboardItem = f.OnUi(() => oHome.ToolbarItems.First(t => t.Text == AppResources.DashBoard));
-            f.OnUi(() => ((IMenuItemController)oDashboardItem).Activate());
-            await Until(() => Top(f) is DashboardView, "the dashboard is opened");
-            DashboardView oDashboard = (DashboardView)Top(f);
-            Draw(f, oDashboard);
+            f.Draw(oHome);
+            DashboardView oDashboard = await HomeJobTests.OpenDashboardAsync(f, oHome);
             DashboardViewModel dashboard = (DashboardViewModel)oDashboard.BindingContext;
             await Until(() => f.OnUi(() => dashboard.MenuItems2 != null && dashboard.MenuItems2.Count > 0), "the function keys are listed");
             int nIndex = f.OnUi(() => dashboard.MenuItems2.Select(m => m.FunctionKeyObject.nCode).ToList()).IndexOf((int)FunctionKeyCode.GROUP_TRANSFER);
             f.OnUi(() => oDashboard.FindByName<ListView>("Menu2List").NotifyRowTapped(nIndex, null));
-            await Until(() => Top(f) is GroupTransferView, "the transfer page is opened");
-            GroupTransferView view = (GroupTransferView)Top(f);
-            Draw(f, view);
+            await Until(() => f.Top() is GroupTransferView, "the transfer page is opened");
+            GroupTransferView view = (GroupTransferView)f.Top();
+            f.Draw(view);
             await Until(() => f.OnUi(() => view.BindingContext != null && !view.viewModel.IsBusy && view.viewModel.ReasonCodePickerItemList != null), "the transfer page is loaded");
             return (view, view.viewModel);
         }
@@ -50,9 +46,9 @@ namespace FenteRio.Tests.Jobs
         static async Task<GroupSearchViewModel> OpenSearch(LoginJobFixture f, System.Windows.Input.ICommand pSlot)
         {
             f.OnUi(() => pSlot.Execute(null));
-            await Until(() => Top(f) is GroupSearchView, "the search page is opened");
-            Page oSearch = Top(f);
-            Draw(f, oSearch);
+            await Until(() => f.Top() is GroupSearchView, "the search page is opened");
+            Page oSearch = f.Top();
+            f.Draw(oSearch);
             GroupSearchViewModel search = (GroupSearchViewModel)oSearch.BindingContext;
             await Until(() => f.OnUi(() => !search.IsBusy && search.GroupValueList != null && search.GroupValueList.Count > 0), "the values are listed");
             return search;
@@ -61,18 +57,10 @@ namespace FenteRio.Tests.Jobs
         static async Task Pick(LoginJobFixture f, GroupSearchViewModel pSearch, string pValue)
         {
             f.OnUi(() => pSearch.GroupValueSelected(pSearch.GroupValueList.First(g => g.cGroupValue == pValue)));
-            await Until(() => Top(f) is GroupTransferView, "the search page closes");
+            await Until(() => f.Top() is GroupTransferView, "the search page closes");
         }
 
         static string[] Values(LoginJobFixture f, GroupSearchViewModel pSearch) => f.OnUi(() => pSearch.GroupValueList.Select(g => g.cGroupValue).ToArray());
-
-        static void Draw(LoginJobFixture f, Page pPage) => f.OnUi(() =>
-        {
-            typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(pPage, true);
-            pPage.SendAppearing();
-        });
-
-        static Page Top(LoginJobFixture f) => f.OnUi(() => App._MainPage.Navigation.NavigationStack.Last());
 
         [Fact]
         public async Task TheEmployeeTransfersToTheValuesPickedThroughTheLinkagesWithQuantitiesAndAReason()
@@ -108,7 +96,7 @@ namespace FenteRio.Tests.Jobs
             Assert.Contains("12", oPunch.Raw);
             Assert.Contains("TRAIN", oPunch.Raw);
             // The transfer key asks the punch questions: the submit rule page follows.
-            await Until(() => Top(f) is SubmitRuleView, "the submit rule page follows");
+            await Until(() => f.Top() is SubmitRuleView, "the submit rule page follows");
         }
 
         [Fact]

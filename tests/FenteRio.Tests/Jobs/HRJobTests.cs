@@ -20,11 +20,6 @@ namespace FenteRio.Tests.Jobs
     [Collection("Android host")]
     public class HRJobTests
     {
-        private static Page Top(LoginJobFixture f)
-        {
-            return f.OnUi(() => App._MainPage.Navigation.NavigationStack.Last());
-        }
-
         [Fact]
         public async Task TheHomeMenuOpensHRSettingsByTheAppsPageName()
         {
@@ -35,7 +30,7 @@ namespace FenteRio.Tests.Jobs
 
             f.OnUi(() => ((IMenuItemController)home.ToolbarItems.First(t => t.Text == AppResources.HRSettings)).Activate());
             await PayJobTests.Until(f, () => App._MainPage.Navigation.NavigationStack.Last() is HRSettingsView);
-            HRSettingsView page = (HRSettingsView)Top(f);
+            HRSettingsView page = (HRSettingsView)f.Top();
             Assert.Equal(AppResources.HRSettings, page.Title);
             PayJobTests.Appear(f, page);
             HRSettingsViewModel vm = f.OnUi(() => (HRSettingsViewModel)page.BindingContext);
@@ -60,7 +55,7 @@ namespace FenteRio.Tests.Jobs
             await TimePhone.Until(() => (list = p.F.OnUi(() => dashboard.Navigation.NavigationStack.Last())) is ManageTimeOffRequestsDualView);
             Assert.IsType<ManageTimeOffRequestsDualView>(list);
             Assert.Equal("Approve Time Off", list.Title);
-            p.Appear(list);
+            p.F.Draw(list);
             var rows = await p.RowsWhen(list, r => r.Count > 0);
             Assert.Contains("8.00", Assert.Single(rows).Detail);
         }

@@ -22,8 +22,6 @@ namespace FenteRio.Tests.Jobs
     [Collection("Android host")]
     public class HomeJobTests
     {
-        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-
         /// <summary>Registers the phone, signs jdoe in on the login page and lets the head show the main page.</summary>
         private static async Task SignIn(LoginJobFixture f, string pDevice)
         {
@@ -40,16 +38,6 @@ namespace FenteRio.Tests.Jobs
             {
                 ((App)Application.Current).SetMainPage();
                 return App._MainPage;
-            });
-        }
-
-        /// <summary>The page comes on the screen: platform-enabled, then Appearing.</summary>
-        private static void Draw(LoginJobFixture f, Page pPage)
-        {
-            f.OnUi(() =>
-            {
-                IsPlatformEnabled.SetValue(pPage, true);
-                pPage.SendAppearing();
             });
         }
 
@@ -70,9 +58,15 @@ namespace FenteRio.Tests.Jobs
             });
         }
 
-        private static Page Top(LoginJobFixture f)
+        /// <summary>The home menu's Dashboard item opens the app's dashboard through the registered ILoginManager; it is drawn.</summary>
+        internal static async Task<DashboardView> OpenDashboardAsync(LoginJobFixture f, Page pHome)
         {
-            return f.OnUi(() => App._MainPage.Navigation.NavigationStack.Last());
+            ToolbarItem oDashboardItem = f.OnUi(() => pHome.ToolbarItems.First(t => t.Text == AppResources.DashBoard));
+            f.OnUi(() => ((IMenuItemController)oDashboardItem).Activate());
+            await Until(() => f.Top() is DashboardView, "the dashboard is opened");
+            DashboardView oDashboard = (DashboardView)f.Top();
+            f.Draw(oDashboard);
+            return oDashboard;
         }
 
         [Fact]
@@ -86,16 +80,12 @@ namespace FenteRio.Tests.Jobs
             NavigationPage oMain = ShowMainPage(f);
             Page oHome = f.OnUi(() => oMain.RootPage);
             Assert.IsType<FeedsView>(oHome);
-            Draw(f, oHome);
+            f.Draw(oHome);
             await Until(() => Rows(f, oHome).Count > 0, "the feed is shown");
             Assert.Contains(Rows(f, oHome), r => r.StartsWith("Holiday party"));
 
             // The home menu opens the app's dashboard through the registered ILoginManager.
-            ToolbarItem oDashboardItem = f.OnUi(() => oHome.ToolbarItems.First(t => t.Text == AppResources.DashBoard));
-            f.OnUi(() => ((IMenuItemController)oDashboardItem).Activate());
-            await Until(() => Top(f) is DashboardView, "the dashboard is opened");
-            DashboardView oDashboard = (DashboardView)Top(f);
-            Draw(f, oDashboard);
+            DashboardView oDashboard = await OpenDashboardAsync(f, oHome);
             DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
             await Until(() => f.OnUi(() => vm.MenuItems2 != null && vm.MenuItems2.Count > 0), "the function keys are listed");
             List<int> lCodes = f.OnUi(() => vm.MenuItems2.Select(m => m.FunctionKeyObject.nCode).ToList());
@@ -105,8 +95,8 @@ namespace FenteRio.Tests.Jobs
             // A tap on the Schedule key opens the schedules page.
             int nIndex = lCodes.IndexOf((int)FunctionKeyCode.VIEW_SCHEDULE);
             f.OnUi(() => oDashboard.FindByName<ListView>("Menu2List").NotifyRowTapped(nIndex, null));
-            await Until(() => Top(f) is ViewSchedulesView, "the schedules page is opened");
-            Assert.Equal("Schedule", Top(f).Title);
+            await Until(() => f.Top() is ViewSchedulesView, "the schedules page is opened");
+            Assert.Equal("Schedule", f.Top().Title);
         }
 
         [Fact]
@@ -125,12 +115,8 @@ namespace FenteRio.Tests.Jobs
             // The dashboard opens on its first tab for the employee (Self), with the current week.
             App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
             Page oHome = ShowMainPage(f).RootPage;
-            Draw(f, oHome);
-            ToolbarItem oDashboardItem = f.OnUi(() => oHome.ToolbarItems.First(t => t.Text == AppResources.DashBoard));
-            f.OnUi(() => ((IMenuItemController)oDashboardItem).Activate());
-            await Until(() => Top(f) is DashboardView, "the dashboard is opened");
-            DashboardView oDashboard = (DashboardView)Top(f);
-            Draw(f, oDashboard);
+            f.Draw(oHome);
+            DashboardView oDashboard = await OpenDashboardAsync(f, oHome);
             DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
             await Until(() => f.OnUi(() => !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the week is shown");
             Assert.True(vm.IsDashBoardSelfSelected);
@@ -238,7 +224,7 @@ namespace FenteRio.Tests.Jobs
             // The messages home page lists the user's messages, newest first, with the home menu.
             App.Context.Settings.nHomePageEnum = (int)PageIndex.MESSAGES;
             Page oHome = ShowMainPage(f).RootPage;
-            Draw(f, oHome);
+            f.Draw(oHome);
             await Until(() => Rows(f, oHome).Count > 0, "the messages are shown");
             Assert.Equal(new[] { "* Safety shoes", "* Holiday hours", "* Welcome" }, Rows(f, oHome).Select(r => r.Split(" | ")[0]));
             Assert.Contains(oHome.ToolbarItems, t => t.Text == AppResources.DashBoard);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Android.App;
@@ -168,6 +169,21 @@ namespace FenteRio.Tests.Jobs
         public T OnUi<T>(Func<T> pFunc)
         {
             return Android.StandIn.Host.Invoke(pFunc);
+        }
+
+        /// <summary>VisualElement.IsPlatformEnabled, which the platform sets when it draws a page.</summary>
+        internal static readonly PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+
+        /// <summary>The page comes on the screen, as the host draws it: platform-enabled, then Appearing.</summary>
+        public void Draw(Page pPage)
+        {
+            OnUi(() => { IsPlatformEnabled.SetValue(pPage, true); pPage.SendAppearing(); });
+        }
+
+        /// <summary>The page on top of the app's main navigation.</summary>
+        public Page Top()
+        {
+            return OnUi(() => FenteRio.App._MainPage.Navigation.NavigationStack.Last());
         }
 
         /// <summary>

@@ -16,8 +16,6 @@ namespace FenteRio.Tests.Jobs
     [Collection("Android host")]
     public class LoginJobTests
     {
-        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-
         [Fact]
         public async Task AWrongPasswordShowsTheRefusalAndTheRightOneOpensTheMainPage()
         {
@@ -176,7 +174,7 @@ namespace FenteRio.Tests.Jobs
                 AccountInfoViewModel vm = (AccountInfoViewModel)view.BindingContext;
                 Assert.Equal("jdoe @ DEMO01", vm.RegisteredAsString);
                 // The page is on the screen (what a renderer sets on the page it draws) and appears.
-                f.OnUi(() => { IsPlatformEnabled.SetValue(view, true); view.SendAppearing(); });
+                f.Draw(view);
                 f.OnUi(() => vm.UnregisterDeviceAction.Execute(null));
                 Assert.Equal("register", f.NextPage());
             }
@@ -202,7 +200,7 @@ namespace FenteRio.Tests.Jobs
             LoginJobFixture.TouchID.Present = true;
             ManagePasscodeView view = f.OnUi(() => new ManagePasscodeView());
             ManagePasscodeViewModel vm = (ManagePasscodeViewModel)view.BindingContext;
-            f.OnUi(() => { IsPlatformEnabled.SetValue(view, true); view.SendAppearing(); });
+            f.Draw(view);
             Assert.True(vm.ShowTouchIDControls);
             Assert.Equal("Enable Touch ID:", vm.BioText);
             f.OnUi(() => vm.lUseTouchID = true);

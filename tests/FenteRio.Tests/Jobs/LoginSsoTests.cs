@@ -24,8 +24,6 @@ namespace FenteRio.Tests.Jobs
     [Collection("Android host")]
     public class LoginSsoTests
     {
-        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-
         /// <summary>Waits until the web view shows a line with this text.</summary>
         static async Task ShowsAsync(LoginJobFixture f, NativeWebView pWeb, string pText)
         {
@@ -56,7 +54,8 @@ namespace FenteRio.Tests.Jobs
             LoginView view = f.OnUi(() => new LoginView(f.Manager));
             NOVAWebView web = view.FindByName<NOVAWebView>("WebViewControl");
             NOVAWebViewRenderer renderer = f.OnUi(() => new NOVAWebViewRenderer());
-            f.OnUi(() => { renderer.SetElement(web); IsPlatformEnabled.SetValue(view, true); view.SendAppearing(); });
+            f.OnUi(() => renderer.SetElement(web));
+            f.Draw(view);
             await ShowsAsync(f, renderer.Control, "Demo Retail sign-in");
 
             Fill(f, renderer.Control, "aking", "Wrong2026!");

@@ -46,8 +46,6 @@ namespace FenteRio.Tests.Jobs
             await Until(() => App.Context.GetEmployeeListTask == null || App.Context.GetEmployeeListTask.IsCompleted, "the employee list is kept");
         }
 
-        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-
         /// <summary>
         /// The alerts the app shows ("title: message"), each answered with the accept button
         /// unless Answer says otherwise.
@@ -95,9 +93,9 @@ namespace FenteRio.Tests.Jobs
             return f.OnUi(() =>
             {
                 T oPage = pCreate();
-                IsPlatformEnabled.SetValue(oPage, true);
+                LoginJobFixture.IsPlatformEnabled.SetValue(oPage, true);
                 if (oPage is NavigationPage oNavigation)
-                    IsPlatformEnabled.SetValue(oNavigation.CurrentPage, true);
+                    LoginJobFixture.IsPlatformEnabled.SetValue(oNavigation.CurrentPage, true);
                 oPage.SendAppearing();
                 return oPage;
             });

@@ -45,7 +45,7 @@ namespace FenteRio.Tests.Jobs
 
             await p.Tap(rows[0]);
             Page details = p.F.OnUi(() => page.Navigation.NavigationStack.Last());
-            p.Appear(details);
+            p.F.Draw(details);
             Assert.StartsWith(days[0].ToString("MM/dd/yyyy") + "  08:00 AM", Assert.Single(await p.RowsWhen(details, r => r.Count > 0)).Text);
 
             p.ClickToolbar(page, "Export to calendar");

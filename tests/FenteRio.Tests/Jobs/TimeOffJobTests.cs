@@ -71,7 +71,7 @@ namespace FenteRio.Tests.Jobs
             // msmith holds level 100 of "100,101": the vacation (two levels) is verified and waits for 101.
             await p.Tap(rows.Single(r => r.Detail.Contains("8.00")));
             Page details = p.F.OnUi(() => list.Navigation.NavigationStack.Last());
-            p.Appear(details);
+            p.F.Draw(details);
             await p.RowsWhen(details, r => r.Count > 0);
             p.Click(details, AppResources.Approve);
             // The approval ends when the app closes its details page (after the server's answer):
@@ -81,7 +81,7 @@ namespace FenteRio.Tests.Jobs
 
             await p.Tap(rows.Single(r => r.Detail.Contains("4.00")));
             details = p.F.OnUi(() => list.Navigation.NavigationStack.Last());
-            p.Appear(details);
+            p.F.Draw(details);
             await p.RowsWhen(details, r => r.Count > 0);
             p.Click(details, AppResources.Decline);
             await TimePhone.Until(() => sick.Status == (int)ScheduleRequestStatus.DECLINED);

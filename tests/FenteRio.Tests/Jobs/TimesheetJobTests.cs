@@ -50,8 +50,6 @@ namespace FenteRio.Tests.Jobs
             return p;
         }
 
-        static readonly System.Reflection.PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-
         public SeedCompany Company => F.Server.State.Seed.companies[0];
 
         /// <summary>A worked span of the employee, as the punch job stores it.</summary>
@@ -70,16 +68,10 @@ namespace FenteRio.Tests.Jobs
                 T oPage = pMake();
                 var oNav = new NavigationPage(oPage);
                 Application.Current.MainPage = oNav;
-                IsPlatformEnabled.SetValue(oPage, true);
+                LoginJobFixture.IsPlatformEnabled.SetValue(oPage, true);
                 oPage.SendAppearing();
                 return oPage;
             });
-        }
-
-        /// <summary>A page the app pushed shows (as the platform makes it appear).</summary>
-        public void Appear(Page pPage)
-        {
-            F.OnUi(() => { IsPlatformEnabled.SetValue(pPage, true); pPage.SendAppearing(); });
         }
 
         public static IEnumerable<Element> All(Element pElement)
@@ -190,12 +182,12 @@ namespace FenteRio.Tests.Jobs
             Page sheet = null;
             await TimePhone.Until(() => (sheet = p.F.OnUi(() => dashboard.Navigation.NavigationStack.Last())) is TimesheetView);
             p.F.OnUi(() => dashboard.SendDisappearing());
-            p.Appear(sheet);
+            p.F.Draw(sheet);
             Assert.Contains("8.50", Assert.Single(await p.RowsWhen(sheet, r => r.Count > 0)).Detail);
 
             // Back on the tab: the hours the timesheet brought, and Submit after the confirmation.
             p.F.OnUi(() => dashboard.Navigation.PopAsync());
-            p.Appear(dashboard);
+            p.F.Draw(dashboard);
             await TimePhone.Until(() => p.F.OnUi(() => vm.lTSBtnAction4 && !vm.IsBusy));
             Assert.Equal("8.50", p.F.OnUi(() => vm.DashBoardTSTotalRegHr));
             p.F.OnUi(() => vm.SelectedTSBtnAction.Execute("Btn4"));
@@ -253,7 +245,7 @@ namespace FenteRio.Tests.Jobs
             await p.Tap((await p.RowsWhen(daily, r => r.Count >= 2)).Single(r => r.Text == "Doe, John [E101]"));
             Page days = null;
             await TimePhone.Until(() => (days = p.F.OnUi(() => daily.Navigation.NavigationStack.Last())) != daily);
-            p.Appear(days);
+            p.F.Draw(days);
             ListRow day = Assert.Single(await p.RowsWhen(days, r => r.Count > 0));
             Assert.EndsWith(PortableResources.Resources.AppResources.Approved, day.Text);
 
