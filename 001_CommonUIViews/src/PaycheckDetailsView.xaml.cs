@@ -22,6 +22,15 @@ namespace CommonUI.Views
       #endregion
 
       #region Ctor
+      /// <summary>
+      /// pIsMainPage is true when the page is the app's main page (the Pay home page).
+      /// </summary>
+      public PaycheckDetailsView(int pPaycheckSeq, bool pIsMainPage) : this(pPaycheckSeq)
+      {
+         if (pIsMainPage)
+            MainMenu.AddTo(this);
+      }
+
       public PaycheckDetailsView(int pPaycheckSeq)
       {
          InitializeComponent();

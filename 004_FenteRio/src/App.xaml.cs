@@ -528,7 +528,7 @@ namespace FenteRio
                         {
                             Context.CurrentProfileType = ProfileType.Employee;
                             CommonUI.App.SelectedNavigationIndex = (int)Data.Enumerations.MobileKeyType.Pay;
-                            theMainPage = new CommonUI.Views.PaycheckDetailsView(0) { Title = PortableResources.Resources.AppResources.Pay };
+                            theMainPage = new CommonUI.Views.PaycheckDetailsView(0, true) { Title = PortableResources.Resources.AppResources.Pay };
                         }
                     }
                     break;
@@ -552,7 +552,7 @@ namespace FenteRio
                         {
                             Context.CurrentProfileType = ProfileType.Employee;
                             CommonUI.App.SelectedNavigationIndex = (int)Data.Enumerations.MobileKeyType.MyCompany;
-                            theMainPage = new CommonUI.Views.EmployeeDirectoryView();
+                            theMainPage = new CommonUI.Views.EmployeeDirectoryView(true);
                         }
                     }
                     break;

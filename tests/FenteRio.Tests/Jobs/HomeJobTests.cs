@@ -232,6 +232,36 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ThePayBenefitsAndMyCompanyHomePagesHaveTheHomeMenu()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneHomeMenu");
+            Page oHome = null;
+            foreach (var c in new[] { ((int)PageIndex.PAY, typeof(PaycheckDetailsView)), ((int)PageIndex.BENEFITS, typeof(BenefitsSummaryView)), ((int)PageIndex.MYCOMPANY, typeof(EmployeeDirectoryView)) })
+            {
+                App.Context.Settings.nHomePageEnum = c.Item1;
+                oHome = ShowMainPage(f).RootPage;
+                Assert.IsType(c.Item2, oHome);
+                Assert.Equal(new[] { AppResources.DashBoard, AppResources.MainMeu, AppResources.Messages, AppResources.Settings, AppResources.Logout, AppResources.HRSettings },
+                    oHome.ToolbarItems.Select(t => t.Text));
+            }
+            f.Draw(oHome);
+            await OpenDashboardAsync(f, oHome);
+        }
+
+        [Fact]
+        public async Task TheTimeHomePageShowsTheSummaryAfterAFreshLogin()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneHomeTime");
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.TIME;
+            Page oHome = ShowMainPage(f).RootPage;
+            f.Draw(oHome);
+            await Until(() => Rows(f, oHome).Count == 2, "the summary is shown");
+            Assert.Equal(new[] { "Current: 0.00 hours", "Previous: 0.00 hours" }, Rows(f, oHome).Select(r => r.Split(" | ")[0]));
+        }
+
+        [Fact]
         public async Task TheSideMenuBecomesTheMainPageAndTheHeadsMessagesRouteOpensTheMessagesOverIt()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();

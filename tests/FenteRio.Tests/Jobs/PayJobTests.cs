@@ -97,13 +97,14 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
-        public async Task TheBenefitsSummaryListsThePlanTypes()
+        public async Task TheBenefitsSummaryListsEachPlanUnderItsType()
         {
             await using LoginJobFixture f = await SignedInAsync("phoneBenefits");
             BenefitsSummaryView page = f.OnUi(() => new BenefitsSummaryView());
             Appear(f, page);
             await Until(f, () => Rows(f, page).Count > 0);
-            Assert.Equal(new[] { "Medical 1", "Dental 1" }, Rows(f, page).Select(r => r.Text + " " + r.Detail));
+            Assert.Equal(new[] { "Medical", "PPO Standard", "Dental", "Dental Basic" }, Rows(f, page).Select(r => r.Text));
+            Assert.Equal("Health Mutual  Employee " + 45m.ToString("C") + "  Company " + 180m.ToString("C"), Rows(f, page)[1].Detail);
         }
 
         [Fact]

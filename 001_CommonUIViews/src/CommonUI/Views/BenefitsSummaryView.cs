@@ -9,13 +9,15 @@ using FenteRio.Data.Enumerations;
 namespace CommonUI.Views
 {
     /// <summary>
-    /// The employee's benefit enrolments, one row per plan type.
+    /// The employee's benefit enrolments: a row per plan type, then a row per plan enrolled in it
+    /// (carrier, employee and company cost per paycheck).
     /// </summary>
     public class BenefitsSummaryView : ListPage
     {
         public BenefitsSummaryView()
         {
             Title = AppResources.Benefits;
+            MainMenu.AddTo(this);
         }
 
         protected override async Task<IEnumerable<ListRow>> LoadRows()
@@ -27,11 +29,18 @@ namespace CommonUI.Views
                 return null;
             }
 
-            return response.Data.GroupedEnrollmentPlans.Select(g => new ListRow
+            var rows = new List<ListRow>();
+            foreach (var g in response.Data.GroupedEnrollmentPlans)
             {
-                Text = g.PlanType != null ? g.PlanType.Name : "",
-                Detail = (g.EnrollmentPlans != null ? g.EnrollmentPlans.Count : 0).ToString()
-            });
+                rows.Add(new ListRow { Text = g.PlanType != null ? g.PlanType.Name : "" });
+                if (g.EnrollmentPlans != null)
+                    rows.AddRange(g.EnrollmentPlans.Select(p => new ListRow
+                    {
+                        Text = p.Plan?.Name,
+                        Detail = p.Plan?.CarrierName + "  " + AppResources.Employee + " " + p.Enrollment?.EmployeeContributionPerPayCheck?.ToString("C") + "  Company " + p.Enrollment?.CompanyContributionPerPayCheck?.ToString("C")
+                    }));
+            }
+            return rows;
         }
     }
 }

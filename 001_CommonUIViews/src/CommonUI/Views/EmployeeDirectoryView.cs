@@ -17,9 +17,18 @@ namespace CommonUI.Views
         private const int PageSize = 50;
         private readonly SearchBar _searchBar;
 
-        public EmployeeDirectoryView()
+        public EmployeeDirectoryView() : this(false)
+        {
+        }
+
+        /// <summary>
+        /// pIsMainPage is true when the page is the app's main page (the My Company home page).
+        /// </summary>
+        public EmployeeDirectoryView(bool pIsMainPage)
         {
             Title = AppResources.MyCompany;
+            if (pIsMainPage)
+                MainMenu.AddTo(this);
             _searchBar = new SearchBar();
             _searchBar.SearchButtonPressed += async (sender, e) => await Reload();
             Header.Children.Add(_searchBar);
