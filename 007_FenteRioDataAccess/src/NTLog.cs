@@ -37,7 +37,7 @@ namespace FenteRio.DataAccess
             LogManager.Configuration.Variables["folderName"] = folderName;
             Log = LogManager.GetCurrentClassLogger();
             //start logging if enabled
-            SetLogLevel(LogLevel.Off.Ordinal);
+            SetLogLevel(LogLevel.Trace.Ordinal);
         }
 
         /// <summary>

@@ -178,5 +178,34 @@ namespace FenteRio.Tests.Jobs
                 try { Directory.Delete(cLogs, true); } catch { }
             }
         }
+
+        [Fact]
+        public async Task WithLoggingOnTheAppWritesALogThatSendLogMails()
+        {
+            await using LoginJobFixture f = await SupervisorSignedInAsync("phoneLoggingOn");
+            string cLogs = Path.Combine(Path.GetTempPath(), "settings-log-" + Guid.NewGuid().ToString("N"));
+            INLog oLoggerBefore = DataContext.Logger;
+            try
+            {
+                // The head's logger, as FenteRio's InitializeNLog makes it, on a log folder of its own.
+                DataContext.Logger = new NTLog { Context = FenteRio.App.Context };
+                DataContext.Logger.Initialize(typeof(FenteRio.Droid.MainActivity).Assembly, "FenteRio.Droid", cLogs);
+                SettingsMDView page = f.OnUi(() => new SettingsMDView());
+                SettingsMDViewModel vm = await Open(f, page);
+                f.OnUi(() => vm.lEnableLogging = true);
+                // The next sign-in is logged.
+                SignIn(f);
+
+                int nBefore = Xamarin.Essentials.Email.Composed.Count;
+                f.OnUi(() => vm.SendLogAction.Execute(null));
+                await PayJobTests.Until(f, () => Xamarin.Essentials.Email.Composed.Count > nBefore);
+                Assert.Contains("Login attempt: msmith", File.ReadAllText(Xamarin.Essentials.Email.Composed.Last().Attachments.Single().FullPath));
+            }
+            finally
+            {
+                DataContext.Logger = oLoggerBefore;
+                try { Directory.Delete(cLogs, true); } catch { }
+            }
+        }
     }
 }
