@@ -40,7 +40,7 @@ namespace FenteRio.Server
             return null;
         }
 
-        /// <summary>The employees a punch is for: EmployeeSeqs, else AdditionalIdNumbers (badge or ID), else the session's own.</summary>
+        /// <summary>The employees a punch is for: EmployeeSeqs and AdditionalIdNumbers (badge or ID), else the session's own.</summary>
         private List<SeedEmployee> PunchEmployees(Call pCall, Session pSession)
         {
             SeedCompany oCompany = pSession.Company;
@@ -50,15 +50,12 @@ namespace FenteRio.Server
                 SeedEmployee oEmployee = int.TryParse(cSeq.Trim(), out int nSeq) ? oCompany.FindEmployee(nSeq) : null;
                 lEmployees.Add(oEmployee ?? new SeedEmployee { employeeSeq = -1, id = cSeq.Trim() });
             }
-            if (lEmployees.Count == 0)
+            foreach (string cId in (pCall.Get("AdditionalIdNumbers", "pAdditionalIdNumbers") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
             {
-                foreach (string cId in (pCall.Get("AdditionalIdNumbers", "pAdditionalIdNumbers") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
-                {
-                    string cTrim = cId.Trim();
-                    SeedEmployee oEmployee = oCompany.employees.FirstOrDefault(e => string.Equals(e.id, cTrim, StringComparison.OrdinalIgnoreCase)
-                                                                                || e.badge.ToString(CultureInfo.InvariantCulture) == cTrim);
-                    lEmployees.Add(oEmployee ?? new SeedEmployee { employeeSeq = -1, id = cTrim });
-                }
+                string cTrim = cId.Trim();
+                SeedEmployee oEmployee = oCompany.employees.FirstOrDefault(e => string.Equals(e.id, cTrim, StringComparison.OrdinalIgnoreCase)
+                                                                            || e.badge.ToString(CultureInfo.InvariantCulture) == cTrim);
+                lEmployees.Add(oEmployee ?? new SeedEmployee { employeeSeq = -1, id = cTrim });
             }
             if (lEmployees.Count == 0 && pSession.User.employeeSeq > 0)
                 lEmployees.Add(oCompany.FindEmployee(pSession.User.employeeSeq));
@@ -156,9 +153,11 @@ namespace FenteRio.Server
                         oOutcome = CheckLinkage(oCompany, lGroupSeqs);
                 }
 
+                // Seq: the punch kept; a refused one answers with its place among the employees
+                // posted (1 on), as the app takes a row that failed with a Seq for not saved.
                 JObject oResult = new JObject
                 {
-                    ["Seq"] = 0,
+                    ["Seq"] = oOutcome.Ok ? 0 : lResults.Count + 1,
                     ["Description"] = oOutcome.Ok ? "" : oOutcome.Description,
                     ["ErrorCode"] = (int)oOutcome.Code,
                     ["Success"] = oOutcome.Ok,
