@@ -183,7 +183,7 @@ namespace FenteRio.ViewModels
                     if (_keyType == EmployeeKeyType.CardNumber)
                         addEmployee = _additionalEmployeeList.SingleOrDefault(e => e.nCardNumber == cardNum);
                     else
-                        addEmployee = _additionalEmployeeList.SingleOrDefault(e => e.cID.Trim() == pIdentificationNumber);
+                        addEmployee = _additionalEmployeeList.SingleOrDefault(e => e.cID?.Trim() == pIdentificationNumber);
                     if (addEmployee != null)
                     {
                         employeeById = new TeamEmployee
