@@ -108,10 +108,11 @@ namespace FenteRio.DataAccess
             try
             {
                 // One GlobalLockout row is expected, and every EmployeeLockout row is attached to
-                // it as its employee group list.
+                // it as its employee group list; with none kept, Data is null.
                 var globalLockout = await _db.Table<GlobalLockout>().FirstOrDefaultAsync();
                 var employeeLockout = await _db.Table<EmployeeLockout>().ToListAsync();
-                globalLockout.LockEmployeeGroup = employeeLockout;
+                if (globalLockout != null)
+                    globalLockout.LockEmployeeGroup = employeeLockout;
                 return new DataResponse<GlobalLockout> { Data = globalLockout, _errorCode = ErrorCodes.Success };
             }
             catch (Exception ex)

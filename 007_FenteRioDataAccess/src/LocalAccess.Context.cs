@@ -60,13 +60,17 @@ namespace FenteRio.DataAccess
             {
                 oConnection.CreateTable<FenteRio.Data.Models.SettingModel.Setting>();
                 // The tables the punch, team and transfer pages read before anything has been
-                // kept in them (enrolled badges, offline punches, teams and transfer templates).
+                // kept in them (enrolled badges, offline punches, teams, transfer templates, and
+                // the pay policies and lockouts the offline lockout check reads).
                 oConnection.CreateTable<FenteRio.Data.Models.EmployeeModel.AdditionalEmployee>();
                 oConnection.CreateTable<FenteRio.Data.Models.PunchModel.MobilePunch>();
                 oConnection.CreateTable<FenteRio.Data.Models.TeamModel.Team>();
                 oConnection.CreateTable<FenteRio.Data.Models.TeamModel.TeamEmployeeRelation>();
                 oConnection.CreateTable<FenteRio.Data.Models.TeamModel.TransferTemplate>();
                 oConnection.CreateTable<FenteRio.Data.Models.TeamModel.TemplateGroupRelation>();
+                oConnection.CreateTable<FenteRio.Data.Models.PayPolicyModel.PayPolicy>();
+                oConnection.CreateTable<FenteRio.Data.Models.LockoutModel.GlobalLockout>();
+                oConnection.CreateTable<FenteRio.Data.Models.LockoutModel.EmployeeLockout>();
             }
         }
     }
