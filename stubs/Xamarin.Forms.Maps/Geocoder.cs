@@ -1,8 +1,8 @@
 // Stand-in for Xamarin.Forms.Maps.Geocoder of the Xamarin.Forms.Maps package (not served here). This
-// host has no geocoding service, so a position has no known address: the list is empty, as the real
-// one returns when the platform finds none.
+// host has no geocoding service, so the one address line of a position is its coordinates
+// ("40.712800, -74.006000").
 using System.Collections.Generic;
-using System.Linq;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace Xamarin.Forms.Maps
@@ -11,7 +11,8 @@ namespace Xamarin.Forms.Maps
     {
         public Task<IEnumerable<string>> GetAddressesForPositionAsync(Position position)
         {
-            return Task.FromResult(Enumerable.Empty<string>());
+            string cAddress = string.Format(CultureInfo.InvariantCulture, "{0:0.000000}, {1:0.000000}", position.Latitude, position.Longitude);
+            return Task.FromResult<IEnumerable<string>>(new[] { cAddress });
         }
     }
 }
