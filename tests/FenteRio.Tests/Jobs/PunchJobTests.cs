@@ -194,6 +194,31 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ABadgePunchTheServerRefusesIsShownAsNotRecorded()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            SetServerTime(f, 7, 55);
+            await SignInAsync(f, "phonePunchTwice", "msmith", "Super2026!");
+            await Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
+            using Alerts alerts = new Alerts();
+            using Screen screen = new Screen(f);
+            using Gps gps = new Gps("40.7128,-74.006");
+            FunctionKey oKey = Key(FunctionKeyCode.PUNCH, true);
+            PunchScanView view = null;
+            screen.Show(() => new NavigationPage(view = new PunchScanView(oKey) { Title = oKey.cDescription }));
+            PunchScanViewModel vm = (PunchScanViewModel)view.BindingContext;
+            await Until(() => !f.OnUi(() => vm.IsBusy), "the page is loaded");
+            Scan(f, view.FindByName<Entry>("EmployeeScanEntry"), "1001");
+            await Until(() => f.Server.State.Punches.Count == 1, "the badge is punched");
+
+            Scan(f, view.FindByName<Entry>("EmployeeScanEntry"), "1001");    // within the minimum minutes between punches
+
+            await alerts.Expect(AppResources.Error + ": " + AppResources.msgSwipeNgo2);
+            Assert.Equal(AppResources.msgSwipeNgo2, f.OnUi(() => vm.PunchHistoryList[0].ReturnMessage));
+            Assert.Single(f.Server.State.Punches);
+        }
+
+        [Fact]
         public async Task SwipenGoPunchesTheSignedInEmployeeAtTheGpsFix()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();
@@ -230,6 +255,25 @@ namespace FenteRio.Tests.Jobs
             f.OnUi(() => view.viewModel.PunchAction.Execute(null));
 
             await alerts.Expect(AppResources.Error + ": " + AppResources.PunchWithoutLocation);
+            Assert.Empty(f.Server.State.Punches);
+        }
+
+        [Fact]
+        public async Task WithoutNetworkThePunchInIsCheckedAgainstTheLockoutKeptOnThePhone()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignInAsync(f, "phoneSwipeOffline");
+            using Alerts alerts = new Alerts();
+            using Screen screen = new Screen(f);
+            App.Context.CurrentProfileType = ProfileType.Employee;    // the dashboard's employee side
+            FunctionKey oKey = Key(FunctionKeyCode.PUNCH_IN);
+            SwipenGoView view = screen.Show(() => new SwipenGoView(oKey) { Title = oKey.cDescription });
+            DependencyService.RegisterSingleton<FenteRio.DataAccess.INetworkConnection>(new Network { IsConnected = false });
+
+            f.OnUi(() => view.viewModel.PunchAction.Execute(null));
+
+            // No lockout settings were kept on the phone: the offline check locks the punch out.
+            await alerts.Expect(AppResources.Error + ": " + AppResources.ScheduleLockout);
             Assert.Empty(f.Server.State.Punches);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using FenteRio.Data.Enumerations;
+using FenteRio.Data.Models.EmployeeModel;
 using FenteRio.Data.Models.FunctionKeyModel;
 using FenteRio.ViewModels;
 using FenteRio.Views;
@@ -86,6 +87,38 @@ namespace FenteRio.Tests.Jobs
             await alerts.Expect(AppResources.Messages + ": 2 " + AppResources.PunchSuccessful);
             Assert.Equal(new[] { 101, 102 }, f.Server.State.Punches.Select(p => p.EmployeeSeq).OrderBy(n => n).ToArray());
             Assert.All(f.Server.State.Punches, p => Assert.Equal((int)FunctionKeyCode.PUNCH_IN, p.FunctionKeyCode));
+        }
+
+        [Fact]
+        public async Task ScannedMembersAndOneEnrolledOnThePhoneArePunchedTogether()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            SetServerTime(f, 9, 0);
+            await SignInAsync(f, "phoneTeamScan", "msmith", "Super2026!");
+            using Alerts alerts = new Alerts();
+            using Screen screen = new Screen(f);
+            using Gps gps = new Gps("40.7128,-74.006");
+            // Eve Stone, enrolled by her badge on the badge punch page: she has no ID.
+            await App.Context.InsertAdditionalEmployeeInLocal(new AdditionalEmployee { cFirstName = "Eve", cLastName = "Stone", nCardNumber = 5555 });
+            var (nav, list) = await OpenTeamsAsync(f, screen);
+            f.OnUi(() => ((TeamListViewModel)list.BindingContext).ScanPuncAction.Execute(null));
+            TeamDetailsView details = await Opened<TeamDetailsView>(f, nav, list);
+            TeamDetailsViewModel vm = (TeamDetailsViewModel)details.BindingContext;
+            await Until(() => !f.OnUi(() => vm.IsBusy), "the employees are loaded");
+            Scan(f, details.FindByName<Entry>("EmployeeScanEntry"), "E101");
+            Scan(f, details.FindByName<Entry>("EmployeeScanEntry"), "E102");
+
+            Scan(f, details.FindByName<Entry>("EmployeeScanEntry"), "5555");
+            await alerts.Expect(AppResources.Create_New + ": " + AppResources.EnrollEmployeeMsg);
+            AddEmployeeView add = await Opened<AddEmployeeView>(f, nav, details);
+            AddEmployeeViewModel addVm = (AddEmployeeViewModel)add.BindingContext;
+            f.OnUi(() => { addVm.FirstName = "Eve"; addVm.LastName = "Stone"; addVm.SaveAction.Execute(null); });
+            await Closed(f, nav, add, details);
+            f.OnUi(() => vm.PunchInAction.Execute(null));
+
+            await alerts.Expect(AppResources.Messages + ": 3 " + AppResources.PunchSuccessful);
+            Assert.Equal(new[] { 0, 101, 102 }, f.Server.State.Punches.Select(p => p.EmployeeSeq).OrderBy(n => n).ToArray());
+            Assert.Equal("5555", f.Server.State.Punches.Single(p => p.EmployeeSeq == 0).UnknownBadge);
         }
 
         [Fact]
