@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using CommonUI.Interface;
 using CommonUI.ViewModels;
 using FenteRio.Data.Models.BeaconModel;
 using PortableResources.Resources;
@@ -11,8 +12,9 @@ namespace FenteRio.ViewModels
     /// <summary>
     /// Beacon admin page for one beacon picked on BeaconNearView: it shows the beacon's serial
     /// number and major ID while the page is open (IsContinue). Activating or saving a beacon is
-    /// confirmed on the page ("BeaconActivateConfirm", "BeaconSaveConfirm") and answered with the
-    /// success or failure message naming the beacon's serial number.
+    /// confirmed on the page ("BeaconActivateConfirm", "BeaconSaveConfirm"), handed to the head
+    /// (ITools.UpdateBeaconsSetting) and answered with the success or failure message naming the
+    /// beacon's serial number, or the head's status ("ShowStatus") when it has none yet.
     /// </summary>
     public class BeaconSettingViewModel : BaseViewModel
     {
@@ -31,6 +33,17 @@ namespace FenteRio.ViewModels
             OnTapCommand = new Command(() =>
             {
                 MessagingCenter.Send(this, "Hamburger");
+            });
+            // The page asks for the confirmation; its answer runs ActivateConfirmed or SaveConfirmed.
+            ActivateCommand = new Command(() =>
+            {
+                IsBusy = true;
+                MessagingCenter.Send(this, "BeaconActivateConfirm");
+            });
+            SaveCommand = new Command(() =>
+            {
+                IsBusy = true;
+                MessagingCenter.Send(this, "BeaconSaveConfirm");
             });
         }
         #endregion
@@ -51,6 +64,8 @@ namespace FenteRio.ViewModels
         public string MajorID { get { return _MajorID; } set { _MajorID = value; OnPropertyChanged("MajorID"); } }
 
         public ICommand OnTapCommand { get; set; }
+        public ICommand ActivateCommand { get; set; }
+        public ICommand SaveCommand { get; set; }
         #endregion
 
         #region Methods
@@ -77,23 +92,60 @@ namespace FenteRio.ViewModels
         }
 
         /// <summary>
-        /// The user confirmed the activation. No interface of the app reaches the beacon SDK of
-        /// the heads, so the beacon cannot be activated from here: the failure is told.
+        /// The user confirmed the activation: the beacon's settings are written with shuffling on.
         /// </summary>
-        public void ActivateConfirmed()
+        public async void ActivateConfirmed()
         {
-            IsBusy = false;
-            MessagingCenter.Send(this, "BeaconActivateFailed", SerialNumber ?? "");
+            await UpdateBeacon(true, "BeaconActivateSuccessfully", "BeaconActivateFailed");
         }
 
         /// <summary>
-        /// The user confirmed the save. As for the activation, the settings cannot reach the
-        /// beacon from here: the failure is told.
+        /// The user confirmed the save: the beacon's settings are written as shown.
         /// </summary>
-        public void SaveConfirmed()
+        public async void SaveConfirmed()
         {
-            IsBusy = false;
-            MessagingCenter.Send(this, "BeaconSaveFailed", SerialNumber ?? "");
+            await UpdateBeacon(false, "BeaconSaveSuccessfully", "BeaconSaveFailed");
+        }
+
+        /// <summary>
+        /// Hands the beacon's settings to the head, which writes them the next time it sees the
+        /// beacon, and waits (while the page is shown, at most HttpClientTimeout seconds) for the
+        /// head's status: 3 or 4 written and synced, below 0 failed. A status still in progress
+        /// is shown as it is.
+        /// </summary>
+        private async Task UpdateBeacon(bool pShuffled, string pSuccessMessage, string pFailedMessage)
+        {
+            try
+            {
+                ITools oTools = DependencyService.Get<ITools>();
+                oTools.AccessBeaconsStatus(true);
+                oTools.UpdateBeaconsSetting(pShuffled, SerialNumber, SelectedRecord.UUID, MajorID, false, SelectedRecord.TransmissionPower);
+                int nStatus = 0;
+                for (int i = 0; i < (int)App.Context.HttpClientTimeout && IsContinue && nStatus < 3 && nStatus >= 0; i++)
+                {
+                    await Task.Delay(1000);
+                    nStatus = oTools.AccessBeaconsStatus(false);
+                }
+                IsBusy = false;
+                if (nStatus >= 3)
+                {
+                    MessagingCenter.Send(this, pSuccessMessage, SerialNumber);
+                }
+                else if (nStatus < 0)
+                {
+                    MessagingCenter.Send(this, pFailedMessage, SerialNumber);
+                }
+                else
+                {
+                    MessagingCenter.Send(this, "ShowStatus", nStatus);
+                }
+            }
+            catch (Exception ex)
+            {
+                IsBusy = false;
+                DisplayError(AppResources.UnexpectedErrorMsg);
+                PostError(ex);
+            }
         }
         #endregion
     }

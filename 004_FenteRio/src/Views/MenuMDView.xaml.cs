@@ -383,6 +383,72 @@ namespace FenteRio.Views
             _viewModel.MenuItemTapped(sender == listView2, (FenteRio.Models.HomeModel.MenuItem)e.Item);
         }
 
+        /// <summary>
+        /// A row of the main menu opens the page its PageView names. As for a function key, the
+        /// Android action bar then shows Back and the page's name.
+        /// </summary>
+        async void OnMainMenuItemTapped(object sender, ItemTappedEventArgs e)
+        {
+            try
+            {
+                ((ListView)sender).SelectedItem = null;
+                var item = (FenteRio.Models.HomeModel.MenuItem)e.Item;
+                switch ((PageEnum)item.PageView)
+                {
+                    case PageEnum.DashBoard:
+                        _viewModel.LeftToDashboardPage = true;
+                        await Navigation.PushAsync(new DashboardView(false));
+                        break;
+                    case PageEnum.Message:
+                        await Navigation.PushAsync(new MessagesView((int)App.Context.CurrentProfileType, false) { Title = item.PageLabel });
+                        break;
+                    case PageEnum.MyProfile:
+                        if (!App.Context.Profile.Employee.lAccessProfile)
+                        {
+                            await DisplayAlert(AppResources.Error, "View My Profile is disabled for this Access", AppResources.OK);
+                            return;
+                        }
+                        await Navigation.PushAsync(new EmployeeProfileView() { Title = item.PageLabel });
+                        break;
+                    case PageEnum.MyTeam:
+                        await Navigation.PushAsync(new SubNavigationView(CommonUI.ViewModels.SubNavigationViewModel.MenuType.Management) { Title = item.PageLabel });
+                        break;
+                    case PageEnum.MyCompany:
+                        await Navigation.PushAsync(new EmployeeDirectoryView() { Title = item.PageLabel });
+                        break;
+                    case PageEnum.MyBadge:
+                        ProcessingBadge(sender, e);
+                        return;
+                    case PageEnum.PunchWithBeacons:
+                        await Navigation.PushAsync(new PunchwithBeaconsView() { Title = item.PageLabel });
+                        break;
+                    case PageEnum.BeaconAdmin:
+                        GoToShowBeaconAdmin();
+                        break;
+                    case PageEnum.Settings:
+                        await Navigation.PushAsync(new SettingsMDView());
+                        break;
+                    case PageEnum.Logout:
+                        GoToLogOut();
+                        break;
+                    case PageEnum.HRSettings:
+                        await Navigation.PushAsync(new HRSettingsView() { Title = item.PageLabel });
+                        break;
+                }
+                if (isAndroid)
+                {
+                    CommonUI.App.BackTitleText = AppResources.Back;
+                    CommonUI.App.FunctionNameTitleText = item.PageLabel;
+                    DependencyService.Get<ITools>().ChangeActionBarTitle(false);
+                }
+            }
+            catch (Exception ex)
+            {
+                _viewModel.PostError(ex);
+                await DisplayAlert(AppResources.Error, AppResources.UnexpectedErrorMsg, AppResources.OK);
+            }
+        }
+
         void PTOScheduleList_IsSelected(object sender, ItemTappedEventArgs e)
         {
         }

@@ -4,8 +4,10 @@
 // update interval, the beacons in range of the phone (Android.StandIn.Beacons, from
 // FENTERIO_BEACONS) that match its iBeacon regions (every beacon when none is set): onRegionEntered / onIBeaconDiscovered /
 // onIBeaconsUpdated / onIBeaconLost / onRegionAbandoned, on the UI thread, as the SDK does.
-// Bluetooth off: nothing is seen. The SDK's cloud is not here: a cloud request's execute()
-// fails with the IOException a phone gets when the cloud cannot be reached.
+// Bluetooth off: nothing is seen. The SDK's cloud keeps the configuration created for a device
+// until the app syncs the device's answer back (without network execute() fails with the
+// IOException a phone gets when the cloud cannot be reached); a device connection to a beacon in
+// range writes the cloud's secure configuration to that beacon, so the next scan reports it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +25,7 @@ namespace Android.StandIn
 		public int Rssi;
 		public string UniqueId;
 		public int TxPower;
+		public bool Shuffled;
 	}
 
 	/// <summary>
@@ -162,9 +165,10 @@ namespace Android.StandIn
 				.Method("getName", null, (s, a) => JNIEnv.NewString(Reading(s).UniqueId))
 				.Method("getAddress", null, (s, a) => JNIEnv.NewString(Reading(s).UniqueId))
 				.Method("getTimestamp", null, (s, a) => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds())
-				.Method("isShuffled", null, (s, a) => false);
+				.Method("isShuffled", null, (s, a) => Reading(s).Shuffled);
 
-			// ---- the cloud: requests are built, but the cloud cannot be reached ----
+			// ---- the cloud: a configuration created for devices is kept for each of them; the secure
+			// form of it is what the device is given, and its answer synced back ends it ----
 			JNIEnv.DefineJavaClass(Pkg + "cloud/SyvezaCloudFactory").Static("create", null, (s, a) =>
 			{
 				JavaInstance cCloud = JNIEnv.DefineJavaClass(Pkg + "cloud/SyvezaCloud").New();
@@ -174,16 +178,71 @@ namespace Android.StandIn
 			JNIEnv.DefineJavaClass(Pkg + "cloud/SyvezaCloud")
 				.Method("configs", null, (s, a) => JNIEnv.DefineJavaClass(Pkg + "cloud/api/ConfigsApi").New().Handle)
 				.Method("devices", null, (s, a) => JNIEnv.DefineJavaClass(Pkg + "cloud/api/DevicesApi").New().Handle);
-			JavaMethod cRequest = (s, a) => JNIEnv.DefineJavaClass(Pkg + "cloud/api/executor/RequestExecutor").New().Handle;
-			JNIEnv.DefineJavaClass(Pkg + "cloud/api/ConfigsApi").Method("create", null, cRequest).Method("secure", null, cRequest).Method("fetch", null, cRequest);
-			JNIEnv.DefineJavaClass(Pkg + "cloud/api/DevicesApi").Method("applySecureConfigs", null, cRequest);
+			JNIEnv.DefineJavaClass(Pkg + "cloud/api/ConfigsApi")
+				.Method("create", null, (s, a) => Request("create", JNIEnv.GetJavaInstance(JNIEnv.ArgHandle(a, 0))))
+				.Method("secure", null, (s, a) => Request("secure", null))
+				.Method("fetch", null, (s, a) => Request("fetch", null));
+			JNIEnv.DefineJavaClass(Pkg + "cloud/api/DevicesApi").Method("applySecureConfigs", null, (s, a) => Request("apply", JNIEnv.ArgObject(a, 0)));
 			JavaClass cExecutor = JNIEnv.DefineJavaClass(Pkg + "cloud/api/executor/RequestExecutor");
-			foreach (string cName in new[] { "forDevices", "withType", "withIds" })
-				cExecutor.Method(cName, null, (s, a) => s.Handle);
-			cExecutor.Method("execute", null, (s, a) =>
+			cExecutor.Method("forDevices", null, (s, a) => { s["ids"] = Strings(JNIEnv.ArgObject(a, 0)); return s.Handle; });
+			cExecutor.Method("withIds", null, (s, a) => { s["ids"] = Strings(JNIEnv.ArgObject(a, 0)); return s.Handle; });
+			cExecutor.Method("withType", null, (s, a) => s.Handle);
+			cExecutor.Method("execute", null, (s, a) => Execute(s));
+			JNIEnv.DefineJavaClass(Pkg + "cloud/response/paginated/Configs")
+				.Method("getConfigsList", null, (s, a) => ((JavaList)s["list"]).Handle);
+			JNIEnv.DefineJavaClass(Pkg + "common/model/Config")
+				.Method("getSecureRequest", null, (s, a) => JNIEnv.NewString((string)s["secureRequest"]))
+				.Method("applySecureResponse", null, (s, a) => { s["secureResponse"] = JNIEnv.ArgString(a, 0); return null; });
+
+			// ---- a device connection: opened to a beacon in range, it writes a secure configuration
+			// to it ----
+			JNIEnv.DefineJavaClass(Pkg + "ble/connection/SyvezaDeviceConnectionFactory").Static("create", null, (s, a) =>
 			{
-				throw new Java.IO.IOException("Unable to resolve host of the beacon cloud: no address associated with hostname");
+				JavaInstance cConnection = JNIEnv.DefineJavaClass(Pkg + "ble/connection/SyvezaDeviceConnection").New();
+				cConnection["device"] = JNIEnv.GetJavaInstance(JNIEnv.ArgHandle(a, 1));
+				Keep(cConnection, "listener", new[] { a[2] });
+				return cConnection.Handle;
 			});
+			JNIEnv.DefineJavaClass(Pkg + "ble/connection/SyvezaDeviceConnection")
+				.Method("isConnected", null, (s, a) => Equals(s["connected"], true))
+				.Method("connect", null, (s, a) =>
+				{
+					IntPtr cListener = (IntPtr)s["listener"];
+					Host.Post(() =>
+					{
+						if (Beacon(s) == null)
+						{
+							Call(cListener, "onErrorOccured", "(I)V", new JValue(133));
+							return;
+						}
+						s["connected"] = true;
+						Call(cListener, "onConnectionOpened", "()V");
+						JavaInstance cCharacteristics = JNIEnv.DefineJavaClass(Pkg + "common/profile/RemoteBluetoothDevice$Characteristics").New();
+						Call(cListener, "onAuthenticationSuccess", "(" + Profile + "RemoteBluetoothDevice$Characteristics;)V", new JValue(cCharacteristics.Handle));
+					});
+					return true;
+				})
+				.Method("applySecureConfig", null, (s, a) =>
+				{
+					string cRequest = JNIEnv.ArgString(a, 0);
+					IntPtr cListener = JNIEnv.ArgHandle(a, 1);
+					Keep(s, "writeListener", new[] { a[1] });
+					Host.Post(() => Write(s, cRequest, cListener));
+					return null;
+				})
+				.Method("close", null, (s, a) =>
+				{
+					if (Equals(s["connected"], true))
+					{
+						s["connected"] = false;
+						IntPtr cListener = (IntPtr)s["listener"];
+						Host.Post(() => Call(cListener, "onDisconnected", "()V"));
+					}
+					return null;
+				});
+			JNIEnv.DefineJavaClass(Pkg + "ble/connection/WriteListener$WriteResponse")
+				.Method("getExtra", null, (s, a) => JNIEnv.NewString((string)s["extra"]))
+				.Method("getUnixTimestamp", null, (s, a) => s["unixTimestamp"]);
 			JNIEnv.DefineJavaClass(Pkg + "common/model/Config$Builder")
 				.Method("shuffled", null, (s, a) => { s["shuffled"] = JNIEnv.ArgBool(a, 0); return s.Handle; })
 				.Method("proximity", null, (s, a) => { s["proximity"] = JNIEnv.ArgString(a, 0); return s.Handle; })
@@ -196,6 +255,107 @@ namespace Android.StandIn
 						cConfig[cField.Key] = cField.Value;
 					return cConfig.Handle;
 				});
+		}
+
+		/// <summary>The configurations the cloud holds for devices (by unique ID) until their answer is synced.</summary>
+		static readonly Dictionary<string, JavaInstance> _cloudConfigs = new Dictionary<string, JavaInstance>();
+
+		static IntPtr Request(string pKind, object pValue)
+		{
+			JavaInstance cRequest = JNIEnv.DefineJavaClass(Pkg + "cloud/api/executor/RequestExecutor").New();
+			cRequest["kind"] = pKind;
+			cRequest["value"] = pValue;
+			return cRequest.Handle;
+		}
+
+		static List<string> Strings(object pValue)
+		{
+			return pValue is string cOne ? new List<string> { cOne }
+				: ((System.Collections.IEnumerable)pValue ?? new string[0]).Cast<object>().Select(i => i.ToString()).ToList();
+		}
+
+		/// <summary>
+		/// A cloud request. create: the configuration is kept for each device named; secure: the
+		/// configurations kept for the devices named, each with the request that device is given;
+		/// apply: a configuration the device answered ends what the cloud kept for it.
+		/// </summary>
+		static object Execute(JavaInstance pRequest)
+		{
+			if (Host.Network == "none")
+				throw new Java.IO.IOException("Unable to resolve host of the beacon cloud: no address associated with hostname");
+			var cIds = (List<string>)pRequest["ids"] ?? new List<string>();
+			lock (_cloudConfigs)
+			{
+				switch ((string)pRequest["kind"])
+				{
+					case "create":
+						var cConfig = (JavaInstance)pRequest["value"];
+						foreach (string cId in cIds)
+						{
+							JavaInstance cKept = JNIEnv.DefineJavaClass(Pkg + "common/model/Config").New();
+							foreach (var cField in cConfig.Fields)
+								cKept[cField.Key] = cField.Value;
+							cKept["uniqueId"] = cId;
+							cKept["secureRequest"] = string.Join(";", cKept.Fields.Where(f => f.Key != "secureRequest").Select(f => f.Key + "=" + f.Value));
+							_cloudConfigs[cId] = cKept;
+						}
+						return cConfig.Handle;
+					case "secure":
+						JavaInstance cConfigs = JNIEnv.DefineJavaClass(Pkg + "cloud/response/paginated/Configs").New();
+						cConfigs["list"] = new JavaList(cIds.Where(i => _cloudConfigs.ContainsKey(i))
+							.Select(i => Java.Lang.Object.GetObject(_cloudConfigs[i].Handle, JniHandleOwnership.DoNotTransfer)).ToList());
+						return cConfigs.Handle;
+					case "apply":
+						foreach (JavaInstance cApplied in ((System.Collections.IEnumerable)pRequest["value"]).Cast<object>()
+							.Select(i => JNIEnv.GetJavaInstance(((IJavaObject)i).Handle)).Where(c => c != null))
+						{
+							string cId = (string)cApplied["uniqueId"];
+							JavaInstance cKept;
+							if (cId == null || !_cloudConfigs.TryGetValue(cId, out cKept) || cKept != cApplied || (string)cApplied["secureResponse"] != (string)cApplied["secureRequest"])
+								throw new Java.IO.IOException("The beacon cloud holds no configuration so answered for " + cId);
+							_cloudConfigs.Remove(cId);
+						}
+						return null;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>The beacon in range the connection's device is, or null.</summary>
+		static BeaconReading Beacon(JavaInstance pConnection)
+		{
+			var cDevice = (JavaInstance)pConnection["device"];
+			string cId = cDevice == null ? null : Reading(cDevice).UniqueId;
+			return Beacons.InRange.FirstOrDefault(b => b.UniqueId == cId);
+		}
+
+		/// <summary>
+		/// The secure request written to the beacon: it takes it when it is meant for it, and its
+		/// answer (what it applied) goes back to the app to be synced with the cloud.
+		/// </summary>
+		static void Write(JavaInstance pConnection, string pRequest, IntPtr pListener)
+		{
+			BeaconReading cBeacon = Beacon(pConnection);
+			var cValues = (pRequest ?? "").Split(';').Select(p => p.Split(new[] { '=' }, 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
+			string cId;
+			if (!Equals(pConnection["connected"], true) || cBeacon == null || !cValues.TryGetValue("uniqueId", out cId) || cId != cBeacon.UniqueId)
+			{
+				Call(pListener, "onWriteFailure", "(Lcom/syveza/sdk/android/ble/connection/ErrorCause;)V", new JValue(JNIEnv.DefineJavaClass(Pkg + "ble/connection/ErrorCause").New().Handle));
+				return;
+			}
+			string cValue;
+			if (cValues.TryGetValue("proximity", out cValue) && cValue.Length > 0)
+				cBeacon.ProximityUUID = cValue.ToLowerInvariant();
+			if (cValues.TryGetValue("major", out cValue) && cValue.Length > 0)
+				cBeacon.Major = int.Parse(cValue);
+			if (cValues.TryGetValue("txPower", out cValue) && cValue.Length > 0)
+				cBeacon.TxPower = int.Parse(cValue);
+			if (cValues.TryGetValue("shuffled", out cValue))
+				cBeacon.Shuffled = bool.Parse(cValue);
+			JavaInstance cResponse = JNIEnv.DefineJavaClass(Pkg + "ble/connection/WriteListener$WriteResponse").New();
+			cResponse["extra"] = pRequest;
+			cResponse["unixTimestamp"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			Call(pListener, "onWriteSuccess", "(Lcom/syveza/sdk/android/ble/connection/WriteListener$WriteResponse;)V", new JValue(cResponse.Handle));
 		}
 
 		/// <summary>A listener handed to Java is held by it (a global reference keeps the managed peer).</summary>

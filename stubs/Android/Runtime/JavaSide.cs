@@ -6,6 +6,8 @@
 // object (a listener) goes through JNIEnv.CallVoidMethod and the object's [Register] connector.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace Android.Runtime
 {
@@ -101,6 +103,39 @@ namespace Android.Runtime
 			lock (_lock) {
 				JavaInstance instance;
 				return _javaInstances.TryGetValue (handle, out instance) ? instance : null;
+			}
+		}
+
+		static readonly Dictionary<string, Type[]> _managedClasses = new Dictionary<string, Type[]> ();
+
+		/// <summary>
+		/// The managed class registered ([Register]) for the Java class of a host Java object, when
+		/// it is of the asked class; else null.
+		/// </summary>
+		internal static Type GetManagedClass (IntPtr handle, Type asked)
+		{
+			JavaInstance instance = GetJavaInstance (handle);
+			if (instance == null)
+				return null;
+			string name = instance.Class.Name;
+			Type[] types;
+			lock (_lock)
+				_managedClasses.TryGetValue (name, out types);
+			if (types == null) {
+				types = AppDomain.CurrentDomain.GetAssemblies ().SelectMany (LoadableTypes)
+					.Where (t => t.IsClass && !t.IsAbstract && t.GetCustomAttribute<RegisterAttribute> (false)?.Name == name).ToArray ();
+				lock (_lock)
+					_managedClasses [name] = types;
+			}
+			return types.FirstOrDefault (t => asked.IsAssignableFrom (t));
+		}
+
+		static IEnumerable<Type> LoadableTypes (Assembly assembly)
+		{
+			try {
+				return assembly.GetTypes ();
+			} catch (ReflectionTypeLoadException ex) {
+				return ex.Types.Where (t => t != null);
 			}
 		}
 

@@ -87,26 +87,36 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>
-        /// A beacon's new settings handed to the head (its Tools.UpdateBeaconsSetting) are applied
-        /// when the beacon is next seen: the head's SecureConfigApplier builds the configuration
-        /// through the binding and asks the SDK's cloud for it, which the phone cannot reach: -1.
+        /// A beacon picked in the nearby list is saved on its settings page (the view model, as the
+        /// page's confirmation answers): the head's Tools and SecureConfigApplier write it through
+        /// the SDK's cloud and device connection, and the head's status reports it saved.
         /// </summary>
-        [Fact]
-        public async Task ABeaconSettingRunsThroughTheSecureConfigApplierToTheSdk()
+        [Theory]
+        [InlineData("FenteRio")]
+        [InlineData("NorbeRo")]
+        public async Task ABeaconsSettingsAreSavedThroughTheHead(string pHead)
         {
-            BeaconHead h = BeaconHead.Of("FenteRio");
-            await using LoginJobFixture f = await h.SignedInAsync("phoneBeaconSetting", InRange);
+            BeaconHead h = BeaconHead.Of(pHead);
+            await using LoginJobFixture f = await h.SignedInAsync("phoneBeaconSetting" + pHead, InRange);
+            object oListener = new object();
+            string cSaved = null;
+            MessagingCenter.Subscribe<BeaconSettingViewModel, string>(oListener, "BeaconSaveSuccessfully", (s, sn) => cSaved = sn);
+            MessagingCenter.Subscribe<BeaconSettingViewModel, string>(oListener, "BeaconSaveFailed", (s, sn) => cSaved = "failed");
             try
             {
-                var oTools = (FenteRio.Droid.Interface.Tools)DependencyService.Get<global::CommonUI.Interface.ITools>();
-                f.OnUi(() => oTools.AccessBeaconsStatus(true));
-                f.OnUi(() => oTools.UpdateBeaconsSetting(false, "BKN101", Uuid, "105", false));
-                await BeaconHead.Until(() => oTools.AccessBeaconsStatus(false) != 0, "the setting is applied or refused");
-                Assert.Equal(-1, oTools.AccessBeaconsStatus(false));
-                Assert.False(h.Get<bool>("IsUpdateBeaconSetting"));
+                var lSeen = h.Get<System.Collections.IList>("AllBeaconsNearBy");
+                await BeaconHead.Until(() => f.OnUi(() => lSeen.Count) > 0, "the beacons in range are seen");
+                var oBeacon = f.OnUi(() => lSeen.Cast<FenteRio.Data.Models.BeaconModel.BeaconNearBy>().Single(b => b.SerialNUmber == "BKN101"));
+                BeaconSettingViewModel vm = f.OnUi(() => new BeaconSettingViewModel(null) { SelectedRecord = oBeacon });
+                await f.OnUi(() => vm.InitData());
+                f.OnUi(() => vm.SaveConfirmed());
+                await BeaconHead.Until(() => cSaved != null, "the save is reported");
+                Assert.Equal("BKN101", cSaved);
             }
             finally
             {
+                MessagingCenter.Unsubscribe<BeaconSettingViewModel, string>(oListener, "BeaconSaveSuccessfully");
+                MessagingCenter.Unsubscribe<BeaconSettingViewModel, string>(oListener, "BeaconSaveFailed");
                 h.Stop();
             }
         }

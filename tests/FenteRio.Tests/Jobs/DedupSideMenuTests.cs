@@ -75,6 +75,17 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task AMainMenuRowOpensThePageItNames()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            MenuMDView oPage = await OpenSideMenu(f, "phoneSideMenuRows");
+            ListView oMainList = oPage.FindByName<ListView>("listView1");
+            int nSettings = f.OnUi(() => ((IEnumerable<FenteRio.Models.HomeModel.MenuItem>)oMainList.ItemsSource).ToList().FindIndex(m => m.PageView == (int)PageEnum.Settings));
+            f.OnUi(() => ((IListViewController)oMainList).NotifyRowTapped(nSettings, null));
+            await Until(() => f.OnUi(() => App._MainPage.Navigation.NavigationStack.Last()) is SettingsMDView, "the settings page is opened");
+        }
+
+        [Fact]
         public async Task MessagesGoOutUnderTheSendersOwnTypeAndApprovalConfirmsThroughTheMenusOwnPiece()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();

@@ -28,6 +28,8 @@ namespace CommonUI.Interface
         void ResetBeaconScan();
         void StartRangingBeacons();
         string GetBeaconResult(int Type);
+        void UpdateBeaconsSetting(bool IsBeaconShuffled, string SN, string UUID, string MajorID, bool IsAutoPunchBeacon, string TransmissionPower = "5", bool IsTransmissionPowerDifferent = false);
+        int AccessBeaconsStatus(bool IsSetDefault);
 
         int GetOfflinePunchCounter();
         Task<int> PostOfflinePunches();

@@ -78,6 +78,10 @@ namespace Java.Lang
 			if (peer != null && (type == null || type.IsInstanceOfType (peer)))
 				return peer;
 			Type wrapper = type ?? typeof (Java.Lang.Object);
+			// As Mono.Android does, an object of a Java class the host holds comes as the managed
+			// class registered for that Java class when it is of the asked class.
+			if (!wrapper.IsInterface)
+				wrapper = JNIEnv.GetManagedClass (handle, wrapper) ?? wrapper;
 			if (wrapper.IsInterface || wrapper.IsAbstract) {
 				Type invoker = wrapper.Assembly.GetType (wrapper.FullName + "Invoker", false);
 				if (invoker == null)
