@@ -57,6 +57,9 @@ namespace FenteRio
                 {
                     App.Language = App.Context.Settings.cLanguage;
                 }
+                // The UI thread takes the saved language's culture from its own queue, so it stays
+                // after this method (a culture set in an async method ends with it).
+                Device.BeginInvokeOnMainThread(() => DependencyService.Get<CommonUI.Interface.ILocalize>().SetCurrentCultureInfo());
 
                 AppResources.Culture = DependencyService.Get<CommonUI.Interface.ILocalize>().GetCurrentCultureInfo();
 

@@ -44,9 +44,10 @@ namespace FenteRio.Droid.Interface
             }
         }
 
-        //---iOS use
+        // The app calls this when the language is chosen: the thread's cultures follow it too.
         public void SetCurrentCultureInfo()
         {
+            SetLocale();
         }
 
         public string GetCurrent()

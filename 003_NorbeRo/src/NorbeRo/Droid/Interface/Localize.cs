@@ -44,8 +44,10 @@ namespace NorbeRo.Droid.Interface
 			}
 			return new CultureInfo("en-US");
 		}
+		// The app calls this when the language is chosen: the thread's cultures follow it too.
 		public void SetCurrentCultureInfo()
 		{
+			SetLocale();
 		}
 
 		public string GetCurrent()
