@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -62,6 +63,7 @@ namespace FenteRio.Tests.Jobs
             await using LoginJobFixture f = await SupervisorSignedInAsync("phoneSettings");
             // The head's ILocalize: the culture of the language the app sets.
             DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
+            CultureInfo[] aThread = f.OnUi(() => new[] { CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture });
             try
             {
             SettingsMDView page = f.OnUi(() => new SettingsMDView());
@@ -81,9 +83,9 @@ namespace FenteRio.Tests.Jobs
             });
             await Task.Delay(500);
             f.OnUi(() => vm.lEnableNotification = false);
-            // The language is the app's culture; PortableResources holds only the neutral strings, so they answer.
+            // The language is the app's culture: the Spanish strings answer.
             Assert.Equal("es", AppResources.Culture.Name);
-            Assert.Equal("Home", AppResources.Home);
+            Assert.Equal("Inicio", AppResources.Home);
             // Notifications off: the server forgets the phone's notification token.
             await PayJobTests.Until(f, () => f.Server.State.Devices["phoneSettings"].NotificationToken == null);
 
@@ -103,7 +105,7 @@ namespace FenteRio.Tests.Jobs
             // The page shown again keeps the choices.
             PayJobTests.Appear(f, page);
             await PayJobTests.Until(f, () => !vm.GetGroupWait && !vm.IsBusy);
-            Assert.Equal(new[] { AppResources.MyTeam, "es" }, new[] { vm.SelectedPage.Description, vm.SelectedLanguage.Code });
+            Assert.Equal(new object[] { (int)MobileKeyType.Manager, "es" }, new object[] { vm.SelectedPage.ID, vm.SelectedLanguage.Code });
 
             // The next login opens the chosen home page.
             SignIn(f);
@@ -112,8 +114,54 @@ namespace FenteRio.Tests.Jobs
             }
             finally
             {
-                FenteRio.App.Language = "";
-                AppResources.Culture = null;
+                RestoreLanguage(f, aThread);
+            }
+        }
+
+        /// <summary>The app's language back to none, and the UI thread's cultures as they were.</summary>
+        private static void RestoreLanguage(LoginJobFixture f, CultureInfo[] pThread)
+        {
+            FenteRio.App.Language = "";
+            AppResources.Culture = null;
+            f.OnUi(() => { CultureInfo.CurrentCulture = pThread[0]; CultureInfo.CurrentUICulture = pThread[1]; });
+        }
+
+        [Fact]
+        public async Task AChosenLanguageShowsThePagesInItAndEnglishAgainWhenChosenBack()
+        {
+            await using LoginJobFixture f = await SupervisorSignedInAsync("phoneLanguage");
+            DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
+            CultureInfo[] aThread = f.OnUi(() => new[] { CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture });
+            try
+            {
+                SettingsMDViewModel vm = await Open(f, f.OnUi(() => new SettingsMDView()));
+                // The page opened after the choice (its title and labels) and the dates the UI thread formats.
+                async Task<string[]> Shown(string pCode)
+                {
+                    string[] aShown = f.OnUi(() =>
+                    {
+                        vm.SelectedLanguage = vm.LanguageList.Single(l => l.Code == pCode);
+                        var page = new SettingsMDView();
+                        return new[] { page.Title, ((Label)((StackLayout)((ScrollView)page.Content).Content).Children[0]).Text, new DateTime(2026, 12, 14).ToString("MMMM") };
+                    });
+                    // The page does not await its save: it is read back before the next choice.
+                    string cKept = null;
+                    for (int i = 0; i < 50 && cKept != pCode; i++)
+                    {
+                        await Task.Delay(100);
+                        FenteRio.App.Context.Settings = new FenteRio.Data.Models.SettingModel.Setting();
+                        await FenteRio.App.Context.InitSettingsContext();
+                        cKept = FenteRio.App.Context.Settings.cLanguage;
+                    }
+                    return aShown;
+                }
+                Assert.Equal(new[] { "Configuración", "Página de inicio", "diciembre" }, await Shown("es"));
+                Assert.Equal(new[] { "Paramètres", "Page d'accueil", "décembre" }, await Shown("fr"));
+                Assert.Equal(new[] { "Settings", "Home Page", "December" }, await Shown("en"));
+            }
+            finally
+            {
+                RestoreLanguage(f, aThread);
             }
         }
 

@@ -16,9 +16,9 @@ namespace FenteRio.Tests.Resources
             CultureInfo previous = AppResources.Culture;
             try
             {
-                AppResources.Culture = new CultureInfo("fr-FR");
+                AppResources.Culture = new CultureInfo("de-DE");
 
-                Assert.Equal("fr-FR", AppResources.Culture.Name);
+                Assert.Equal("de-DE", AppResources.Culture.Name);
                 Assert.Equal(AppResources.ResourceManager.GetString("ConfirmPasscode", AppResources.Culture), AppResources.ConfirmPasscode);
                 Assert.Equal("Confirm Passcode", AppResources.ConfirmPasscode);
                 Assert.Equal("Beacon found at Dock 1. Press the button to punch.",
