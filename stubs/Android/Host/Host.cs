@@ -2,7 +2,7 @@
 // the device readings, the preferences store, the running services and registered receivers, and
 // the calls a driver makes in place of the system (launching an activity, backgrounding it,
 // sending a broadcast). The readings are plain values, set from the environment at start:
-//   FENTERIO_GPS="lat,lon"          a GPS fix (none when unset; SetGps moves the phone)
+//   FENTERIO_GPS="lat,lon"          a GPS fix (none when unset; SetGps moves the phone: it sets it)
 //   FENTERIO_BEACONS="uuid:major:minor:rssi:uniqueId[:txPower];..."  beacons in range (Libraries/SyvezaSdk.cs)
 //   FENTERIO_LOCATION=on|off        location providers enabled (default on)
 //   FENTERIO_BLUETOOTH=on|off       Bluetooth adapter state (default on)
@@ -30,7 +30,6 @@ namespace Android.StandIn
 	{
 		static Host()
 		{
-			Gps = ParseGps(System.Environment.GetEnvironmentVariable("FENTERIO_GPS"));
 			LocationEnabled = !IsOff(System.Environment.GetEnvironmentVariable("FENTERIO_LOCATION"));
 			BluetoothOn = !IsOff(System.Environment.GetEnvironmentVariable("FENTERIO_BLUETOOTH"));
 			Network = (System.Environment.GetEnvironmentVariable("FENTERIO_NETWORK") ?? "wifi").Trim().ToLowerInvariant();
@@ -66,8 +65,15 @@ namespace Android.StandIn
 
 		// ---- readings ----
 
-		/// <summary>The GPS fix { latitude, longitude }, or null when the phone has none.</summary>
-		public static double[] Gps { get; set; }
+		/// <summary>
+		/// The GPS fix { latitude, longitude }, or null when the phone has none: the FENTERIO_GPS
+		/// setting, which the package stand-ins (Xamarin.Essentials, Plugin.Geolocator) read too.
+		/// </summary>
+		public static double[] Gps
+		{
+			get { return ParseGps(System.Environment.GetEnvironmentVariable("FENTERIO_GPS")); }
+			set { System.Environment.SetEnvironmentVariable("FENTERIO_GPS", value == null ? null : string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:R},{1:R}", value[0], value[1])); }
+		}
 		public static bool LocationEnabled { get; set; }
 		public static bool BluetoothOn { get; set; }
 		/// <summary>"wifi", "mobile" or "none".</summary>

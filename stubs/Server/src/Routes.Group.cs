@@ -104,6 +104,9 @@ namespace FenteRio.Server
                     ["lState"] = 1,
                     ["nGPSLatitude"] = v.latitude,
                     ["nGPSLongitude"] = v.longitude,
+                    // the position as GetNearestLocationGroup reads it
+                    ["GroupValue_ExLong_1"] = v.latitude?.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                    ["GroupValue_ExLong_2"] = v.longitude?.ToString(System.Globalization.CultureInfo.InvariantCulture),
                     ["nGPSRadius"] = v.radius,
                     ["nGpsRadiusUnitType"] = pCompany.gpsRadiusUnitType
                 }).ToList();

@@ -216,6 +216,27 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task AfterThePhoneMovesThePunchPageShowsTheNearestLocationAndPunchesAtTheNewFix()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            SetServerTime(f, 7, 55);
+            await SignInAsync(f, "phoneSwipeMoved");
+            using Alerts alerts = new Alerts();
+            using Screen screen = new Screen(f);
+            using Gps gps = new Gps("40.7128,-74.006");
+            Android.StandIn.Host.SetGps(new[] { 40.730610, -73.935242 });    // the phone's gps command: at the warehouse
+            App.Context.CurrentProfileType = ProfileType.Employee;    // the dashboard's employee side
+            FunctionKey oKey = Key(FunctionKeyCode.PUNCH_IN);
+            SwipenGoView view = screen.Show(() => new SwipenGoView(oKey) { Title = oKey.cDescription });
+            await Until(() => (f.OnUi(() => view.viewModel.AddressLine1) ?? "").Contains("Warehouse"), "the page shows the warehouse");
+
+            f.OnUi(() => view.viewModel.PunchAction.Execute(null));
+
+            await alerts.Expect(AppResources.Success + ": ");
+            Assert.Equal(40.730610m, f.Server.State.Punches.Single().Latitude);
+        }
+
+        [Fact]
         public async Task WithoutAGpsFixThePunchIsRefusedOnThePhone()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();
