@@ -26,12 +26,21 @@ namespace FenteRio.Device
 				cState = "none";
 			if (cState != "wifi" && cState != "mobile" && cState != "none")
 				return false;
-			if (!(HttpClient.DefaultProxy is NoNetworkProxy))
-				HttpClient.DefaultProxy = new NoNetworkProxy(HttpClient.DefaultProxy);
+			Install();
 			Host.Network = cState;
 			System.Environment.SetEnvironmentVariable("FENTERIO_NETWORK", cState);
 			Host.SendBroadcast(new Intent(ConnectivityAction));
 			return true;
+		}
+
+		/// <summary>
+		/// Puts the phone's proxy in place, once, before the app sends its first request: a client's
+		/// handler takes HttpClient.DefaultProxy then and keeps it (the data access keeps its clients).
+		/// </summary>
+		public static void Install()
+		{
+			if (!(HttpClient.DefaultProxy is NoNetworkProxy))
+				HttpClient.DefaultProxy = new NoNetworkProxy(HttpClient.DefaultProxy);
 		}
 
 		/// <summary>

@@ -56,6 +56,7 @@ namespace FenteRio.Device
 		public Phone(TextWriter pOut)
 		{
 			_out = pOut;
+			Network.Install();
 			lock (Host.Notifications)
 				_firstNotification = Host.Notifications.Count;
 			// What Xamarin.Forms.Platform.Android listens to, to show the app's dialogs.

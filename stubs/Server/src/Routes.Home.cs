@@ -28,7 +28,7 @@ namespace FenteRio.Server
             Add("MobileMessage/GetPublicMessages", c => WithSession(c, Interfaces.MESSAGES, true, s => PublicMessages(c, s)));
             Add("MobileMessage/GetPrivateMessages", c => WithSession(c, Interfaces.MESSAGES, true, s => PrivateMessages(c, s)));
             Add("MobileMessage/GetMessages", c => WithSession(c, Interfaces.MESSAGES, true, s => Messages(c, s)));
-            Add("MobileMessage/MarkAsRead", c => WithSession(c, Interfaces.MESSAGES, false, s => MarkAsRead(c, s)));
+            Add(new[] { "MobileMessage/MarkAsRead", "api/MessageCenter/MarkAsRead" }, c => WithSession(c, Interfaces.MESSAGES, false, s => MarkAsRead(c, s)));
 
             Add("Group/GetGroups", c => WithSession(c, Interfaces.GROUP, true, s => Wire.List(GroupsOf(s.Company), Interfaces.GROUP)));
             Add(new[] { "Group/GetGroupValues", "GroupValue/GetGroupValue", "Group/GetAllGrpStr", "Group/GetSecondaryGroupValues",
@@ -57,7 +57,7 @@ namespace FenteRio.Server
             Add(new[] { "AppStore/GetEmployeeList", "EmployeeList/GetEmployees", "ClockIn/GetEmployeesForEmployeeSeqs" },
                 c => WithSession(c, Interfaces.EMPLOYEE_LIST, true, s => Wire.List(TeamOf(s).Select(e => EmployeeJson(s.Company, e)).ToList(), Interfaces.EMPLOYEE_LIST)));
             Add(new[] { "AppStore/GetSingleEmployeeImage", "EmployeeList/GetSingleEmployeeImage", "EmployeeList/GetEmployeeImages" },
-                c => WithSession(c, Interfaces.EMPLOYEE_LIST, true, s => Wire.List(new object[0], Interfaces.EMPLOYEE_LIST)));
+                c => WithSession(c, Interfaces.EMPLOYEE_LIST, true, s => EmployeeImages(c, s)));
             Add(new[] { "AppStore/GetEmployeeHRProfileByID", "AppStore/GetEmployeeHRProfileBySeq", "EmployeeList/GetEmployeeHRProfileBySeq",
                         "CompanyDirectoryEmpInfo/GetCompanyDirectoryEmployeeById" },
                 c => WithSession(c, Interfaces.EMPLOYEE_LIST, false, s => HRProfile(c, s)));
@@ -71,6 +71,16 @@ namespace FenteRio.Server
             return pSession.Company.employees
                 .Where(e => e.employeeSeq == pSession.User.employeeSeq || (pSession.User.isUser && e.supervisorSeq == pSession.User.employeeSeq))
                 .ToList();
+        }
+
+        /// <summary>The seed's photos of the employees the session sees (only that employee's when one is named).</summary>
+        private static object EmployeeImages(Call pCall, Session pSession)
+        {
+            int nOnly = pCall.GetInt(0, "EmpSeq", "EmployeeSeq", "pEmployeeSeq");
+            List<SeedEmployee> lTeam = TeamOf(pSession);
+            return Wire.List(pSession.Company.employeeImages
+                .Where(i => lTeam.Any(e => e.employeeSeq == i.employeeSeq) && (nOnly == 0 || i.employeeSeq == nOnly))
+                .Select(i => new JObject { ["iEmployeeSeq"] = i.employeeSeq, ["ImageData"] = i.image }).ToList(), Interfaces.EMPLOYEE_LIST);
         }
 
         private static JObject EmployeeJson(SeedCompany pCompany, SeedEmployee pEmployee)
@@ -353,7 +363,7 @@ namespace FenteRio.Server
                         ["tStartTime"] = oShift.start,
                         ["tEndTime"] = oShift.end,
                         ["nPayCode"] = 1,
-                        ["cExpCode"] = "1",
+                        ["cExpCode"] = oCompany.payCodes.FirstOrDefault(p => p.code == 1)?.description,
                         ["cGroupValues"] = oLocation?.value,
                         ["iGroupValueSeq"] = oShift.groupValueSeq,
                         ["lLockIn"] = pLockout && oCompany.lockout.scheduleEarlyMinutes > 0,

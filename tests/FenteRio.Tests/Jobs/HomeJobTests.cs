@@ -229,6 +229,38 @@ namespace FenteRio.Tests.Jobs
             Assert.Equal(new[] { "* Safety shoes", "* Holiday hours", "* Welcome" }, Rows(f, oHome).Select(r => r.Split(" | ")[0]));
             Assert.Contains(oHome.ToolbarItems, t => t.Text == AppResources.DashBoard);
             Assert.Empty(f.OnUi(() => new MessagesView()).ToolbarItems);
+
+            // A message read (tapped, its alert answered) is marked read: the list read again shows it so.
+            using PunchJobTests.Alerts alerts = new PunchJobTests.Alerts();
+            f.OnUi(() => ((Layout<View>)((ContentPage)oHome).Content).Children.OfType<ListView>().First().NotifyRowTapped(1, null));
+            await Until(() => Rows(f, oHome)[1].StartsWith("Holiday hours"), "the message stays read");
+        }
+
+        [Fact]
+        public async Task WithThePhonesNetworkOffTheMessagesCannotBeReadUntilItIsBackOn()
+        {
+            // The phone holds the app from its start, as the phone stand-in's program does.
+            using FenteRio.Device.Phone phone = new FenteRio.Device.Phone(System.IO.TextWriter.Null);
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignIn(f, "phoneNetworkOff");
+            using PunchJobTests.Alerts alerts = new PunchJobTests.Alerts();
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.MESSAGES;
+            try
+            {
+                FenteRio.Device.Network.Set("off");
+                Page oHome = ShowMainPage(f).RootPage;
+                f.Draw(oHome);
+                await alerts.Expect(AppResources.Error + ": ");
+                Assert.Empty(Rows(f, oHome));
+
+                FenteRio.Device.Network.Set("on");
+                f.OnUi(() => { oHome.SendDisappearing(); oHome.SendAppearing(); });
+                await Until(() => Rows(f, oHome).Count > 0, "the messages are shown with the network back");
+            }
+            finally
+            {
+                FenteRio.Device.Network.Set("on");
+            }
         }
 
         [Fact]
