@@ -217,8 +217,9 @@ namespace FenteRio.Server
         /// Registration validation. The app sends the device ID (query) and the password (the
         /// passKey slot of PostJsonData) with the device setup sequence; the device must have been
         /// looked up (MISSING_REGISTRATION otherwise). The company is the one named, else the
-        /// device's; the login is the one named, else the device's, else the one user whose
-        /// password it is (of the device's company, or of any company when the device has none).
+        /// device's; the login is the one named, else the one user whose password it is (of the
+        /// device's company, or of any company when the device has none): the user of an earlier
+        /// validation does not stand.
         /// An unknown company is INVALID_CLIENTID, an unknown login INVALID_USER, a wrong password
         /// INVALID_PASSWORD. The answer carries the user's contacts for the code.
         /// </summary>
@@ -235,7 +236,7 @@ namespace FenteRio.Server
                 oOutcome = _state.CheckCompany(cClient, out oCompany);
             if (oOutcome.Ok)
             {
-                string cLogin = LoginOf(pCall) ?? oDevice?.LoginID;
+                string cLogin = LoginOf(pCall);
                 if (cLogin == null)
                     oOutcome = _state.FindUserByPassword(oCompany, SecretOf(pCall), out oCompany, out oUser);
                 else if (oCompany == null)

@@ -1,8 +1,9 @@
 // Part of the stand-in for the vendor's web services: single sign-on. The SSO address of a device's
 // company (AppStore/GetSSOURL), the company's sign-in page (the identity provider: it checks the
 // user's password and hands back a SAML response in a form posted to the vendor's SSOAuthSAML.aspx,
-// where the app reads it), and the exchange of that SAML response for a verification token, which
-// then signs the user in as a password does: the reseller's SOAP device service
+// where the app reads it, or the "jwt" cookie that page sets), and the exchange of that SAML
+// response (or cookie) for a verification token, which then signs the user in as a password does:
+// the reseller's SOAP device service
 // (ClientResellerDeviceServices.asmx: DeviceRegistration, GetApplicationUri2/3, previewNow), its
 // device software address (redirected to the farm's device service), SSOAccess/RequestVerifyToken
 // and the confirmation the app posts back (b64pair).
@@ -31,7 +32,7 @@ namespace FenteRio.Server
         {
             Add(new[] { "AppStore/GetSSOURL", "DeviceRegistration/GetSSOURL" }, SsoUrl);
             Add("sso/SignIn", SsoSignIn);
-            Add("SSOAuthSAML.aspx", c => Page("Signing in", "<p>Signing you in to the app...</p>"));
+            Add("SSOAuthSAML.aspx", SsoAuthSaml);
             Add("ClientResellerDeviceServices.asmx", DeviceService);
             Add("DeviceSoftware/Setup", c => new Reply { StatusCode = 302, Headers = { ["Location"] = c.Origin + _state.Seed.farmPath + "/ClientResellerDeviceServices.asmx" } });
             Add("SSOAccess/RequestVerifyToken", RequestVerifyToken);
@@ -113,6 +114,43 @@ namespace FenteRio.Server
         }
 
         /// <summary>
+        /// The page the app waits on when the sign-in page's form is posted. A SAML response the
+        /// sign-in page gave out (within its five minutes) sets the "jwt" cookie, a verification
+        /// token of its user, which the NorbeRo head reads from the browser's cookies; the assertion
+        /// stays for the exchange of the SAML response the FenteRio head reads from the form.
+        /// </summary>
+        private object SsoAuthSaml(Call pCall)
+        {
+            Reply oPage = Page("Signing in", "<p>Signing you in to the app...</p>");
+            string cId = AssertionIdOf(pCall.Get("SAMLResponse"));
+            if (cId != null && _assertions.TryGetValue(cId, out var oAssertion) && oAssertion.Expires >= _state.Now())
+                oPage.Headers["Set-Cookie"] = "jwt=" + IssueVerifyToken(oAssertion.User).Token + "; path=/";
+            return oPage;
+        }
+
+        /// <summary>The ID of the assertion in a SAML response (base64 of its XML); null when there is none.</summary>
+        private static string AssertionIdOf(string pSamlResponse)
+        {
+            try
+            {
+                XElement oResponse = XElement.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(pSamlResponse ?? "")));
+                return (string)oResponse.Descendants().FirstOrDefault(e => e.Name.LocalName == "Assertion")?.Attribute("ID");
+            }
+            catch (FormatException) { }
+            catch (System.Xml.XmlException) { }
+            return null;
+        }
+
+        /// <summary>A new verification token of the user, valid eight hours.</summary>
+        private (string Token, DateTime Expires) IssueVerifyToken(SeedUser pUser)
+        {
+            string cToken = Convert.ToHexString(RandomNumberGenerator.GetBytes(20));
+            DateTime dExpires = _state.Now().AddHours(8);
+            _state.VerifyTokens[cToken] = (pUser, dExpires);
+            return (cToken, dExpires);
+        }
+
+        /// <summary>
         /// The reseller's SOAP device service: the company's device software address, its app URI,
         /// the last refusal; a posted b64pair confirms a verification token the app received.
         /// </summary>
@@ -156,18 +194,15 @@ namespace FenteRio.Server
         /// A SAML response the sign-in page gave out (once, within five minutes) for a verification
         /// token of its user, valid eight hours: base64 of {Login, VerificationToken,
         /// VerificationTokenExpiry, data}, data being the same signed (base64 JSON "." signature).
+        /// A verification token still valid (the "jwt" cookie, which the NorbeRo head sends in
+        /// place of the SAML response) answers the same of that token.
         /// </summary>
         private object RequestVerifyToken(Call pCall)
         {
-            string cId = null;
-            try
-            {
-                XElement oResponse = XElement.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(pCall.Get("token") ?? "")));
-                cId = (string)oResponse.Descendants().FirstOrDefault(e => e.Name.LocalName == "Assertion")?.Attribute("ID");
-            }
-            catch (FormatException) { }
-            catch (System.Xml.XmlException) { }
-
+            string cGiven = pCall.Get("token") ?? "";
+            if (_state.VerifyTokens.TryGetValue(cGiven, out var oKnown) && oKnown.Expires > _state.Now())
+                return SsoInfo(_state.Seed.companies.First(c => c.users.Contains(oKnown.User)), oKnown.User, cGiven, oKnown.Expires);
+            string cId = AssertionIdOf(cGiven);
             if (string.IsNullOrEmpty(cId) || !_assertions.TryGetValue(cId, out var oAssertion) || oAssertion.Expires < _state.Now())
             {
                 _ssoError = string.IsNullOrEmpty(cId) ? "The SAML response is empty." : "The SAML response is unknown or has expired.";
@@ -175,14 +210,16 @@ namespace FenteRio.Server
                 return Convert.ToBase64String(Encoding.UTF8.GetBytes(string.IsNullOrEmpty(cId) ? "empty" : "unknown assertion"));
             }
             _assertions.Remove(cId);
+            var (cToken, dExpires) = IssueVerifyToken(oAssertion.User);
+            return SsoInfo(oAssertion.Company, oAssertion.User, cToken, dExpires);
+        }
 
-            string cToken = Convert.ToHexString(RandomNumberGenerator.GetBytes(20));
-            DateTime dExpires = _state.Now().AddHours(8);
-            _state.VerifyTokens[cToken] = (oAssertion.User, dExpires);
-            JObject oInfo = new JObject { ["Login"] = oAssertion.User.loginId, ["VerificationToken"] = cToken, ["VerificationTokenExpiry"] = dExpires };
+        private object SsoInfo(SeedCompany pCompany, SeedUser pUser, string pToken, DateTime pExpires)
+        {
+            JObject oInfo = new JObject { ["Login"] = pUser.loginId, ["VerificationToken"] = pToken, ["VerificationTokenExpiry"] = pExpires };
             string cPayload = Convert.ToBase64String(Encoding.UTF8.GetBytes(oInfo.ToString(Formatting.None)));
-            oInfo["data"] = cPayload + "." + Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes(oAssertion.Company.cid ?? ""), Encoding.UTF8.GetBytes(cPayload)));
-            _state.Log("[server] SSO verification token for " + oAssertion.User.loginId + " @ " + oAssertion.Company.clientId + ", valid until " + dExpires.ToString("HH:mm"));
+            oInfo["data"] = cPayload + "." + Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes(pCompany.cid ?? ""), Encoding.UTF8.GetBytes(cPayload)));
+            _state.Log("[server] SSO verification token for " + pUser.loginId + " @ " + pCompany.clientId + ", valid until " + pExpires.ToString("HH:mm"));
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(oInfo.ToString(Formatting.None)));
         }
     }

@@ -71,6 +71,26 @@ namespace FenteRio.Tests.Jobs
             Assert.Contains(f.Server.State.VerifyTokens, t => t.Key == FenteRio.App.Context.Registration.cVerifyToken && t.Value.User.loginId == "aking");
         }
 
+        [Fact]
+        public async Task TheNorbeRoHeadSignsInWithTheJwtCookieThePageSets()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await f.RegisterAsync("phoneSsoNorbeRo", "aking", "Retail2026!", false, "DEMO02");
+            FenteRio.App.Context.Registration.IsSSOEnable = true;
+
+            LoginView view = f.OnUi(() => new LoginView(f.Manager));
+            NOVAWebView web = view.FindByName<NOVAWebView>("WebViewControl");
+            var renderer = f.OnUi(() => new NorbeRo.Droid.Renderers.NOVAWebViewRenderer());
+            f.OnUi(() => renderer.SetElement(web));
+            f.Draw(view);
+            await ShowsAsync(f, renderer.Control, "Demo Retail sign-in");
+            Fill(f, renderer.Control, "aking", "Retail2026!");
+            await ShowsAsync(f, renderer.Control, "Signed in as aking");
+            f.OnUi(() => renderer.Control.Submit(renderer.Control.Fields.Single(x => x.Type == "submit")));
+            Assert.Equal("main", f.NextPage());
+            Assert.Contains(f.Server.State.VerifyTokens, t => t.Key == FenteRio.App.Context.Registration.cVerifyToken && t.Value.User.loginId == "aking");
+        }
+
         static async Task<string> SignInAsync(ServerFixture pServer, string pCompany, string pUser, string pPassword)
         {
             var oForm = new FormUrlEncodedContent(new Dictionary<string, string> { ["RelayState"] = "dev", ["company"] = pCompany, ["username"] = pUser, ["password"] = pPassword });

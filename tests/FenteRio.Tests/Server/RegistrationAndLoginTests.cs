@@ -44,6 +44,9 @@ namespace FenteRio.Tests.Server
             Assert.Equal((int)ErrorCodes.SUCCESS, Code(oRight));
             Assert.Equal("jdoe", (string)oRight["UserInfo"]["UserID"]);
             Assert.Equal("jdoe@mail.example", (string)oRight["UserInfo"]["EmailID"]);
+            // jdoe's registration is not finished: the user whose password comes next stands.
+            JToken oNext = await s.PostAsync("/AppStore/RegistrationValidate?devB", "", null, ("passKey", "Super2026!"), ("ServiceType", "0"));
+            Assert.Equal("msmith", (string)oNext["UserInfo"]["UserID"]);
         }
 
         [Fact]

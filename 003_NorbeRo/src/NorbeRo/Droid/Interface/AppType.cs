@@ -7,7 +7,7 @@ using FenteRio.Data.Enumerations;
 
 namespace NorbeRo.Droid.Interface
 {
-    public class AppType : IAppType
+    public class AppType : IAppType, FenteRio.DataAccess.IPath
     {
         #region IAppType Members
 
@@ -22,5 +22,11 @@ namespace NorbeRo.Droid.Interface
             return FenteRio.Data.Enumerations.AppType.ASC;
         }
         #endregion
+
+        /// <summary>The app's folder is where the data access looks for its files (IPath).</summary>
+        string FenteRio.DataAccess.IPath.GetFolder()
+        {
+            return GetApplicationFolder();
+        }
     }
 }
