@@ -301,6 +301,11 @@ namespace FenteRio.Tests.Jobs
                     RegisterViewModel vm = await RegisterPageAsync(manager);
                     vm.FirstTimeSignUpAction.Execute(null);
                     await Until(() => TopPage(manager) is SignUpView, "the sign-up page opens");
+                    // The header's Back returns to the register page.
+                    Android.StandIn.Host.Invoke(() => TimeOffJobTests.Find<Button>(TimeOffJobTests.Find<global::CommonUI.ContentViews.PageHeaderContentView>(TopPage(manager))).SendClicked());
+                    await Until(() => TopPage(manager) is RegisterView, "Back returns to the register page");
+                    vm.FirstTimeSignUpAction.Execute(null);
+                    await Until(() => TopPage(manager) is SignUpView, "the sign-up page opens again");
                     var signUp = (SignUpViewModel)TopPage(manager).BindingContext;
 
                     signUp.cClientId = "DEMO01";

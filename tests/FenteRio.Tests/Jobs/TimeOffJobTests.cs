@@ -20,7 +20,7 @@ namespace FenteRio.Tests.Jobs
     [Collection("Android host")]
     public class TimeOffJobTests
     {
-        static T Find<T>(Element pElement) where T : Element
+        internal static T Find<T>(Element pElement) where T : Element
         {
             if (pElement is T t)
                 return t;

@@ -8,8 +8,9 @@ using CommonUI.Controls;
 namespace CommonUI.ContentViews
 {
     /// <summary>
-    /// Header of pages that hide the navigation bar: an optional back button (BackButtonCommand),
-    /// the page title, the employee's picture and a button that opens the messages.
+    /// Header of pages that hide the navigation bar: an optional back button (BackButtonCommand,
+    /// else back a page), the page title, the employee's picture and a button that opens the
+    /// messages.
     /// </summary>
     public class PageHeaderContentView : ContentView
     {
@@ -62,6 +63,20 @@ namespace CommonUI.ContentViews
             var backButton = new NOVAButton { Text = AppResources.Back, HorizontalOptions = LayoutOptions.Start };
             backButton.SetBinding(IsVisibleProperty, new Binding(nameof(ShowBackButton), source: this));
             backButton.SetBinding(Button.CommandProperty, new Binding(nameof(BackButtonCommand), source: this));
+            backButton.Clicked += async (sender, e) =>
+            {
+                // Without a command of the page's, Back goes back a page.
+                if (BackButtonCommand != null)
+                    return;
+                try
+                {
+                    await Navigation.PopAsync();
+                }
+                catch (Exception ex)
+                {
+                    FenteRio.DataAccess.Tools.PostError(ex, "");
+                }
+            };
 
             var titleLabel = new NOVALabel { FontSize = 18, FontAttributes = FontAttributes.Bold, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.CenterAndExpand };
             titleLabel.SetBinding(Label.TextProperty, new Binding(nameof(PageTitle), source: this));
