@@ -37,7 +37,7 @@ namespace CommonUI.Views
                     rows.AddRange(g.EnrollmentPlans.Select(p => new ListRow
                     {
                         Text = p.Plan?.Name,
-                        Detail = p.Plan?.CarrierName + "  " + AppResources.Employee + " " + p.Enrollment?.EmployeeContributionPerPayCheck?.ToString("C") + "  Company " + p.Enrollment?.CompanyContributionPerPayCheck?.ToString("C")
+                        Detail = p.Plan?.CarrierName + "  " + AppResources.Employee + " " + p.Enrollment?.EmployeeContributionPerPayCheck?.ToString("C") + "  " + AppResources.Company + " " + p.Enrollment?.CompanyContributionPerPayCheck?.ToString("C")
                     }));
             }
             return rows;
