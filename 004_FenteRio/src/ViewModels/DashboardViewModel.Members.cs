@@ -391,10 +391,14 @@ namespace FenteRio.ViewModels
         /// Builds the "title;page" list of the dashboard tabs switched on in the settings, joined
         /// by commas, as the RefreshDashBoardTaps message expects. An empty string means no tab.
         /// The tab flags are first taken from the settings, as the settings page takes them: the
-        /// first one switches tab 1 on when none is stored (DashBoardTap1Checked).
+        /// first one switches tab 1 on when none is stored (DashBoardTap1Checked). The titles are
+        /// those the settings page gives the tabs (MenuMDViewModel).
         /// </summary>
         public string LoadDashBoardTaps()
         {
+            DashboardTap1TitleStr = AppResources.Attendance;
+            DashboardTap2TitleStr = AppResources.PTO;
+            DashboardTap3TitleStr = AppResources.Schedule;
             DashBoardTap2Checked = App.Context.Settings.lDashBoardTap2;
             DashBoardTap3Checked = App.Context.Settings.lDashBoardTap3;
             DashBoardTap1Checked = App.Context.Settings.lDashBoardTap1;
@@ -405,8 +409,15 @@ namespace FenteRio.ViewModels
                 taps.Add(new DashBoardTaps() { ID = 2, DashBoardName = DashboardTap2TitleStr, DashBoardCommValue = "2" });
             if (App.Context.Settings.lDashBoardTap3)
                 taps.Add(new DashBoardTaps() { ID = 3, DashBoardName = DashboardTap3TitleStr, DashBoardCommValue = "3" });
-            return string.Join(",", taps.Select(t => t.DashBoardName + ";" + t.DashBoardCommValue));
+            DashBoardTapList = string.Join(",", taps.Select(t => t.DashBoardName + ";" + t.DashBoardCommValue));
+            return DashBoardTapList;
         }
+
+        /// <summary>
+        /// The tab list LoadDashBoardTaps built last (null before), for a page that subscribes to
+        /// RefreshDashBoardTaps after it was sent.
+        /// </summary>
+        public string DashBoardTapList { get; private set; }
 
         /// <summary>
         /// Reloads the dashboard panel of the given page for the profile the Self toggle selects.

@@ -386,6 +386,10 @@ namespace FenteRio.ViewModels
 			}
 			
 			lEnableLogging = App.Context.Settings.lEnableLogging;
+			// With no tab stored, the dashboard shows its first one (DashboardViewModel.DashBoardTap1Checked).
+			DashBoardTap1Checked = App.Context.Settings.lDashBoardTap1 || (!App.Context.Settings.lDashBoardTap2 && !App.Context.Settings.lDashBoardTap3);
+			DashBoardTap2Checked = App.Context.Settings.lDashBoardTap2;
+			DashBoardTap3Checked = App.Context.Settings.lDashBoardTap3;
             //Export Schedule Reminder List populate
             var reminderList = new List<PickerItem>()
             {
@@ -1032,6 +1036,40 @@ namespace FenteRio.ViewModels
                 }
             }
         }
+
+        // The dashboard's tabs (attendance, time off, schedule) the dashboard shows; the first
+        // load from the settings is not saved back, as above.
+        bool? _DashBoardTap1Checked;
+        public bool DashBoardTap1Checked
+        {
+            get { return _DashBoardTap1Checked.GetValueOrDefault(); }
+            set { if (SetDashBoardTap(ref _DashBoardTap1Checked, value)) OnPropertyChanged("DashBoardTap1Checked"); }
+        }
+
+        bool? _DashBoardTap2Checked;
+        public bool DashBoardTap2Checked
+        {
+            get { return _DashBoardTap2Checked.GetValueOrDefault(); }
+            set { if (SetDashBoardTap(ref _DashBoardTap2Checked, value)) OnPropertyChanged("DashBoardTap2Checked"); }
+        }
+
+        bool? _DashBoardTap3Checked;
+        public bool DashBoardTap3Checked
+        {
+            get { return _DashBoardTap3Checked.GetValueOrDefault(); }
+            set { if (SetDashBoardTap(ref _DashBoardTap3Checked, value)) OnPropertyChanged("DashBoardTap3Checked"); }
+        }
+
+        private bool SetDashBoardTap(ref bool? pTap, bool pValue)
+        {
+            if (pTap == pValue)
+                return false;
+            bool saveSetting = pTap != null;
+            pTap = pValue;
+            if (saveSetting)
+                SaveSettings();
+            return true;
+        }
         #endregion
         #region Read-Only Property
         public ICommand AccountAction { get; set; }
@@ -1222,6 +1260,9 @@ namespace FenteRio.ViewModels
                 setting.lEnableAutoBeaconPunchAlert = App.Context.Settings.lEnableAutoBeaconPunchAlert;
                 
                 setting.lEnableLogging = lEnableLogging;                
+                setting.lDashBoardTap1 = DashBoardTap1Checked;
+                setting.lDashBoardTap2 = DashBoardTap2Checked;
+                setting.lDashBoardTap3 = DashBoardTap3Checked;
                 
                 if(lEnableLogging)
                 {
@@ -1259,6 +1300,9 @@ namespace FenteRio.ViewModels
 
 	                App.Context.Settings.lEnableLogging = setting.lEnableLogging;
 					App.Context.Settings.tLogEnabledTime = setting.tLogEnabledTime;
+					App.Context.Settings.lDashBoardTap1 = setting.lDashBoardTap1;
+					App.Context.Settings.lDashBoardTap2 = setting.lDashBoardTap2;
+					App.Context.Settings.lDashBoardTap3 = setting.lDashBoardTap3;
 				}
 				catch(Exception ex){
 					DisplayError(AppResources.UnexpectedErrorMsg);

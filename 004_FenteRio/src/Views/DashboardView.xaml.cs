@@ -162,6 +162,11 @@ namespace FenteRio.Views
                     // Disappearing, and adding without removing would show each alert twice.
                     SubscribeMessages();
 
+                    // LoadData runs from the constructor: a tab list it sent before the page
+                    // subscribed is shown now (showing it again changes nothing).
+                    if (_viewModel.DashBoardTapList != null)
+                        MessagingCenter.Send(_viewModel, "RefreshDashBoardTaps", _viewModel.DashBoardTapList);
+
                     if (Device.OnPlatform<bool>(true, false, true) == true)
                     {
                         NavigationPage.SetHasNavigationBar(this, false);

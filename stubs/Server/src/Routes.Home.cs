@@ -325,12 +325,20 @@ namespace FenteRio.Server
                 .Where(n => n > 0 && (n == pSession.User.employeeSeq || pSession.User.isUser)).ToList();
             if (lEmployees.Count == 0)
                 lEmployees.Add(EmployeeSeqOf(pCall, pSession));
+            // GetSchedulesByDate: the shifts of the user's team (UserSeq) on the WorkDate.
+            DateTime? dWork = pCall.GetDate("WorkDate");
+            if (dWork != null)
+            {
+                dFrom = dTo = dWork.Value.Date;
+                if (pSession.User.isUser && pCall.GetInt(0, "UserSeq") > 0)
+                    lEmployees = TeamOf(pSession).Select(e => e.employeeSeq).ToList();
+            }
             // GetSchedulesById: the one shift the ScheduleSeq names (employee * 100000 + days since 2026-01-01, as below).
             int nOnly = pCall.GetInt(0, "ScheduleSeq");
             if (nOnly > 0)
             {
                 dFrom = dTo = new DateTime(2026, 1, 1).AddDays(nOnly % 100000);
-                lEmployees = lEmployees.Contains(nOnly / 100000) ? new List<int> { nOnly / 100000 } : new List<int>();
+                lEmployees = TeamOf(pSession).Any(e => e.employeeSeq == nOnly / 100000) ? new List<int> { nOnly / 100000 } : new List<int>();
             }
 
             var lResult = new List<JObject>();
@@ -356,6 +364,14 @@ namespace FenteRio.Server
                         ["cExpCode"] = "1",
                         ["cGroupValues"] = oLocation?.value,
                         ["iGroupValueSeq"] = oShift.groupValueSeq,
+                        // The shift's group values (its location), as the supervisor's daily schedule reads them.
+                        ["GroupValueList"] = new JArray(new JObject
+                        {
+                            ["iGroupNumber"] = oCompany.GroupOf(oLocation)?.groupNumber ?? 0,
+                            ["iGroupValueSeq"] = oShift.groupValueSeq,
+                            ["cGroupValue"] = oLocation?.value,
+                            ["cGroupValueDescription"] = oLocation?.description
+                        }),
                         ["lLockIn"] = pLockout && oCompany.lockout.scheduleEarlyMinutes > 0,
                         ["nGraceIn"] = oCompany.lockout.scheduleEarlyMinutes
                     });

@@ -131,6 +131,41 @@ namespace FenteRio.Tests.Jobs
             Assert.Equal(ProfileType.Employee, App.Context.CurrentProfileType);
         }
 
+        [Fact]
+        public async Task TheSettingsTurnOnADashboardTabAndTheSupervisorSwitchesToTheTeamsAccrualsAndPoints()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardTeam", "msmith", "Super2026!");
+            LoginJobFixture f = p.F;
+            // The settings page's switch turns the dashboard's time-off tab on.
+            await App.Context.InitSettingsContext();
+            SettingsMDView oSettings = f.OnUi(() => new SettingsMDView());
+            SettingsMDViewModel svm = f.OnUi(() => (SettingsMDViewModel)oSettings.BindingContext);
+            PayJobTests.Appear(f, oSettings);
+            await Until(() => f.OnUi(() => svm.DashBoardTap1Checked && !svm.GetGroupWait && !svm.IsBusy), "the settings are read");
+            f.OnUi(() => svm.DashBoardTap2Checked = true);
+
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+            Page oHome = ShowMainPage(f).RootPage;
+            f.Draw(oHome);
+            DashboardView oDashboard = await OpenDashboardAsync(f, oHome);
+            DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
+            await Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the tabs and the first are shown");
+            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth2").GestureRecognizers[0]).SendTapped(null));
+            await Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.DashBoardView1), "the time-off tab is shown");
+
+            // My Team: the accrual and point keys open the employee searches.
+            Button oTeam = f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && b.IsVisible));
+            f.OnUi(() => oTeam.SendClicked());
+            await Until(() => f.OnUi(() => !vm.IsDashBoardSelfSelected && !vm.IsBusy), "the team side is shown");
+            foreach (var (nCode, oPage) in new[] { (FunctionKeyCode.VIEW_ACCRUAL, typeof(ViewAccrualEmployeeSearchView)), (FunctionKeyCode.VIEW_POINT, typeof(ViewPointEmployeeSearchView)) })
+            {
+                int nIndex = f.OnUi(() => vm.MenuItems2.ToList().FindIndex(m => m.FunctionKeyObject.nCode == (int)nCode));
+                f.OnUi(() => oDashboard.FindByName<ListView>("Menu2List").NotifyRowTapped(nIndex, null));
+                await Until(() => f.Top().GetType() == oPage, oPage.Name + " is opened");
+                await f.OnUi(() => oDashboard.Navigation.PopAsync());
+            }
+        }
+
         /// <summary>
         /// Opens a push notification with the data while the home page is shown: the app asks the
         /// head for its main page again, and the head's ShowMainPage sets it.
