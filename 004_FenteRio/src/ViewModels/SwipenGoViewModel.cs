@@ -306,7 +306,7 @@ namespace FenteRio.ViewModels
                 else
                 {
                     cMessage1 = AppResources.Error;
-                    cMessage2 = AppResources.msgSwipeNgo3;
+                    cMessage2 = string.IsNullOrEmpty(webServiceResponse._errorDescription) ? AppResources.msgSwipeNgo3 : webServiceResponse._errorDescription;
                 }
 
                 IsPunch = true;

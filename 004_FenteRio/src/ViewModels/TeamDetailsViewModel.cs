@@ -352,12 +352,21 @@ namespace FenteRio.ViewModels
                     }
                     else
                     {
-                        MessagingCenter.Send(this, "TeamPunchError");
+                        // The reasons the server gave for the punches it refused.
+                        string reasons = string.Join("\n", postResult.DataList.Where(x => !x.Success && !string.IsNullOrEmpty(x.Description)).Select(x => x.Description));
+                        if (reasons != "")
+                            MessagingCenter.Send(this, "TeamPunchError", reasons);
+                        else
+                            MessagingCenter.Send(this, "TeamPunchError");
                     }
+                }
+                else if (!string.IsNullOrEmpty(postResult._errorDescription))
+                {
+                    MessagingCenter.Send(this, "TeamPunchError", postResult._errorDescription);
                 }
                 else
                 {
-                    MessagingCenter.Send(this, "TeamPunchError", postResult._errorDescription);
+                    MessagingCenter.Send(this, "TeamPunchError");
                 }
             }
             catch (Exception ex)

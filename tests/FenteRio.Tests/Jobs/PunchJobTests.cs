@@ -251,5 +251,25 @@ namespace FenteRio.Tests.Jobs
             await alerts.Expect(AppResources.Error + ": " + AppResources.ScheduleLockout);
             Assert.Empty(f.Server.State.Punches);
         }
+
+        [Fact]
+        public async Task APunchTheServerRefusesTellsItsReason()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            SetServerTime(f, 7, 55);
+            await SignInAsync(f, "phoneSwipeRefused");
+            using Alerts alerts = new Alerts();
+            using Screen screen = new Screen(f);
+            using Gps gps = new Gps("40.7128,-74.006");
+            // A punch this minute: the server refuses another so soon.
+            f.Server.State.AddPunch(f.Server.State.Seed.companies[0], 101, new DateTime(2026, 12, 14, 7, 55, 0), (int)FunctionKeyCode.PUNCH_IN, "1", null, null, "", "");
+            App.Context.CurrentProfileType = ProfileType.Employee;    // the dashboard's employee side
+            FunctionKey oKey = Key(FunctionKeyCode.PUNCH_IN);
+            SwipenGoView view = screen.Show(() => new SwipenGoView(oKey) { Title = oKey.cDescription });
+
+            f.OnUi(() => view.viewModel.PunchAction.Execute(null));
+
+            await alerts.Expect(AppResources.Error + ": A punch was already recorded 07:55.");
+        }
     }
 }

@@ -54,6 +54,17 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ARefusedOpenShiftPickupShowsTheServersReason()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phonePickup", "jdoe", "Punch2026!");
+            // Open shift 9002 (Tuesday 12:00-20:00) overlaps jdoe's weekday shift.
+            ViewScheduleDetailsView page = p.Open(() => new ViewScheduleDetailsView(9002, true));
+            await p.RowsWhen(page, r => r.Count > 0);
+            p.Click(page, AppResources.Submit);
+            Assert.Equal("The shift overlaps one you already work.", await p.NextAlert());
+        }
+
+        [Fact]
         public async Task AccrualBalancesCountTheApprovedTimeOffOfTheYear()
         {
             await using TimePhone p = await TimePhone.SignInAsync("phoneAccrual", "jdoe", "Punch2026!");

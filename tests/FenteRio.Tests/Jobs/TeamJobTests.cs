@@ -107,7 +107,8 @@ namespace FenteRio.Tests.Jobs
             await Until(() => f.OnUi(() => detailsVm.EmployeeCount) == 3, "the members are listed");
             f.OnUi(() => detailsVm.PunchInAction.Execute(null));
 
-            await alerts.Expect(AppResources.Error + ": " + AppResources.TeamPunchError);
+            // The server's reason for the punch it refused.
+            await alerts.Expect(AppResources.Error + ": Outside the Warehouse geofence");
             Assert.Equal(new[] { 101, 102 }, f.Server.State.Punches.Select(p => p.EmployeeSeq).OrderBy(n => n).ToArray());
         }
     }

@@ -91,5 +91,21 @@ namespace FenteRio.Tests.Jobs
             await TimePhone.Until(() => sick.Status == (int)ScheduleRequestStatus.PENDING);
             Assert.Equal(0, sick.DeclinedLevel);
         }
+
+        [Fact]
+        public async Task ARefusedDecisionOnATimeOffRequestTellsTheServersReason()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneTimeOffRefused", "msmith", "Super2026!");
+            // Verified at msmith's level 100 already: the vacation waits for level 101.
+            TimeOffRecord vacation = p.F.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = DateTime.Today.AddDays(3), EndDate = DateTime.Today.AddDays(3), PayCode = 10, Hours = 8, Requested = DateTime.Now, ApprovalLevel = 100 });
+
+            ManageTimeOffRequestsDualView list = p.Open(() => new ManageTimeOffRequestsDualView(AppResources.requests));
+            await p.Tap(Assert.Single(await p.RowsWhen(list, r => r.Count > 0)));
+            Page details = p.F.OnUi(() => list.Navigation.NavigationStack.Last());
+            p.F.Draw(details);
+            await p.RowsWhen(details, r => r.Count > 0);
+            p.Click(details, AppResources.Approve);
+            Assert.Equal(AppResources.TimeOffRequestUpdateErrorMessage + "The request waits for approval level 101.", await p.NextAlert());
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetExpenseSheet<ExpenseSheet>();
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

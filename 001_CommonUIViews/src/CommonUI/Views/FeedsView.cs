@@ -36,7 +36,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetFeedList(1, PageSize);
             if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

@@ -86,11 +86,14 @@ namespace CommonUI.Views
         }
 
         /// <summary>
-        /// Shows the text for an error code (network or unexpected error).
+        /// Shows the server's reason when one came (pErrorDescription), else the text for the
+        /// error code (network or unexpected error).
         /// </summary>
-        protected internal void ShowError(ErrorCodes pErrorCode)
+        protected internal void ShowError(ErrorCodes pErrorCode, string pErrorDescription = "")
         {
             string message = pErrorCode == ErrorCodes.CONNECTION_ERROR ? AppResources.NetworkError : AppResources.UnexpectedErrorMsg;
+            if (pErrorCode != ErrorCodes.CONNECTION_ERROR && !string.IsNullOrEmpty(pErrorDescription))
+                message = pErrorDescription;
             Device.BeginInvokeOnMainThread(async () => await DisplayAlert(AppResources.Error, message, AppResources.OK));
         }
 

@@ -65,7 +65,7 @@ namespace CommonUI.Views
                 var response = await App.Context.GetTimeOffRequestById<TimeOffRequest>(_scheduleSeq);
                 if (response._errorCode != ErrorCodes.Success || response.DataList == null || response.DataList.Count == 0)
                 {
-                    ShowError(response._errorCode);
+                    ShowError(response._errorCode, response._errorDescription);
                     return null;
                 }
                 _request = response.DataList[0];
@@ -134,7 +134,7 @@ namespace CommonUI.Views
 
         /// <summary>
         /// Closes the page when the server saved every request of the answer; tells the approver
-        /// otherwise.
+        /// otherwise, with the server's reason when one came.
         /// </summary>
         private async Task CloseWhenSaved(FenteRio.Data.Models.WebApiModel.DataResponseList<FenteRio.Data.Models.WebApiModel.PostResponseObject> pResponse)
         {
@@ -144,7 +144,7 @@ namespace CommonUI.Views
             }
             else
             {
-                await DisplayAlert(AppResources.Error, AppResources.TimeOffRequestUpdateErrorMessage, AppResources.OK);
+                await DisplayAlert(AppResources.Error, AppResources.TimeOffRequestUpdateErrorMessage + pResponse._errorDescription, AppResources.OK);
             }
         }
 

@@ -31,7 +31,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetTimeOffRequests<TimeOffRequest>(DateTime.Today.AddMonths(-1), DateTime.Today.AddYears(1), null);
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

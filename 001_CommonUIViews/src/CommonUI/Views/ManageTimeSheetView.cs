@@ -56,7 +56,7 @@ namespace CommonUI.Views
             var team = await App.Context.GetEmployeesSync();
             if (team._errorCode != ErrorCodes.Success || team.DataList == null)
             {
-                pPage.ShowError(team._errorCode);
+                pPage.ShowError(team._errorCode, team._errorDescription);
                 return null;
             }
 
@@ -66,7 +66,7 @@ namespace CommonUI.Views
                 var response = await App.Context.GetPagedTimesheetSummary<TimesheetSummary>(1, 50, 0, PayPeriod.CURRENT, null, employee.iSeq, null, 0, "", "", null, null, null, null, null, null);
                 if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
                 {
-                    pPage.ShowError(response._errorCode);
+                    pPage.ShowError(response._errorCode, response._errorDescription);
                     return null;
                 }
                 summaries.AddRange(response.Data.PagedList);
@@ -79,7 +79,7 @@ namespace CommonUI.Views
             if (pResponse._errorCode == ErrorCodes.Success)
                 await Reload();
             else
-                ShowError(pResponse._errorCode);
+                ShowError(pResponse._errorCode, pResponse._errorDescription);
         }
     }
 }

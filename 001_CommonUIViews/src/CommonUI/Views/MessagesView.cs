@@ -40,7 +40,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetMessages<Message>(_userType);
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

@@ -30,7 +30,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetPaycheckList(1, PageSize, new FenteRio.Data.Models.PaycheckModel.PaycheckFilter());
             if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.Data == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

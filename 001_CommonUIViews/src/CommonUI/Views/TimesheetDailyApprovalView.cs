@@ -54,7 +54,7 @@ namespace CommonUI.Views
             var detail = await App.Context.GetTimesheetDetailWithoutGroup<TimesheetDetail>(_employeeSeq, PayPeriod.CURRENT);
             if (detail._errorCode != ErrorCodes.Success || detail.DataList == null)
             {
-                ShowError(detail._errorCode);
+                ShowError(detail._errorCode, detail._errorDescription);
                 return null;
             }
 
@@ -73,7 +73,7 @@ namespace CommonUI.Views
                     if (response._errorCode == ErrorCodes.Success && response.DataList != null && response.DataList.All(r => r.Success))
                         await Reload();
                     else
-                        ShowError(response._errorCode);
+                        ShowError(response._errorCode, response._errorDescription);
                 }
             });
         }

@@ -60,7 +60,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetTimesheetDetailWithoutGroup<TimesheetDetail>(App.Context.Profile.Employee.iSeq, _payPeriod);
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

@@ -33,7 +33,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetAccrualSummary<Accrual>(_employeeSeq, _accessSeq, false, -1);
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

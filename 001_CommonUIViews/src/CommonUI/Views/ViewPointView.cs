@@ -31,7 +31,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetPointSummary<Point>(_employeeSeq);
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 
@@ -44,7 +44,7 @@ namespace CommonUI.Views
                     var details = await App.Context.GetPointDetails<Point>(_employeeSeq, p.cPointRule);
                     if (details._errorCode != ErrorCodes.Success || details.DataList == null)
                     {
-                        ShowError(details._errorCode);
+                        ShowError(details._errorCode, details._errorDescription);
                         return;
                     }
                     string text = string.Join("\n", details.DataList.Select(d => FormatDate(d.dPostDate) + "  " + d.cPostType + "  " + d.nPoints.ToString("0.00")));

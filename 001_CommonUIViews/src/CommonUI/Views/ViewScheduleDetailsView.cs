@@ -35,7 +35,7 @@ namespace CommonUI.Views
                         if (response._errorCode == ErrorCodes.Success)
                             await DisplayAlert(AppResources.Success, AppResources.SuccessSubmit, AppResources.OK);
                         else
-                            ShowError(response._errorCode);
+                            ShowError(response._errorCode, response._errorDescription);
                     }
                     catch (Exception ex)
                     {
@@ -54,7 +54,7 @@ namespace CommonUI.Views
                 var response = await App.Context.GetOpenSchedulesById<Schedule>(_scheduleSeq);
                 if (response._errorCode != ErrorCodes.Success || response.Data == null)
                 {
-                    ShowError(response._errorCode);
+                    ShowError(response._errorCode, response._errorDescription);
                     return null;
                 }
                 schedules.Add(response.Data);
@@ -64,7 +64,7 @@ namespace CommonUI.Views
                 var response = await App.Context.GetSchedulesById<Schedule>(_scheduleSeq);
                 if (response._errorCode != ErrorCodes.Success || response.DataList == null)
                 {
-                    ShowError(response._errorCode);
+                    ShowError(response._errorCode, response._errorDescription);
                     return null;
                 }
                 schedules.AddRange(response.DataList);

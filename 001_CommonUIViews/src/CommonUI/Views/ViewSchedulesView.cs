@@ -49,7 +49,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetSchedulesByEmployee<Schedule>(DateTime.Today, DateTime.Today.AddDays(DaysShown), App.Context.Profile.Employee.iSeq, false);
             if (response._errorCode != ErrorCodes.Success || response.DataList == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 
