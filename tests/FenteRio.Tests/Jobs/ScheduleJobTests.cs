@@ -91,5 +91,17 @@ namespace FenteRio.Tests.Jobs
             FmlaView fmla = p.Open(() => new FmlaView(null));
             Assert.Equal("FMLA-2026-01  Family care", Assert.Single(await p.RowsWhen(fmla, r => r.Count > 0)).Text);
         }
+
+        [Fact]
+        public async Task TheSupervisorsFmlaKeyListsTheTeamsCaseAndATappedOneItsDetails()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneFmlaTeam", "msmith", "Super2026!");
+            FmlaView fmla = p.Open(() => new FmlaView(new FenteRio.Data.Models.FunctionKeyModel.FunctionKey { nCode = (int)FunctionKeyCode.FMLA_SUMMARY }));
+            ListRow row = Assert.Single(await p.RowsWhen(fmla, r => r.Count > 0));
+            Assert.Equal("John Doe  Family care", row.Text);
+
+            await p.Tap(row);
+            Assert.EndsWith("Entitlement used: 0 of 480 hours", await p.NextAlert());
+        }
     }
 }
