@@ -147,6 +147,8 @@ namespace FenteRio.Tests.Jobs
             App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
             Page oHome = ShowMainPage(f).RootPage;
             f.Draw(oHome);
+            // The supervisor's employee list is kept first (when it comes, the dashboard on top loads again).
+            await Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
             DashboardView oDashboard = await OpenDashboardAsync(f, oHome);
             DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
             await Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the tabs and the first are shown");
@@ -154,7 +156,7 @@ namespace FenteRio.Tests.Jobs
             await Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.DashBoardView1), "the time-off tab is shown");
 
             // My Team: the accrual and point keys open the employee searches.
-            Button oTeam = f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && b.IsVisible));
+            Button oTeam = f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && b.IsVisible && ((View)b.Parent).IsVisible));
             f.OnUi(() => oTeam.SendClicked());
             await Until(() => f.OnUi(() => !vm.IsDashBoardSelfSelected && !vm.IsBusy), "the team side is shown");
             foreach (var (nCode, oPage) in new[] { (FunctionKeyCode.VIEW_ACCRUAL, typeof(ViewAccrualEmployeeSearchView)), (FunctionKeyCode.VIEW_POINT, typeof(ViewPointEmployeeSearchView)) })
