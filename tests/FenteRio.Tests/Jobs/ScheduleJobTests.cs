@@ -54,6 +54,17 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ARefusedOpenShiftPickupShowsTheServersReason()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phonePickup", "jdoe", "Punch2026!");
+            // Open shift 9002 (Tuesday 12:00-20:00) overlaps jdoe's weekday shift.
+            ViewScheduleDetailsView page = p.Open(() => new ViewScheduleDetailsView(9002, true));
+            await p.RowsWhen(page, r => r.Count > 0);
+            p.Click(page, AppResources.Submit);
+            Assert.Equal("The shift overlaps one you already work.", await p.NextAlert());
+        }
+
+        [Fact]
         public async Task AccrualBalancesCountTheApprovedTimeOffOfTheYear()
         {
             await using TimePhone p = await TimePhone.SignInAsync("phoneAccrual", "jdoe", "Punch2026!");
@@ -79,6 +90,18 @@ namespace FenteRio.Tests.Jobs
 
             FmlaView fmla = p.Open(() => new FmlaView(null));
             Assert.Equal("FMLA-2026-01  Family care", Assert.Single(await p.RowsWhen(fmla, r => r.Count > 0)).Text);
+        }
+
+        [Fact]
+        public async Task TheSupervisorsFmlaKeyListsTheTeamsCaseAndATappedOneItsDetails()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneFmlaTeam", "msmith", "Super2026!");
+            FmlaView fmla = p.Open(() => new FmlaView(new FenteRio.Data.Models.FunctionKeyModel.FunctionKey { nCode = (int)FunctionKeyCode.FMLA_SUMMARY }));
+            ListRow row = Assert.Single(await p.RowsWhen(fmla, r => r.Count > 0));
+            Assert.Equal("John Doe  Family care", row.Text);
+
+            await p.Tap(row);
+            Assert.EndsWith("Entitlement used: 0 of 480 hours", await p.NextAlert());
         }
     }
 }

@@ -25,7 +25,7 @@ namespace CommonUI.Views
             var response = await App.Context.GetBenefitSummary();
             if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.GroupedEnrollmentPlans == null)
             {
-                ShowError(response._errorCode);
+                ShowError(response._errorCode, response._errorDescription);
                 return null;
             }
 

@@ -31,7 +31,7 @@ namespace CommonUI.Views
                 var response = await App.Context.GetPagedTimesheetSummary<TimesheetSummary>(1, 50, 0, period, null, App.Context.Profile.Employee.iSeq, null, 0, "", "", null, null, null, null, null, null);
                 if (response._errorCode != ErrorCodes.Success || response.Data == null || response.Data.PagedList == null)
                 {
-                    ShowError(response._errorCode);
+                    ShowError(response._errorCode, response._errorDescription);
                     continue;
                 }
 
