@@ -125,8 +125,7 @@ namespace FenteRio.Server
         /// <summary>
         /// The session's employee picks up an open shift: it must exist (INVALID_SCHEDULE), not be
         /// taken (DUPLICATE_SCHEDULE) and not overlap a shift the employee already has
-        /// (OVERLAP_SCHEDULE); then it is part of the employee's schedule. A refusal carries Data 0:
-        /// the app reads the answer as a DataResponse of int.
+        /// (OVERLAP_SCHEDULE); then it is part of the employee's schedule.
         /// </summary>
         private object PickUpOpenSchedule(Call pCall, Session pSession)
         {
@@ -134,12 +133,12 @@ namespace FenteRio.Server
             int nEmployee = EmployeeSeqOf(pCall, pSession);
             SeedOpenSchedule oOpen = oCompany.openSchedules.FirstOrDefault(o => o.seq == pCall.GetInt(0, "OpenScheduleSeq"));
             if (oOpen == null)
-                return Wire.DataAlways(0, Outcome.Fail(ErrorCodes.INVALID_SCHEDULE, "No such open shift."), Interfaces.SCHEDULE);
+                return Wire.Fail(Outcome.Fail(ErrorCodes.INVALID_SCHEDULE, "No such open shift."), Interfaces.SCHEDULE);
             if (_state.OpenPickups.ContainsKey(oOpen.seq))
-                return Wire.DataAlways(0, Outcome.Fail(ErrorCodes.DUPLICATE_SCHEDULE, "The shift is already taken."), Interfaces.SCHEDULE);
+                return Wire.Fail(Outcome.Fail(ErrorCodes.DUPLICATE_SCHEDULE, "The shift is already taken."), Interfaces.SCHEDULE);
             var (dStart, dEnd) = ServerState.OpenShiftTimes(oOpen);
             if (_state.ShiftsOf(oCompany, nEmployee, dStart.AddDays(-1), dEnd).Any(s => s.start < dEnd && dStart < s.end))
-                return Wire.DataAlways(0, Outcome.Fail(ErrorCodes.OVERLAP_SCHEDULE, "The shift overlaps one you already work."), Interfaces.SCHEDULE);
+                return Wire.Fail(Outcome.Fail(ErrorCodes.OVERLAP_SCHEDULE, "The shift overlaps one you already work."), Interfaces.SCHEDULE);
             _state.OpenPickups[oOpen.seq] = nEmployee;
             return Wire.Data(oOpen.seq, Interfaces.SCHEDULE);
         }

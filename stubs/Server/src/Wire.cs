@@ -55,7 +55,11 @@ namespace FenteRio.Server
         public static JObject Data(object pData, Outcome pOutcome, Interfaces pInterface)
         {
             JObject oResult = Status(pOutcome, pInterface);
-            JToken oData = pOutcome.Ok ? ToJson(pData) : JValue.CreateNull();
+            // A failure sends no Data: the reader keeps its type's default (null, or 0 for the
+            // DataResponse<int> answers, which cannot read a null).
+            if (!pOutcome.Ok)
+                return oResult;
+            JToken oData = ToJson(pData);
             oResult["Data"] = oData;
             oResult["result"] = oData.DeepClone();
             return oResult;
