@@ -184,8 +184,8 @@ namespace Android.StandIn
 				.Method("fetch", null, (s, a) => Request("fetch", null));
 			JNIEnv.DefineJavaClass(Pkg + "cloud/api/DevicesApi").Method("applySecureConfigs", null, (s, a) => Request("apply", JNIEnv.ArgObject(a, 0)));
 			JavaClass cExecutor = JNIEnv.DefineJavaClass(Pkg + "cloud/api/executor/RequestExecutor");
-			cExecutor.Method("forDevices", null, (s, a) => { s["ids"] = Strings(JNIEnv.ArgObject(a, 0)); return s.Handle; });
-			cExecutor.Method("withIds", null, (s, a) => { s["ids"] = Strings(JNIEnv.ArgObject(a, 0)); return s.Handle; });
+			foreach (string cName in new[] { "forDevices", "withIds" })
+				cExecutor.Method(cName, null, (s, a) => { s["ids"] = Strings(JNIEnv.ArgObject(a, 0)); return s.Handle; });
 			cExecutor.Method("withType", null, (s, a) => s.Handle);
 			cExecutor.Method("execute", null, (s, a) => Execute(s));
 			JNIEnv.DefineJavaClass(Pkg + "cloud/response/paginated/Configs")
