@@ -74,11 +74,11 @@ namespace FenteRio.DataAccess
             public static LogWriter Instance { get; } = new LogWriter();
 
             /// <summary>
-            /// Writes the message, followed by the values when there are any.
+            /// Writes the message with the values formatted in its place holders; with no values, the message as is.
             /// </summary>
             public static void Debug(string pTag, string pMessage, params object[] pValues)
             {
-                Instance.Debug(pTag, pValues.Length > 0 ? pMessage + " " + string.Join(", ", pValues) : pMessage);
+                Instance.Debug(pTag, pValues.Length > 0 ? string.Format(pMessage, pValues) : pMessage);
             }
 
             internal class LogWriter

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using FenteRio.Data.Enumerations;
@@ -7,6 +8,7 @@ using FenteRio.Data.Models.WebApiModel;
 using FenteRio.DataAccess;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
 
 namespace FenteRio.Tests.DataAccess
 {
@@ -120,6 +122,33 @@ namespace FenteRio.Tests.DataAccess
             finally
             {
                 TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            string cLogs = Path.Combine(Path.GetTempPath(), "data-access-log-" + Guid.NewGuid().ToString("N"));
+            INLog oLoggerBefore = DataContext.Logger;
+            try
+            {
+                // The head's logger, as FenteRio's InitializeNLog makes it, with logging on.
+                oTemp.Context.Settings.lEnableLogging = true;
+                DataContext.Logger = new NTLog { Context = oTemp.Context };
+                DataContext.Logger.Initialize(typeof(FenteRio.Droid.MainActivity).Assembly, "FenteRio.Droid", cLogs);
+
+                await oTemp.Context.GetGroupValues<GroupValue>(1, 0, 0);
+
+                string cLog = File.ReadAllText(Directory.GetFiles(cLogs, "*", SearchOption.AllDirectories).Single());
+                Assert.Contains("[+++START of GetGroupValues] -> pGroupNumber: 1; pPrimaryGroupNumber: 0; pPrimaryGroupValueSeq: 0;", cLog);
+            }
+            finally
+            {
+                DataContext.Logger = oLoggerBefore;
+                TempContext.Delete(oTemp.DbPath);
+                try { Directory.Delete(cLogs, true); } catch { }
             }
         }
 
