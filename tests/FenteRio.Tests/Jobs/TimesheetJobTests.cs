@@ -214,6 +214,24 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task WithTheNetworkOffTheTimesheetSaysWhyItIsEmpty()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneSheetOffline", "jdoe", "Punch2026!");
+            try
+            {
+                FenteRio.Device.Network.Set("off");
+                DependencyService.RegisterSingleton<FenteRio.DataAccess.INetworkConnection>(new Network { IsConnected = false });
+                TimesheetView page = p.Open(() => new TimesheetView(null));
+                Assert.Equal(PortableResources.Resources.AppResources.NetworkError, await p.NextAlert());
+                Assert.Empty(p.Rows(page));
+            }
+            finally
+            {
+                FenteRio.Device.Network.Set("on");
+            }
+        }
+
+        [Fact]
         public async Task ADayWithAMissingPunchOutStopsTheSubmission()
         {
             await using TimePhone p = await TimePhone.SignInAsync("phoneSheetMissing", "jdoe", "Punch2026!");

@@ -65,7 +65,8 @@ namespace CommonUI.Views
         protected abstract Task<IEnumerable<ListRow>> LoadRows();
 
         /// <summary>
-        /// Loads the rows again; errors are posted and leave the list as it was.
+        /// Loads the rows again; an error is posted, told to the user (the network message when the
+        /// device is offline) and leaves the list as it was.
         /// </summary>
         protected async Task Reload()
         {
@@ -78,6 +79,7 @@ namespace CommonUI.Views
             catch (Exception ex)
             {
                 FenteRio.DataAccess.Tools.PostError(ex, "");
+                ShowError(IsConnected() ? ErrorCodes.InternalException : ErrorCodes.CONNECTION_ERROR);
             }
             finally
             {
