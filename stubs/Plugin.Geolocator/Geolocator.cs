@@ -2,8 +2,12 @@
 // which is not served here. Only the members the data access calls are present.
 // The phone's GPS fix is a plain value: the environment variable FENTERIO_GPS="lat,lon"
 // (dot decimals). When it is unset or unreadable there is no fix and no position is reported.
+// While listening, the fix is watched as a phone's GPS reports it: a fix that differs from the
+// last one reported is reported, at most once per the listener's minimum time (the minimum
+// distance is not used; the app passes 0).
 using System;
 using System.Globalization;
+using System.Threading;
 using System.Threading.Tasks;
 using Plugin.Geolocator.Abstractions;
 
@@ -132,18 +136,24 @@ namespace Plugin.Geolocator
 
         /// <summary>
         /// Starts listening: the current fix, if any, is reported once; without a fix, a
-        /// PositionUnavailable error is reported.
+        /// PositionUnavailable error is reported. Then the fix is watched until StopListeningAsync.
         /// </summary>
         public Task<bool> StartListeningAsync(TimeSpan minimumTime, double minimumDistance, bool includeHeading = false)
         {
             IsListening = true;
+            _minimumTime = minimumTime;
+            if (_watch == null)
+            {
+                _watch = new CancellationTokenSource();
+                _ = WatchAsync(_watch.Token);
+            }
             _ = Task.Run(async () =>
             {
                 // the caller attaches its handlers after the await, as the real plugin allows
                 await Task.Delay(100);
                 Position pPosition = ReadFix();
                 if (pPosition != null)
-                    PositionChanged?.Invoke(this, new PositionEventArgs(pPosition));
+                    Report(pPosition);
                 else
                     PositionError?.Invoke(this, new PositionErrorEventArgs(GeolocationError.PositionUnavailable));
             });
@@ -153,7 +163,37 @@ namespace Plugin.Geolocator
         public Task<bool> StopListeningAsync()
         {
             IsListening = false;
+            _watch?.Cancel();
+            _watch = null;
             return Task.FromResult(true);
+        }
+
+        private TimeSpan _minimumTime;
+        private CancellationTokenSource _watch;
+        private Position _reported;
+
+        private void Report(Position pPosition)
+        {
+            _reported = pPosition;
+            PositionChanged?.Invoke(this, new PositionEventArgs(pPosition));
+        }
+
+        /// <summary>
+        /// Reports a fix that differs from the last one reported, once the minimum time has passed
+        /// since that report.
+        /// </summary>
+        private async Task WatchAsync(CancellationToken pToken)
+        {
+            while (!pToken.IsCancellationRequested)
+            {
+                await Task.Delay(500);
+                Position pPosition = ReadFix();
+                if (pToken.IsCancellationRequested || pPosition == null)
+                    continue;
+                if (_reported == null || (pPosition.Timestamp - _reported.Timestamp >= _minimumTime
+                    && (pPosition.Latitude != _reported.Latitude || pPosition.Longitude != _reported.Longitude)))
+                    Report(pPosition);
+            }
         }
     }
 }

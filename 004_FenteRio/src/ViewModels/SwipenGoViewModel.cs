@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -333,7 +334,7 @@ namespace FenteRio.ViewModels
                 return false;
             string[] points = pPoint.Split(',');
             double latitude, longitude;
-            if (points.Length == 2 && double.TryParse(points[0].Trim(), out latitude) && double.TryParse(points[1].Trim(), out longitude))
+            if (points.Length == 2 && double.TryParse(points[0].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out latitude) && double.TryParse(points[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out longitude))
             {
                 pPosition = new Position(latitude, longitude);
                 return true;

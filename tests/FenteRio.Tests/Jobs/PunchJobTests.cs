@@ -262,6 +262,55 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task InFrenchThePunchPageNamesTheLocationOfTheGpsFix()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignInAsync(f, "phoneSwipeFrench");
+            using Screen screen = new Screen(f);
+            using Gps gps = new Gps("40.7128,-74.006");
+            App.Context.CurrentProfileType = ProfileType.Employee;    // the dashboard's employee side
+            // Settings → Language → Français Canadien: the head's Localize sets the UI thread's culture (a decimal comma).
+            DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
+            System.Globalization.CultureInfo[] aThread = f.OnUi(() => new[] { System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CultureInfo.CurrentUICulture });
+            try
+            {
+                f.OnUi(() => { App.Language = "fr"; DependencyService.Get<global::CommonUI.Interface.ILocalize>().SetCurrentCultureInfo(); });
+                FunctionKey oKey = Key(FunctionKeyCode.PUNCH_IN);
+                SwipenGoView view = screen.Show(() => new SwipenGoView(oKey) { Title = oKey.cDescription });
+                await Until(() => (f.OnUi(() => view.viewModel.AddressLine1) ?? "").Contains("Head office"), "the page shows the head office");
+            }
+            finally
+            {
+                SettingsJobTests.RestoreLanguage(f, aThread);
+            }
+        }
+
+        [Fact]
+        public async Task WhileListeningTheGpsReportsThePhonesMoveOncePerMinimumTime()
+        {
+            using Gps gps = new Gps("40.7128,-74.006");
+            Plugin.Geolocator.Abstractions.IGeolocator oLocator = Plugin.Geolocator.CrossGeolocator.Current;
+            var aReported = new System.Collections.Generic.List<double>();
+            EventHandler<Plugin.Geolocator.Abstractions.PositionEventArgs> fChanged = (s, e) => { lock (aReported) aReported.Add(e.Position.Latitude); };
+            oLocator.PositionChanged += fChanged;
+            try
+            {
+                await oLocator.StartListeningAsync(TimeSpan.FromSeconds(3), 0, true);
+                await Until(() => { lock (aReported) return aReported.Count == 1; }, "the fix is reported");
+                Android.StandIn.Host.SetGps(new[] { 40.7306, -73.9352 });    // the phone's gps command: at the warehouse
+                await Task.Delay(1000);
+                lock (aReported)
+                    Assert.Single(aReported);    // not within the minimum time
+                await Until(() => { lock (aReported) return aReported.Count == 2 && aReported[1] == 40.7306; }, "the move is reported");
+            }
+            finally
+            {
+                oLocator.PositionChanged -= fChanged;
+                await oLocator.StopListeningAsync();
+            }
+        }
+
+        [Fact]
         public async Task WithoutAGpsFixThePunchIsRefusedOnThePhone()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();

@@ -119,7 +119,7 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>The app's language back to none, and the UI thread's cultures as they were.</summary>
-        private static void RestoreLanguage(LoginJobFixture f, CultureInfo[] pThread)
+        internal static void RestoreLanguage(LoginJobFixture f, CultureInfo[] pThread)
         {
             FenteRio.App.Language = "";
             AppResources.Culture = null;
