@@ -328,6 +328,9 @@ namespace FenteRio.DataAccess
                 _localAccess.SaveMultiHomeProfileLogins(Profile);
 
             RecordLoginAttempt(pUsername, pPassword);
+
+            // GPS tracking starts with the sign-in, as in the sign-in of DataContext.Authentication.
+            SetGPSLocationTracking();
             
             // The client's provisioning, its HR address and the HR and payroll options, read after
             // the phone's sign-in as the HR sign-in of DataContext.Authentication reads them.

@@ -286,28 +286,20 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
-        public async Task WhileListeningTheGpsReportsThePhonesMoveOncePerMinimumTime()
+        public async Task AfterSignInTheAppFollowsThePhonesMovesOncePerMinimumTime()
         {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
             using Gps gps = new Gps("40.7128,-74.006");
-            Plugin.Geolocator.Abstractions.IGeolocator oLocator = Plugin.Geolocator.CrossGeolocator.Current;
-            var aReported = new System.Collections.Generic.List<double>();
-            EventHandler<Plugin.Geolocator.Abstractions.PositionEventArgs> fChanged = (s, e) => { lock (aReported) aReported.Add(e.Position.Latitude); };
-            oLocator.PositionChanged += fChanged;
-            try
-            {
-                await oLocator.StartListeningAsync(TimeSpan.FromSeconds(3), 0, true);
-                await Until(() => { lock (aReported) return aReported.Count == 1; }, "the fix is reported");
-                Android.StandIn.Host.SetGps(new[] { 40.7306, -73.9352 });    // the phone's gps command: at the warehouse
-                await Task.Delay(1000);
-                lock (aReported)
-                    Assert.Single(aReported);    // not within the minimum time
-                await Until(() => { lock (aReported) return aReported.Count == 2 && aReported[1] == 40.7306; }, "the move is reported");
-            }
-            finally
-            {
-                oLocator.PositionChanged -= fChanged;
-                await oLocator.StopListeningAsync();
-            }
+            App.Context.LocationMode = true;    // location on, as the start reads it from the head
+            await SignInAsync(f, "phoneGpsMoves");
+            await Until(() => App.Context.Session.GPSLastLocation == "40.7128,-74.006", "the sign-in's listener keeps the fix");
+            // The app's listener with a 3-second minimum time, so the test need not wait its 50 seconds.
+            await Plugin.Geolocator.CrossGeolocator.Current.StartListeningAsync(TimeSpan.FromSeconds(3), 0, true);
+            await Task.Delay(500);    // its first report, of the fix where it is
+            Android.StandIn.Host.SetGps(new[] { 40.7306, -73.9352 });    // the phone's gps command: at the warehouse
+            await Task.Delay(1000);
+            Assert.Equal("40.7128,-74.006", App.Context.Session.GPSLastLocation);    // not within the minimum time
+            await Until(() => App.Context.Session.GPSLastLocation == "40.7306,-73.9352", "the move reaches the app");
         }
 
         [Fact]
