@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using CommonUI.Views;
 using FenteRio.Data.Enumerations;
+using FenteRio.Server;
 using FenteRio.ViewModels;
 using FenteRio.Views;
 using OneSignalSDK.Xamarin;
@@ -67,6 +68,42 @@ namespace FenteRio.Tests.Jobs
             DashboardView oDashboard = (DashboardView)f.Top();
             f.Draw(oDashboard);
             return oDashboard;
+        }
+
+        /// <summary>The settings page's switches turn the dashboard's time-off and schedule tabs on.</summary>
+        private static async Task TurnOnTheDashboardTabsAsync(LoginJobFixture f)
+        {
+            await App.Context.InitSettingsContext();
+            SettingsMDView oSettings = f.OnUi(() => new SettingsMDView());
+            SettingsMDViewModel svm = f.OnUi(() => (SettingsMDViewModel)oSettings.BindingContext);
+            PayJobTests.Appear(f, oSettings);
+            await Until(() => f.OnUi(() => svm.DashBoardTap1Checked && !svm.GetGroupWait && !svm.IsBusy), "the settings are read");
+            f.OnUi(() => { svm.DashBoardTap2Checked = true; svm.DashBoardTap3Checked = true; });
+        }
+
+        /// <summary>Whether the element is on the screen: it and all its parents are visible.</summary>
+        private static bool Shown(Element pElement)
+        {
+            return pElement == null || (!(pElement is VisualElement v) || v.IsVisible) && Shown(pElement.Parent);
+        }
+
+        /// <summary>The lists the dashboard shows in the tab of the named image.</summary>
+        private static List<ListView> ShownLists(LoginJobFixture f, DashboardView pDashboard, string pTabImage)
+        {
+            return f.OnUi(() => TimePhone.All(pDashboard.FindByName<Image>(pTabImage).Parent).OfType<ListView>().Where(Shown).ToList());
+        }
+
+        /// <summary>The rows of the lists as their templates draw them: "text - detail", or the labels of a view cell.</summary>
+        private static List<string> Cells(LoginJobFixture f, List<ListView> pLists)
+        {
+            return f.OnUi(() => pLists.SelectMany(l => ((IEnumerable)l.ItemsSource ?? new object[0]).Cast<object>()
+                .SelectMany(i => l.IsGroupingEnabled ? ((IEnumerable)i).Cast<object>() : new[] { i })
+                .Select(i =>
+                {
+                    Cell oCell = (Cell)l.ItemTemplate.CreateContent();
+                    oCell.BindingContext = i;
+                    return oCell is TextCell t ? t.Text + " - " + t.Detail : string.Join(" ", TimePhone.All(((ViewCell)oCell).View).OfType<Label>().Select(x => x.Text));
+                })).ToList());
         }
 
         [Fact]
@@ -136,13 +173,7 @@ namespace FenteRio.Tests.Jobs
         {
             await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardTeam", "msmith", "Super2026!");
             LoginJobFixture f = p.F;
-            // The settings page's switch turns the dashboard's time-off tab on.
-            await App.Context.InitSettingsContext();
-            SettingsMDView oSettings = f.OnUi(() => new SettingsMDView());
-            SettingsMDViewModel svm = f.OnUi(() => (SettingsMDViewModel)oSettings.BindingContext);
-            PayJobTests.Appear(f, oSettings);
-            await Until(() => f.OnUi(() => svm.DashBoardTap1Checked && !svm.GetGroupWait && !svm.IsBusy), "the settings are read");
-            f.OnUi(() => svm.DashBoardTap2Checked = true);
+            await TurnOnTheDashboardTabsAsync(f);
 
             App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
             Page oHome = ShowMainPage(f).RootPage;
@@ -153,12 +184,16 @@ namespace FenteRio.Tests.Jobs
             DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
             await Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the tabs and the first are shown");
             f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth2").GestureRecognizers[0]).SendTapped(null));
-            await Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.DashBoardView1), "the time-off tab is shown");
+            await Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.DashBoardView1 && vm.AccrualList != null && !vm.IsBusy), "the time-off tab is shown");
+            // Myself: his own requests and balances; My Team: the requests to approve.
+            Assert.Equal(new object[] { vm.EmpViewSchReqGrouped, vm.AccrualList }, ShownLists(f, oDashboard, "DashboardViewEmpImg2").Select(l => l.ItemsSource));
+            Assert.Contains(Cells(f, ShownLists(f, oDashboard, "DashboardViewEmpImg2")), r => r.StartsWith("VAC - "));
 
             // My Team: the accrual and point keys open the employee searches.
             Button oTeam = f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && b.IsVisible && ((View)b.Parent).IsVisible));
             f.OnUi(() => oTeam.SendClicked());
             await Until(() => f.OnUi(() => !vm.IsDashBoardSelfSelected && !vm.IsBusy), "the team side is shown");
+            Assert.Equal(new[] { oDashboard.FindByName<ListView>("PTOScheduleList") }, ShownLists(f, oDashboard, "DashboardViewEmpImg2"));
             foreach (var (nCode, oPage) in new[] { (FunctionKeyCode.VIEW_ACCRUAL, typeof(ViewAccrualEmployeeSearchView)), (FunctionKeyCode.VIEW_POINT, typeof(ViewPointEmployeeSearchView)) })
             {
                 int nIndex = f.OnUi(() => vm.MenuItems2.ToList().FindIndex(m => m.FunctionKeyObject.nCode == (int)nCode));
@@ -166,6 +201,47 @@ namespace FenteRio.Tests.Jobs
                 await Until(() => f.Top().GetType() == oPage, oPage.Name + " is opened");
                 await f.OnUi(() => oDashboard.Navigation.PopAsync());
             }
+
+            // The Schedule tab: the team's shifts of the day, and his own after Myself.
+            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth3").GestureRecognizers[0]).SendTapped(null));
+            await Until(() => f.OnUi(() => vm.DashBoardView3 && vm.SchedulesByDate != null && !vm.IsBusy), "the team's schedule is shown");
+            Assert.Equal(new object[] { vm.SchedulesByDate }, ShownLists(f, oDashboard, "DashboardViewEmpImg3").Select(l => l.ItemsSource));
+            f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Myself && Shown(b)).SendClicked());
+            await Until(() => f.OnUi(() => vm.IsDashBoardSelfSelected && vm.SchedulesByEmp != null && !vm.IsBusy), "his schedule is shown");
+            Assert.Equal(new object[] { vm.SchedulesByEmp }, ShownLists(f, oDashboard, "DashboardViewEmpImg3").Select(l => l.ItemsSource));
+        }
+
+        [Fact]
+        public async Task WithTheTabsOnTheEmployeeSeesHisRequestHisBalancesAndHisShiftsOnTheDashboard()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardSelf", "jdoe", "Punch2026!");
+            LoginJobFixture f = p.F;
+            f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = DateTime.Today.AddDays(7), EndDate = DateTime.Today.AddDays(7), PayCode = 10, Hours = 8, Requested = DateTime.Now });
+            // The tab shows the day's shifts: jdoe works today too (the seed has him Monday to Friday).
+            List<int> lDays = p.Company.schedules.First(s => s.employeeSeq == 101).weekDays;
+            if (!lDays.Contains((int)DateTime.Today.DayOfWeek))
+                lDays.Add((int)DateTime.Today.DayOfWeek);
+            await TurnOnTheDashboardTabsAsync(f);
+
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+            Page oHome = ShowMainPage(f).RootPage;
+            f.Draw(oHome);
+            DashboardView oDashboard = await OpenDashboardAsync(f, oHome);
+            DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
+            await Until(() => f.OnUi(() => vm.DashBoardTapText3 == AppResources.Schedule && !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the tabs and the first are shown");
+
+            // PTO: his pending request and his balances, without the approver's buttons.
+            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth2").GestureRecognizers[0]).SendTapped(null));
+            await Until(() => f.OnUi(() => vm.DashBoardView2 && vm.AccrualList != null && !vm.IsBusy), "the time-off tab is shown");
+            List<string> lRows = Cells(f, ShownLists(f, oDashboard, "DashboardViewEmpImg2"));
+            Assert.Equal("Vacation 8.00 " + AppResources.Pending, lRows[0]);
+            Assert.Equal(new[] { "VAC", "SICK" }, lRows.Skip(1).Select(r => r.Split(" - ")[0]));
+            Assert.DoesNotContain(f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Where(Shown).Select(b => b.Text).ToList()), t => t == AppResources.Approve);
+
+            // Schedule: his shift of the day.
+            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth3").GestureRecognizers[0]).SendTapped(null));
+            await Until(() => f.OnUi(() => vm.DashBoardView3 && vm.SchedulesByEmp != null && !vm.IsBusy), "the schedule tab is shown");
+            Assert.Equal(new[] { "08:00 AM - 04:30 PM Location: [HQ] Head office" }, Cells(f, ShownLists(f, oDashboard, "DashboardViewEmpImg3")));
         }
 
         /// <summary>
