@@ -81,6 +81,12 @@ namespace FenteRio.Tests.Jobs
             f.OnUi(() => { svm.DashBoardTap2Checked = true; svm.DashBoardTap3Checked = true; });
         }
 
+        /// <summary>Taps the header of the dashboard's tab (1 to 3), as a user does.</summary>
+        private static void TapTab(LoginJobFixture f, DashboardView pDashboard, int pTab)
+        {
+            f.OnUi(() => ((TapGestureRecognizer)pDashboard.FindByName<Label>("Tap1HeaderWidth" + pTab).GestureRecognizers[0]).SendTapped(null));
+        }
+
         /// <summary>Whether the element is on the screen: it and all its parents are visible.</summary>
         private static bool Shown(Element pElement)
         {
@@ -183,7 +189,7 @@ namespace FenteRio.Tests.Jobs
             DashboardView oDashboard = await OpenDashboardAsync(f, oHome);
             DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
             await Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the tabs and the first are shown");
-            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth2").GestureRecognizers[0]).SendTapped(null));
+            TapTab(f, oDashboard, 2);
             await Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.DashBoardView1 && vm.AccrualList != null && !vm.IsBusy), "the time-off tab is shown");
             // Myself: his own requests and balances; My Team: the requests to approve.
             Assert.Equal(new object[] { vm.EmpViewSchReqGrouped, vm.AccrualList }, ShownLists(f, oDashboard, "DashboardViewEmpImg2").Select(l => l.ItemsSource));
@@ -203,7 +209,7 @@ namespace FenteRio.Tests.Jobs
             }
 
             // The Schedule tab: the team's shifts of the day, and his own after Myself.
-            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth3").GestureRecognizers[0]).SendTapped(null));
+            TapTab(f, oDashboard, 3);
             await Until(() => f.OnUi(() => vm.DashBoardView3 && vm.SchedulesByDate != null && !vm.IsBusy), "the team's schedule is shown");
             Assert.Equal(new object[] { vm.SchedulesByDate }, ShownLists(f, oDashboard, "DashboardViewEmpImg3").Select(l => l.ItemsSource));
             f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Myself && Shown(b)).SendClicked());
@@ -231,7 +237,7 @@ namespace FenteRio.Tests.Jobs
             await Until(() => f.OnUi(() => vm.DashBoardTapText3 == AppResources.Schedule && !string.IsNullOrEmpty(vm.DashBoardTSPayperiodDate) && !vm.IsBusy), "the tabs and the first are shown");
 
             // PTO: his pending request and his balances, without the approver's buttons.
-            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth2").GestureRecognizers[0]).SendTapped(null));
+            TapTab(f, oDashboard, 2);
             await Until(() => f.OnUi(() => vm.DashBoardView2 && vm.AccrualList != null && !vm.IsBusy), "the time-off tab is shown");
             List<string> lRows = Cells(f, ShownLists(f, oDashboard, "DashboardViewEmpImg2"));
             Assert.Equal("Vacation 8.00 " + AppResources.Pending, lRows[0]);
@@ -239,7 +245,7 @@ namespace FenteRio.Tests.Jobs
             Assert.DoesNotContain(f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Where(Shown).Select(b => b.Text).ToList()), t => t == AppResources.Approve);
 
             // Schedule: his shift of the day.
-            f.OnUi(() => ((TapGestureRecognizer)oDashboard.FindByName<Label>("Tap1HeaderWidth3").GestureRecognizers[0]).SendTapped(null));
+            TapTab(f, oDashboard, 3);
             await Until(() => f.OnUi(() => vm.DashBoardView3 && vm.SchedulesByEmp != null && !vm.IsBusy), "the schedule tab is shown");
             Assert.Equal(new[] { "08:00 AM - 04:30 PM Location: [HQ] Head office" }, Cells(f, ShownLists(f, oDashboard, "DashboardViewEmpImg3")));
         }
