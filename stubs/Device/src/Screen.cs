@@ -441,17 +441,20 @@ namespace FenteRio.Device
 			{
 				case TextCell cText:
 					Line(CellText(cText));
-					return;
+					break;
 				case SwitchCell cSwitch:
 					Touch("switch", cSwitch, (cSwitch.Text ?? "") + " " + (cSwitch.On ? "on" : "off"), () => cSwitch.On = !cSwitch.On, null, cSwitch.IsEnabled);
-					return;
+					break;
 				case EntryCell cEntry:
 					Touch("entry", cEntry, (cEntry.Label ?? "") + " " + Shown(cEntry.Text, cEntry.Placeholder, false), null, t => cEntry.Text = t, cEntry.IsEnabled);
-					return;
+					break;
 				case ViewCell cView:
 					View(cView.View);
-					return;
+					break;
 			}
+			// The cell's context actions, which Android shows on a long press of the row.
+			foreach (MenuItem cItem in pCell.ContextActions)
+				Touch("action", cItem, string.IsNullOrEmpty(cItem.Text) ? Source(cItem.IconImageSource) : cItem.Text, () => ((IMenuItemController)cItem).Activate(), null, cItem.IsEnabled && pCell.IsEnabled);
 		}
 
 		void TableView(TableView pTable)

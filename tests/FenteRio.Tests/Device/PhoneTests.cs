@@ -13,7 +13,7 @@ namespace FenteRio.Tests.Device
 {
     /// <summary>
     /// The phone stand-in's screen and touch, on a small throwaway Forms app started through the
-    /// Android stand-in: a sign-in page (an entry and a button) and a welcome page (a list).
+    /// Android stand-in: a sign-in page (an entry and a button) and a welcome page (a list, and one whose row has a context action).
     /// </summary>
     [Collection("Android host")]
     public class PhoneTests
@@ -64,7 +64,20 @@ namespace FenteRio.Tests.Device
                     string choice = await DisplayActionSheet("Do " + e.Item, "Cancel", null, "Now", "Later");
                     chosen.Text = e.Item + ": " + choice;
                 };
-                Content = new StackLayout { Children = { new Label { Text = "Hello, " + name }, list, chosen } };
+                var requests = new ListView
+                {
+                    ItemsSource = new[] { "Leave on Monday" },
+                    ItemTemplate = new DataTemplate(() =>
+                    {
+                        var approve = new MenuItem { Text = "Approve" };
+                        approve.SetBinding(MenuItem.CommandParameterProperty, ".");
+                        approve.Clicked += (s, e) => chosen.Text = "Approved " + approve.CommandParameter;
+                        var cell = new TextCell { ContextActions = { approve } };
+                        cell.SetBinding(TextCell.TextProperty, ".");
+                        return cell;
+                    }),
+                };
+                Content = new StackLayout { Children = { new Label { Text = "Hello, " + name }, list, requests, chosen } };
             }
         }
 
@@ -246,6 +259,21 @@ namespace FenteRio.Tests.Device
                 phone.Execute("pick 2");
                 screen = WaitFor(phone, "Time off: Later");
                 Assert.DoesNotContain("action sheet", screen);
+            });
+        }
+
+        [Fact]
+        public void ARowShowsItsContextActionAndTappingItRaisesClicked()
+        {
+            OnPhone(phone =>
+            {
+                WaitFor(phone, "[2] button: Sign in");
+                phone.Execute("type 1 Ana");
+                phone.Look();
+                phone.Execute("tap 2");
+                WaitFor(phone, "[4] action: Approve");
+                phone.Execute("tap 4");
+                WaitFor(phone, "Approved Leave on Monday");
             });
         }
     }
