@@ -370,6 +370,8 @@ namespace FenteRio.Server
                         ["dWorkDate"] = oShift.start.Date,
                         ["tStartTime"] = oShift.start,
                         ["tEndTime"] = oShift.end,
+                        // The day's first punch in (none: the supervisor's daily schedule shows him absent).
+                        ["tInPunchTime"] = _state.WorkSpans(oCompany, nEmployee, oShift.start, oShift.start).Select(w => (DateTime?)w.start.PunchTime).FirstOrDefault(),
                         ["nPayCode"] = 1,
                         ["cExpCode"] = oCompany.payCodes.FirstOrDefault(p => p.code == 1)?.description,
                         ["cGroupValues"] = oLocation?.value,
