@@ -71,7 +71,7 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>The settings page's switches turn the dashboard's time-off and schedule tabs on.</summary>
-        private static async Task TurnOnTheDashboardTabsAsync(LoginJobFixture f)
+        internal static async Task TurnOnTheDashboardTabsAsync(LoginJobFixture f)
         {
             await App.Context.InitSettingsContext();
             SettingsMDView oSettings = f.OnUi(() => new SettingsMDView());
@@ -82,7 +82,7 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>Taps the header of the dashboard's tab (1 to 3), as a user does.</summary>
-        private static void TapTab(LoginJobFixture f, DashboardView pDashboard, int pTab)
+        internal static void TapTab(LoginJobFixture f, DashboardView pDashboard, int pTab)
         {
             f.OnUi(() => ((TapGestureRecognizer)pDashboard.FindByName<Label>("Tap1HeaderWidth" + pTab).GestureRecognizers[0]).SendTapped(null));
         }

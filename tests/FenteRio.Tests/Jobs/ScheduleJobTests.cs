@@ -7,6 +7,8 @@ using CommonUI.Models;
 using CommonUI.Views;
 using FenteRio.Data.Enumerations;
 using FenteRio.Server;
+using FenteRio.ViewModels;
+using FenteRio.Views;
 using Xamarin.Forms;
 using Xunit;
 using AppResources = PortableResources.Resources.AppResources;
@@ -102,6 +104,36 @@ namespace FenteRio.Tests.Jobs
 
             await p.Tap(row);
             Assert.EndsWith("Entitlement used: 0 of 480 hours", await p.NextAlert());
+        }
+
+        [Fact]
+        public async Task TheDashboardsScheduleTabShowsTheWeekATappedDaysShiftAndTheNextWeek()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneWeekStrip", "jdoe", "Punch2026!");
+            await HomeJobTests.TurnOnTheDashboardTabsAsync(p.F);
+            DashboardView dashboard = p.Open(() => new DashboardView(false));
+            DashboardViewModel vm = p.F.OnUi(() => (DashboardViewModel)dashboard.BindingContext);
+            await TimePhone.Until(() => p.F.OnUi(() => vm.DashBoardTapText3 == AppResources.Schedule && !vm.IsBusy));
+            HomeJobTests.TapTab(p.F, dashboard, 3);
+            await TimePhone.Until(() => p.F.OnUi(() => vm.DashBoardView3 && vm.SchedulesByEmp != null && !vm.IsBusy));
+
+            // The strip: the seven days of this week from Sunday, each a tap.
+            DateTime sunday = DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek);
+            List<StackLayout> days = p.F.OnUi(() => TimePhone.All(dashboard).OfType<StackLayout>().Where(s => s.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command == vm.SelectedDayAction)).ToList());
+            Assert.Equal(Enumerable.Range(0, 7).Select(d => sunday.AddDays(d).ToString("ddd dd")), p.F.OnUi(() => days.Select(s => string.Join(" ", s.Children.OfType<Label>().Select(l => l.Text)))));
+
+            // Another weekday: jdoe's shift of that day.
+            int other = DateTime.Today.DayOfWeek == DayOfWeek.Wednesday ? 4 : 3;
+            p.F.OnUi(() => ((TapGestureRecognizer)days[other].GestureRecognizers[0]).SendTapped(days[other]));
+            Assert.Equal(sunday.AddDays(other).AddHours(8), p.F.OnUi(() => vm.SchedulesByEmp.Single().Single().tStartTime));
+
+            // ">" moves the period a week on.
+            Button next = p.F.OnUi(() => TimePhone.All(dashboard).OfType<Button>().Single(b => "+".Equals(b.CommandParameter)));
+            Label period = p.F.OnUi(() => ((StackLayout)next.Parent).Children.OfType<Label>().Single());
+            p.F.OnUi(() => next.SendClicked());
+            string week = sunday.AddDays(7).ToString("MMM dd, yyyy") + " - " + sunday.AddDays(13).ToString("MMM dd, yyyy");
+            await TimePhone.Until(() => p.F.OnUi(() => period.Text == week));
+            Assert.Equal(week, p.F.OnUi(() => period.Text));
         }
     }
 }
