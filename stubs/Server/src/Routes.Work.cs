@@ -423,8 +423,9 @@ namespace FenteRio.Server
                 ["cPaycode"] = oCode?.description,
                 ["nHoursRequested"] = (double)r.Hours,
                 ["nHoursAvailable"] = oAccrual == null ? 0 : (double)_state.AccrualBalance(pCompany, oAccrual, r.EmployeeSeq, _state.Now()).available,
-                ["cEmployeeComment"] = r.Comment,
-                ["cSupervisorComment"] = r.SupervisorComment,
+                // No comment travels as "" (the app trims them).
+                ["cEmployeeComment"] = r.Comment ?? "",
+                ["cSupervisorComment"] = r.SupervisorComment ?? "",
                 ["iStatus"] = r.Status,
                 ["iApprovalLevel"] = r.ApprovalLevel,
                 ["iEmpApprovalLevel"] = LevelsFor(pCompany, r.PayCode).LastOrDefault(),
@@ -460,7 +461,8 @@ namespace FenteRio.Server
         /// pay code's number of levels in order. The approver must be above the employee in the
         /// supervisor chain and hold the next level (INVALID_ACCESS otherwise); iApprovalLevel then
         /// becomes that level, and iStatus APPROVED once the last level approved. A decline at any
-        /// level is final until undone. isSaveCommentOnly keeps only the comment.
+        /// level is final until undone. isSaveCommentOnly, or the request's own status posted again
+        /// (the dashboard's note), keeps only the comment: no decision, so no level needed.
         /// </summary>
         private object SaveTimeOffRequests(Call pCall, Session pSession)
         {
@@ -473,25 +475,26 @@ namespace FenteRio.Server
                 TimeOffRecord r = _state.TimeOffRequests.FirstOrDefault(x => x.Seq == nSeq && x.ClientID == oCompany.clientId);
                 List<int> lLevels = r == null ? new List<int>() : LevelsFor(oCompany, r.PayCode);
                 int nNext = lLevels.FirstOrDefault(l => l > (r?.ApprovalLevel ?? 0));
+                bool lNote = lCommentOnly || r?.Status == nStatus;
                 Outcome oOutcome = Outcome.Success();
                 if (r == null)
                     oOutcome = Outcome.Fail(ErrorCodes.MISSING_TIMEOFF_REQUEST, "Request " + nSeq + " is not known.");
-                else if (r.Status != (int)ScheduleRequestStatus.PENDING || nNext == 0)
+                else if (!lNote && (r.Status != (int)ScheduleRequestStatus.PENDING || nNext == 0))
                     oOutcome = Outcome.Fail(ErrorCodes.APPROVE_TIMEOFF, "The request is no longer pending.");
-                else if (!pSession.User.isUser || !IsAbove(oCompany, pSession.User, r.EmployeeSeq) || pSession.User.approvalLevel != nNext)
-                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, "The request waits for approval level " + nNext + ".");
-                else if (!lCommentOnly && nStatus != (int)ScheduleRequestStatus.APPROVED && nStatus != (int)ScheduleRequestStatus.DECLINED
+                else if (!pSession.User.isUser || !IsAbove(oCompany, pSession.User, r.EmployeeSeq) || !lNote && pSession.User.approvalLevel != nNext)
+                    oOutcome = Outcome.Fail(ErrorCodes.INVALID_ACCESS, lNote ? "The employee is not in your team." : "The request waits for approval level " + nNext + ".");
+                else if (!lNote && nStatus != (int)ScheduleRequestStatus.APPROVED && nStatus != (int)ScheduleRequestStatus.DECLINED
                          && nStatus != (int)ScheduleRequestStatus.Verified)
                     oOutcome = Outcome.Fail(ErrorCodes.INCORRECT_DATA, "Status must be approved (1), verified (2: approved at a level below the company's last) or declined (-1).");
                 if (oOutcome.Ok)
                 {
                     r.SupervisorComment = pCall.Get("Comment") ?? r.SupervisorComment;
-                    if (!lCommentOnly && nStatus == (int)ScheduleRequestStatus.DECLINED)
+                    if (!lNote && nStatus == (int)ScheduleRequestStatus.DECLINED)
                     {
                         r.Status = (int)ScheduleRequestStatus.DECLINED;
                         r.DeclinedLevel = nNext;
                     }
-                    else if (!lCommentOnly)
+                    else if (!lNote)
                     {
                         r.ApprovalLevel = nNext;
                         r.PreviousApprovedUserSeq = pSession.User.userSeq;
