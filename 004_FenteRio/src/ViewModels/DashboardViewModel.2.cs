@@ -21,9 +21,9 @@ namespace FenteRio.ViewModels
 
             if (this.startDateCal == DateTime.MinValue)
             {
-                // When no range has been set yet, the calendar defaults to the first day of the
-                // previous month.
-                this.startDateCal = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
+                // When no range has been set yet, the calendar stays on the month it shows (this
+                // month, as RefreshCalendar draws it).
+                this.startDateCal = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             }
 
             // Determine what day is the start of the calendar
