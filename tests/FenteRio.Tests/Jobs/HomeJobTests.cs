@@ -33,7 +33,7 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>What the head's ShowMainPage does: the app sets its main page.</summary>
-        private static NavigationPage ShowMainPage(LoginJobFixture f)
+        internal static NavigationPage ShowMainPage(LoginJobFixture f)
         {
             return f.OnUi(() =>
             {
@@ -42,7 +42,7 @@ namespace FenteRio.Tests.Jobs
             });
         }
 
-        private static async Task Until(Func<bool> pCondition, string pWhat)
+        internal static async Task Until(Func<bool> pCondition, string pWhat)
         {
             for (int i = 0; i < 200 && !pCondition(); i++)
                 await Task.Delay(100);
@@ -71,7 +71,7 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>The settings page's switches turn the dashboard's time-off and schedule tabs on.</summary>
-        private static async Task TurnOnTheDashboardTabsAsync(LoginJobFixture f)
+        internal static async Task TurnOnTheDashboardTabsAsync(LoginJobFixture f)
         {
             await App.Context.InitSettingsContext();
             SettingsMDView oSettings = f.OnUi(() => new SettingsMDView());
@@ -82,13 +82,13 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>Taps the header of the dashboard's tab (1 to 3), as a user does.</summary>
-        private static void TapTab(LoginJobFixture f, DashboardView pDashboard, int pTab)
+        internal static void TapTab(LoginJobFixture f, DashboardView pDashboard, int pTab)
         {
             f.OnUi(() => ((TapGestureRecognizer)pDashboard.FindByName<Label>("Tap1HeaderWidth" + pTab).GestureRecognizers[0]).SendTapped(null));
         }
 
         /// <summary>Whether the element is on the screen: it and all its parents are visible.</summary>
-        private static bool Shown(Element pElement)
+        internal static bool Shown(Element pElement)
         {
             return pElement == null || (!(pElement is VisualElement v) || v.IsVisible) && Shown(pElement.Parent);
         }
@@ -100,7 +100,7 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>The rows of the lists as their templates draw them: "text - detail", or the labels of a view cell.</summary>
-        private static List<string> Cells(LoginJobFixture f, List<ListView> pLists)
+        internal static List<string> Cells(LoginJobFixture f, List<ListView> pLists)
         {
             return f.OnUi(() => pLists.SelectMany(l => ((IEnumerable)l.ItemsSource ?? new object[0]).Cast<object>()
                 .SelectMany(i => l.IsGroupingEnabled ? ((IEnumerable)i).Cast<object>() : new[] { i })

@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CommonUI.Controls;
 using CommonUI.Controls.RensaLio;
 using CommonUI.ViewModels;
 using CommonUI.Views;
 using FenteRio.Data.Enumerations;
 using FenteRio.Server;
+using FenteRio.ViewModels;
+using FenteRio.Views;
 using Xamarin.Forms;
 using Xunit;
 using AppResources = PortableResources.Resources.AppResources;
@@ -90,6 +94,43 @@ namespace FenteRio.Tests.Jobs
             p.Click(details, AppResources.Undo);
             await TimePhone.Until(() => sick.Status == (int)ScheduleRequestStatus.PENDING);
             Assert.Equal(0, sick.DeclinedLevel);
+        }
+
+        [Fact]
+        public async Task OnTheDashboardsTeamCalendarASupervisorFindsARequestOnItsDayAndApprovesIt()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardTeamPTO", "msmith", "Super2026!");
+            LoginJobFixture f = p.F;
+            DateTime dDay = DateTime.Today.AddDays(3);
+            TimeOffRecord vacation = f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = dDay, EndDate = dDay, PayCode = 10, Hours = 8, Requested = DateTime.Now });
+            await HomeJobTests.TurnOnTheDashboardTabsAsync(f);
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+            Page oHome = HomeJobTests.ShowMainPage(f).RootPage;
+            f.Draw(oHome);
+            await HomeJobTests.Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
+            DashboardView oDashboard = await HomeJobTests.OpenDashboardAsync(f, oHome);
+            DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
+            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !vm.IsBusy), "the tabs are shown");
+            HomeJobTests.TapTab(f, oDashboard, 2);
+            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.IsBusy), "the time-off tab is shown");
+            f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && HomeJobTests.Shown(b)).SendClicked());
+
+            // The month: the request's day counts 1; a tap on it lists the request.
+            NOVAGrid oCell = null;
+            await HomeJobTests.Until(() => (oCell = f.OnUi(() => TimePhone.All(oDashboard).OfType<NOVAGrid>().SingleOrDefault(g => ((Label)g.Children[1]).Text == "1"))) != null, "the day counts the request");
+            Assert.Equal(dDay.Day.ToString(), f.OnUi(() => ((Label)oCell.Children[0]).Text));
+            f.OnUi(() => ((TapGestureRecognizer)oCell.GestureRecognizers[0]).SendTapped(oCell));
+            ListView oList = oDashboard.FindByName<ListView>("PTOScheduleList");
+            string cRow = Assert.Single(HomeJobTests.Cells(f, new List<ListView> { oList }));
+            Assert.Contains("John Doe", cRow);
+            Assert.Contains("Vacation, 8 Hours", cRow);
+
+            // Approve, tick the row's box, Approve (confirmed): msmith approves at his level 100 of the vacation's two.
+            f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Approve && HomeJobTests.Shown(b)).SendClicked());
+            f.OnUi(() => TimePhone.All(((ITemplatedItemsView<Cell>)oList).TemplatedItems.GetGroup(0)[0]).OfType<CheckBox>().Single().IsChecked = true);
+            f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Approve && HomeJobTests.Shown(b)).SendClicked());
+            await TimePhone.Until(() => vacation.ApprovalLevel == 100);
+            Assert.Equal((100, (int)ScheduleRequestStatus.PENDING), (vacation.ApprovalLevel, vacation.Status));
         }
 
         [Fact]
