@@ -18,7 +18,10 @@ namespace FenteRio.Droid.Interface
             // app's personal folder.
             var filename = "FenteRioDB.sqlite";
             var path = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), filename);
-            var conn = new SQLiteAsyncConnection(path);
+            // Opened without FullMutex, so sqlite-net runs one call at a time on the shared
+            // connection: the sign-in's saves run beside the employee refresh, whose DROP TABLE
+            // fails ("database table is locked") while another call's statement is open.
+            var conn = new SQLiteAsyncConnection(path, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create);
 
             // Return the database connection
             return conn;

@@ -9,11 +9,11 @@ namespace FenteRio.Tests
     // The head's platform services as the app start and job tests register them (all run in the
     // "Android host" collection, one at a time).
 
-    /// <summary>The phone's database: the file a test gives.</summary>
+    /// <summary>The phone's database: the file a test gives, opened as the heads open theirs.</summary>
     class PhoneDatabase : ISQLite
     {
         public static string File;
-        public SQLiteAsyncConnection GetConnection() => new SQLiteAsyncConnection(File);
+        public SQLiteAsyncConnection GetConnection() => new SQLiteAsyncConnection(File, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create);
     }
 
     class Brand : IAppType

@@ -24,8 +24,9 @@ namespace NorbeRo.Droid.Interface
             var sqliteFilename = "NorbeRoDB.sqlite";
             string documentsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             var path = Path.Combine(documentsPath, sqliteFilename);
-            // Create the connection
-            var conn = new SQLiteAsyncConnection(path);
+            // Create the connection (without FullMutex, so sqlite-net runs one call at a time on
+            // it: see the FenteRio head)
+            var conn = new SQLiteAsyncConnection(path, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create);
 
             // Return the database connection
             return conn;
