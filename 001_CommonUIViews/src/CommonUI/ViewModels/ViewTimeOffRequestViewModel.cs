@@ -298,6 +298,11 @@ namespace CommonUI.ViewModels
             try
             {
                 IsBusy = true;
+                if (pForceRefresh)
+                {
+                    _startDate = null;
+                    _endDate = null;
+                }
                 await InitData();
                 // Status counts are always for the current month, whatever month the calendar
                 // shows.
@@ -394,6 +399,10 @@ namespace CommonUI.ViewModels
                     if (response._errorCode == ErrorCodes.Success)
                     {
                         _reqList = response.DataList;
+                        // The range is recorded only when the fetch succeeded, so a failed range
+                        // is fetched again on the next load.
+                        _startDate = startDate;
+                        _endDate = endDate;
                     }
                     else
                     {
@@ -401,10 +410,6 @@ namespace CommonUI.ViewModels
                         DisplayError(response._errorCode);
                     }
 
-                    // The range is recorded even when the fetch failed, so an unchanged range is
-                    // not fetched again until it changes.
-                    _startDate = startDate;
-                    _endDate = endDate;
                 }
 
                 var filteredReqList = _reqList.ToList();
