@@ -3,7 +3,7 @@ using Android.Runtime;
 
 namespace Com.Syveza.Sdk.Android.Common.Model {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.syveza.sdk.android.common.model']/interface[@name='FutureId']"
-	[Register ("com/syveza/sdk/android/common/model/IFutureId", "", "Com.Syveza.Sdk.Android.Common.Model.IFutureIdInvoker")]
+	[Register ("com/syveza/sdk/android/common/model/FutureId", "", "Com.Syveza.Sdk.Android.Common.Model.IFutureIdInvoker")]
 	[global::Java.Interop.JavaTypeParameters (new string [] {"DEVICE_ID"})]
 	public partial interface IFutureId : global::Android.OS.IParcelable {
 		
