@@ -212,6 +212,9 @@ namespace Com.Syveza.Sdk.Android.Common.Model {
 		public unsafe GeoCoordinates (global::Android.OS.Parcel p0)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
+			if (Handle != IntPtr.Zero)
+				return;
+
 			JValue* __args = stackalloc JValue [1];
 			// A null parcel is passed as a JNI null. What happens then is up to the Java
 			// constructor.
