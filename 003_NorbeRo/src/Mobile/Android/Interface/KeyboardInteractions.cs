@@ -15,7 +15,7 @@ namespace Mobile.Android.Interface
     {
         public void HideKeyboard()
         {
-            var currentContext = global::Android.App.Application.Context;
+            var currentContext = (Context)CrossCurrentActivity.Current.Activity ?? global::Android.App.Application.Context;
             var inputMethodManager = currentContext.GetSystemService(Context.InputMethodService) as InputMethodManager;
             if (inputMethodManager != null && currentContext is Activity)
             {
