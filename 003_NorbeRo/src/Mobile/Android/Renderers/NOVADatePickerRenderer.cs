@@ -19,6 +19,8 @@ namespace Mobile.Android.Renderers
             base.OnElementChanged(e);
 
             NOVADatePicker element = (NOVADatePicker)e.NewElement;
+            if (element == null)
+                return;
 
             if (element.FontSize == 0)
             {
