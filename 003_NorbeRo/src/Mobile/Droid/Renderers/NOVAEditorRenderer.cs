@@ -27,6 +27,10 @@ namespace Mobile.Droid.Renderers
             base.OnElementChanged(e);
 
             NOVAEditor element = (NOVAEditor)e.NewElement;
+            if (element == null)
+            {
+                return;
+            }
 
             FontSize = (float)(element.FontSize * 1.10);
             if (element.IsTablet)
