@@ -50,9 +50,9 @@ namespace NorbeRo.Droid.Interface
             intent.PutExtra(TitleKey, title);
             intent.PutExtra(MessageKey, message);
  
-            // The same request code 0 is reused for every notification, so the extras of an
-            // earlier PendingIntent can be overwritten by later ones.
-            PendingIntent pendingIntent = PendingIntent.GetActivity(Application.Context, pendingIntentId, intent, PendingIntentFlags.OneShot);
+            // Each notification uses its own id as the request code, so every PendingIntent keeps
+            // its own extras.
+            PendingIntent pendingIntent = PendingIntent.GetActivity(Application.Context, pendingIntentId + messageId, intent, PendingIntentFlags.OneShot);
 
             var notification = new NotificationCompat.Builder(Android.App.Application.Context, channelId)
                 .SetContentIntent(pendingIntent)
