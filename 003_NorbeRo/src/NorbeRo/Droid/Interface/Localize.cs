@@ -19,12 +19,12 @@ namespace NorbeRo.Droid.Interface
 			CultureInfo ci;
 			try
 			{
-				// An invalid language code falls back to the device locale from GetCurrent.
+				// An invalid language code falls back to GetCurrentCultureInfo.
 				ci = new CultureInfo(language);
 			}
 			catch (Exception ex)
 			{
-				ci = new CultureInfo(GetCurrent());
+				ci = GetCurrentCultureInfo();
 				Tools.PostError(ex, "");
 			}
 			Thread.CurrentThread.CurrentCulture = ci;
