@@ -403,18 +403,25 @@ namespace NorbeRo.Droid.Interface
         /// </summary>
         public async void WritePunchToLog(int UploadPunchCounter)
         {
-            if (UploadPunchCounter > 0)
+            try
             {
-                Android.Content.ISharedPreferences Prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(NorbeRo.Droid.PluginsHelp.GeofenceService.self);
-                Android.Content.ISharedPreferencesEditor Editor = Prefs.Edit();
-
-                for(int i = 0; i < UploadPunchCounter; i++)
+                if (UploadPunchCounter > 0)
                 {
-                    string PunchTime = Prefs.GetString("UploadPunch" + (i + 1).ToString(), "");
-                    string UUID = Prefs.GetString("UploadPunch" + (i + 1).ToString() + "UUID", "");
-                    string Major = Prefs.GetString("UploadPunch" + (i + 1).ToString() + "Major", "");
-                    await NorbeRo.Droid.PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "UploadPunchCounter " + (i + 1).ToString() + " PunchTime " + PunchTime + " UUID " + UUID + " Major " + Major);
+                    Android.Content.ISharedPreferences Prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(NorbeRo.Droid.PluginsHelp.GeofenceService.self);
+                    Android.Content.ISharedPreferencesEditor Editor = Prefs.Edit();
+
+                    for(int i = 0; i < UploadPunchCounter; i++)
+                    {
+                        string PunchTime = Prefs.GetString("UploadPunch" + (i + 1).ToString(), "");
+                        string UUID = Prefs.GetString("UploadPunch" + (i + 1).ToString() + "UUID", "");
+                        string Major = Prefs.GetString("UploadPunch" + (i + 1).ToString() + "Major", "");
+                        await NorbeRo.Droid.PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "UploadPunchCounter " + (i + 1).ToString() + " PunchTime " + PunchTime + " UUID " + UUID + " Major " + Major);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                FenteRio.DataAccess.Tools.PostError(ex);
             }
         }
 
