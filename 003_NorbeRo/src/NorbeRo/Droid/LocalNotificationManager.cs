@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Globalization;
 using System.Text;
 using System.Threading.Tasks;
 using Android.App;
@@ -45,7 +46,7 @@ namespace NorbeRo.Droid
 		private int notificationType;
         public static string GlobalBeaconShowNeverInNotificationStartTime = "";
         public static string GlobalBeaconShowNeverInNotificationEndTime = "";
-        private static readonly HttpClient EmployeeLocationUpdateClient = new HttpClient();
+        private static readonly HttpClient EmployeeLocationUpdateClient = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         public static bool IsBusy = false;
 
         public LocalNotificationManager(PluginsHelp.GeofenceService serv, int type, string contentTitle, string contentText)
@@ -57,11 +58,11 @@ namespace NorbeRo.Droid
             ContentTitle = contentTitle;
             ContentText = contentText;
 			notificationType = type;
-                PluginsHelp.GeofenceService.LocalNotificationManagerSelf = this;
+                notificationManager = (global::Android.App.NotificationManager)service.GetSystemService(Context.NotificationService);
 			StopNotification(PluginsHelp.GeofenceService.LocalNotificationManagerSelf);
+                PluginsHelp.GeofenceService.LocalNotificationManagerSelf = this;
 
 			notificationColor = ResourceHelper.GetThemeColor(service, global::Android.Resource.Attribute.ColorPrimaryDark, (int)Color.DarkGray);
-                notificationManager = (global::Android.App.NotificationManager)service.GetSystemService(Context.NotificationService);
                 var package = service.PackageName;
 
                 if (notificationType == 0 || notificationType == 1 || notificationType == 2 || notificationType == 3)
@@ -196,7 +197,7 @@ namespace NorbeRo.Droid
 
 					if (BeaconTriggerTime != null && BeaconTriggerTime.Length > 0)
 					{
-						if (DateTime.Now > Convert.ToDateTime(BeaconTriggerTime).AddMinutes(10))
+						if (DateTime.Now > DateTime.ParseExact(BeaconTriggerTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(10))
 						{
 							IsExpire = true;
 						}
@@ -1385,7 +1386,6 @@ namespace NorbeRo.Droid
 
 					httpContent.Headers.Add("AuthToken", uAuthToken);
 					httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-                    EmployeeLocationUpdateClient.Timeout = TimeSpan.FromSeconds(10);
 
                     var result = await EmployeeLocationUpdateClient.PostAsync(url, httpContent);
 
@@ -1489,8 +1489,6 @@ namespace NorbeRo.Droid
 
 					httpContent.Headers.Add("AuthToken", uAuthToken);
 					httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-
-                    EmployeeLocationUpdateClient.Timeout = TimeSpan.FromSeconds(10);
 
                     var result = await EmployeeLocationUpdateClient.PostAsync(url, httpContent);
 
