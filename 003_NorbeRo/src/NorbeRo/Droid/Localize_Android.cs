@@ -28,7 +28,7 @@ namespace NorbeRo.Droid
                 netLanguage = App.Language;
             }
             
-            return new CultureInfo(netLanguage);
+            return CreateCulture(netLanguage);
         }
         /// <summary>
         /// Applies the device locale to both the formatting and resource cultures of the calling
@@ -37,7 +37,7 @@ namespace NorbeRo.Droid
         public void SetLocale()
         {
             var netLanguage = Java.Util.Locale.Default.ToString().Replace("_", "-");
-            CultureInfo ci = new CultureInfo(netLanguage);
+            CultureInfo ci = CreateCulture(netLanguage);
 
             // Set the Thread to the culture, 
             //  and make them available in the Resources
@@ -63,14 +63,21 @@ namespace NorbeRo.Droid
             System.Console.WriteLine("netlang:  " + netLanguage);
             System.Console.WriteLine("netlocale:" + netLocale);
 
-            CultureInfo ci = new CultureInfo(netLocale);
+            CultureInfo ci = CreateCulture(netLocale);
             Thread.CurrentThread.CurrentCulture = ci;
             Thread.CurrentThread.CurrentUICulture = ci;
 
             System.Console.WriteLine("thread:  " + Thread.CurrentThread.CurrentCulture);
             System.Console.WriteLine("threadui:" + Thread.CurrentThread.CurrentUICulture);
 
-            return netLocale;
+            return ci.Name;
+        }
+        private static CultureInfo CreateCulture(string netLanguage)
+        {
+            try { return new CultureInfo(netLanguage); }
+            catch (System.ArgumentException) { }
+            try { return new CultureInfo(netLanguage.Split('-')[0]); }
+            catch (System.ArgumentException) { return CultureInfo.InvariantCulture; }
         }
         public void SetCurrentCultureInfo() { }
     }
