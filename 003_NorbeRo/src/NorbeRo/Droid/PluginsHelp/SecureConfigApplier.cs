@@ -70,7 +70,7 @@ namespace NorbeRo.Droid.PluginsHelp
                 Config config;
                 // A shuffled beacon needs only the shuffle flag. Otherwise proximity UUID, major
                 // and TX power come from GeofenceService, and Convert.ToUInt16 throws on values
-                // above 65535, which neither catch clause here handles.
+                // above 65535, which the general catch clause here handles.
                 if (GeofenceService.IsBeaconShuffled)
                     config = new Config.Builder()
                         .Shuffled(true)
@@ -89,7 +89,7 @@ namespace NorbeRo.Droid.PluginsHelp
                 // request that is later written to the beacon.
                 IList configs = ((Com.Syveza.Sdk.Android.Cloud.Response.Paginated.Configs)((RequestExecutor)cloud.Configs().Secure().WithIds(uniqueID)).Execute()).ConfigsList;
                 // Assumes the cloud returned at least one secure config for this device. An empty
-                // list throws outside the two caught exception types.
+                // list throws and is handled by the general catch clause.
                 secureConfig = (Config)configs[0];
 
                 // Connecting only after secureConfig is set guarantees ApplyConfiguration has a
@@ -110,6 +110,12 @@ namespace NorbeRo.Droid.PluginsHelp
             {
                 GeofenceService.UpdateBeaconStatus = -2;
                 Log.Error(TAG, "Exception from Syveza Cloud: " + e.Message);
+                Tools.PostError(e, "");
+            }
+            catch (Exception e)
+            {
+                GeofenceService.UpdateBeaconStatus = -2;
+                Log.Error(TAG, "Secure config not created: " + e.Message);
                 Tools.PostError(e, "");
             }
             
