@@ -11,6 +11,7 @@ using Android.Preferences;
 using FenteRio.DataAccess;
 using AndroidApp = Android.App.Application;
 using System.Timers;
+using System.Globalization;
 
 namespace NorbeRo.Droid.PluginsHelp
 {
@@ -124,7 +125,7 @@ namespace NorbeRo.Droid.PluginsHelp
                        .SetAutoCancel(true);
 
                     NotificationService = notification1.Build();
-                    StartForeground(168, NotificationService);
+                    GeofenceService.self.StartForeground(168, NotificationService);
 
                     await Task.Delay(4000);
                     Timercounter = 0;
@@ -138,9 +139,9 @@ namespace NorbeRo.Droid.PluginsHelp
                 if (isServiceWorked() == false)
                 {
                     GeofenceService.SaveTextAsync("LogFile", "GeofenceService Restart");
-                    // GeofenceService.self is used here without a null check. The 1-second delay
+                    // GeofenceService.self may be null here. The 1-second delay
                     // gives the old instance time to stop before the new one is started.
-                    GeofenceService.self.StopSelf();
+                    GeofenceService.self?.StopSelf();
                     await Task.Delay(1000);
                     var intent = new Intent(this, typeof(GeofenceService));
                     intent.SetFlags(ActivityFlags.NewTask);
@@ -166,14 +167,14 @@ namespace NorbeRo.Droid.PluginsHelp
                     IsTimerServiceBusy = true;
                     ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(GeofenceService.self);
                     ISharedPreferencesEditor edit = prefs.Edit();
-                    edit.PutString("TimerServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
+                    edit.PutString("TimerServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     edit.Apply();
 
                     String ServiceTime = prefs.GetString("ServiceRunTime", "");
                     if (ServiceTime.Length > 0)
                     {
                         DateTime currentTimer = DateTime.Now;
-                        DateTime GFTimer = Convert.ToDateTime(ServiceTime);
+                        DateTime GFTimer = Convert.ToDateTime(ServiceTime, CultureInfo.InvariantCulture);
                         // A ServiceRunTime stamped less than 1 minute ago is treated as healthy,
                         // so a restart is skipped during that grace period.
                         if (currentTimer < GFTimer.AddMinutes(1))
@@ -228,7 +229,7 @@ namespace NorbeRo.Droid.PluginsHelp
                         if (LTime != null && LTime.Length > 0)
                         {
                             DateTime currentTime = DateTime.Now;
-                            DateTime GFTime = Convert.ToDateTime(LTime);
+                            DateTime GFTime = Convert.ToDateTime(LTime, CultureInfo.InvariantCulture);
                             // A beacon trigger within the last 10 minutes always counts as
                             // healthy, before the running-service check.
                             if (currentTime <= GFTime.AddMinutes(10))
@@ -244,7 +245,7 @@ namespace NorbeRo.Droid.PluginsHelp
                             if (timeString.Length > 0)
                             {
                                 DateTime currentTime = DateTime.Now;
-                                DateTime GFTime = Convert.ToDateTime(timeString);
+                                DateTime GFTime = Convert.ToDateTime(timeString, CultureInfo.InvariantCulture);
                                 // With both services running, a GFServiceRunTime under 1 hour old
                                 // means healthy. An older stamp is renewed and false is returned,
                                 // which forces an hourly restart.
@@ -256,7 +257,7 @@ namespace NorbeRo.Droid.PluginsHelp
                                 else
                                 {
                                     Android.Content.ISharedPreferencesEditor edit1 = prefs.Edit();
-                                    edit1.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
+                                    edit1.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                                     edit1.Apply();
                                 }
                             }
@@ -267,7 +268,7 @@ namespace NorbeRo.Droid.PluginsHelp
 
                     // Reached when the running-services list did not show both services. The stamp
                     // opens the 1-minute grace window checked above.
-                    edit.PutString("ServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
+                    edit.PutString("ServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     edit.Apply();
                     IsTimerServiceBusy = false;
                     return false;
@@ -277,6 +278,7 @@ namespace NorbeRo.Droid.PluginsHelp
             }
             catch (Exception ex)
             {
+                IsTimerServiceBusy = false;
                 Tools.PostError(ex, "");
             }
             return false;
