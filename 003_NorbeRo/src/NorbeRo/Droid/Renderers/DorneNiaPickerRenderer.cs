@@ -17,6 +17,8 @@ namespace NorbeRo.Droid.Renderers
 
             base.OnElementChanged(e);
 
+            if (e.NewElement == null) return;
+
             DorneNiaPicker DorneNiaPickerControl = (DorneNiaPicker)e.NewElement;
 
             // A font size of 0 is treated as unset and defaults to 12, giving a base size of 12 ×
