@@ -328,12 +328,12 @@ namespace NorbeRo.Droid
                 string networkid = telephonyManager.CellLocation.ToString();
                 if (networkoperator != null && networkid != null)
                 {
-                    // Substring(3, 3) needs at least six characters, so a five-digit operator code
-                    // leaves MCC and MNC at their defaults.
-                    if (networkoperator.Length > 5)
+                    // The first three digits are the MCC and the remaining two or three digits are
+                    // the MNC.
+                    if (networkoperator.Length >= 5)
                     {
                         CellTowerData[0] = networkoperator.Substring(0, 3);
-                        CellTowerData[1] = networkoperator.Substring(3, 3);
+                        CellTowerData[1] = networkoperator.Substring(3);
                     }
 
                     if (networkoperator.Length > 0)
