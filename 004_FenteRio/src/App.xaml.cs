@@ -1218,7 +1218,7 @@ namespace FenteRio
             {
                 var functionKeyList = Context.FunctionKeyList.User.Select(a => a.cGroupNumbers).ToList();
                 string functionKeyGroup = string.Join(",", functionKeyList);
-                GroupNumbers += functionKeyGroup;
+                GroupNumbers += "," + functionKeyGroup;
             }
 
             if (Context.SystemSettings != null)
