@@ -238,7 +238,7 @@ namespace FenteRio.ViewModels
                     // The "N0" format followed by removing commas gives a plain integer string.
                     // For example, 12345.0 becomes "12,345" and then "12345". A null card number
                     // shows as "0".
-                    EmpCardNumStr = EmpCardNum.HasValue == true ? EmpCardNum.Value.ToString("N0").Replace(",", "") : "0";
+                    EmpCardNumStr = EmpCardNum.HasValue == true ? EmpCardNum.Value.ToString("N0", System.Globalization.CultureInfo.InvariantCulture).Replace(",", "") : "0";
                     SupName = App.Context.Profile.Employee.SupName;
                     EmpJobTitle = App.Context.Profile.Employee.EmpJobTitle;
                     if (App.Context.Profile.Employee != null)
