@@ -15,6 +15,7 @@ using FenteRio.DataAccess.Helpers;
 using System.Windows.Input;
 using CommonUI.ViewModels;
 using System.Linq.Expressions;
+using System.Globalization;
 using CommonUI.Controls.RensaLio;
 using Acr.UserDialogs;
 using PortableResources;
@@ -146,7 +147,7 @@ namespace FenteRio.ViewModels
                         // On failure the list becomes empty, so the calendar and the filtered list
                         // clear instead of keeping stale data.
                         _reqList = new ObservableCollection<TimeOffRequest>();
-                        DisplayError(result._errorCode);
+                        DisplayError(reqTOList._errorCode);
                     }
                     IsBusy = false;
 
@@ -176,8 +177,8 @@ namespace FenteRio.ViewModels
 
                     // Keys are "DayOfWeek, MM/dd/yy" strings built at the end of this block,
                     // ordered by date. The first and last keys therefore give the date range to
-                    // refetch. DateTime.Parse relies on the current culture reading the date in
-                    // these keys.
+                    // refetch. The date after the comma is read back with the same "MM/dd/yy"
+                    // format used to build these keys.
                     if (SelectedScheduleGrouped.Count > 0)
                     {
                         string startDateTxt = SelectedScheduleGrouped[0].Key;
@@ -185,7 +186,7 @@ namespace FenteRio.ViewModels
 
                         IsBusy = true;
                         ObservableCollection<TimeOffRequest> scheduleData = new ObservableCollection<TimeOffRequest>();
-                        var result1 = await App.Context.GetTimeOffRequests<TimeOffRequest>(DateTime.Parse(startDateTxt), DateTime.Parse(endDateTxt), null, true, App.Context.Profile.User.iSeq);
+                        var result1 = await App.Context.GetTimeOffRequests<TimeOffRequest>(ParseScheduleGroupKeyDate(startDateTxt), ParseScheduleGroupKeyDate(endDateTxt), null, true, App.Context.Profile.User.iSeq);
 
                         if (result1._errorCode == ErrorCodes.OK)
                         {
@@ -195,7 +196,7 @@ namespace FenteRio.ViewModels
                         {
                             IsBusy = false;
                             scheduleData = new ObservableCollection<TimeOffRequest>();
-                            DisplayError(result._errorCode);
+                            DisplayError(result1._errorCode);
                         }
 
                         var scheduleReq = scheduleData.ToList();
@@ -321,9 +322,15 @@ namespace FenteRio.ViewModels
             }
             catch (Exception ex)
             {
+                IsBusy = false;
                 this.DisplayError(Resources.AppResources.UnexpectedErrorMsg);
                 this.PostError(ex);
             }
+        }
+
+        private static DateTime ParseScheduleGroupKeyDate(string key)
+        {
+            return DateTime.ParseExact(key.Substring(key.IndexOf(", ") + 2), "MM/dd/yy", CultureInfo.CurrentCulture);
         }
 
 #region Group
