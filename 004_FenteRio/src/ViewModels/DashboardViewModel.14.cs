@@ -427,12 +427,12 @@ namespace FenteRio.ViewModels
                             else
                                 item.IsShowSelect = false;
 
-                            // Under Pending, only requests exactly one level below the user's are
-                            // kept, for example level 100 for a user at 101; the rest are dropped.
+                            // Under Pending, only requests at the configured level just before the
+                            // user's are kept, for example level 100 for a user at 101; the rest are dropped.
                             // A closed timesheet keeps them listed but not selectable.
                             if (this.SelectedStatus.ID == (int)Data.Models.Helpers.TimeOffRequestStatus.Pending)
                             {
-                                if (item.IsShowSelect == true && item.iApprovalLevel == this.PayCodeRequestApprovalLevel - 1)
+                                if (item.IsShowSelect == true && item.iApprovalLevel == this.progressivePayCodeRequestApprovalLevel)
                                 {
                                     item.IsShowSelect = !item.IsTimeSheetClosed;
 
