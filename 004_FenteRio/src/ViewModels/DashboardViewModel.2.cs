@@ -186,9 +186,9 @@ namespace FenteRio.ViewModels
                                 singleSchedule.cRowColor = "#FFFFFF";
                                 singleSchedule.IsHighLight = false;
                                 // The colored note icon shows when either comment has non-blank
-                                // text. Comments are trimmed before the check, so a null comment
-                                // throws here. The image path prefix differs per platform.
-                                singleSchedule.NoteIcon = singleScheduleItem.cEmployeeComment.Trim() != "" || singleScheduleItem.cSupervisorComment.Trim() != "" ? Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon_bw.png";
+                                // text. A null comment counts as having no text.
+                                // The image path prefix differs per platform.
+                                singleSchedule.NoteIcon = !string.IsNullOrWhiteSpace(singleScheduleItem.cEmployeeComment) || !string.IsNullOrWhiteSpace(singleScheduleItem.cSupervisorComment) ? Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon_bw.png";
                                 singleSchedule.cEmployeeComment = singleScheduleItem.cEmployeeComment;
                                 singleSchedule.cSupervisorComment = singleScheduleItem.cSupervisorComment;
                                 notFilteredDateList.Add(singleSchedule);
