@@ -561,10 +561,10 @@ namespace FenteRio.ViewModels
                         // The label shows ratio times scheduled hours, not hours worked. A clamped
                         // bar shows the schedule itself. With a 6-hour schedule and 7 hours
                         // worked, 7/8 = 0.875 gives a label of 5.25.
-                        double ProgressBarMath = DashBoardTSProgressBar2 * Convert.ToDouble(_ScheduleHrsList.nScheduleHours);
+                        double ProgressBarMath = DashBoardTSProgressBar2 * Convert.ToDouble(_ScheduleHrsList?.nScheduleHours ?? 0);
 
                         DashBoardTSProgressBarValue2 = ProgressBarMath.ToString("N2");
-                        DashBoardTSProgressBarMaxValue2 = _ScheduleHrsList.nScheduleHours.ToString("N2");
+                        DashBoardTSProgressBarMaxValue2 = (_ScheduleHrsList?.nScheduleHours ?? 0).ToString("N2");
 
                         if (_ScheduleHrsList != null)
                         {
@@ -753,10 +753,10 @@ namespace FenteRio.ViewModels
                                     }
                                     else
                                     {
-                                        // At or above the weekly limit, this floor is 0 for any
-                                        // total under 999.99 hours. For example, 45 hours against
-                                        // 40 gives floor(0.045) = 0 and a width of -10.
-                                        DashBoardTSProgressBar3 = Math.Floor((((double)tempWeekTotalHours) / (999.99)));
+                                        // At or above the weekly limit, this floor is at least 1.
+                                        // For example, 45 hours against 40 gives floor(1.125) = 1,
+                                        // a full bar.
+                                        DashBoardTSProgressBar3 = Math.Floor((((double)tempWeekTotalHours) / ((double)tempMaxWkReg)));
                                         DashBoardTSProgressBarWidth3 = Convert.ToInt32(ScreenWidth * DashBoardTSProgressBar3) - 10; // -10 to make space for label
                                     }
 
