@@ -339,7 +339,7 @@ namespace FenteRio.ViewModels
         /// </summary>
         private async Task<List<TimeOffRequest>> MultiLevelScheduleApprovalCheck(bool IsSelectedRecord, List<TimeOffRequest> reqList)
         {
-            if((SelectedStatus != null && (SelectedStatus.ID != 1 && SelectedStatus.ID != -1)) || IsSelectedRecord)
+            if((SelectedStatus == null || (SelectedStatus.ID != 1 && SelectedStatus.ID != -1)) || IsSelectedRecord)
             {
                 //All requests
                 IsBusy = true;
