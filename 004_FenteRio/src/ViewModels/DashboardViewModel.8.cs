@@ -306,9 +306,9 @@ namespace FenteRio.ViewModels
                                     foreach (var groupValueItem in ScheduleItemListSingle.GroupValueList)
                                     {
                                         // Only the first group matching the group number supplies
-                                        // the caption; values with no matching group keep their
-                                        // description unchanged.
-                                        List<Group> groupItemList = groupList.Where(x => x.iGroupNumber == groupValueItem.iGroupNumber).ToList();
+                                        // the caption; values with no matching group, and null
+                                        // values, keep their description unchanged.
+                                        List<Group> groupItemList = groupList.Where(x => x.iGroupNumber == groupValueItem?.iGroupNumber).ToList();
                                         if (groupItemList.Count > 0)
                                         {
                                             groupValueItem.cGroupNumberDescription = groupItemList[0].cGroupCaption;
@@ -336,15 +336,14 @@ namespace FenteRio.ViewModels
                                     string[] SplitGroupListCount = GroupListCount.Split(',');
                                     if (SplitGroupListCount.Length >= 1)
                                     {
-                                        // The caption is read from positions 0 and 1 while value
-                                        // and description come from the collected index, so with a
-                                        // null at position 0 or 1 that caption lookup throws.
-                                        ScheduleItemListSingle.cGroupValue1 = ScheduleItemListSingle.GroupValueList[0].cGroupNumberDescription + ": [" + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[0])].cGroupValue + "] " + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[0])].cGroupValueDescription;
+                                        // The caption, value and description all come from the
+                                        // collected index.
+                                        ScheduleItemListSingle.cGroupValue1 = ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[0])].cGroupNumberDescription + ": [" + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[0])].cGroupValue + "] " + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[0])].cGroupValueDescription;
                                         ScheduleItemListSingle.IsShowGroup1 = true;
                                     }
                                     if (SplitGroupListCount.Length > 1)
                                     {
-                                        ScheduleItemListSingle.cGroupValue2 = ScheduleItemListSingle.GroupValueList[1].cGroupNumberDescription + ": [" + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[1])].cGroupValue + "] " + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[1])].cGroupValueDescription;
+                                        ScheduleItemListSingle.cGroupValue2 = ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[1])].cGroupNumberDescription + ": [" + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[1])].cGroupValue + "] " + ScheduleItemListSingle.GroupValueList[Convert.ToInt32(SplitGroupListCount[1])].cGroupValueDescription;
                                         ScheduleItemListSingle.IsShowGroup2 = true;
                                     }
 
