@@ -1036,7 +1036,7 @@ namespace FenteRio.ViewModels
                                 {
                                     // When a previously selected date is deselected, every record
                                     // on that date is dropped from the selection.
-                                    SelectedScheduleList = SelectedScheduleList.Where(x => x.dWorkDate != DateTime.Parse(CalendarDate[SelectedDay])).ToList();
+                                    SelectedScheduleList = SelectedScheduleList.Where(x => x.dWorkDate.ToString("MM/dd/yy") != CalendarDate[SelectedDay]).ToList();
                                 }
 
                                 var SLGrouped = SelectedScheduleList
