@@ -120,9 +120,9 @@ namespace FenteRio.ViewModels
                     // The name order for display depends on the app language setting.
                     EmpFullName = Tools.GetEmployeeNameDisplayString(_EmployeeProfileList.cFirstName, _EmployeeProfileList.cLastName, App.Context.Settings.cLanguage);
                     EmpID = _EmployeeProfileList.cID.Trim();
-                    // Value throws if nCardNumber is null. Truncate drops any fraction, so 12345.9
+                    // A null nCardNumber leaves the card number empty. Truncate drops any fraction, so 12345.9
                     // is shown as 12345.
-                    EmpCardNum = Decimal.Truncate(_EmployeeProfileList.nCardNumber.Value);
+                    EmpCardNum = _EmployeeProfileList.nCardNumber.HasValue ? Decimal.Truncate(_EmployeeProfileList.nCardNumber.Value) : (decimal?)null;
                     // Each string field is trimmed and must not be null. A null field throws,
                     // jumps to the catch, and skips the photo load.
                     SupName = _EmployeeProfileList.cUsername.Trim();
@@ -259,11 +259,12 @@ namespace FenteRio.ViewModels
                 {
                     MessagingCenter.Send<EmployeeProfileViewModel, string>(this, "SaveProfile", _em);
                 }
-                // Not reached when an exception is thrown, so IsBusy stays true after an error.
+                // Not reached when an exception is thrown, so the catch resets IsBusy after an error.
                 IsBusy = false;
             }
             catch (Exception ex)
             {
+                IsBusy = false;
                 DisplayError(PortableResources.Resources.AppResources.UnexpectedErrorMsg);
                 PostError(ex);
             }
