@@ -45,9 +45,14 @@ namespace FenteRio.ViewModels
                 
                 SearchAction = new Command(() => 
                 {
-                    // Throws if search runs before InitData has filled _allEmployeeList, or while
-                    // _searchText is null. The exception is not caught inside the command.
-                    EmployeeList = new ObservableCollection<Employee>(_allEmployeeList.Where(g => g.cEmployeeDisplayText.ToUpper().Contains(_searchText.ToUpper())));
+                    // Does nothing before InitData has filled _allEmployeeList. Empty text shows
+                    // the full list.
+                    if (_allEmployeeList == null)
+                        return;
+                    if (string.IsNullOrEmpty(_searchText))
+                        EmployeeList = new ObservableCollection<Employee>(_allEmployeeList);
+                    else
+                        EmployeeList = new ObservableCollection<Employee>(_allEmployeeList.Where(g => g.cEmployeeDisplayText.ToUpper().Contains(_searchText.ToUpper())));
                 });
             }
             catch (Exception ex)
