@@ -513,8 +513,9 @@ namespace FenteRio.ViewModels
             catch (Exception ex)
             {
                 // Resets the busy indicator, which an exception during a server or GPS call could
-                // leave on. PunchAlreadyClicked is not reset here.
+                // leave on. PunchAlreadyClicked is reset so punching stays available.
                 IsBusy = false;
+                PunchAlreadyClicked = false;
                 DisplayError(AppResources.UnexpectedErrorMsg);
                 PostError(ex);
             }
