@@ -86,7 +86,7 @@ namespace FenteRio.ViewModels
 
                         // The fixed invariant format gives a value such as "03/07/2024 14:05:09"
                         // regardless of the device culture.
-                        punchDate = uPunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss");
+                        punchDate = uPunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 
                         z = DependencyService.Get<ITools>().GetLocalTimeZone();
 
@@ -105,7 +105,7 @@ namespace FenteRio.ViewModels
                     {
                         ePunchDate = System.DateTime.Now;
 
-                        punchDate = ePunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss");
+                        punchDate = ePunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 
                         z = DependencyService.Get<ITools>().GetLocalTimeZone();
 
