@@ -17,9 +17,8 @@ namespace FenteRio.ViewModels
         {
             try
             {
-                // previousValue and item are the same reference, so SetSecondaryGroupValues
-                // receives the new value twice, not the value before this edit.
-                GroupModel.GroupValue previousValue = sender as GroupModel.GroupValue;
+                // previousValue holds a copy of the stored value as it was before this edit.
+                GroupModel.GroupValue previousValue = null;
                 GroupModel.GroupValue item = sender as GroupModel.GroupValue;
 
                 // SingleOrDefault throws if two stored entries share a group number; the catch
@@ -31,6 +30,12 @@ namespace FenteRio.ViewModels
                 // secondary values are refreshed.
                 if (existingValue != null)
                 {
+                    previousValue = new GroupModel.GroupValue
+                    {
+                        iGroupNumber = existingValue.iGroupNumber,
+                        iGroupValueSeq = existingValue.iGroupValueSeq,
+                        cGroupValue = existingValue.cGroupValue
+                    };
                     existingValue.iGroupValueSeq = item.iGroupValueSeq;
                     existingValue.cGroupValue = item.cGroupValue;
 
