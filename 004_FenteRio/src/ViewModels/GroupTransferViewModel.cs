@@ -87,9 +87,9 @@ namespace FenteRio.ViewModels
                     {
                         isEnabledGroupLinkage = App.Context.Profile.User.nEnabledGroupLinkageType == (int)GroupLinkageType.Flat;
                     }
-                    if (App.Context.Profile.Employee.nEnabledGroupLinkageType != null)
+                    if (App.Context.Profile.User.nEnabledGroupLinkageType != null)
                     {
-                        isEnabledAdvanceGroupLinkage = App.Context.Profile.Employee.nEnabledGroupLinkageType == (int)GroupLinkageType.Advanced;
+                        isEnabledAdvanceGroupLinkage = App.Context.Profile.User.nEnabledGroupLinkageType == (int)GroupLinkageType.Advanced;
                     }
                 }
 
