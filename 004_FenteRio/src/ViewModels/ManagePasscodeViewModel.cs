@@ -75,8 +75,8 @@ namespace FenteRio.ViewModels
 			
 
 		/// <summary>
-		/// Runs as async void from property setters, so callers never await it and exceptions from
-		/// the awaited saves are not caught here.
+		/// Runs as async void from property setters, so callers never await it; exceptions from
+		/// the awaited saves are reported here through PostError.
 		/// </summary>
 		public async void SaveSettings()
 		{
@@ -119,7 +119,16 @@ namespace FenteRio.ViewModels
 				}
 
 
-				await App.Context.UpdateProfileInLocal();
+				try
+				{
+					await App.Context.UpdateProfileInLocal();
+				}
+				catch(Exception ex)
+				{
+					PostError(ex);
+					IsBusy = false;
+					return;
+				}
 			}
 
 
@@ -162,7 +171,14 @@ namespace FenteRio.ViewModels
 			{
 				PostError(ex);
 			}
-			await App.Context.SaveMobileSettings(setting);
+			try
+			{
+				await App.Context.SaveMobileSettings(setting);
+			}
+			catch(Exception ex)
+			{
+				PostError(ex);
+			}
 			IsBusy = false;
 		}
 
