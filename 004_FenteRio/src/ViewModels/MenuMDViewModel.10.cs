@@ -31,11 +31,9 @@ namespace FenteRio.ViewModels
                 {
                     foreach (var item in MenuItems1)
                     {
-                        // The BeaconAdmin entry is found by comparing its label with the current
-                        // AppResources text, so this scan must run before the list is cleared and
-                        // before labels switch language; once the culture has changed, an older
-                        // label may no longer match.
-                        if (item.PageLabel != null && item.PageLabel.CompareTo(AppResources.BeaconAdmin) == 0)
+                        // The BeaconAdmin entry is found by its PageView value, which does not
+                        // change with language, so this scan must run before the list is cleared.
+                        if (item.PageView == (int)PageEnum.BeaconAdmin)
                         {
                             // This flag carries the BeaconAdmin entry across the rebuild; it is
                             // reset when the entry is re-added further down.
