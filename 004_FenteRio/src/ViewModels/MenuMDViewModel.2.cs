@@ -145,7 +145,7 @@ namespace FenteRio.ViewModels
                 List<string> lstr = App.Context.FunctionKeyList.User.Select(a => a.cGroupNumbers).ToList();
 
                 string combineString = string.Join(",", lstr);
-                GroupString += combineString;
+                GroupString = GroupString + "," + combineString;
             }
             if (App.Context.SystemSettings != null && App.Context.SystemSettings.nGPSGroupNumber > 0)
             {
