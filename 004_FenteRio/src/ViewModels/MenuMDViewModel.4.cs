@@ -350,7 +350,7 @@ namespace FenteRio.ViewModels
             #endregion
         }
         /// <summary>
-        /// Needs SelectedStatus to be non-null. From the manager load it is called with
+        /// With IsSelectedRecord true it needs SelectedStatus to be non-null. From the manager load it is called with
         /// IsSelectedRecord false, so today's requests are included in the extension lookup.
         /// </summary>
         async Task<List<Data.Models.TimeOffRequestModel.TimeOffRequest>> MultiLevelScheduleApprovalCheck(bool IsSelectedRecord, List<Data.Models.TimeOffRequestModel.TimeOffRequest> reqList)
@@ -362,11 +362,11 @@ namespace FenteRio.ViewModels
             var dtSchReq2 = dtSchReq.Where(i => i._SchRequestApprovalFlag == 1);
             var dtSchReq3 = dtSchReq.Where(i => i._SchRequestApprovalFlag == -1);
 
-            if (SelectedStatus.ID == -3)
+            if (SelectedStatus?.ID == -3)
             {
                 reqList = dtSchReq1.ToList();
             }
-            else if (SelectedStatus.ID == -2)
+            else if (SelectedStatus?.ID == -2)
             {
                 // For a selected record, -2 filters on the raw iStatus instead of the approval
                 // flag.
@@ -375,7 +375,7 @@ namespace FenteRio.ViewModels
                 else
                     reqList = dtSchReq2.ToList();
             }
-            else if (SelectedStatus.ID == -4)
+            else if (SelectedStatus?.ID == -4)
             {
                 reqList = dtSchReq3.ToList();
             }
@@ -385,7 +385,7 @@ namespace FenteRio.ViewModels
                 {
                     reqList = reqList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                 }
-                else if (SelectedStatus.ID == 100)//"All" option
+                else if (SelectedStatus?.ID == 100)//"All" option
                 {
                     reqList = dtSchReq.ToList();
                 }
