@@ -968,10 +968,10 @@ namespace FenteRio.ViewModels
                 // With no logged-in user, nothing is saved and the tap does nothing.
                 if (App.Context.Profile.User != null)
                 {
-                    // The comma-separated value is split as it stands. Split always returns at
-                    // least one element, so the count check below passes even for an empty value,
-                    // and that single empty entry makes Convert.ToInt32 throw a FormatException.
-                    List<string> lstApprovalDeclineLevel = App.Context.Profile.User.cPTOApprovalDeclineLevelValue.Split(',').ToList();
+                    // The comma-separated value is split with empty entries dropped, so an empty
+                    // value gives no entries and nothing is saved, and a trailing comma does not
+                    // hide the last level.
+                    List<string> lstApprovalDeclineLevel = App.Context.Profile.User.cPTOApprovalDeclineLevelValue.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     if (lstApprovalDeclineLevel != null && lstApprovalDeclineLevel.Count > 0)
                     {
                         ///Approve/Decline Logic
