@@ -1129,7 +1129,7 @@ namespace FenteRio.ViewModels
                 // An unchanged value raises no notice.
                 if (this._selectedEmp != value)
                 {
-                    if (this._selectedEmp != null && this._selectedEmp != value)
+                    if (this._selectedEmp != value)
                     {
                         this._selectedEmp = value; 
                     }
