@@ -456,13 +456,13 @@ namespace FenteRio.ViewModels
                             {
                                 reqItem.IsShowSelect = false;
                             };
-                            // The 1001 view keeps only selectable requests exactly one level below
-                            // the approver, for example a request at 100 for approver 101. All
-                            // others are dropped. A closed timesheet keeps the request listed but
-                            // not selectable.
+                            // The 1001 view keeps only selectable requests at the configured level
+                            // just before the approver's, for example a request at 100 for approver
+                            // 101. All others are dropped. A closed timesheet keeps the request
+                            // listed but not selectable.
                             if (SelectedStatus.ID == 1001)
                             {
-                                if (reqItem.IsShowSelect && (reqItem.iApprovalLevel == (PayCodeRequestApprovalLevel - 1)))
+                                if (reqItem.IsShowSelect && (reqItem.iApprovalLevel == progressivePayCodeRequestApprovalLevel))
                                 {
                                     reqItem.IsShowSelect = !reqItem.IsTimeSheetClosed;
                                     newList.Add(reqItem);
