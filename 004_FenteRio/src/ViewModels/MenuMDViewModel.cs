@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
+using System.Globalization;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -88,9 +89,8 @@ namespace FenteRio.ViewModels
 				string EndDate = SelectedScheduleGrouped[SelectedScheduleGrouped.Count - 1].Key;
 				IsBusy = true;
 				ObservableCollection<TimeOffRequestModel.TimeOffRequest> filterReqList = new ObservableCollection<TimeOffRequestModel.TimeOffRequest>();
-				// Group keys must parse as dates here; a key carrying other text before the date
-				// would make DateTime.Parse throw.
-				var tempFilterReqList = await App.Context.GetTimeOffRequests<TimeOffRequestModel.TimeOffRequest>(DateTime.Parse(StartDate), DateTime.Parse(EndDate), null, true, App.Context.Profile.User.iSeq);
+				// Group keys end with the date in "MM/dd/yy" form; only that last part is parsed.
+				var tempFilterReqList = await App.Context.GetTimeOffRequests<TimeOffRequestModel.TimeOffRequest>(ParseGroupKeyDate(StartDate), ParseGroupKeyDate(EndDate), null, true, App.Context.Profile.User.iSeq);
 				if (tempFilterReqList._errorCode == ErrorCodes.OK)
 				{
 					filterReqList = tempFilterReqList.DataList;
@@ -182,6 +182,11 @@ namespace FenteRio.ViewModels
 			// filtered groups.
 			MessagingCenter.Send<MenuMDViewModel, ObservableCollection<TimeOffRequestModel.TimeOffRequest>>(this, "RefreshCalendar", _reqList);
 			MessagingCenter.Send<MenuMDViewModel>(this, "RefreshScheduleList");
+		}
+		private static DateTime ParseGroupKeyDate(string pKey)
+		{
+			string datePart = pKey.Substring(pKey.LastIndexOf(' ') + 1);
+			return DateTime.ParseExact(datePart, "MM/dd/yy", CultureInfo.CurrentCulture);
 		}
 		/// <summary>
 		/// Sets or clears IsSelected on every item in every group.
