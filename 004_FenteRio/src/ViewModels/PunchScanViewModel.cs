@@ -28,6 +28,7 @@ namespace FenteRio.ViewModels
     public class PunchScanViewModel : BaseViewModel
     {
         List<GroupValue> _selectedGroupValueList;
+        GroupValue _autoTransferGroup;
         ObservableCollection<Group> _groupList;
 
         public TeamEmployee pEmployeeGlobal;
@@ -250,6 +251,11 @@ namespace FenteRio.ViewModels
                 {
                     IsBusy = true;
                     string transferGrpString = "";
+                    if (_autoTransferGroup != null)
+                    {
+                        _selectedGroupValueList.Remove(_autoTransferGroup);
+                        _autoTransferGroup = null;
+                    }
                     if (App.Context.Access.User.lGPSLocationTracking && App.Context.Access.User.lEnableGPSTransfer)
                     {
                         GroupValue AutoTransferGroup = IsGPSLocked.Item2;
@@ -264,10 +270,11 @@ namespace FenteRio.ViewModels
                         }
                         // The GPS group is added only when no value for that group number is
                         // already selected, so a manual choice wins. This list is the one passed
-                        // to the constructor, so the addition stays in it for later punches.
+                        // to the constructor; the addition is removed again at the next punch.
                         if (AutoTransferGroup != null && _selectedGroupValueList.SingleOrDefault(g => g.iGroupNumber == AutoTransferGroup.iGroupNumber) == null)
                         {
                             _selectedGroupValueList.Add(AutoTransferGroup);
+                            _autoTransferGroup = AutoTransferGroup;
                         }
                     }
                     if (_selectedGroupValueList.Count > 0)
