@@ -671,7 +671,6 @@ namespace FenteRio.ViewModels
                         // -1 there, so a contact must be picked before this line. Otherwise the
                         // index lookup throws and the catch below reports it as an unexpected
                         // error.
-                        SendTokenTo iTo = (SendTokenTo)nTemplate1[nTemplateCode];
                         isLoading = true;
                         // The old confirmation code is cleared before a new one is requested, so a
                         // stale code cannot be submitted on page 3.
@@ -679,6 +678,7 @@ namespace FenteRio.ViewModels
                         DataResponse<string> Response = new DataResponse<string>();
                         try
                         {
+                            SendTokenTo iTo = (SendTokenTo)nTemplate1[nTemplateCode];
                             if (App.AppType == AppType.EmployeeMobile)
                             {
                                 Response = await App.Context.RequestSecurityCode(RegRecord, cTemplate[nTemplateCode], cPassword);
@@ -1040,7 +1040,7 @@ namespace FenteRio.ViewModels
                             new PickerItem(){ID = 3, Description = "简化中文", Code = "zh-hans"},
                             new PickerItem(){ID = 4, Description = "繁體中文", Code = "zh-hant"},
                             new PickerItem(){ID = 5, Description = "Français Canadien", Code = "fr"}
-                        }.SingleOrDefault(x => currentCulture.StartsWith(x.Code));
+                        }.SingleOrDefault(x => currentCulture.StartsWith(x.Code, StringComparison.OrdinalIgnoreCase));
                     var notificationToken = App.Context.NotificationToken;
 
                     App.Context.Settings.nHomePageEnum = 7;
