@@ -77,7 +77,7 @@ namespace FenteRio.ViewModels
 
 				await GetEmployeenGroupValuenPayCycleDescriptions();
 
-				GetGroupData();
+				await LoadGroupData();
 				LoadCurrentPasscodeSetting();
                 // When the employee's access needs a punch location or GPS lockout, GPS is
                 // switched on, and this saves because lUseGPS was already set once.
@@ -433,6 +433,10 @@ namespace FenteRio.ViewModels
 
         }
 		public async void GetGroupData()
+		{
+			await LoadGroupData();
+		}
+		private async Task LoadGroupData()
 		{
             ObservableCollection<Group> groupList = new ObservableCollection<Group>();
             bool loadFromAPI = true;
@@ -1216,6 +1220,8 @@ namespace FenteRio.ViewModels
 
 					if (SelectedGroup != null)
 						setting.nGroupNumberToGroupBy = SelectedGroup.ID;
+					else
+						setting.nGroupNumberToGroupBy = App.Context.Settings.nGroupNumberToGroupBy;
                 }
                 else
                 {
