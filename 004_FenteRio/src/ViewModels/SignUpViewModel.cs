@@ -14,6 +14,7 @@ using FenteRio.Data.Models.RegistrationModel;
 using FenteRio.Data.Models.SignUpModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Globalization;
 using FenteRio.Data.Enumerations;
 using FenteRio.Views;
 using OneSignalSDK.Xamarin;
@@ -523,7 +524,7 @@ namespace FenteRio.ViewModels
                                 {
                                     // Dates go as month/day/year without leading zeros. For
                                     // example, 5 March 2024 becomes "3/5/2024".
-                                    answerField.Answer = field.SelectedDate == null  ? "" : String.Format("{0:M/d/yyyy}", field.SelectedDate.Value);
+                                    answerField.Answer = field.SelectedDate == null  ? "" : String.Format(CultureInfo.InvariantCulture, "{0:M/d/yyyy}", field.SelectedDate.Value);
                                 }
                                 else
                                 {
@@ -717,6 +718,7 @@ namespace FenteRio.ViewModels
             }
             catch (Exception ex)
             {
+                IsBusy = false;
                 DisplayError(PortableResources.Resources.AppResources.UnexpectedErrorMsg);
                 PostError(ex);
             }
