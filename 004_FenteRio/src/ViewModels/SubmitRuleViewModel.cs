@@ -138,6 +138,11 @@ namespace FenteRio.ViewModels
 
                             SelectedSubmitRule = sr;
                         }
+                        else
+                        {
+                            AnswerList.RemoveAt(AnswerList.Count - 1); // drop current answer so it can be answered again
+                            DisplayError(AppResources.UnexpectedErrorMsg);
+                        }
                     }
                     else // display another question
                     {
