@@ -78,8 +78,8 @@ namespace FenteRio.ViewModels
                 SearchAction = new Command(() =>
                 {
                     // Case-insensitive substring match on display text. It assumes the employee
-                    // list is loaded and the search text is not null.
-                    EmployeeList = new System.Collections.ObjectModel.ObservableCollection<TeamEmployee>(_allEmployeeList.Where(g => g.cEmployeeDisplayText.ToUpper().Contains(_searchText.ToUpper())));
+                    // list is loaded; null search text matches everyone.
+                    EmployeeList = new System.Collections.ObjectModel.ObservableCollection<TeamEmployee>(_allEmployeeList.Where(g => g.cEmployeeDisplayText.ToUpper().Contains((_searchText ?? "").ToUpper())));
                 });
                 SelectAllAction = new Command(() =>
                 {
@@ -393,9 +393,9 @@ namespace FenteRio.ViewModels
                 {
                     selectedEmployee.IsSelected = true;
 
-                    // Skips anyone already in the scan list by ID, so a repeated scan neither
+                    // Skips anyone already in the scan list by key, so a repeated scan neither
                     // duplicates the row nor saves again.
-                    if (SelectedEmployeeList.FirstOrDefault(e => e.cID.Trim() == pCEMPID) == null)
+                    if (SelectedEmployeeList.FirstOrDefault(e => _keyType == EmployeeKeyType.CardNumber ? e.nCardNumber == cardNum : e.cID.Trim() == pCEMPID) == null)
                     {
                         List<TeamEmployee> newList = SelectedEmployeeList.ToList<TeamEmployee>();
                         // The newest scan goes first. A new collection is assigned so the binding
