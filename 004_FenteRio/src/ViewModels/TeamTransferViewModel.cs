@@ -606,6 +606,7 @@ namespace FenteRio.ViewModels
             }
             catch (Exception ex)
             {
+                IsLoadingAddress = false;
                 this.DisplayError(Resources.AppResources.UnexpectedErrorMsg);
                 this.PostError(ex);
             }
