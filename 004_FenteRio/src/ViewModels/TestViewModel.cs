@@ -29,6 +29,7 @@ namespace FenteRio.ViewModels
                 if (_employeeList == value)
                     return;
                 _employeeList = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(EmployeeList)));
             }
         }
 
@@ -41,6 +42,7 @@ namespace FenteRio.ViewModels
                 if (_timesheetSummaryList == value)
                     return;
                 _timesheetSummaryList = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(TimesheetSummaryList)));
             }
         }
 
@@ -54,6 +56,7 @@ namespace FenteRio.ViewModels
                 if (_timesheetDetailList == value)
                     return;
                 _timesheetDetailList = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(TimeseetDetailList)));
             }
         }
 
@@ -70,11 +73,10 @@ namespace FenteRio.ViewModels
         /// </summary>
         public async Task InitData()
         {
-            _timesheetSummaryList = (await App.Context.GetTimesheetSummary<TimesheetSummary>(PayPeriod.CurrentPeriod)).DataList; 
+            TimesheetSummaryList = (await App.Context.GetTimesheetSummary<TimesheetSummary>(PayPeriod.CurrentPeriod)).DataList; 
             DataResponseList<TimesheetDetail> oResponse = await App.Context.GetTimesheetDetail<TimesheetDetail>(Convert.ToInt32(703), PayPeriod.CurrentPeriod, null);
-            // The backing field is set directly, so the property setter's same-instance check does
-            // not apply here.
-            _timesheetDetailList = oResponse.DataList;
+            // The property is set, so the setter's same-instance check applies here.
+            TimeseetDetailList = oResponse.DataList;
         }
     }
 }
