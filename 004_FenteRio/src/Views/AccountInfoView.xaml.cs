@@ -110,6 +110,7 @@ namespace FenteRio.Views
 				else
 				{
 					DisplayAlert(AppResources.Messages, AppResources.UnexpectedErrorMsg, AppResources.OK);
+					return;
 				}
 				int count = 0;
 				foreach (var item in punchList)
