@@ -44,7 +44,7 @@ namespace FenteRio.Views
             }
             catch (Exception ex)
             {
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
                 this.Appearing += (sender, e) =>
                 {
                     // The page is not visible during construction, so the error alert waits until
