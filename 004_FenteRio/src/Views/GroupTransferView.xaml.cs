@@ -122,8 +122,8 @@ namespace FenteRio.Views
                 Page2.IsVisible = true;
                 viewModel.SetTabSelected("Scan");
 
-                // The search starts at index 1, and ProcessEntry walks forward from there.
-                viewModel.EntryNr = 1; // We always start with the first entry
+                // The search starts at index 0, and ProcessEntry walks forward from there.
+                viewModel.EntryNr = 0; // We always start with the first entry
                 this.ProcessEntry(viewModel);
             }
             catch (Exception ex)
@@ -299,8 +299,8 @@ namespace FenteRio.Views
                     if ((this.GPSMap1).IsVisible == true) (this.GPSMap2).IsVisible = true;
                     isGPSMap2GetPosition = true;
                 }
-                // Loop starts at EntryNr instead of zero, so the scan button (EntryNr = 1) starts
-                // the search at index 1. The first focusable entry is the first field marked as
+                // Loop starts at EntryNr instead of zero, so the scan button (EntryNr = 0) starts
+                // the search at index 0. The first focusable entry is the first field marked as
                 // displayed; the keyboard is cleared so a scanner supplies the input.
                 for (int idx = EntryNr; idx < this.EntryList.Count; idx++)
                 {
