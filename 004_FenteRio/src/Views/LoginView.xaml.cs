@@ -62,7 +62,7 @@ namespace FenteRio.Views
             }
             catch (Exception ex)
             {
-                viewModel.PostError(ex);
+                viewModel?.PostError(ex);
                 this.Appearing += (sender, e) =>
                 {
                     DisplayAlert(PortableResources.Resources.AppResources.Message, PortableResources.Resources.AppResources.UnexpectedErrorMsg
