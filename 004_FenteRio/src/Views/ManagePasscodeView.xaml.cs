@@ -53,6 +53,7 @@ namespace FenteRio.Views
 
             this.Disappearing += (object sender, EventArgs e) =>
             {
+                UnsubscribeMessages();
             };
 
         }
