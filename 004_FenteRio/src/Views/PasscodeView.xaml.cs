@@ -127,6 +127,11 @@ namespace FenteRio.Views
             }
             catch (Exception ex)
             {
+                _viewModel?.PostError(ex);
+                this.Appearing += delegate
+                {
+                    DisplayAlert(AppResources.Error, AppResources.UnexpectedErrorMsg, AppResources.OK);
+                };
             }
         }
 
