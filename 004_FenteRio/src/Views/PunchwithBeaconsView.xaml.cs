@@ -70,8 +70,8 @@ namespace FenteRio.Views
             catch (Exception e)
             {
                 // If the failure happened before the view model was assigned, _viewModel is null
-                // and this call throws out of the constructor.
-                _viewModel.PostError(e);
+                // and the error is not posted.
+                _viewModel?.PostError(e);
 
                 // The alert is deferred to Appearing because an alert cannot be shown while the
                 // page is still being constructed.
