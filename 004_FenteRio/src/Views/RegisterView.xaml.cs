@@ -55,8 +55,8 @@ namespace FenteRio.Views
 			catch (Exception e)
             {  
 				// viewModel is still null here if InitializeComponent or the view model
-				// constructor threw, so this call would itself throw out of the constructor.
-				viewModel.PostError(e);
+				// constructor threw, so the error is only posted when it exists.
+				viewModel?.PostError(e);
 
 				this.Appearing += (sender, e2) =>
 				{
@@ -99,6 +99,10 @@ namespace FenteRio.Views
 				// cTemplate. The two arrays must stay aligned. An unknown label gives -1 and
 				// throws on the lookup.
 				viewModel.nTemplateCode = Array.IndexOf(viewModel.cTemplate1, selectedItem.Label);
+				if (viewModel.nTemplate1[viewModel.nTemplateCode] == 0)
+					viewModel.nEmailOrPhone = 1;
+				else if (viewModel.nTemplate1[viewModel.nTemplateCode] == 1 || viewModel.nTemplate1[viewModel.nTemplateCode] == 2)
+					viewModel.nEmailOrPhone = 2;
 				viewModel.cTemplateSelected = viewModel.cTemplate[viewModel.nTemplateCode];
 				string cholder = viewModel.cTemplateSelected;
 				viewModel.cEntered = "";
