@@ -81,7 +81,7 @@ namespace FenteRio.Views
             {
                 // The page is not on screen during construction, so the error alert waits until
                 // the page first appears.
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
                 Appearing += (sender, e) =>
                 {
                     DisplayAlert(AppResources.Error, AppResources.UnexpectedErrorMsg, AppResources.OK);
@@ -136,7 +136,7 @@ namespace FenteRio.Views
             catch (Exception ex)
             {
                 // As in the other constructor, the alert is held back until the page appears.
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
                 Appearing += (sender, e) =>
                 {
                     DisplayAlert(AppResources.Error, AppResources.UnexpectedErrorMsg, AppResources.OK);
