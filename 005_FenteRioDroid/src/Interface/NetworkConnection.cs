@@ -51,9 +51,8 @@ namespace FenteRio.Droid.Interface
                     }
                     else
                     {
-                        // The address is compared only after one longer than 4 characters has been
-                        // stored.
-                        if (networkConnType.IPAddress.Length > 4)
+                        // The first address longer than 4 characters is stored when none is held yet,
+                        // and compared with the stored one afterwards.
                         {
                             foreach (IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
                             {
@@ -61,8 +60,8 @@ namespace FenteRio.Droid.Interface
                                 {
                                     if (address.ToString() != networkConnType.IPAddress)//---20180516 Same Wifi,But Another AP IPAddress
                                     {
+                                        bResult = networkConnType.IPAddress.Length > 4;
                                         networkConnType.IPAddress = address.ToString();
-                                        bResult = true;
                                         break;
                                     }
                                     else
