@@ -162,12 +162,12 @@ namespace FenteRio.Droid.Interface
                 string cellLocation = manager.CellLocation.ToString();
                 if (networkOperator != null && cellLocation != null)
                 {
-                    // The MNC is read as exactly three digits, so it is taken only when the
-                    // operator string has at least six characters.
-                    if (networkOperator.Length > 5)
+                    // The MNC is the two or three digits after the MCC, so both are taken only
+                    // when the operator string has at least five characters.
+                    if (networkOperator.Length > 4)
                     {
                         aCellTower[0] = networkOperator.Substring(0, 3);
-                        aCellTower[1] = networkOperator.Substring(3, 3);
+                        aCellTower[1] = networkOperator.Substring(3);
                     }
 
                     if (networkOperator.Length > 0 && cellLocation.IndexOf(",") > 0)
