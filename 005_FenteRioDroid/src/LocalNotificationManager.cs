@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Globalization;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -34,7 +35,7 @@ namespace FenteRio.Droid
         public const string ActionRetry = "com.fenterio.retry";
         public const string ActionDelete = "com.fenterio.delete";
         
-        static HttpClient EmployeeLocationUpdateClient = new HttpClient();
+        static HttpClient EmployeeLocationUpdateClient = new HttpClient() { Timeout = TimeSpan.FromSeconds(10) };
         public static bool IsBusy = false;
 
         private readonly GeofenceService service;
@@ -166,7 +167,7 @@ namespace FenteRio.Droid
                     editor.Apply();
                     if (BeaconTriggerReceiveTime != null && BeaconTriggerReceiveTime.Length > 0)
                     {
-                        if (DateTime.Now < Convert.ToDateTime(BeaconTriggerReceiveTime).AddSeconds(10))
+                        if (DateTime.Now < DateTime.ParseExact(BeaconTriggerReceiveTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddSeconds(10))
                         {
                             if (ActionIntent == ActionYes ||
                                 ActionIntent == ActionNo ||
@@ -188,7 +189,7 @@ namespace FenteRio.Droid
                     string BeaconTriggerTime = prefs.GetString("BeaconTriggerTime", "");
                     if (BeaconTriggerTime != null && BeaconTriggerTime.Length > 0)
                     {
-                        if (DateTime.Now > Convert.ToDateTime(BeaconTriggerTime).AddMinutes(10))
+                        if (DateTime.Now > DateTime.ParseExact(BeaconTriggerTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(10))
                         {
                             IsExpire = true;
                         }
@@ -718,7 +719,7 @@ namespace FenteRio.Droid
                     else
                         await GeofenceService.SaveTextAsync("LogFile", "UploadPunchError=" + response._errorCode.ToString() + "-" + response._errorDescription);
 
-                    if (response._errorCode != ErrorCodes.Successful || response._errorCode == ErrorCodes.EmployeeLockout || response._errorCode == ErrorCodes.MealLockout)
+                    if (response._errorCode != ErrorCodes.Successful && response._errorCode != ErrorCodes.EmployeeLockout && response._errorCode != ErrorCodes.MealLockout)
                     {
                         response = await AutoPostPunchAgain<T>(uuid, Major, IsTransfer, IsAutoTransfer, PunchType, Groups, PunchDate, isSendNotification);
                         if (response._errorCode != ErrorCodes.Successful)
@@ -1290,7 +1291,6 @@ namespace FenteRio.Droid
                         HttpContent content = new StringContent(jsonString);
                         content.Headers.Add("AuthToken", AuthToken);
                         content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
-                        EmployeeLocationUpdateClient.Timeout = TimeSpan.FromSeconds(10);
 
                         var authResponse = await EmployeeLocationUpdateClient.PostAsync(EmployeeLocationUpdateUrl, content);
                         if (authResponse.IsSuccessStatusCode)
@@ -1392,7 +1392,6 @@ namespace FenteRio.Droid
                         HttpContent content = new StringContent(jsonString);
                         content.Headers.Add("AuthToken", AuthToken);
                         content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
-                        EmployeeLocationUpdateClient.Timeout = TimeSpan.FromSeconds(10);
 
                         var authResponse = await EmployeeLocationUpdateClient.PostAsync(EmployeeLocationUpdateUrl, content);
                         if (authResponse.IsSuccessStatusCode)
