@@ -39,7 +39,7 @@ namespace FenteRio.Droid
         public void SetLocale()
         {
             var language = Locale.Default.ToString().Replace("_", "-");
-            var ci = new CultureInfo(language);
+            var ci = ToCultureInfo(language, Locale.Default.Language);
             Thread.CurrentThread.CurrentCulture = ci;
             Thread.CurrentThread.CurrentUICulture = ci;
         }
@@ -59,7 +59,7 @@ namespace FenteRio.Droid
             Console.WriteLine("netlocale:" + netLocale);
             // Sets the thread cultures as a side effect, so calling this getter changes formatting
             // for the calling thread.
-            CultureInfo ci = new CultureInfo(netLocale);
+            CultureInfo ci = ToCultureInfo(netLocale, androidLocale.Language);
             Thread.CurrentThread.CurrentCulture = ci;
             Thread.CurrentThread.CurrentUICulture = ci;
             Console.WriteLine("thread:  " + Thread.CurrentThread.CurrentCulture);
@@ -73,6 +73,25 @@ namespace FenteRio.Droid
         public void SetCurrentCultureInfo()
         {
 
+        }
+
+        private static CultureInfo ToCultureInfo(string name, string language)
+        {
+            try
+            {
+                return new CultureInfo(name);
+            }
+            catch (CultureNotFoundException)
+            {
+                try
+                {
+                    return new CultureInfo(language);
+                }
+                catch (CultureNotFoundException)
+                {
+                    return CultureInfo.InvariantCulture;
+                }
+            }
         }
     }
 }
