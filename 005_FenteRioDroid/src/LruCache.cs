@@ -3,6 +3,7 @@ namespace FenteRio.Droid
     using System;
     using Android.Graphics;
     using Android.Util;
+    using Android.Runtime;
     using Java.Lang;
 
     /// <summary>
@@ -32,7 +33,12 @@ namespace FenteRio.Droid
         {
             // The stored value is a Java object array of bitmaps, so it is cast back through
             // Object[] before the size callback sees it.
-            return GetSizeOf((key).ToString(), (Bitmap[])(Java.Lang.Object[])value);
+            return GetSizeOf((key).ToString(), ToBitmaps((Java.Lang.Object[])value));
+        }
+
+        private static Bitmap[] ToBitmaps(Java.Lang.Object[] items)
+        {
+            return items == null ? null : System.Array.ConvertAll(items, item => item?.JavaCast<Bitmap>());
         }
 
         /// <summary>
@@ -44,7 +50,7 @@ namespace FenteRio.Droid
             get
             {
                 // A missing key returns null, and the cast passes that null through unchanged.
-                return (Bitmap[])(Java.Lang.Object[])Get(key);
+                return ToBitmaps((Java.Lang.Object[])Get(key));
             }
         }
     }

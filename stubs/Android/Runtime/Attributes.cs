@@ -50,6 +50,15 @@ namespace Android.Runtime
 		IntPtr Handle { get; }
 	}
 
+	/// <summary>A Java object seen as another Java type; here each Java object is its managed peer, so it is a cast.</summary>
+	public static class Extensions
+	{
+		public static TResult JavaCast<TResult> (this IJavaObject instance) where TResult : class, IJavaObject
+		{
+			return (TResult) instance;
+		}
+	}
+
 	/// <summary>One JNI call argument.</summary>
 	public struct JValue
 	{
