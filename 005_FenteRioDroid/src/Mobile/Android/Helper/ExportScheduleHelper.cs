@@ -73,7 +73,10 @@ namespace Mobile.Android.Helper
 
             var calendarCursor = MainActivity.ManagedQuery(uri, projection, null, null, null);
             // Events always go into the first calendar the provider returns.
-            calendarCursor.MoveToPosition(0);
+            if (!calendarCursor.MoveToPosition(0))
+            {
+                return;
+            }
             var calendar_id = calendarCursor.GetInt(calendarCursor.GetColumnIndex(projection[0]));
 
             foreach (var schedule in scheduleList)
