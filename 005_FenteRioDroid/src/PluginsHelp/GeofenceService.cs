@@ -10,6 +10,7 @@ using Android.Support.V4.App;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -1792,7 +1793,7 @@ namespace FenteRio.Droid.PluginsHelp
                         {
                             if (Result.Length > 0)
                             {
-                                if (DateTime.Now <= Convert.ToDateTime(Result).AddMinutes(10))
+                                if (DateTime.Now <= DateTime.ParseExact(Result, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(10))
                                 {
                                     await SaveTextAsync("LogFile", "BeaconTriggerTime 10min");
                                     return;
@@ -2408,13 +2409,13 @@ namespace FenteRio.Droid.PluginsHelp
                             {
                                 // Without a server schedule for today, the last known shift is
                                 // copied to today with whole hours only. For example, 09:30-17:45
-                                // becomes 09:00-17:00. It is written at index counter+1 while
-                                // ScheduleCounter is set to "1".
+                                // becomes 09:00-17:00. It is written at index counter+1 and
+                                // ScheduleCounter is raised to include it.
                                 DateTime LastScheduleStart = DateTime.Today.Date.AddHours(Convert.ToDateTime(LastSchedule[0]).Hour);
                                 DateTime LastScheduleEnd = DateTime.Today.Date.AddHours(Convert.ToDateTime(LastSchedule[1]).Hour);
                                 editor.PutString("Schedule" + (counter + 1).ToString(), LastScheduleStart.ToString() + "~" + LastScheduleEnd.ToString());
                                 editor.Apply();
-                                editor.PutString("ScheduleCounter", "1");
+                                editor.PutString("ScheduleCounter", (counter + 1).ToString());
                                 editor.Apply();
                                 IsFindToday = true;
 
@@ -2825,6 +2826,7 @@ namespace FenteRio.Droid.PluginsHelp
         {
             int UploadPunchCounter = 0;
             bool IsUploadFailed = false;
+            int FailedIndex = 0;
             try
             {
                 ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(self);
@@ -2875,7 +2877,7 @@ namespace FenteRio.Droid.PluginsHelp
                                         " UUID=" + UUID + " Major=" + Major + " Function=" + Function + " UploadPunchCounter" + UploadPunchCounter.ToString());
                                     // Lockout errors are recorded and the queue moves on. Any
                                     // other error, or an entry missing its time or Major, stops
-                                    // the run and leaves the queue counter unchanged.
+                                    // the run, and the entries handled before it leave the queue.
                                     if (AutoPostPunchResult._errorCode == ErrorCodes.EMPLOYEE_LOCKOUT
                                         || AutoPostPunchResult._errorCode == ErrorCodes.MEAL_LOCKOUT)
                                     {
@@ -2885,6 +2887,7 @@ namespace FenteRio.Droid.PluginsHelp
                                     else
                                     {
                                         IsUploadFailed = true;
+                                        FailedIndex = i;
                                         break;
                                     }
                                 }
@@ -2892,6 +2895,7 @@ namespace FenteRio.Droid.PluginsHelp
                             else
                             {
                                 IsUploadFailed = true;
+                                FailedIndex = i;
                                 break;
                             }
                         }
@@ -2905,6 +2909,7 @@ namespace FenteRio.Droid.PluginsHelp
                     }
                     else
                     {
+                        RemoveUploadedPunches(prefs, editor, FailedIndex, UploadPunchCounter);
                         UploadPunchCounter = 0;
                     }
 
@@ -2915,6 +2920,21 @@ namespace FenteRio.Droid.PluginsHelp
                 Tool.PostError(ex);
             }
             return UploadPunchCounter;
+        }
+
+        // Moves the entries from index Uploaded onward to the front of the queue.
+        private static void RemoveUploadedPunches(ISharedPreferences prefs, ISharedPreferencesEditor editor, int Uploaded, int Total)
+        {
+            string[] Fields = new string[] { "", "UUID", "Major", "Function", "Group", "GroupValue" };
+            for (int i = Uploaded; i < Total; i++)
+            {
+                foreach (string Field in Fields)
+                {
+                    editor.PutString("UploadPunch" + (i - Uploaded + 1).ToString() + Field, prefs.GetString("UploadPunch" + (i + 1).ToString() + Field, ""));
+                }
+            }
+            editor.PutString("UploadPunchCounter", (Total - Uploaded).ToString());
+            editor.Apply();
         }
 
         public static void BluetoothEnable()
