@@ -83,7 +83,7 @@ namespace FenteRio.Droid.PluginsHelp
             }
             catch (IOException ex)
             {
-                // -1 marks an IO failure and -2 a cloud failure while creating the config.
+                // -1 marks an IO failure and -2 any other failure while creating the config.
                 GeofenceService.UpdateBeaconStatus = -1;
                 Log.Error(TAG, "IO exception: " + ex.Message);
                 Tool.PostError(ex);
@@ -92,6 +92,12 @@ namespace FenteRio.Droid.PluginsHelp
             {
                 GeofenceService.UpdateBeaconStatus = -2;
                 Log.Error(TAG, "Exception from Syveza Cloud: " + ex.Message);
+                Tool.PostError(ex);
+            }
+            catch (System.Exception ex)
+            {
+                GeofenceService.UpdateBeaconStatus = -2;
+                Log.Error(TAG, "Secure config not created: " + ex.Message);
                 Tool.PostError(ex);
             }
         }
