@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Preferences;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Timer = System.Timers.Timer;
 using System.Threading.Tasks;
 
@@ -142,7 +143,7 @@ namespace FenteRio.Droid.PluginsHelp
                             .SetAutoCancel(true);
 
                         NotificationService = notificationServiceBuilder.Build();
-                        StartForeground(168, NotificationService);
+                        GeofenceService.self.StartForeground(168, NotificationService);
 
                         // Stays in the foreground for 4 seconds; StopForeground(false) then keeps
                         // the notification shown.
@@ -193,14 +194,14 @@ namespace FenteRio.Droid.PluginsHelp
                     _editor.PutString("TimerServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
                     _editor.Apply();
                     // A full check at most once a minute: ServiceRunTime is written only when a
-                    // check ends without finding both services. Times are saved as "MM/dd/yyyy
-                    // HH:mm:ss" and read back with Convert.ToDateTime, which uses the current
-                    // culture.
+                    // check ends without finding both services. ServiceRunTime is saved and read
+                    // back as "MM/dd/yyyy HH:mm:ss" in the invariant culture; other times are read
+                    // with Convert.ToDateTime, which uses the current culture.
                     string sTimerRun = _prefs.GetString("ServiceRunTime", "");
                     if (sTimerRun.Length > 0)
                     {
-
-                        if (DateTime.Now < Convert.ToDateTime(sTimerRun).AddMinutes(1))
+                        DateTime dTimerRun;
+                        if (DateTime.TryParseExact(sTimerRun, "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dTimerRun) && DateTime.Now < dTimerRun.AddMinutes(1))
                         {
                             IsTimerServiceBusy = false;
                             return true;
@@ -295,7 +296,7 @@ namespace FenteRio.Droid.PluginsHelp
                         }
 
                     }
-                    _editor.PutString("ServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
+                    _editor.PutString("ServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     _editor.Apply();
                     IsTimerServiceBusy = false;
                     return false;
@@ -304,6 +305,7 @@ namespace FenteRio.Droid.PluginsHelp
             }
             catch (Exception ex)
             {
+                IsTimerServiceBusy = false;
                 Tool.PostError(ex);
             }
 
