@@ -21,6 +21,11 @@ namespace FenteRio.Droid.Renderers
 
             DorneNiaPicker timePicker = (DorneNiaPicker)e.NewElement;
 
+            if (timePicker == null)
+            {
+                return;
+            }
+
             if (timePicker.FontSize == 0)
             {
                 timePicker.FontSize = 12;
