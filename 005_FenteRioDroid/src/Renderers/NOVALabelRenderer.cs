@@ -21,6 +21,11 @@ namespace FenteRio.Droid.Renderers
 
             NOVALabel label = (NOVALabel)e.NewElement;
 
+            if (label == null)
+            {
+                return;
+            }
+
             FontSize = (float)(label.FontSize * 1.1);
 
             if (label.IsTablet)
@@ -63,7 +68,7 @@ namespace FenteRio.Droid.Renderers
                 if (x != 0)
                 {
                     float FontSize = (float)(((NOVALabel)sender).FontSize * 1.1);
-                    float plusFontSize = ((NOVALabel)sender).PlusFontSize;
+                    float plusFontSize = ((NOVALabel)sender).IsTablet ? ((NOVALabel)sender).PlusFontSize : 0;
 
                     if (((NOVALabel)sender).IsTablet)
                     {
