@@ -17,7 +17,7 @@ namespace FenteRio.Droid.Renderers
 
             NOVAProgressBar novaProgress = (NOVAProgressBar)e.NewElement;
 
-            if (Control != null)
+            if (Control != null && novaProgress != null)
             {
                 var color = novaProgress.HexColorValue.Trim();
 
