@@ -80,6 +80,10 @@ namespace FenteRio.Droid.Renderers
                 else if (e.PropertyName.Equals("SelectedIndex"))
                 {
                     ControlIndex = picker.SelectedIndex;
+                    if (Control != null && ControlIndex >= 0)
+                    {
+                        Control.SetSelection(ControlIndex);
+                    }
                 }
             }
             catch (Exception ex)
