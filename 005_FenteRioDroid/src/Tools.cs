@@ -397,15 +397,14 @@ namespace FenteRio.Droid
                 string location = tel.CellLocation.ToString();
                 if ((networkOperator != null) && (location != null))
                 {
-                    // MCC is always 3 digits. Taking Substring(3, 3) needs at least 6 characters,
-                    // so 5-digit operator codes leave MCC and MNC empty.
-                    if (networkOperator.Length > 5)
+                    // MCC is always 3 digits, and the MNC that follows has 2 or 3 digits.
+                    if (networkOperator.Length > 4)
                     {
                         // MCC（行動國碼，屬於E.212標準，各國家都有唯一的MCC碼，台灣為466）
                         CellTower[0] = networkOperator.Substring(0, 3);
 
                         // MNC（使用此技術的行動通訊公司碼）
-                        CellTower[1] = networkOperator.Substring(3, 3);
+                        CellTower[1] = networkOperator.Substring(3);
                     }
                     if ((networkOperator.Length > 0) && (location.IndexOf(",") > 0))
                     {
