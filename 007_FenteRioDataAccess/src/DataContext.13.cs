@@ -132,10 +132,10 @@ namespace FenteRio.DataAccess
 				aesGcmEncryption = new AesGcmEncryption(key.ToString());
 
 				rClientResponse = await _serverAccess.GetClientFarmForASC(pRegistration, key.ToString());
-                // Decryption runs before the null check below, so a null response from the server
-                // throws here and lands in the catch with ErrorRetrievingClockEventList rather
-                // than ClientUrlNotFound.
-                rClientResponse.Data = aesGcmEncryption.Decrypt(rClientResponse.Data);
+                // Decryption is skipped for a null response from the server, which is then
+                // reported as ClientUrlNotFound below.
+                if (rClientResponse != null)
+                    rClientResponse.Data = aesGcmEncryption.Decrypt(rClientResponse.Data);
                 if (rClientResponse != null && rClientResponse.Data != null && rClientResponse.Data != "")
                 {
                         bool isTestClient = true;
@@ -163,6 +163,8 @@ namespace FenteRio.DataAccess
                 }
                 else
                 {
+                    if (rClientResponse == null)
+                        rClientResponse = new DataResponse<string>();
                     rClientResponse.Data = "";
                     rClientResponse._errorCode = ErrorCodes.ClientUrlNotFound;
                 }
