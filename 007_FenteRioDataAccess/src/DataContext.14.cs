@@ -41,11 +41,12 @@ namespace FenteRio.DataAccess
         /// </summary>
         public async Task<DataResponse<ClockAuthentication>> ClockAuthenticationAsync<T>(string pUsername, string pPassword, bool pConnected)
 		{
-			// Only one authentication runs at a time; ReleaseAuthenticationLock at the end is the
-			// single release point, so any early return added above it would leave later callers
-			// blocked.
+			// Only one authentication runs at a time; ReleaseAuthenticationLock in the finally
+			// block at the end is the single release point, so the lock is freed on every exit.
 			DataContext.Lock_Authen.WaitOne();
 			DataResponse<ClockAuthentication> _retVal = Tools.GetDefaultResponse<ClockAuthentication>();
+			try
+			{
 			OnDataSyncStatusChange("Authenticating...");
 			string strdeviceIDVal = "";
 			
@@ -251,7 +252,11 @@ namespace FenteRio.DataAccess
 			// GPS tracking and the lock release run on every path, including unregistered devices
 			// and failures.
 			SetGPSLocationTracking();
-			ReleaseAuthenticationLock();
+			}
+			finally
+			{
+				ReleaseAuthenticationLock();
+			}
             return _retVal;
         }
 
