@@ -109,7 +109,8 @@ namespace FenteRio.DataAccess
                             // A JWT payload is base64url without padding; this pads to a multiple
                             // of 4 with '='. Example: a 10-char segment gets (4 - 10 % 4) % 4 = 2
                             // '=' characters, a 12-char one gets none.
-                            var plainTextBytes = Convert.FromBase64String(split_string[1].PadRight(split_string[1].Length + (4 - split_string[1].Length % 4) % 4, '='));
+                            var payload = split_string[1].Replace('-', '+').Replace('_', '/');
+                            var plainTextBytes = Convert.FromBase64String(payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '='));
                             var JWTTokenObj = Encoding.UTF8.GetString(plainTextBytes);
                             this.HRAuth.JWTTokenObj = JsonConvert.DeserializeObject<JWTToken>(JWTTokenObj);
 
