@@ -355,7 +355,10 @@ namespace FenteRio.DataAccess
                     DataResponse<string> oDataResponseLocation = await _serverAccess.GetClientFarm(oRegistration, query.ToString(), 3);
 
                     //algorithm decryption
-                    oDataResponseLocation.Data = aesGcmEncryption.Decrypt(oDataResponseLocation.Data);
+                    if (oDataResponseLocation != null && oDataResponseLocation.Data != null && oDataResponseLocation.Data != "")
+                    {
+                        oDataResponseLocation.Data = aesGcmEncryption.Decrypt(oDataResponseLocation.Data);
+                    }
                     if (oDataResponseLocation != null && oDataResponseLocation.Data != null && oDataResponseLocation.Data != "")
                     {
 
