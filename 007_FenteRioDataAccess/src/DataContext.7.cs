@@ -242,7 +242,7 @@ namespace FenteRio.DataAccess
 
             if (!(Profile is null))
                 if (Profile?.Employee?.cUsername == pUsername && pSource == AppType.TabletsAndSMS)
-                    return foreignkeycheckError;
+                    return DataResponseObject;
 
             if (pFromReg)
             {
