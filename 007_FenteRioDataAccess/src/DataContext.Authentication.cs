@@ -112,7 +112,7 @@ namespace FenteRio.DataAccess
                                         // Addresses that already contain "api" are left alone, so
                                         // the CID suffix is appended only once across repeated
                                         // logins.
-                                        if (!Registration.cClientAppWebApiUri.Contains("api"))
+                                        if (!string.IsNullOrEmpty(Registration.cCID) && !Registration.cClientAppWebApiUri.Contains("api"))
                                         {
                                             bool useService = true;
                                             string[] arrDefaultUri = Registration.cClientAppWebApiUri.Split(new string[] {"//"}, StringSplitOptions.None);
@@ -319,17 +319,20 @@ namespace FenteRio.DataAccess
                                                         // decoding. Example: a 22-character segment gets (4
                                                         // - 22 % 4) % 4 = 2 characters appended, a
                                                         // 24-character one gets none.
-                                                        var base64EncodedBytes = System.Convert.FromBase64String(strSplitJwt[1].PadRight(strSplitJwt[1].Length + (4 - strSplitJwt[1].Length % 4) % 4, '='));
+                                                        var base64EncodedBytes = System.Convert.FromBase64String(strSplitJwt[1].Replace('-', '+').Replace('_', '/').PadRight(strSplitJwt[1].Length + (4 - strSplitJwt[1].Length % 4) % 4, '='));
                                                         var jsonString = Encoding.UTF8.GetString(base64EncodedBytes);
                                                         HRAuth.JWTTokenObj = JsonConvert.DeserializeObject<JWTToken>(jsonString);
                                                     }
 
                                                     // fetch HR profile
-                                                    var hrProfileResponse = await GetEmployeeHRProfileByID(HRAuth.JWTTokenObj.enb);
-
-                                                    if (hrProfileResponse._errorCode == ErrorCodes.Success)
+                                                    if (HRAuth?.JWTTokenObj != null)
                                                     {
-                                                        hrProfile = hrProfileResponse.Data;
+                                                        var hrProfileResponse = await GetEmployeeHRProfileByID(HRAuth.JWTTokenObj.enb);
+
+                                                        if (hrProfileResponse._errorCode == ErrorCodes.Success)
+                                                        {
+                                                            hrProfile = hrProfileResponse.Data;
+                                                        }
                                                     }
                                                 }
                                                 else
@@ -559,9 +562,9 @@ namespace FenteRio.DataAccess
                     }
 
                     // Offline, client farm mode is switched on only when employee function keys
-                    // are cached. This reads Auth.MobileFunctionKey, so Auth must already exist on
-                    // that path.
-                    if (!pConnected && Auth.MobileFunctionKey.Employee.Count > 0)
+                    // are cached. This reads Auth.MobileFunctionKey; a missing Auth or key set
+                    // counts as none cached.
+                    if (!pConnected && Auth?.MobileFunctionKey?.Employee?.Count > 0)
                     {
                         Provisioning.dorneniaEnabled = true;
                     }
