@@ -145,7 +145,7 @@ namespace FenteRio.DataAccess
             }
         }
         public string CentralProductionWebApiUri = "https://services.central.example/NOVACentralServices/api";
-        public string CentralStagingWebApiUri = "http://sta-services.central.example/NOVACentralServices/api";
+        public string CentralStagingWebApiUri = "https://sta-services.central.example/NOVACentralServices/api";
 
         public string ProductionWebApiUri = "https://services.hcm.example";
         public string StagingWebApiUri = "https://services-qa.hcm.example";
