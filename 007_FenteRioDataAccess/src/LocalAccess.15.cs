@@ -188,7 +188,7 @@ namespace FenteRio.DataAccess
                             {
                                 cTemplateText = pGroups + " " + pAdditionalIdNumbers,
                                 cTeamDescription = _context.Settings.cTeamDescription,
-                                iEmployeeSeq = Convert.ToInt32(pEmployeeSeqs),
+                                iEmployeeSeq = Convert.ToInt32(pEmployeeSeqs.Split(',')[0]),
                                 iTeamSeq = _context.Settings.iCurrentTeamSeq,
                                 tLastModifiedDate = DateTime.Now
                             };
@@ -223,7 +223,7 @@ namespace FenteRio.DataAccess
                             var temp = new PostResponseObject
                             {
                                 cResult = count > 0 ? "S" : "F",
-                                iEmployeeSeq = Convert.ToInt32(pEmployeeSeqs),
+                                iEmployeeSeq = Convert.ToInt32(pEmployeeSeqs.Split(',')[0]),
                                 cOther = "Transfer Template Saved"
                             };
 
