@@ -370,20 +370,20 @@ namespace FenteRio.DataAccess
             {
                 if (_context.CurrentProfileType == ProfileType.User)
                 {
-                    // Throws when no row matches the profile type or its field list is null.
+                    // The list stays empty when no row matches the profile type or its field list is null.
                     timesheetFields = access
                         .Where(u => u.nProfileTypeEnum == (int)ProfileType.User)
                         .Select(u => u.cTimesheetFields).FirstOrDefault()
-                        .Split(',')
-                        .ToList();
+                        ?.Split(',')
+                        .ToList() ?? new List<string>();
                 }
                 else
                 {
                     timesheetFields = access
                         .Where(e => e.nProfileTypeEnum == (int)ProfileType.Employee)
                         .Select(e => e.cTimesheetFields).FirstOrDefault()
-                        .Split(',')
-                        .ToList();
+                        ?.Split(',')
+                        .ToList() ?? new List<string>();
                 }
             }
 
@@ -665,21 +665,15 @@ namespace FenteRio.DataAccess
                     };
                 }
 
-                // The decrypted profile is not placed in the response; the listing returned is
-                // still the stored, encrypted rows.
+                // Each stored row is decrypted in place, so the listing returned carries the
+                // plain credentials.
                 if (ProfileListing != null && ProfileListing.Count > 0)
                 {
                     BaseModels.ProfileModel.Profile profile = new Profile();
 
-                    if (_context.CurrentProfileType == ProfileType.User)
+                    foreach (var item in ProfileListing)
                     {
-                        if(_context.Profile != null)
-                            profile = DecryptProfile(_context.Profile.User);
-                    }
-                    else
-                    {
-                        if (_context.Profile != null)
-                            profile = DecryptProfile(_context.Profile.Employee);
+                        profile = DecryptProfile(item);
                     }
 
                     return new DataResponse<MobileProfile>
