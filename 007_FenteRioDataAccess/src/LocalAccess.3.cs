@@ -64,7 +64,7 @@ namespace FenteRio.DataAccess
                     // employee's iTeamMemberSequence is wrapped as ' '||seq||',' and matched with
                     // LIKE against that constant.
                     if (_context.ClockAuth.uAuthToken.HasValue)
-                        employees = new ObservableCollection<Employee>(await _db.QueryAsync<Employee>(query + $" Where iUpdate = 1 and ({pKeyType.GetDescription()})" + " And ('" + CommonConstant.TeamMemberSequence + "'='-1' OR (' '||iTeamMemberSequence||',' LIKE " + CommonConstant.TeamMemberSequence + "))"));
+                        employees = new ObservableCollection<Employee>(await _db.QueryAsync<Employee>(query + $" Where iUpdate = 1 and ({pKeyType.GetDescription()})" + " And ('" + CommonConstant.TeamMemberSequence + "'='-1' OR (' '||iTeamMemberSequence||',' LIKE '" + CommonConstant.TeamMemberSequence + "'))"));
                     else if (_context.Auth.uAuthToken.HasValue)
                         employees = new ObservableCollection<Employee>(await _db.QueryAsync<Employee>(query));
                     SetEmployeeDisplayText(employees, pKeyType);
