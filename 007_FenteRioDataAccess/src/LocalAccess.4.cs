@@ -345,7 +345,7 @@ namespace FenteRio.DataAccess
                 // The default of -1 minutes yields a cutoff one minute before now, but with -1 the
                 // time filter below is skipped anyway.
                 var timeSpan = TimeSpan.FromMinutes(Convert.ToDouble(iTimeInMinutes));
-                DateTime pResultTime = DateTime.Now.Add(timeSpan);
+                DateTime pResultTime = DateTime.UtcNow.Add(timeSpan);
                 // Punch times are stored as OLE Automation dates, days since 1899-12-30 with the
                 // time as a fraction, so the cutoff is converted the same way; for example noon
                 // that day is 0.5.
