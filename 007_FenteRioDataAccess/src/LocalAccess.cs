@@ -151,7 +151,7 @@ namespace FenteRio.DataAccess
                         string cCurrentVersion = "";
                         // This compares the first three characters as text, so "2.1.5" matches
                         // "2.1". Any version not listed below leaves the reminder count unchanged.
-                        if (Registrations.cAppVersion != null && Registrations.cAppVersion.Length > 0)
+                        if (Registrations != null && Registrations.cAppVersion != null && Registrations.cAppVersion.Length > 0)
                             cCurrentVersion = Registrations.cAppVersion.Substring(0, 3);
 
                         if (cCurrentVersion.Length == 0)
@@ -547,7 +547,7 @@ namespace FenteRio.DataAccess
             #region ClockAuth
             // The clock branch has its own error handling, so a failure in the user branch above
             // does not skip it.
-            if (_context.Registration.nAppType == (int)DeviceType.Clock && _context.ClockAuth != null)
+            if (_context.Registration != null && _context.Registration.nAppType == (int)DeviceType.Clock && _context.ClockAuth != null)
             {
                 if (_context.Registration != null)
                 {
