@@ -64,9 +64,9 @@ namespace FenteRio.DataAccess
                 {
                     vResult.Data = aes.Decrypt(vResult.Data);
                     var vClient = await GetClientFarm(pRegistration, vGuid.ToString());
-                    // Decryption runs before the null and empty checks below, so a missing client
-                    // farm value reaches Decrypt first.
-                    vClient.Data = aes.Decrypt(vClient.Data);
+                    // Decryption runs only when a client farm value is present.
+                    if ((vClient != null) && (vClient.Data != null) && (vClient.Data != ""))
+                        vClient.Data = aes.Decrypt(vClient.Data);
 
                     if ((vClient != null) && (vClient.Data != null) && (vClient.Data != ""))
                     {
