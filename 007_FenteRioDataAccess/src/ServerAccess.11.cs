@@ -123,15 +123,20 @@ namespace FenteRio.DataAccess
                 }
                 else
                 {
-                    // An authorization failure refreshes the token and then repeats the whole
-                    // call, so the repeated result goes through this same check.
+                    // An authorization failure refreshes the token and then repeats the request
+                    // once, and the repeated result is passed on as is.
                     if (wr._errorCode == ErrorCodes.AUTHORIZATION_VERIFICATION_ERROR || wr._errorCode == ErrorCodes.AUTHORIZATION_TIME_OUT_ERROR)
                     {
                         WebApiModel.DataResponse<Guid?> refreshResult = await RefreshAuthToken();
 
                         if (refreshResult != null && refreshResult.Data.HasValue)
                         {
-                            wr = await GetAccrualDetails<T>(pEmployeeSeq, pPayCode);
+                            wr = await GetDataList<T>("Accrual", "GetAccrualDetails", parameters);
+                            if (wr == null)
+                            {
+                                Tools.SetDataResponseList(ref dataResponse, ErrorCodes.CONN_INTERNAL_ERROR, Interfaces.SYS105);
+                                return dataResponse;
+                            }
                         }
                         else
                         {
@@ -186,7 +191,12 @@ namespace FenteRio.DataAccess
 
                         if (refreshResult != null && refreshResult.Data.HasValue)
                         {
-                            wr = await GetAccrualSummary<T>(pEmployeeSeq, pAccessSeq, pIncludeForecast, userSeq);
+                            wr = await GetDataList<T>("Accrual", "GetAccrualSummary", parameters);
+                            if (wr == null)
+                            {
+                                Tools.SetDataResponseList(ref dataResponse, ErrorCodes.CONN_INTERNAL_ERROR, Interfaces.SYS105);
+                                return dataResponse;
+                            }
                         }
                         else
                         {
