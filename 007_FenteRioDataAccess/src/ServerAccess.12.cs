@@ -73,7 +73,7 @@ namespace FenteRio.DataAccess
                                 // After a successful refresh the request is sent again through
                                 // another GetAllEmpTimesheetDetail overload. Its result replaces
                                 // the expired-token result and is copied to dataResponse below.
-                                dataResponseResult = await GetAllEmpTimesheetDetail<T>(pUserSeq, nStatus, pGroupValueList, pPayPeriod, "", "", "", false, false, false);
+                                dataResponseResult = await GetAllEmpTimesheetDetail<T>(pUserSeq, nStatus, pGroupValueList, pPayPeriod, pPayCycle, pFirstName, pLastName, pPayType1, pPayType2, pPayType3);
                             }
                             else
                             {
@@ -348,6 +348,14 @@ namespace FenteRio.DataAccess
                                 // If the refresh fails, the original token error code is returned.
                                 Tools.SetDataResponseList<GroupLinkage>(ref dataResponse, dataResponseResult._errorCode);
                             }
+                        }
+                        else if (dataResponseResult != null)
+                        {
+                            dataResponse = dataResponseResult;
+                        }
+                        else
+                        {
+                            Tools.SetDataResponseList<GroupLinkage>(ref dataResponse, ErrorCodes.INVALID_DATA);
                         }
                     }
                     catch (Exception ex)
