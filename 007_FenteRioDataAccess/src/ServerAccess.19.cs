@@ -37,13 +37,11 @@ namespace FenteRio.DataAccess
 
         public async Task<ObservableCollection<Employee>> GetEmployeeList()
         {
-            string restMethodParams = $"UserSeq=43";
-
             // If this returns null, the method returns null rather than an error response, so
             // callers must check for null.
-            var localData = await GetDataList<Employee>("EmployeeList", "GetEmployees", restMethodParams, "");
+            var localData = await GetEmployeeList<Employee>();
 
-            if (localData != null)
+            if (localData != null && localData.DataList != null)
             {
                 ObservableCollection<Employee> listEmployee = new ObservableCollection<Employee>();
                 // Seeded from the tick count, so two calls within the same tick produce the same
