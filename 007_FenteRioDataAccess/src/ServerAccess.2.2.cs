@@ -54,14 +54,15 @@ namespace FenteRio.DataAccess
 
                 var dataResponse = await GetDataList<PostResponseObject>(WebApiController.TimesheetDetail, 
                     WebApiAction.PostUnconfirmedPunchProcess, query, data);
-                // On an auth error the token is refreshed and the whole post is retried, including
-                // serialisation and the query.
+                // On an auth error the token is refreshed and the post is sent once more with the
+                // same data and query.
                 if (dataResponse != null && (dataResponse._errorCode == ErrorCodes.Server_AuthenticationDataInvalid
                     || dataResponse._errorCode == ErrorCodes.Server_NoAuthenticationData))
                 {
                     var tokenResponse = await RefreshAuthToken("");
                     if (tokenResponse != null && tokenResponse.Data != null && tokenResponse.Data.HasValue)
-                        dataResponse = await PostUnconfirmedPunchProcess(pUnconfirmedPunchList, pEmployeeSeq);
+                        dataResponse = await GetDataList<PostResponseObject>(WebApiController.TimesheetDetail,
+                            WebApiAction.PostUnconfirmedPunchProcess, query, data);
                     else
                     {
                         // If the refresh fails, the original authentication error code is kept in
