@@ -237,9 +237,8 @@ namespace FenteRio.DataAccess
             try
             {
                 // The date is sent as month/day/year, e.g. 5 March 2024 becomes 03/05/2024. The
-                // format is fixed, but the separator comes from the current culture because no
-                // culture is passed.
-                var parameters = "asOfDate=" + pAsOfDate.ToString("MM/dd/yyyy");
+                // format and its slash separators are fixed, whatever the current culture.
+                var parameters = "asOfDate=" + pAsOfDate.ToString("MM'/'dd'/'yyyy");
                 var uri = _context.GetWebApiUri(Controller.Leave, Action.Index, parameters, WebApiUri.Hcm);
                 string responseContent = await GetHCMJsonData(uri);
                 if (responseContent != "")
