@@ -91,10 +91,10 @@ namespace FenteRio.DataAccess
                 try
                 {
                     // Dates are sent as month/day/year, e.g. 3 July 2024 becomes 07/03/2024; the
-                    // format string uses "/" as the culture date separator, so the output follows
-                    // the current culture's separator.
-                    string tTail = "StartDate=" + pStartDate.ToString("MM/dd/yyyy") + "&" +
-                                "EndDate=" + pEndDate.ToString("MM/dd/yyyy") + "&" +
+                    // format string is applied with the invariant culture, so the separator is
+                    // always "/".
+                    string tTail = "StartDate=" + pStartDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&" +
+                                "EndDate=" + pEndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&" +
                                 "ClockSeq=" + pClockSeq.ToString();
 
                     DataResponseList<LockoutSchedule> tResponse = await GetDataList<LockoutSchedule>("Schedule", "GetSchedulesByClock",
