@@ -230,10 +230,10 @@ namespace FenteRio.DataAccess
                     DataResponse<Guid?> responseAuth = await RefreshAuthToken();
                     if (responseAuth != null && responseAuth.Data != null)
                     {
-                        // After a successful refresh the whole method runs again with the same
-                        // arguments, including this same check and refresh step. The recursive
-                        // result replaces output as it is, whatever its error code.
-                        response = await GetPointDetails<T>(pEmployeeSeq, cPointRule);
+                        // After a successful refresh the request is sent once more with the same
+                        // arguments, without another refresh step. The new result replaces
+                        // output as it is, whatever its error code.
+                        response = await GetDataList<T>("Point", "GetPointDetails", addPar, "", WebApiUri.Unity, 0);
                         output = response;
                     }
                     else
@@ -246,7 +246,7 @@ namespace FenteRio.DataAccess
             }
             catch (Exception ex)
             {
-                // An exception, including one thrown by the refresh or by the recursive call, is
+                // An exception, including one thrown by the refresh or by the retry, is
                 // reported as AccessNotAllowed and also posted through Tools.PostError.
                 Tools.SetDataResponseList(ref output, ErrorCodes.AccessNotAllowed, Interfaces.DataManager);
                 Tools.PostError(ex);
