@@ -11,6 +11,7 @@ using FenteRio.Data.Models.TimeOffHRModel;
 using FenteRio.Data.Models.WebApiModel;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -148,7 +149,7 @@ namespace FenteRio.DataAccess
 						    lGroupFilter = lGroupFilter + lGroupValue.iGroupNumber.ToString() + ":" + lGroupValue.iGroupValueSeq.ToString();
 					    }
 					}
-					var lParam = "WorkDate=" + pWorkDate.ToString() + "&UserSeq=" + lUserSeq.ToString() + "&GroupFilter=" + lGroupFilter;
+					var lParam = "WorkDate=" + pWorkDate.ToString("s", CultureInfo.InvariantCulture) + "&UserSeq=" + lUserSeq.ToString() + "&GroupFilter=" + lGroupFilter;
 					var lDataResponseList = await GetDataList<Schedule>("Schedule", "GetSchedulesByDate", lParam, "", WebApiUri.SchedulingUri);
                     if (lDataResponseList != null)
                     {
