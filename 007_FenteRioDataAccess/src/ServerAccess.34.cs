@@ -5,6 +5,7 @@ using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.GroupModel;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace FenteRio.DataAccess
@@ -70,12 +71,10 @@ namespace FenteRio.DataAccess
 
                             if (refreshResponse != null && refreshResponse.Data.HasValue)
                             {
-                                // The retry is a full recursive call, so if the refreshed token is
-                                // rejected again it refreshes and recurses again; there is no
-                                // retry counter, and the retried call's own result replaces
-                                // response before the name formatting below runs a second time.
-                                response = await GetSchedulesByEmployee<T>(pStartDate, pEndDate, pEmployeeSeq, WithGroup,
-                                    isEmployee, isBypassHideShift, pGroupValueList, pScheduleListType);
+                                // The request is sent once more with the refreshed token, and its
+                                // result replaces response before the name formatting below runs.
+                                response = await GetDataList<Schedule>("Schedule",
+                                    "GetSchedulesByEmployee", method, "", Data.Enumerations.WebApiUri.Schedule);
                             }
                             else
                             {
@@ -204,10 +203,10 @@ namespace FenteRio.DataAccess
                 // 00:00 on the 12th.
                 var StartDate = DateTime.Now.AddDays(-1).Date;
                 var EndDate = DateTime.Now.AddDays(2).Date;
-                // Unlike GetSchedulesByEmployee, the dates go into the query string with the
-                // default culture format of DateTime.ToString, not a fixed pattern.
+                // As in GetSchedulesByEmployee, the dates go into the query string in a fixed
+                // month/day/year 24-hour pattern, independent of the device culture.
                 var response = await GetDataList<LockoutSchedule>(
-                    "Schedule", "GetSchedulesForOffline", $"StartDate={StartDate}&EndDate={EndDate}&EmployeeSeqs={pEmployeeSeqs}", "", Data.Enumerations.WebApiUri.Schedule);
+                    "Schedule", "GetSchedulesForOffline", $"StartDate={StartDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)}&EndDate={EndDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)}&EmployeeSeqs={pEmployeeSeqs}", "", Data.Enumerations.WebApiUri.Schedule);
 
                 if (response != null)
                 {
