@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
 using System.IO.Compression;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -201,7 +202,7 @@ namespace FenteRio.DataAccess
                 // "N0" rounds to a whole number and adds group separators, which are then
                 // stripped. For example, 1234.6 becomes "1,235" and then "1235", so the server
                 // always receives an integer string.
-                string shiftNumString = shiftNum.ToString("N0").Replace(",", "");
+                string shiftNumString = shiftNum.ToString("N0", CultureInfo.InvariantCulture).Replace(",", "");
                 string request = "shiftNumList=" + shiftNumString;
 
                 DataResponseList<ShiftSettingV2> result =
