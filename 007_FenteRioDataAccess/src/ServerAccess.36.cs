@@ -83,7 +83,7 @@ namespace FenteRio.DataAccess
 						// instead of retrying.
 						DataResponse<Guid?> refreshResult = await RefreshAuthToken("");
 						if (refreshResult != null && refreshResult.Data != null)
-							res = await GetTimeOffRequestById<T>(pScheduleSeq);
+							res = await GetDataList<TimeOffRequest>("TimeOff", "GetTimeOffRequestById", queryString, "");
 						else
 						{
 							// Only the error code is copied; the result keeps the default list
@@ -191,7 +191,7 @@ namespace FenteRio.DataAccess
 					{
 						DataResponse<Guid?> refreshResult = await RefreshAuthToken("");
 						if (refreshResult != null && refreshResult.Data != null)
-							res = await GetTimeOffRequests<T>(pStartDate, pEndDate, pEmployeeSeq, WithFMLA, pUserSeq);
+							res = await GetDataList<TimeOffRequest>("TimeOff", "GetTimeOffRequests", queryString, "");
 						else
 						{
 							Tools.SetDataResponseList(ref dataResponseList, res._errorCode, Interfaces.ServerAccess);
@@ -254,7 +254,7 @@ namespace FenteRio.DataAccess
 					{
 						DataResponse<Guid?> refreshResult = await RefreshAuthToken("");
 						if (refreshResult != null && refreshResult.Data != null)
-							res = await GetWorkflow<T>(pPayPeriodStart, pPayPeriodEnd, pEmployeeSeq);
+							res = await GetDataList<T>("TimeOff", "GetWorkflow", queryString, "");
 						else
 						{
 							Tools.SetDataResponseList(ref dataResponseList, res._errorCode, Interfaces.ServerAccess);
