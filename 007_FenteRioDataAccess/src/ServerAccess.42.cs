@@ -185,7 +185,7 @@ namespace FenteRio.DataAccess
                 {
                     // The sequences arrive as a single string and are passed through to the server
                     // unchanged.
-                    string parameters = "TimesheetSeqs=" + pTimesheetSeqs + "&AccessSeq=" + accessSeq + "&UserSeq=" + userSeq + "&Username=" + userName + "&RejectComment=" + pRejectComment;
+                    string parameters = "TimesheetSeqs=" + pTimesheetSeqs + "&AccessSeq=" + accessSeq + "&UserSeq=" + userSeq + "&Username=" + userName + "&RejectComment=" + Uri.EscapeDataString(pRejectComment ?? "");
                     Data.Models.WebApiModel.DataResponseList<Data.Models.WebApiModel.PostResponseObject> oDataResponseList = await this.GetDataList<Data.Models.WebApiModel.PostResponseObject>("Timesheet", "RejectTimesheets", parameters, "", Data.Enumerations.WebApiUri.BaseUrl4WebAPI);
 
                     // A null result from the server call is reported as ErrorGettingData rather
