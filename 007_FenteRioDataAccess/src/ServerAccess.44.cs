@@ -168,9 +168,14 @@ namespace FenteRio.DataAccess
             try
             {
                 string requestData = JsonConvert.SerializeObject(payrollAccountOptions);
-                // The result is not checked for an empty body first. Deserializing "" as a string
-                // yields null, so an empty reply reports Success with null Data.
+                // An empty reply is reported as PostError.
                 string responseData = await PostHCMJsonData(_context.GetWebApiUri("payroll_paystub/client/payroll", "accountOptions", "", WebApiUri.Promo), requestData, "");
+
+                if (responseData == "")
+                {
+                    Tools.SetDataResponse(ref _response, ErrorCodes.PostError, Interfaces.PortalApi);
+                    return _response;
+                }
 
                 string account = JsonConvert.DeserializeObject<string>(responseData);
                 _response.Data = account;
@@ -286,11 +291,10 @@ namespace FenteRio.DataAccess
                     pStatus = -3;
                 }
 
-                // Values go into the query string unencoded, so a comment containing '&', '=' or
-                // '#' splits into extra or broken parameters. A null comment becomes an empty
-                // pComments value.
+                // The comment is escaped before it goes into the query string. A null comment
+                // becomes an empty pComments value.
                 string requestArg = "pScheduleSeqs=" + pScheduleSeqs + "&pApprvLvl=" + pApprvLvl + "&pClientid=" + _context.UserSelectedlClientID + "&pEmployeeSeq=" + _context.EmployeeSeq + "&pAppSeq=null" +
-                        "&pStatus=" + pStatus + "&pType=" + pStatusType + "&pComments=" + pComment + "&pReason=1" + "&pJBMultiPrimarySeq=0";
+                        "&pStatus=" + pStatus + "&pType=" + pStatusType + "&pComments=" + Uri.EscapeDataString(pComment ?? "") + "&pReason=1" + "&pJBMultiPrimarySeq=0";
 
                 // The argument string is passed both in the URI and as the request payload.
                 string resultJson = await PostHCMJsonDataQuery(_context.GetWebApiUri(ModuleName.MyTeamTimeOff, ActionName.LeaveRequestApproveRejectSaveComment, requestArg, WebApiUri.Google), requestArg, "");
