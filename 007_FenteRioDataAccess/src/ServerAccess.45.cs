@@ -61,7 +61,7 @@ namespace FenteRio.DataAccess
                         + "&AccessSeq=" + iUserAccessSeq.ToString()
                         + "&UserSeq=" + iUserSeq.ToString()
                         + "&Status=" + pStatus.ToString()
-                        + "&Comment=" + pComment
+                        + "&Comment=" + Uri.EscapeDataString(pComment ?? "")
                         + "&ApprvLvl=" + pApprvLvl.ToString()
                         + "&isSaveCommentOnly=" + isSaveCommentOnly.ToString();
 
@@ -81,7 +81,7 @@ namespace FenteRio.DataAccess
                             if (authToken != null && authToken.Data.HasValue)
                             {
                                 // Retry the save again
-                                response = await SaveTimeOffRequest(pScheduleSeqs, pConnected, pStatus, pComment, -1);
+                                response = await GetDataList<PostResponseObject>("TimeOff", "SaveTimeOffRequests", _queryParams, "", WebApiUri.MP, 0);
                             } else
                             {
                                 // A failed refresh keeps the session error code, not a generic
