@@ -133,11 +133,11 @@ namespace FenteRio.DataAccess
             try
             {
                 // IsAccepted is written with bool.ToString, so it appears as "True" or "False".
-                // The decline comment is appended exactly as passed.
+                // The decline comment is appended as an escaped data string.
                 string args = "EmployeeSeq=" + pEmployeeSeq.ToString() +
                                            "&TimesheetSeq=" + pTimesheetSeq.ToString() +
                                            "&IsAccepted=" + pIsAccepted.ToString() +
-                                           "&DeclineComment=" + pDeclineComment;
+                                           "&DeclineComment=" + Uri.EscapeDataString(pDeclineComment ?? "");
 
                 // This call has no body, so every value travels in the argument string.
                 DataResponse<int> _response = await GetData<int>(nameof(Timesheet), "SendTimesheetSubmitEmail", args, "", WebApiUri.Timesheet2);
@@ -281,7 +281,8 @@ namespace FenteRio.DataAccess
                         int accessSeq = 0;
                         // The access sequence is read only from the profile's employee, even
                         // though the check above also lets a clock profile through.
-                        accessSeq = _context.Profile.Employee.iAccessSeq;
+                        if (_context.Profile.Employee != null)
+                            accessSeq = _context.Profile.Employee.iAccessSeq;
 
                         string postData = Newtonsoft.Json.JsonConvert.SerializeObject(FMLARequestObj);
                         // The active FMLA value and the access sequence go in the argument string,
