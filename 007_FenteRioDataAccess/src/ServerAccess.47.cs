@@ -208,14 +208,13 @@ namespace FenteRio.DataAccess
 
                 try
                 {
-                    // The comment text is user-entered and is appended without URL encoding, so
-                    // characters such as '&', '#' or '+' change how the server parses the
-                    // parameters.
+                    // The comment text is user-entered and is URL encoded, so characters such as
+                    // '&', '#' or '+' reach the server as part of the comment.
                     string fParameters = "TimesheetSeq=" + pTimesheetSeq +
                                            "&AccessSeq=" + fAcc_Seq.ToString() +
                                            "&EmployeeSeq=" + fEmpSeq.ToString() +
                                            "&EmployeeID=" + fEmpLogin +
-                                           "&SubmitComment=" + pSubmitComment
+                                           "&SubmitComment=" + Uri.EscapeDataString(pSubmitComment ?? "")
                                            ;
 
                     DataResponse<int> fStatusRes = await GetData<int>("Timesheet", "SubmitTimesheet", fParameters, "", WebApiUri.Api);
