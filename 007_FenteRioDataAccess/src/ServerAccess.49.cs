@@ -48,10 +48,12 @@ namespace FenteRio.DataAccess
                     DataResponse<Guid?> lResponse = await RefreshAuthToken("");
                     if ((lResponse != null) && (lResponse.Data != null))
                     {
-                        // Retries by calling itself after a successful token refresh. Nothing here
-                        // limits the depth, so the single retry holds only while the server
-                        // accepts the refreshed token.
-                        lDataResponse = await UploadPunches(pPostJsonData);
+                        // Retries the upload once after a successful token refresh.
+                        lWebResponse = await GetData<UploadedPunchReturned>("Punch", "UploadPunches", lUriParam, pPostJsonData, WebApiUri.TimeClock);
+                        if (lWebResponse != null)
+                            lDataResponse = lWebResponse;
+                        else
+                            Tools.SetDataResponse(ref lDataResponse, ErrorCodes.CServiceNoData, Interfaces.TimeClock);
                     }
                     else
                     {
