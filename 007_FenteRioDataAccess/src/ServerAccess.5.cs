@@ -609,8 +609,9 @@ namespace FenteRio.DataAccess
                                 }
                                 else { return pTime; }
                             }
-                            // On a second auth failure after a successful refresh, this still
-                            // returns the retried response's Data, not pTime.
+                            // Any error left in the response, including a second auth failure
+                            // after a successful refresh, returns pTime.
+                            if (lDataResponse._errorCode != ErrorCodes.Success) { return pTime; }
                             return lDataResponse.Data;
                         }
                         else
@@ -666,7 +667,7 @@ namespace FenteRio.DataAccess
 
         /// <summary>
         /// Returns the server clock time for this device setup, or null when there is no clock auth
-        /// token, no response, or the token refresh fails.
+        /// token, no response, an error response, or the token refresh fails.
         /// </summary>
         public async Task<DateTime?> GetClockTime()
         {
@@ -692,6 +693,7 @@ namespace FenteRio.DataAccess
                             }
                             else { return null; }
                         }
+                        if (lDataResponse._errorCode != ErrorCodes.Success) { return null; }
                         return lDataResponse.Data;
                     }
                     return null;
