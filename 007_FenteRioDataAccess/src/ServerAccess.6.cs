@@ -9,6 +9,7 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using FenteRio.Data;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using FenteRio.Data.Models.FMLAModel;
 using FenteRio.Data.Models.ScheduleModel;
 using FenteRio.Data.Models.TimesheetModel;
@@ -87,17 +88,16 @@ namespace FenteRio.DataAccess
         {
             try
             {
-                // The dates use the current culture's default format, unlike
-                // GetCurrentTimesheetSchedule, which fixes MM/dd/yyyy; the server must accept
-                // whatever form the device culture produces.
+                // The dates are sent as MM/dd/yyyy in the invariant culture, as in
+                // GetCurrentTimesheetSchedule.
                 var response = await this.PostAsyncResponse<DataResponse<IEnumerable<TimesheetDetailV2>>>(
                     new string[]
                     {
                         Config.API.URL.GetEmployeeTimesheetDetails,
                         iAccessSeq.ToString(),
                         EmpSeq.ToString(),
-                        StartDate.ToString(),
-                        EndDate.ToString()
+                        StartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
+                        EndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)
                     });
 
                 switch (response.statusCode)
@@ -144,7 +144,7 @@ namespace FenteRio.DataAccess
             {
                 // All three dates are sent as MM/dd/yyyy path segments.
                 var response = await this.PostAsyncResponse<DataResponse<TimesheetDetailV2>>(
-                    new string[] { Config.API.URL.GetCurrentTimesheetSchedule,EmpSeq.ToString(),CurrentDate.ToString("MM/dd/yyyy"), StartDate.ToString("MM/dd/yyyy"),EndDate.ToString("MM/dd/yyyy") }
+                    new string[] { Config.API.URL.GetCurrentTimesheetSchedule,EmpSeq.ToString(),CurrentDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), StartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),EndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) }
                 );
 
                 switch (response.statusCode)
@@ -314,8 +314,7 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// The query string built here is not attached to the request; only the bare route is
-        /// posted, so the parameters do not reach the server.
+        /// The query string built here is appended to the route that is posted.
         /// </summary>
         public async Task<DataResponseList<GroupValue>> GetAllGroupSecondaryValues(int PrimaryGroupNumber, int PrimaryGroupValueSeq, string GroupValueListString, int UserAccessSeq, int EmployeeAccessSeq, int UserSeq, int EmployeeSeq, int SelectedEmployeeSeq, bool isChangeUserSelectedGrp = false)
         {
@@ -331,7 +330,7 @@ namespace FenteRio.DataAccess
                         + "&isMyTeam=" + 0 + "&isCostLocationUpload=" + 0 + "&isMyHR=" + 0 + "&isChangeUserSelectedGrp=" + isChangeUserSelectedGrp;
 
                 var response = await this.PostAsyncResponse
-                    <DataResponse<IEnumerable<GroupValue>>>(new string[] { Config.API.URL.GetAllGroupSecondaryValues });
+                    <DataResponse<IEnumerable<GroupValue>>>(new string[] { Config.API.URL.GetAllGroupSecondaryValues + parameters });
 
                 switch (response.statusCode)
                 {
