@@ -227,7 +227,7 @@ namespace FenteRio.DataAccess
                 // adjustment type goes out as its integer value.
                 string queryString = "EmployeeSeq=" + employeeSeq + "&UserSeq=" + userSeq + "&TimeSeq=" + timeSeq + "&CompAdjustmentType=" +
                                      (int)compAdjustmentType +
-                                     "&StartDate=" + startDate.ToString("MM/dd/yyyy") + "&EndDate=" + endDate.ToString("MM/dd/yyyy");
+                                     "&StartDate=" + startDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&EndDate=" + endDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 var result = await GetData<int>("CompTime", "AdjustCompTime", queryString, jsonValue, WebApiUri.NOVAApiUrl);
                 if (result != null)
                 {
