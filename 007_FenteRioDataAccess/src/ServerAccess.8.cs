@@ -47,7 +47,7 @@ namespace FenteRio.DataAccess
 
                 try
                 {
-                    string requestCommand = "TimesheetSeqs=" + pTimesheetSeqs + "&AccessSeq=" + iAccessSeq + "&UserSeq=" + iManagerSeq + "&Username=" + cLogin + "&ApproveComment=" + pApproveComment;
+                    string requestCommand = "TimesheetSeqs=" + pTimesheetSeqs + "&AccessSeq=" + iAccessSeq + "&UserSeq=" + iManagerSeq + "&Username=" + cLogin + "&ApproveComment=" + Uri.EscapeDataString(pApproveComment ?? "");
 
                     DataResponseList<PostResponseObject> tempResponse = await GetDataList<PostResponseObject>("Timesheet", "ApproveTimesheets", requestCommand, "", WebApiUri.API);
                     if (tempResponse != null)
@@ -344,7 +344,7 @@ namespace FenteRio.DataAccess
                                         {
                                             dDeviceTime = (Convert.ToDouble(timeZone.rawOffset) + Convert.ToDouble(timeZone.dstOffset)) / iTimezoneMinuteToSecond;
                                             //check if device offset matches now to check against GPS detection
-                                            if (Convert.ToDouble(_context.TimeZoneOffset) != dDeviceTime)//offset has changed, not correct part
+                                            if (_context.TimeZoneOffset != null && _context.TimeZoneOffset.Length > 0 && Convert.ToDouble(_context.TimeZoneOffset) != dDeviceTime)//offset has changed, not correct part
                                             {
                                                 PunchStats = "T";
                                             }
