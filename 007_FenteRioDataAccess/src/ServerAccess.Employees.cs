@@ -6,6 +6,7 @@ namespace FenteRio.DataAccess
     using FenteRio.Data.Models.WebApiModel;
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Net.Http;
     using System.Threading.Tasks;
 
@@ -292,7 +293,7 @@ namespace FenteRio.DataAccess
                 // Only the date part of each argument is used. The range is padded to start at
                 // midnight on the first day and end at 23:59:59.9999 on the last, so any time part
                 // of the DateTime values is ignored and both days are fully included.
-                string credentials = string.Format("?p_date_from={0}&p_date_to={1}", pDateFrom.ToString("yyyy-MM-ddT00:00:00.0000"), pDateTo.ToString("yyyy-MM-ddT23:59:59.9999"));
+                string credentials = string.Format("?p_date_from={0}&p_date_to={1}", pDateFrom.ToString("yyyy-MM-ddT00:00:00.0000", CultureInfo.InvariantCulture), pDateTo.ToString("yyyy-MM-ddT23:59:59.9999", CultureInfo.InvariantCulture));
                 // The query string is appended to the action name rather than passed as the third
                 // argument, so it must keep its leading question mark.
                 DataResponseList<Data.Models.ClockInModel.ClockException> employeesResult = await GetDataList<Data.Models.ClockInModel.ClockException>("ClockIn", "GetExceptionsForEmployee" + credentials, "", "");
