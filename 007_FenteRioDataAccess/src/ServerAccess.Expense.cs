@@ -47,16 +47,22 @@ namespace FenteRio.DataAccess
                 DataResponseList<T> lhResult = await GetDataList<T>("Expense", "GetExpenseSheet", sParams, "",WebApiUri.Reporting);
                 if (lhResult != null)
                 {
-                    // On an expired token or profile, the login is renewed once and the whole call
-                    // runs again. The new call rebuilds its parameters from the profile, which may
-                    // have changed.
+                    // On an expired token or profile, the login is renewed once and the request is
+                    // sent once more with the same parameters.
                     if (lhResult._errorCode == ErrorCodes.ExpiredToken || lhResult._errorCode == ErrorCodes.ExpiredProfile)
                     {
                         DataResponse<Guid?> lhTokenResult = await RefreshAuthToken("");
                         // A retry happens only when a new token was returned. Otherwise the expiry
                         // code is passed back to the caller.
                         if (lhTokenResult != null && lhTokenResult.Data != null)
-                            lhResult = await GetExpenseSheet<T>(pFromDate, pToDate);
+                        {
+                            lhResult = await GetDataList<T>("Expense", "GetExpenseSheet", sParams, "",WebApiUri.Reporting);
+                            if (lhResult == null)
+                            {
+                                Tools.SetDataResponseList<T>(ref retval, ErrorCodes.Unknown, Interfaces.ServerAccess);
+                                return retval;
+                            }
+                        }
                         else
                         {
                             Tools.SetDataResponseList<T>(ref retval, lhResult._errorCode, Interfaces.ServerAccess);
@@ -93,9 +99,16 @@ namespace FenteRio.DataAccess
                     {
                         DataResponse<Guid?> lhTokenResult = await RefreshAuthToken("");
                         // The retry follows the same rules as GetExpenseSheet: it runs only after
-                        // a new token is returned, and it is recursive.
+                        // a new token is returned, and it is sent only once.
                         if (lhTokenResult != null && lhTokenResult.Data != null)
-                            lhResult = await GetExpenseTypes<T>();
+                        {
+                            lhResult = await GetDataList<T>("Expense", "GetExpenseTypes", "","",WebApiUri.Reporting);
+                            if (lhResult == null)
+                            {
+                                Tools.SetDataResponseList<T>(ref retval, ErrorCodes.Unknown, Interfaces.ServerAccess);
+                                return retval;
+                            }
+                        }
                         else
                         {
                             Tools.SetDataResponseList<T>(ref retval, lhResult._errorCode, Interfaces.ServerAccess);
