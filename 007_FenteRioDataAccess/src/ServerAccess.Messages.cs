@@ -35,9 +35,14 @@ namespace FenteRio.DataAccess
                         var refreshToken = await RefreshAuthToken(string.Empty);
                         if (refreshToken != null && refreshToken.Data != null)
                         {
-                            // Retries only after a refresh returned data; if the server keeps
-                            // rejecting refreshed tokens, this recursion continues.
-                            return await GetPublicMessages();
+                            // Retries once only after a refresh returned data; if the server still
+                            // rejects the refreshed token, that error is returned to the caller.
+                            dataResponseList = await this.GetDataList<PublicMessage>("MobileMessage", "GetPublicMessages", parameterList, string.Empty, WebApiUri.Authenticate);
+                            if (dataResponseList != default(DataResponseList<PublicMessage>))
+                                returnValue = dataResponseList;
+                            else
+                                Tools.SetDataResponseList<PublicMessage>(ref returnValue, ErrorCodes.WebApiFailedToCompleteClientRequest, Interfaces.None);
+                            return returnValue;
                         }
                         else
                         {
