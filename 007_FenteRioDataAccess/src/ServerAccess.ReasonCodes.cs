@@ -32,9 +32,14 @@ namespace FenteRio.DataAccess
                         var refreshToken = await RefreshAuthToken(string.Empty);
                         if (refreshToken != null && refreshToken.Data != null)
                         {
-                            // One refresh per failure, then a full retry with the same type
-                            // argument.
-                            return await GetReasonCodes<T>();
+                            // One refresh per failure, then a single retry of the same request.
+                            DataResponseList<T> retryResponse = await GetDataList<T>("Reason", "GetReasonCodes", parameterList, string.Empty, WebApiUri.Authenticate);
+                            if (retryResponse != default(DataResponseList<T>))
+                            {
+                                return retryResponse;
+                            }
+                            Tools.SetDataResponseList<T>(ref returnValue, ErrorCodes.WebApiFailedToCompleteClientRequest, Interfaces.None);
+                            return returnValue;
                         }
                         else
                         {
