@@ -22,8 +22,8 @@ namespace FenteRio.DataAccess
 
             if (_context.Auth.uAuthToken != null || _context.ClockAuth.uAuthToken != null)
             {
-                // Requires Profile to be non-null even when only a clock profile is present.
-                if (_context.Profile != null && (_context.Profile.Employee != null || _context.ClockProfile != null))
+                // Requires either an employee profile or a clock profile.
+                if ((_context.Profile != null && _context.Profile.Employee != null) || _context.ClockProfile != null)
                 {
                     try
                     {
