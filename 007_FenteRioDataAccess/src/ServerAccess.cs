@@ -144,8 +144,11 @@ namespace FenteRio.DataAccess
                     }
                     else //TC
                     {
-                        await RefreshJwtToken(_context.Registration, _context.Password);
-                        jwtTokenRefreshed = _context.Auth.JwtToken;
+                        DataResponse<string> refreshResult = await RefreshJwtToken(_context.Registration, _context.Password);
+                        if (refreshResult != null && refreshResult.success)
+                        {
+                            jwtTokenRefreshed = refreshResult.result;
+                        }
                     }
                     if (!string.IsNullOrEmpty(jwtTokenRefreshed))
                     {
@@ -154,7 +157,7 @@ namespace FenteRio.DataAccess
                         // cookies from _context.HRAuth.
                         _context.HRAuth = await GetHRAuthentication(jwtTokenRefreshed);
                         //Reinitiating GET request
-                        response = await GetHCMResponse(pUri, jwtToken);
+                        response = await GetHCMResponse(pUri, jwtTokenRefreshed);
                         if (response != null && response.IsSuccessStatusCode)
                         {
                             jsonData = await response.Content.ReadAsStringAsync();
