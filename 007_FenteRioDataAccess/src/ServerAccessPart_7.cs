@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using System.Globalization;
 using FenteRio.Data;
 using FenteRio.Data.Enumerations;
 using FenteRio.Data.Models.WebApiModel;
@@ -92,8 +93,8 @@ namespace FenteRio.DataAccess
                 {
                     // build a URL parameter list of individual key value pairs
                     string URLParam = "EmployeeSeq=" + pEmployeeSeq.ToString() +
-                        "&PPStartDate=" + pStartDate.ToString() +
-                        "&PPEndDate=" + pEndDate.ToString();
+                        "&PPStartDate=" + Uri.EscapeDataString(pStartDate.ToString(CultureInfo.InvariantCulture)) +
+                        "&PPEndDate=" + Uri.EscapeDataString(pEndDate.ToString(CultureInfo.InvariantCulture));
                     response = await GetData<Int32>("Timesheet", "OpenTimesheet", URLParam);
 
                     if (response != null && (response._errorCode == ErrorCodes.TokenExpired || response._errorCode == ErrorCodes.InvalidToken))
