@@ -577,7 +577,7 @@ namespace FenteRio.DataAccess
                             }
                         }
                         //update for Midnight Crosser
-                        else if (Schedulesforlockout.DataList[i].tEndTime.Value.Date == tCurentTime.Date)
+                        else if (Schedulesforlockout.DataList[i].tEndTime.HasValue && Schedulesforlockout.DataList[i].tEndTime.Value.Date == tCurentTime.Date)
                         {
                             IsScheduledEntry = true;
                             iRegTin = 0;
@@ -918,7 +918,7 @@ namespace FenteRio.DataAccess
                     for (var i = 0; i < Schedulesforlockout.DataList.Count; i++)
                     {
                         if (Schedulesforlockout.DataList[i].dWorkDate.Value.Date == tCurentTime.Date ||
-                            Schedulesforlockout.DataList[i].tEndTime.Value.Date == tCurentTime.Date)
+                            (Schedulesforlockout.DataList[i].tEndTime.HasValue && Schedulesforlockout.DataList[i].tEndTime.Value.Date == tCurentTime.Date))
                         {
                             lWorkDateOrEndDateExist = true;
                             ScheduleString = ScheduleString + (ScheduleString != "" ? "\n\n" : "")
@@ -972,7 +972,7 @@ namespace FenteRio.DataAccess
                     tCurrentTime = DateTime.Now;
                     tCurrentTime = tCurrentTime.AddSeconds(-tCurrentTime.Second + 0);
                     DateTime tLastPunch = Convert.ToDateTime(offlineLastPunchList[0].dPunchDate);
-                    tLastPunch = DateTime.Parse(tLastPunch.ToString("MM/dd/yyyy hh:mm tt"));
+                    tLastPunch = new DateTime(tLastPunch.Year, tLastPunch.Month, tLastPunch.Day, tLastPunch.Hour, tLastPunch.Minute, 0, tLastPunch.Kind);
 
                     tStartTimeofLock = tLastPunch.AddMinutes(iMinPunchLock);
                     tEndTimeofLock = tLastPunch.AddMinutes(iMaxPunchLock);
@@ -1126,7 +1126,7 @@ namespace FenteRio.DataAccess
             if (await ValidateScheduleLockOut(_context, EmployeeSeqs))
                 retVal = (int)LockoutPriority.SCHEDULELOCKOUT;
             else if (retVal == (int)LockoutPriority.PUNCHLOCKOUT)
-                retVal = (int)LockoutPriority.BOTH;
+                retVal = (int)LockoutPriority.PUNCHLOCKOUT;
             else
                 retVal = (int)LockoutPriority.GOODTOLOGIN;
 
@@ -1155,7 +1155,7 @@ namespace FenteRio.DataAccess
                 }
                 if (retVal == (int)LockoutPriority.PUNCHLOCKOUT)
                 {
-                    retVal = (int)LockoutPriority.BOTH;
+                    retVal = (int)LockoutPriority.PUNCHLOCKOUT;
                 }
                 else
                 {
