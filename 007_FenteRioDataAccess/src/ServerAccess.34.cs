@@ -28,8 +28,8 @@ namespace FenteRio.DataAccess
                 string EndDate = "";
                 // Dates are sent in a fixed month/day/year 24-hour pattern, so the server reads
                 // them the same way whatever the device culture.
-                StartDate = pStartDate.ToString("MM/dd/yyyy HH:mm:ss");
-                EndDate = pEndDate.ToString("MM/dd/yyyy HH:mm:ss");
+                StartDate = pStartDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+                EndDate = pEndDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                 int iEmpAccess = 0;
 
                 // EmpAccess stays 0 unless the caller asks for employee access and the signed-in
