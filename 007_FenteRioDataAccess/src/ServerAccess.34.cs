@@ -145,7 +145,8 @@ namespace FenteRio.DataAccess
 
                         if (refreshResponse != null && refreshResponse.Data.HasValue)
                         {
-                            response = await GetSchedulesById<T>(pScheduleSeq);
+                            response = await GetDataList<Schedule>(
+                                "Schedule", "GetSchedulesById", $"ScheduleSeq={pScheduleSeq}", "", Data.Enumerations.WebApiUri.Schedule);
                         }
                         else
                         {
@@ -216,7 +217,8 @@ namespace FenteRio.DataAccess
 
                         if (refreshResponse != null && refreshResponse.Data.HasValue)
                         {
-                            response = await GetSchedulesForLockout<T>(pEmployeeSeqs);
+                            response = await GetDataList<LockoutSchedule>(
+                                "Schedule", "GetSchedulesForOffline", $"StartDate={StartDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)}&EndDate={EndDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)}&EmployeeSeqs={pEmployeeSeqs}", "", Data.Enumerations.WebApiUri.Schedule);
                         }
                         else
                         {
