@@ -12,6 +12,7 @@ using FenteRio.Data.Models.TimeOffRequestModel;
 using FenteRio.Data.Models.WebApiModel;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
@@ -145,14 +146,13 @@ namespace FenteRio.DataAccess
 				if (pStartDate != null)
 				{
 					if (queryString != "") queryString += "&";
-					// Dates are formatted with the current culture's ToString and are not
-					// URL-encoded.
-					queryString += "dStartDate=" + pStartDate.ToString();
+					// Dates are formatted with the invariant culture and are not URL-encoded.
+					queryString += "dStartDate=" + pStartDate.Value.ToString(CultureInfo.InvariantCulture);
 				}
 				if (pEndDate != null)
 				{
 					if (queryString != "") queryString += "&";
-					queryString += "dEndDate=" + pEndDate.ToString();
+					queryString += "dEndDate=" + pEndDate.Value.ToString(CultureInfo.InvariantCulture);
 				}
 				if (pEmployeeSeq != null)
 				{
@@ -242,8 +242,8 @@ namespace FenteRio.DataAccess
 			{
 				// Both dates are required here; iEmployeeSeq is added only when positive, so 0 or
 				// a negative value asks without an employee filter.
-				string queryString = "dStartDate=" + pPayPeriodStart.ToString();
-				queryString += "&dEndDate=" + pPayPeriodEnd.ToString();
+				string queryString = "dStartDate=" + pPayPeriodStart.ToString(CultureInfo.InvariantCulture);
+				queryString += "&dEndDate=" + pPayPeriodEnd.ToString(CultureInfo.InvariantCulture);
 				if (pEmployeeSeq > 0) queryString += "&iEmployeeSeq=" + pEmployeeSeq.ToString();
 
 				DataResponseList<T> res = await GetDataList<T>("TimeOff", "GetWorkflow", queryString, "");
