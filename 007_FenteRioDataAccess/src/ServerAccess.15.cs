@@ -34,12 +34,11 @@ namespace FenteRio.DataAccess
                         // The list starts with "&", so it is appended to whatever query
                         // GetWebApiUri builds.
                         ParameterList += "&pEmployeeSeq=" + EmpSeq;
-                        // In a custom format "/" is the current culture's date separator, so the
-                        // text sent depends on device culture. For example, 3 Feb 2024 gives
-                        // "02/03/2024" under invariant culture.
-                        ParameterList += "&pCurrentDate=" + CurrentDate.ToString("MM/dd/yyyy")
-                                    + "&pPeriodStart=" + StartDate.ToString("MM/dd/yyyy")
-                                    + "&pPeriodEnd=" + EndDate.ToString("MM/dd/yyyy");
+                        // The dates are formatted with the invariant culture, so the separator is "/"
+                        // whatever the device culture. For example, 3 Feb 2024 gives "02/03/2024".
+                        ParameterList += "&pCurrentDate=" + CurrentDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)
+                                    + "&pPeriodStart=" + StartDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)
+                                    + "&pPeriodEnd=" + EndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         // Controller and action only, with no post data, so GetData issues a GET
                         // against DomainClockApi.
                         DataResponse<TimesheetDetailV2> tDataResponse = await GetData<TimesheetDetailV2>("TimesheetDetail", "GetCurrentTimesheetSchedule", ParameterList, "");
