@@ -36,9 +36,8 @@ namespace FenteRio.DataAccess
                     tmpAccess = iAccessSeq;
                     tmpEmp = EmpSeq;
                     args += "AccessSeq=" + tmpAccess + "&EmployeeSeq=" + tmpEmp;
-                    // Dates are sent as month/day/year. The format string uses "/", which .NET
-                    // replaces with the current culture's date separator.
-                    args += "&StartDate=" + StartDate.ToString("MM/dd/yyyy") + "&EndDate=" + EndDate.ToString("MM/dd/yyyy");
+                    // Dates are sent as month/day/year with "/", in the invariant culture.
+                    args += "&StartDate=" + StartDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "&EndDate=" + EndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                     // Unlike the other requests, this version-2 call has no token refresh or
                     // retry; any error code it returns is passed straight through.
