@@ -168,6 +168,20 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ASubmitCommentWithAnAmpersandReachesTheServerWhole()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneSheetComment", "jdoe", "Punch2026!");
+            p.Punch(101, TimePhone.Yesterday.AddHours(8), TimePhone.Yesterday.AddHours(16.5));
+            TimesheetView page = p.Open(() => new TimesheetView(null));
+            await p.RowsWhen(page, r => r.Count > 0);
+            TimesheetRecord sheet = p.F.Server.State.Timesheets.Single(t => t.EmployeeSeq == 101);
+
+            var response = await FenteRio.App.Context.SubmitTimesheet(sheet.Seq.ToString(), true, "Checked & signed + 1 day = 8.50");
+            Assert.Equal(ErrorCodes.Success, response._errorCode);
+            Assert.Equal("Checked & signed + 1 day = 8.50", sheet.SubmitComment);
+        }
+
+        [Fact]
         public async Task TheDashboardsTimesheetTabOpensTheTimesheetAndSubmitsIt()
         {
             await using TimePhone p = await TimePhone.SignInAsync("phoneDashSheet", "jdoe", "Punch2026!");
