@@ -61,7 +61,7 @@ namespace FenteRio.Views
             }
             catch (Exception ex)
             {
-                ViewModel.PostError(ex);
+                ViewModel?.PostError(ex);
                 this.Appearing += (sender, e) =>
                 {
                     // The page is not visible during construction, so the error alert waits until
