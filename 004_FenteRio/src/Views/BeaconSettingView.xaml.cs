@@ -55,7 +55,7 @@ namespace FenteRio.Views
 
             catch (Exception ex)
             {
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
 
                 // DisplayAlert needs a shown page, so the error alert waits for Appearing. This
                 // handler stays attached and fires on every appearance.
