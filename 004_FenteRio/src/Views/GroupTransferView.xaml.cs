@@ -104,7 +104,7 @@ namespace FenteRio.Views
             {
                 // The alert is deferred to Appearing because the page cannot show one while it is
                 // still being built.
-                viewModel.PostError(e);
+                viewModel?.PostError(e);
                 Appearing += (sender, e2) =>
                 {
                     DisplayAlert(PortableResources.Resources.AppResources.Error, PortableResources.Resources.AppResources.UnexpectedErrorMsg, PortableResources.Resources.AppResources.OK);
