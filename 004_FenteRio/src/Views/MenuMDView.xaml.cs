@@ -199,7 +199,7 @@ namespace FenteRio.Views
             }
             catch (Exception ex)
             {
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
 
                 // The page is not yet on screen while the constructor runs, so the error alert is
                 // deferred to its first Appearing.
