@@ -53,7 +53,7 @@ namespace FenteRio.Views
             }
             catch (Exception ex)
             {
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
                 // The alert is held until Appearing because the constructor runs before the page
                 // is on screen.
                 this.Appearing += (sender, e) =>
