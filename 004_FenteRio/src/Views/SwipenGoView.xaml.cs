@@ -110,9 +110,7 @@ using FunctionKeyModel = FenteRio.Data.Models.FunctionKeyModel;
             }
             catch (Exception ex)
             {
-                // If the view model constructor threw, viewModel is still null here and this call
-                // throws as well.
-                viewModel.PostError(ex);
+                viewModel?.PostError(ex);
                 // The alert is deferred to Appearing because the page cannot show an alert before
                 // it is on screen.
                 this.Appearing += (sender, e) =>
