@@ -108,9 +108,7 @@ using EmployeeModel = FenteRio.Data.Models.EmployeeModel;
             }
             catch (Exception ex)
             {
-                // If construction failed before the view model was assigned, _viewModel is null
-                // here and this call throws as well.
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
                 this.Appearing += (sender, e) =>
                 {
                     this.DisplayAlert(AppResources.Error, AppResources.UnexpectedErrorMsg, AppResources.OK);
