@@ -45,7 +45,7 @@ namespace FenteRio.Views
             {
                 // Construction failures are shown once the page appears, because no alert can be
                 // displayed before then.
-                _viewModel.PostError(ex);
+                _viewModel?.PostError(ex);
                 Appearing += (sender, e) =>
                 {
                     DisplayAlert(AppResources.Error, AppResources.UnexpectedErrorMsg, AppResources.OK);
