@@ -269,7 +269,7 @@ namespace FenteRio.Droid.PluginsHelp
                                 // Debounce: background calls that come within 15 seconds of the
                                 // previous one are dropped. The timestamp is saved before this
                                 // check, so each call pushes the window forward.
-                                if (DateTime.Now < Convert.ToDateTime(SetBeaconScanTime).AddSeconds(15))
+                                if (DateTime.Now < DateTime.ParseExact(SetBeaconScanTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddSeconds(15))
                                 {
                                     await SaveTextAsync("LogFile", "SetBeaconScan return");
                                     return;
@@ -1165,7 +1165,7 @@ namespace FenteRio.Droid.PluginsHelp
                                 {
                                     if (BeaconTriggerTime.Length > 0)
                                     {
-                                        if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime).AddMinutes(10))
+                                        if (DateTime.Now <= DateTime.ParseExact(BeaconTriggerTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(10))
                                         {
                                             IsFindTime = true;
                                         }
@@ -1342,7 +1342,7 @@ namespace FenteRio.Droid.PluginsHelp
                                     // or less. In that case the notification for the stored beacon
                                     // is restored. An unparsable time is ignored and leaves
                                     // IsFindTime true.
-                                    if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime).AddMinutes((double)10))
+                                    if (DateTime.Now <= DateTime.ParseExact(BeaconTriggerTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes((double)10))
                                     {
                                         IsFindTime = false;
                                     }
@@ -1420,7 +1420,7 @@ namespace FenteRio.Droid.PluginsHelp
                     {
                         // If a beacon trigger happened within the last 10 minutes, the area-entry
                         // notification and rescan are skipped.
-                        if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime).AddMinutes(10))
+                        if (DateTime.Now <= DateTime.ParseExact(BeaconTriggerTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(10))
                         {
                             IsFindTime = true;
                         }
@@ -1556,7 +1556,7 @@ namespace FenteRio.Droid.PluginsHelp
                                 // While in the background, the beacon scanner is rebuilt at most
                                 // once every 30 minutes after a significant move. The first call
                                 // only records the time.
-                                if (DateTime.Now > Convert.ToDateTime(InitialBeaconScanTime).AddMinutes(30))
+                                if (DateTime.Now > DateTime.ParseExact(InitialBeaconScanTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(30))
                                 {
                                     editor.PutString("InitialBeaconScanTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
                                     editor.Apply();
