@@ -196,7 +196,7 @@ namespace FenteRio.Droid.PluginsHelp
                     // A full check at most once a minute: ServiceRunTime is written only when a
                     // check ends without finding both services. ServiceRunTime is saved and read
                     // back as "MM/dd/yyyy HH:mm:ss" in the invariant culture; other times are read
-                    // with Convert.ToDateTime, which uses the current culture.
+                    // back in that form in the current culture, as they are written.
                     string sTimerRun = _prefs.GetString("ServiceRunTime", "");
                     if (sTimerRun.Length > 0)
                     {
@@ -266,7 +266,7 @@ namespace FenteRio.Droid.PluginsHelp
                             // A beacon trigger within the last 10 minutes counts as healthy on its
                             // own. It is checked inside the loop, so only when at least one
                             // service is listed.
-                            if (DateTime.Now <= Convert.ToDateTime(sBeaconRun).AddMinutes(10))
+                            if (DateTime.Now <= DateTime.ParseExact(sBeaconRun, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(10))
                             {
                                 IsTimerServiceBusy = false;
                                 return true;
@@ -279,7 +279,7 @@ namespace FenteRio.Droid.PluginsHelp
                             string sGFServiceRun = _prefs.GetString("GFServiceRunTime", "");
                             if (sGFServiceRun.Length > 0)
                             {
-                                if (DateTime.Now < Convert.ToDateTime(sGFServiceRun).AddHours(1))
+                                if (DateTime.Now < DateTime.ParseExact(sGFServiceRun, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddHours(1))
                                 {
                                     IsTimerServiceBusy = false;
                                     return true;
