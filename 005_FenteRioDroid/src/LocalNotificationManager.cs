@@ -1523,10 +1523,10 @@ namespace FenteRio.Droid
                 {
                     string strCellInfos = telephonyManager.NetworkOperator.ToString(); 
                     retvalue[0] = "1";
-                    if (strCellInfos.Length > 5)
+                    if (strCellInfos.Length > 4)
                     {
                         retvalue[1] = strCellInfos.Substring(0,3);
-                        retvalue[2] = strCellInfos.Substring(3,3);
+                        retvalue[2] = strCellInfos.Substring(3);
                     }
                     if (Phonetype == 1)
                     {
