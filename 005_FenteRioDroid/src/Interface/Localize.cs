@@ -17,12 +17,12 @@ namespace FenteRio.Droid.Interface
             CultureInfo ci;
             try
             {
-                // An invalid App.Language falls back to the device culture.
+                // An invalid App.Language falls back to GetCurrentCultureInfo.
                 ci = new CultureInfo(language);
             }
             catch (Exception ex)
             {
-                ci = new CultureInfo(GetCurrent());
+                ci = GetCurrentCultureInfo();
                 Tool.PostError(ex);
             }
             // Sets both format and UI culture, on the calling thread only.
