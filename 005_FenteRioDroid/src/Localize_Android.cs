@@ -28,9 +28,7 @@ namespace FenteRio.Droid
             {
                 netLanguage = App.Language;
             }
-            // Throws CultureNotFoundException if the locale string, such as one carrying a script
-            // or variant suffix, is not a .NET culture name.
-            return new CultureInfo(netLanguage);
+            return ToCultureInfo(netLanguage, androidLocale.Language);
         }
 
         /// <summary>
