@@ -135,5 +135,22 @@ namespace FenteRio.Tests.Jobs
             await alerts.Expect(AppResources.Error + ": " + AppResources.PleaseEnterField);
             Assert.Empty(f.Server.State.Punches);
         }
+
+        [Fact]
+        public async Task TheScanTabPutsTheFocusOnTheFirstGroupField()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            using Gps gps = new Gps(HeadOffice);
+            var (view, vm) = await OpenTransfer(f, "phoneGroupTransferScanFocus");
+
+            // The page asks the phone to focus a field; the first shown one takes the scanner's input.
+            Entry oLocation = view.FindByName<Entry>("Entry1");
+            Entry oDepartment = view.FindByName<Entry>("Entry2");
+            var lAsked = new System.Collections.Generic.List<Entry>();
+            oLocation.FocusChangeRequested += (sender, e) => { if (e.Focus) lAsked.Add(oLocation); };
+            oDepartment.FocusChangeRequested += (sender, e) => { if (e.Focus) lAsked.Add(oDepartment); };
+            f.OnUi(() => view.FindByName<Button>("btnScan").SendClicked());
+            Assert.Equal(new[] { oLocation }, lAsked);
+        }
     }
 }
