@@ -412,7 +412,7 @@ namespace FenteRio.ViewModels
                     // The local time is sent only when the profile may override the access time.
                     // Otherwise localTime stays empty.
                     uPunchDate = DateTime.Now;
-                    localTime = uPunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss");
+                    localTime = uPunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                     timezone = DependencyService.Get<ITools>().GetLocalTimeZone();
                     if (timezone != null)
                     {
@@ -426,7 +426,7 @@ namespace FenteRio.ViewModels
                 if(App.Context.Access.Employee.lOverrideAccessTime)
                 {
                     ePunchDate = DateTime.Now;
-                    localTime = ePunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss");
+                    localTime = ePunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                     timezone = DependencyService.Get<ITools>().GetLocalTimeZone();
                     if (timezone != null)
                     {
