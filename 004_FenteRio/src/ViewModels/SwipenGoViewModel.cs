@@ -256,7 +256,7 @@ namespace FenteRio.ViewModels
                 if (App.Context.Access.Employee.lOverrideAccessTime)
                 {
                     ePunchDate = DateTime.Now;
-                    punchDate = ePunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss");
+                    punchDate = ePunchDate.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                     var z = DependencyService.Get<ITools>().GetLocalTimeZone();
                     if (z != null)
                     {
