@@ -408,7 +408,7 @@ namespace FenteRio.ViewModels
                 string localTime = "";
                 if (App.Context.Access.Employee != null && App.Context.Access.Employee.lOverrideAccessTime)
                 {
-                    localTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
+                    localTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                     var timezone = DependencyService.Get<ITools>().GetLocalTimeZone();
                     if (timezone != null)
                         App.Context.TimeZoneOffset = timezone.Item1;
