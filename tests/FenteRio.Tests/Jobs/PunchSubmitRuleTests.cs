@@ -58,5 +58,34 @@ namespace FenteRio.Tests.Jobs
             Assert.Equal(102, oMessage.toEmployeeSeq);
             await PunchJobTests.Until(() => oLog.Any(l => l.StartsWith("[server] e-mail to Mary Smith about John Doe's punch questionnaire: Did your supervisor approve the shortened break? no")), "the answers are e-mailed");
         }
+
+        [Fact]
+        public async Task AnAnswerNotPostedWhileTheNetworkIsOffIsPostedOnceWhenTappedAgain()
+        {
+            // The phone holds the app from its start, as the phone stand-in's program does.
+            using FenteRio.Device.Phone phone = new FenteRio.Device.Phone(System.IO.TextWriter.Null);
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await PunchJobTests.SignInAsync(f, "phoneRulesOffline");
+            using PunchJobTests.Alerts alerts = new PunchJobTests.Alerts();
+            using PunchJobTests.Screen screen = new PunchJobTests.Screen(f);
+            SubmitRuleViewModel vm = await OpenAsync(f, screen);
+            try
+            {
+                FenteRio.Device.Network.Set("off");
+                f.OnUi(() => vm.OnYesCommand.Execute(null));
+                await alerts.Expect(PortableResources.Resources.AppResources.Error + ": " + PortableResources.Resources.AppResources.UnexpectedErrorMsg);
+                Assert.Equal(1, f.OnUi(() => vm.SelectedSubmitRule.iSeq));
+
+                FenteRio.Device.Network.Set("on");
+                f.OnUi(() => vm.OnYesCommand.Execute(null));
+
+                await PunchJobTests.Until(() => f.OnUi(() => vm.SelectedSubmitRule.iSeq) == 3, "the closing text is shown");
+                Assert.Single(f.OnUi(() => vm.AnswerList));
+            }
+            finally
+            {
+                FenteRio.Device.Network.Set("on");
+            }
+        }
     }
 }
