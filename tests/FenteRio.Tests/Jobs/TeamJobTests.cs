@@ -90,6 +90,23 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ASearchWithNothingTypedListsEveryoneToPickFrom()
+        {
+            await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+            await SignInAsync(f, "phoneTeamSearch", "msmith", "Super2026!");
+            using Screen screen = new Screen(f);
+            var (nav, list) = await OpenTeamsAsync(f, screen);
+            f.OnUi(() => ((TeamListViewModel)list.BindingContext).AddTeamAction.Execute(null));
+            TeamEditView edit = await Opened<TeamEditView>(f, nav, list);
+            TeamEditViewModel editVm = (TeamEditViewModel)edit.BindingContext;
+            await Until(() => f.OnUi(() => editVm.EmployeeList?.Count) == 3, "the employees to pick from are listed");
+
+            f.OnUi(() => ((ISearchBarController)TimeOffJobTests.Find<SearchBar>(edit)).OnSearchButtonPressed());
+
+            Assert.Equal(3, f.OnUi(() => editVm.EmployeeList.Count));
+        }
+
+        [Fact]
         public async Task ScannedMembersAndOneEnrolledOnThePhoneArePunchedTogether()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();
