@@ -150,12 +150,12 @@ namespace NorbeRo.Droid.Interface
 
                 if (MCC_MNC != null && LAC_CID != null)
                 {
-                    // At least 6 characters are needed for a 3-digit MCC plus a 3-digit MNC; a
-                    // shorter string leaves the defaults in place.
-                    if (MCC_MNC.Length > 5)
+                    // The first three digits are the MCC and the remaining two or three digits are
+                    // the MNC; a shorter string leaves the defaults in place.
+                    if (MCC_MNC.Length >= 5)
                     {
                         CTData[0] = MCC_MNC.Substring(0, 3);
-                        CTData[1] = MCC_MNC.Substring(3, 3);
+                        CTData[1] = MCC_MNC.Substring(3);
                     }
 
                     // The cell location text is split on commas: the first part loses its leading
