@@ -1627,10 +1627,10 @@ namespace NorbeRo.Droid
 
 					ReturnValue[0] = "1";
 
-					if (networkOperatorr.Length > 5)
+					if (networkOperatorr.Length >= 5)
 					{
 						ReturnValue[1] = networkOperatorr.Substring(0, 3);
-						ReturnValue[2] = networkOperatorr.Substring(3, 3);
+						ReturnValue[2] = networkOperatorr.Substring(3);
 					}
 
 					if (cellType == 1)
