@@ -299,7 +299,7 @@ namespace NorbeRo.Droid.PluginsHelp
                                 // seconds of the previous one only logs and returns. The new time
                                 // is saved before the comparison, so a burst of calls keeps
                                 // extending the window.
-                                if (DateTime.Now < Convert.ToDateTime(SetBeaconScanTime).AddSeconds(15))
+                                if (DateTime.Now < Convert.ToDateTime(SetBeaconScanTime, System.Globalization.CultureInfo.InvariantCulture).AddSeconds(15))
                                 {
                                     await SaveTextAsync("LogFile", "SetBeaconScan return");
                                     return;
@@ -1221,7 +1221,7 @@ namespace NorbeRo.Droid.PluginsHelp
                             bool StopNotification = false;
                             if ((BeaconTriggerTime != null) && (BeaconTriggerTime.Length > 0))
                             {
-                                if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime).AddMinutes(10))
+                                if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime, System.Globalization.CultureInfo.InvariantCulture).AddMinutes(10))
                                 {
                                     StopNotification = true;
                                 }
@@ -1326,7 +1326,7 @@ namespace NorbeRo.Droid.PluginsHelp
                             BeaconTriggerTime = prefs.GetString("BeaconTriggerTime", "");
                             if ((BeaconTriggerTime != null) && (BeaconTriggerTime.Length > 0))
                             {
-                                if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime).AddMinutes(10))
+                                if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime, System.Globalization.CultureInfo.InvariantCulture).AddMinutes(10))
                                 {
                                     CanShowBeaconDetectAlert = false;
                                 }
@@ -1396,7 +1396,7 @@ namespace NorbeRo.Droid.PluginsHelp
                     bool IsShowNotification = false;
                     if ((prefTime != null) && (prefTime.Length > 0))
                     {
-                        if (DateTime.Now <= Convert.ToDateTime(prefTime).AddMinutes(10))
+                        if (DateTime.Now <= Convert.ToDateTime(prefTime, System.Globalization.CultureInfo.InvariantCulture).AddMinutes(10))
                         {
                             IsShowNotification = true;
                         }
@@ -1532,7 +1532,7 @@ namespace NorbeRo.Droid.PluginsHelp
                         {
                             if (InitialBeaconScanTime.Length > 0)
                             {
-                                if (DateTime.Now > Convert.ToDateTime(InitialBeaconScanTime).AddMinutes(30))
+                                if (DateTime.Now > Convert.ToDateTime(InitialBeaconScanTime, System.Globalization.CultureInfo.InvariantCulture).AddMinutes(30))
                                 {
                                     editor.PutString("InitialBeaconScanTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
                                     editor.Apply();
@@ -1729,7 +1729,7 @@ namespace NorbeRo.Droid.PluginsHelp
                             // BeaconTriggerTime works as a 10-minute cooldown. For example, with a
                             // trigger at 09:00:00, events up to and including 09:10:00 return
                             // early, and 09:10:01 proceeds.
-                            if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime).AddMinutes(10))
+                            if (DateTime.Now <= Convert.ToDateTime(BeaconTriggerTime, System.Globalization.CultureInfo.InvariantCulture).AddMinutes(10))
                             {
                                 await SaveTextAsync("LogFile", "BeaconTriggerTime 10min");
                                 return;
