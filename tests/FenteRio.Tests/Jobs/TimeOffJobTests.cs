@@ -63,6 +63,32 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ARequestListThatFailedToLoadLoadsWhenShownAgain()
+        {
+            // The phone's network switch is in place before the app's first request.
+            FenteRio.Device.Network.Install();
+            await using TimePhone p = await TimePhone.SignInAsync("phoneTimeOffRetry", "jdoe", "Punch2026!");
+            TimeOffRecord r = p.F.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = DateTime.Today.AddDays(3), EndDate = DateTime.Today.AddDays(3), PayCode = 10, Hours = 8, Requested = DateTime.Now });
+            try
+            {
+                FenteRio.Device.Network.Set("off");
+                ViewTimeOffRequestView list = p.Open(() => new ViewTimeOffRequestView());
+                var vm = (ViewTimeOffRequestViewModel)list.BindingContext;
+                await TimePhone.Until(() => p.F.OnUi(() => vm.SchedulesGrouped != null));
+                Assert.Empty(p.F.OnUi(() => vm.SchedulesGrouped));
+
+                FenteRio.Device.Network.Set("on");
+                p.F.OnUi(() => { list.SendDisappearing(); list.SendAppearing(); });
+                await TimePhone.Until(() => p.F.OnUi(() => vm.SchedulesGrouped.Count > 0));
+                Assert.Equal(r.Seq, p.F.OnUi(() => vm.SchedulesGrouped.SelectMany(g => g).Single().iScheduleSeq));
+            }
+            finally
+            {
+                FenteRio.Device.Network.Set("on");
+            }
+        }
+
+        [Fact]
         public async Task ASupervisorVerifiesAVacationAtTheFirstLevelDeclinesASickDayAndTakesTheDeclineBack()
         {
             await using TimePhone p = await TimePhone.SignInAsync("phoneTimeOffApprove", "msmith", "Super2026!");
