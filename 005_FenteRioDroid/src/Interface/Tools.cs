@@ -395,22 +395,29 @@ namespace FenteRio.Droid.Interface
 
         public async void WritePunchToLog(int UploadPunchCounter)
         {
-            if (UploadPunchCounter > 0)
+            try
             {
-                var prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(GeofenceService.self);
-                var Editor = prefs.Edit();
-                for (int i = 0; i < UploadPunchCounter; i++)
+                if (UploadPunchCounter > 0)
                 {
-                    // Stored punches are numbered from 1: keys are UploadPunchN, UploadPunchNUUID
-                    // and UploadPunchNMajor.
-                    string PunchTime = prefs.GetString("UploadPunch" + (i + 1).ToString(), "");
-                    string UUID = prefs.GetString("UploadPunch" + ((int)(i + 1)).ToString() + "UUID", "");
-                    string Major = prefs.GetString("UploadPunch" + ((int)(i + 1)).ToString() + "Major", "");
-                    await GeofenceService.SaveTextAsync("LogFile", "UploadPunchCounter " + (i + 1).ToString() +
-                                                                   " PunchTime " + PunchTime +
-                                                                   " UUID " + UUID +
-                                                                   " Major " + Major);
+                    var prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(GeofenceService.self);
+                    var Editor = prefs.Edit();
+                    for (int i = 0; i < UploadPunchCounter; i++)
+                    {
+                        // Stored punches are numbered from 1: keys are UploadPunchN, UploadPunchNUUID
+                        // and UploadPunchNMajor.
+                        string PunchTime = prefs.GetString("UploadPunch" + (i + 1).ToString(), "");
+                        string UUID = prefs.GetString("UploadPunch" + ((int)(i + 1)).ToString() + "UUID", "");
+                        string Major = prefs.GetString("UploadPunch" + ((int)(i + 1)).ToString() + "Major", "");
+                        await GeofenceService.SaveTextAsync("LogFile", "UploadPunchCounter " + (i + 1).ToString() +
+                                                                       " PunchTime " + PunchTime +
+                                                                       " UUID " + UUID +
+                                                                       " Major " + Major);
+                    }
                 }
+            }
+            catch (Exception e)
+            {
+                Tool.PostError(e);
             }
         }
 
