@@ -111,8 +111,8 @@ namespace FenteRio.ViewModels
                 IsBusy = true;
                 ObservableCollection<TimeOffRequest> qSchedListResp = new ObservableCollection<TimeOffRequest>();
                 var qSchedListRespData = await App.Context.GetTimeOffRequests<TimeOffRequest>(
-                                                                                                pStartDate: DateTime.Parse(startDate),
-                                                                                                pEndDate: DateTime.Parse(endDate),
+                                                                                                pStartDate: ParseScheduleGroupKeyDate(startDate),
+                                                                                                pEndDate: ParseScheduleGroupKeyDate(endDate),
                                                                                                 pQueue: true,
                                                                                                 pSupervisorISeq: App.Context.Profile.User.iSeq
                                                                                              );
