@@ -993,7 +993,7 @@ namespace FenteRio.ViewModels
                                                                                 ? (", From " + item.tStartTime.Value.ToString("hh:mm tt") + " - " + item.tEndTime.Value.ToString("hh:mm tt"))
                                                                                 : ""),
                                             dWorkDate = item.dWorkDate,
-                                            NoteIcon = item.cEmployeeComment.Trim() != "" || item.cSupervisorComment.Trim() != "" ? Device.OnPlatform<string>("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform<string>("", "Drawable/", "Assets/") + "noteIcon_bw.png",
+                                            NoteIcon = !string.IsNullOrWhiteSpace(item.cEmployeeComment) || !string.IsNullOrWhiteSpace(item.cSupervisorComment) ? Device.OnPlatform<string>("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform<string>("", "Drawable/", "Assets/") + "noteIcon_bw.png",
                                             cEmployeeComment = item.cEmployeeComment,
                                             cSupervisorComment = item.cSupervisorComment,
                                             IsHighLight = false
