@@ -261,7 +261,7 @@ namespace FenteRio.ViewModels
 
                                             cRowColor = "#FFFFFF",
                                             IsHighLight = false,
-                                            NoteIcon = (item.cEmployeeComment.Trim() != "" || item.cSupervisorComment.Trim() != "") ? Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon_bw.png",
+                                            NoteIcon = (!string.IsNullOrWhiteSpace(item.cEmployeeComment) || !string.IsNullOrWhiteSpace(item.cSupervisorComment)) ? Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon_bw.png",
                                             cEmployeeComment = item.cEmployeeComment,
                                             cSupervisorComment = item.cSupervisorComment
                                         };
