@@ -160,6 +160,51 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task InSpanishASupervisorDeclinesARequestOnTheDashboardsTeamCalendarAndItsDayIsCleared()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardTeamPTOSpanish", "msmith", "Super2026!");
+            LoginJobFixture f = p.F;
+            DateTime dDay = DateTime.Today.AddDays(3);
+            TimeOffRecord vacation = f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = dDay, EndDate = dDay, PayCode = 10, Hours = 8, Requested = DateTime.Now });
+            // Settings → Language → Español: the head's Localize sets the UI thread's culture.
+            DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
+            System.Globalization.CultureInfo[] aThread = f.OnUi(() => new[] { System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CultureInfo.CurrentUICulture });
+            try
+            {
+                f.OnUi(() => { App.Language = "es"; DependencyService.Get<global::CommonUI.Interface.ILocalize>().SetCurrentCultureInfo(); });
+                await HomeJobTests.TurnOnTheDashboardTabsAsync(f);
+                App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+                Page oHome = HomeJobTests.ShowMainPage(f).RootPage;
+                f.Draw(oHome);
+                await HomeJobTests.Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
+                DashboardView oDashboard = await HomeJobTests.OpenDashboardAsync(f, oHome);
+                DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
+                await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !vm.IsBusy), "the tabs are shown");
+                HomeJobTests.TapTab(f, oDashboard, 2);
+                await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.IsBusy), "the time-off tab is shown");
+                f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && HomeJobTests.Shown(b)).SendClicked());
+
+                NOVAGrid oCell = null;
+                await HomeJobTests.Until(() => (oCell = f.OnUi(() => TimePhone.All(oDashboard).OfType<NOVAGrid>().SingleOrDefault(g => ((Label)g.Children[1]).Text == "1"))) != null, "the day counts the request");
+                f.OnUi(() => ((TapGestureRecognizer)oCell.GestureRecognizers[0]).SendTapped(oCell));
+                ListView oList = oDashboard.FindByName<ListView>("PTOScheduleList");
+                Assert.Contains("Vacation, 8 Hours", Assert.Single(HomeJobTests.Cells(f, new List<ListView> { oList })));
+
+                // Decline, tick the row's box, Decline: the day's list and its count are read again.
+                f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Decline && HomeJobTests.Shown(b)).SendClicked());
+                f.OnUi(() => TimePhone.All(((ITemplatedItemsView<Cell>)oList).TemplatedItems.GetGroup(0)[0]).OfType<CheckBox>().Single().IsChecked = true);
+                f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Decline && HomeJobTests.Shown(b)).SendClicked());
+                await TimePhone.Until(() => vacation.Status == (int)ScheduleRequestStatus.DECLINED);
+                await HomeJobTests.Until(() => f.OnUi(() => !vm.IsBusy && vm.SelectedScheduleGrouped.Count == 0), "the declined request leaves the day's list");
+                Assert.Empty(HomeJobTests.Cells(f, new List<ListView> { oList }));
+            }
+            finally
+            {
+                SettingsJobTests.RestoreLanguage(f, aThread);
+            }
+        }
+
+        [Fact]
         public async Task ARefusedDecisionOnATimeOffRequestTellsTheServersReason()
         {
             await using TimePhone p = await TimePhone.SignInAsync("phoneTimeOffRefused", "msmith", "Super2026!");
