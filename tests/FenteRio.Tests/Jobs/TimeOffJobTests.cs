@@ -159,6 +159,37 @@ namespace FenteRio.Tests.Jobs
             Assert.Equal((100, (int)ScheduleRequestStatus.PENDING), (vacation.ApprovalLevel, vacation.Status));
         }
 
+        /// <summary>
+        /// In Spanish (set as Settings → Language sets it: the head's Localize sets the UI thread's
+        /// culture), msmith opens the dashboard's team calendar and taps the day of a vacation request
+        /// of John Doe; its row is listed. The caller restores the language.
+        /// </summary>
+        private static async Task<(DashboardView, DashboardViewModel, ListView)> OpenTheTeamCalendarDayInSpanishAsync(TimePhone p, DateTime pDay)
+        {
+            LoginJobFixture f = p.F;
+            DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
+            f.OnUi(() => { App.Language = "es"; DependencyService.Get<global::CommonUI.Interface.ILocalize>().SetCurrentCultureInfo(); });
+            await HomeJobTests.TurnOnTheDashboardTabsAsync(f);
+            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
+            Page oHome = HomeJobTests.ShowMainPage(f).RootPage;
+            f.Draw(oHome);
+            await HomeJobTests.Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
+            DashboardView oDashboard = await HomeJobTests.OpenDashboardAsync(f, oHome);
+            DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
+            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !vm.IsBusy), "the tabs are shown");
+            HomeJobTests.TapTab(f, oDashboard, 2);
+            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.IsBusy), "the time-off tab is shown");
+            f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && HomeJobTests.Shown(b)).SendClicked());
+
+            NOVAGrid oCell = null;
+            await HomeJobTests.Until(() => (oCell = f.OnUi(() => TimePhone.All(oDashboard).OfType<NOVAGrid>().SingleOrDefault(g => ((Label)g.Children[1]).Text == "1"))) != null, "the day counts the request");
+            Assert.Equal(pDay.Day.ToString(), f.OnUi(() => ((Label)oCell.Children[0]).Text));
+            f.OnUi(() => ((TapGestureRecognizer)oCell.GestureRecognizers[0]).SendTapped(oCell));
+            ListView oList = oDashboard.FindByName<ListView>("PTOScheduleList");
+            Assert.Contains("Vacation, 8 Hours", Assert.Single(HomeJobTests.Cells(f, new List<ListView> { oList })));
+            return (oDashboard, vm, oList);
+        }
+
         [Fact]
         public async Task InSpanishASupervisorDeclinesARequestOnTheDashboardsTeamCalendarAndItsDayIsCleared()
         {
@@ -166,37 +197,44 @@ namespace FenteRio.Tests.Jobs
             LoginJobFixture f = p.F;
             DateTime dDay = DateTime.Today.AddDays(3);
             TimeOffRecord vacation = f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = dDay, EndDate = dDay, PayCode = 10, Hours = 8, Requested = DateTime.Now });
-            // Settings → Language → Español: the head's Localize sets the UI thread's culture.
-            DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
             System.Globalization.CultureInfo[] aThread = f.OnUi(() => new[] { System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CultureInfo.CurrentUICulture });
             try
             {
-                f.OnUi(() => { App.Language = "es"; DependencyService.Get<global::CommonUI.Interface.ILocalize>().SetCurrentCultureInfo(); });
-                await HomeJobTests.TurnOnTheDashboardTabsAsync(f);
-                App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
-                Page oHome = HomeJobTests.ShowMainPage(f).RootPage;
-                f.Draw(oHome);
-                await HomeJobTests.Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
-                DashboardView oDashboard = await HomeJobTests.OpenDashboardAsync(f, oHome);
-                DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
-                await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !vm.IsBusy), "the tabs are shown");
-                HomeJobTests.TapTab(f, oDashboard, 2);
-                await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.IsBusy), "the time-off tab is shown");
-                f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && HomeJobTests.Shown(b)).SendClicked());
+                (DashboardView oDashboard, DashboardViewModel vm, ListView oList) = await OpenTheTeamCalendarDayInSpanishAsync(p, dDay);
 
-                NOVAGrid oCell = null;
-                await HomeJobTests.Until(() => (oCell = f.OnUi(() => TimePhone.All(oDashboard).OfType<NOVAGrid>().SingleOrDefault(g => ((Label)g.Children[1]).Text == "1"))) != null, "the day counts the request");
-                f.OnUi(() => ((TapGestureRecognizer)oCell.GestureRecognizers[0]).SendTapped(oCell));
-                ListView oList = oDashboard.FindByName<ListView>("PTOScheduleList");
-                Assert.Contains("Vacation, 8 Hours", Assert.Single(HomeJobTests.Cells(f, new List<ListView> { oList })));
-
-                // Decline, tick the row's box, Decline: the day's list and its count are read again.
+                // Decline, tick the row's box, Decline: the day's list is read again.
                 f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Decline && HomeJobTests.Shown(b)).SendClicked());
                 f.OnUi(() => TimePhone.All(((ITemplatedItemsView<Cell>)oList).TemplatedItems.GetGroup(0)[0]).OfType<CheckBox>().Single().IsChecked = true);
                 f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Decline && HomeJobTests.Shown(b)).SendClicked());
                 await TimePhone.Until(() => vacation.Status == (int)ScheduleRequestStatus.DECLINED);
                 await HomeJobTests.Until(() => f.OnUi(() => !vm.IsBusy && vm.SelectedScheduleGrouped.Count == 0), "the declined request leaves the day's list");
                 Assert.Empty(HomeJobTests.Cells(f, new List<ListView> { oList }));
+            }
+            finally
+            {
+                SettingsJobTests.RestoreLanguage(f, aThread);
+            }
+        }
+
+        [Fact]
+        public async Task InSpanishTheStatusOfARowOnTheDashboardsTeamCalendarIsChangedAndTheDayIsReadAgain()
+        {
+            await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardRowStatusSpanish", "msmith", "Super2026!");
+            LoginJobFixture f = p.F;
+            DateTime dDay = DateTime.Today.AddDays(3);
+            TimeOffRecord vacation = f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = dDay, EndDate = dDay, PayCode = 10, Hours = 8, Requested = DateTime.Now });
+            System.Globalization.CultureInfo[] aThread = f.OnUi(() => new[] { System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CultureInfo.CurrentUICulture });
+            try
+            {
+                (DashboardView oDashboard, DashboardViewModel vm, ListView oList) = await OpenTheTeamCalendarDayInSpanishAsync(p, dDay);
+
+                // A tap on the row's status, Declined in the sheet, Yes: the day's list is read again.
+                p.SheetChoice = AppResources.Declined;
+                Label oStatus = f.OnUi(() => TimePhone.All(((ITemplatedItemsView<Cell>)oList).TemplatedItems.GetGroup(0)[0]).OfType<Label>().Single(l => l.GestureRecognizers.Count > 0));
+                f.OnUi(() => ((TapGestureRecognizer)oStatus.GestureRecognizers[0]).SendTapped(oStatus));
+                await TimePhone.Until(() => vacation.Status == (int)ScheduleRequestStatus.DECLINED);
+                await HomeJobTests.Until(() => f.OnUi(() => !vm.IsBusy && vm.SelectedScheduleGrouped.Count == 0), "the declined request leaves the day's list");
+                Assert.DoesNotContain(p.Alerts, m => m.Contains(AppResources.UnexpectedErrorMsg));
             }
             finally
             {
