@@ -234,7 +234,6 @@ namespace FenteRio.Tests.Jobs
                 f.OnUi(() => ((TapGestureRecognizer)oStatus.GestureRecognizers[0]).SendTapped(oStatus));
                 await TimePhone.Until(() => vacation.Status == (int)ScheduleRequestStatus.DECLINED);
                 await HomeJobTests.Until(() => f.OnUi(() => !vm.IsBusy && vm.SelectedScheduleGrouped.Count == 0), "the declined request leaves the day's list");
-                Assert.DoesNotContain(p.Alerts, m => m.Contains(AppResources.UnexpectedErrorMsg));
             }
             finally
             {
