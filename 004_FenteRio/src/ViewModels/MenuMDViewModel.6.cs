@@ -295,7 +295,7 @@ namespace FenteRio.ViewModels
                                             dWorkDate = selectedDateScheduleListValue.dWorkDate,
                                             cRowColor = "#FFFFFF",
                                             IsHighLight = false,
-                                            NoteIcon = ((selectedDateScheduleListValue.cEmployeeComment.Trim() != "" || selectedDateScheduleListValue.cSupervisorComment.Trim() != "") ? Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon_bw.png"),
+                                            NoteIcon = ((!string.IsNullOrWhiteSpace(selectedDateScheduleListValue.cEmployeeComment) || !string.IsNullOrWhiteSpace(selectedDateScheduleListValue.cSupervisorComment)) ? Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon.png" : Device.OnPlatform("", "Drawable/", "Assets/") + "noteIcon_bw.png"),
                                             cEmployeeComment = selectedDateScheduleListValue.cEmployeeComment,
                                             cSupervisorComment = selectedDateScheduleListValue.cSupervisorComment
                                         };

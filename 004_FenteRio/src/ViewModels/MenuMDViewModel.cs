@@ -150,7 +150,7 @@ namespace FenteRio.ViewModels
 									dWorkDate = Item.dWorkDate,
 									cRowColor = "#FFFFFF",
 									IsHighLight = false,
-									NoteIcon = (Item.cEmployeeComment.Trim() != "" || Item.cSupervisorComment.Trim() != "") ? Device.OnPlatform<string>("", "Drawable/", "Assets/") + "noteIcon.png"
+									NoteIcon = (!string.IsNullOrWhiteSpace(Item.cEmployeeComment) || !string.IsNullOrWhiteSpace(Item.cSupervisorComment)) ? Device.OnPlatform<string>("", "Drawable/", "Assets/") + "noteIcon.png"
 																											: Device.OnPlatform<string>("", "Drawable/", "Assets/") + "noteIcon_bw.png",
 									cEmployeeComment = Item.cEmployeeComment,
 									cSupervisorComment = Item.cSupervisorComment
