@@ -929,9 +929,9 @@ namespace FenteRio.ViewModels
             ScanClickAction = new Command(() =>
             {
                 SetTabSelected("Scan");
-                // Scanning always fills entry 1. The page subscribes to the "Entry" message to
-                // open the scanner.
-                EntryNr = 1;
+                // Scanning always fills the first entry (index 0). The page subscribes to the
+                // "Entry" message to open the scanner.
+                EntryNr = 0;
                 Xamarin.Forms.MessagingCenter.Send<GroupTransferViewModel>(this, "Entry");
             });
 
