@@ -64,7 +64,8 @@ namespace FenteRio.DataAccess
 					// The response is decrypted with the same per-call GUID key that was sent in
 					// the request, so the key must not be regenerated between the request and this
 					// line.
-					_encryptedRegcAPiUri.Data = _aesGCMEncryption.Decrypt(_encryptedRegcAPiUri.Data);
+					if (_encryptedRegcAPiUri != null && _encryptedRegcAPiUri.Data != null && _encryptedRegcAPiUri.Data != "")
+						_encryptedRegcAPiUri.Data = _aesGCMEncryption.Decrypt(_encryptedRegcAPiUri.Data);
 					OnPingingWebService(NetworkConnectionStatus.Connected);
 
 					if (_encryptedRegcAPiUri != null && _encryptedRegcAPiUri.Data != null && _encryptedRegcAPiUri.Data != "")
