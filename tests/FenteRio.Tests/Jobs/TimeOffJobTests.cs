@@ -129,27 +129,7 @@ namespace FenteRio.Tests.Jobs
             LoginJobFixture f = p.F;
             DateTime dDay = DateTime.Today.AddDays(3);
             TimeOffRecord vacation = f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = dDay, EndDate = dDay, PayCode = 10, Hours = 8, Requested = DateTime.Now });
-            await HomeJobTests.TurnOnTheDashboardTabsAsync(f);
-            App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
-            Page oHome = HomeJobTests.ShowMainPage(f).RootPage;
-            f.Draw(oHome);
-            await HomeJobTests.Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
-            DashboardView oDashboard = await HomeJobTests.OpenDashboardAsync(f, oHome);
-            DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
-            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !vm.IsBusy), "the tabs are shown");
-            HomeJobTests.TapTab(f, oDashboard, 2);
-            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.IsBusy), "the time-off tab is shown");
-            f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && HomeJobTests.Shown(b)).SendClicked());
-
-            // The month: the request's day counts 1; a tap on it lists the request.
-            NOVAGrid oCell = null;
-            await HomeJobTests.Until(() => (oCell = f.OnUi(() => TimePhone.All(oDashboard).OfType<NOVAGrid>().SingleOrDefault(g => ((Label)g.Children[1]).Text == "1"))) != null, "the day counts the request");
-            Assert.Equal(dDay.Day.ToString(), f.OnUi(() => ((Label)oCell.Children[0]).Text));
-            f.OnUi(() => ((TapGestureRecognizer)oCell.GestureRecognizers[0]).SendTapped(oCell));
-            ListView oList = oDashboard.FindByName<ListView>("PTOScheduleList");
-            string cRow = Assert.Single(HomeJobTests.Cells(f, new List<ListView> { oList }));
-            Assert.Contains("John Doe", cRow);
-            Assert.Contains("Vacation, 8 Hours", cRow);
+            (DashboardView oDashboard, DashboardViewModel vm, ListView oList) = await OpenTheTeamCalendarDayAsync(p, dDay, null);
 
             // Approve, tick the row's box, Approve (confirmed): msmith approves at his level 100 of the vacation's two.
             f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Approve && HomeJobTests.Shown(b)).SendClicked());
@@ -160,15 +140,18 @@ namespace FenteRio.Tests.Jobs
         }
 
         /// <summary>
-        /// In Spanish (set as Settings → Language sets it: the head's Localize sets the UI thread's
-        /// culture), msmith opens the dashboard's team calendar and taps the day of a vacation request
-        /// of John Doe; its row is listed. The caller restores the language.
+        /// msmith opens the dashboard's team calendar and taps the day of a vacation request of John
+        /// Doe; its row is listed. With a language (set as Settings → Language sets it: the head's
+        /// Localize sets the UI thread's culture) the caller restores the language.
         /// </summary>
-        private static async Task<(DashboardView, DashboardViewModel, ListView)> OpenTheTeamCalendarDayInSpanishAsync(TimePhone p, DateTime pDay)
+        private static async Task<(DashboardView, DashboardViewModel, ListView)> OpenTheTeamCalendarDayAsync(TimePhone p, DateTime pDay, string pLanguage)
         {
             LoginJobFixture f = p.F;
-            DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
-            f.OnUi(() => { App.Language = "es"; DependencyService.Get<global::CommonUI.Interface.ILocalize>().SetCurrentCultureInfo(); });
+            if (pLanguage != null)
+            {
+                DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
+                f.OnUi(() => { App.Language = pLanguage; DependencyService.Get<global::CommonUI.Interface.ILocalize>().SetCurrentCultureInfo(); });
+            }
             await HomeJobTests.TurnOnTheDashboardTabsAsync(f);
             App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
             Page oHome = HomeJobTests.ShowMainPage(f).RootPage;
@@ -186,22 +169,40 @@ namespace FenteRio.Tests.Jobs
             Assert.Equal(pDay.Day.ToString(), f.OnUi(() => ((Label)oCell.Children[0]).Text));
             f.OnUi(() => ((TapGestureRecognizer)oCell.GestureRecognizers[0]).SendTapped(oCell));
             ListView oList = oDashboard.FindByName<ListView>("PTOScheduleList");
-            Assert.Contains("Vacation, 8 Hours", Assert.Single(HomeJobTests.Cells(f, new List<ListView> { oList })));
+            string cRow = Assert.Single(HomeJobTests.Cells(f, new List<ListView> { oList }));
+            Assert.Contains("John Doe", cRow);
+            Assert.Contains("Vacation, 8 Hours", cRow);
             return (oDashboard, vm, oList);
         }
 
-        [Fact]
-        public async Task InSpanishASupervisorDeclinesARequestOnTheDashboardsTeamCalendarAndItsDayIsCleared()
+        /// <summary>
+        /// In Spanish, msmith opens the team calendar's day of John Doe's vacation request and acts
+        /// on its row; the language is restored after.
+        /// </summary>
+        private static async Task InSpanishOnTheTeamCalendarDayAsync(string pPhone, Func<TimePhone, TimeOffRecord, DashboardView, DashboardViewModel, ListView, Task> pAct)
         {
-            await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardTeamPTOSpanish", "msmith", "Super2026!");
+            await using TimePhone p = await TimePhone.SignInAsync(pPhone, "msmith", "Super2026!");
             LoginJobFixture f = p.F;
             DateTime dDay = DateTime.Today.AddDays(3);
             TimeOffRecord vacation = f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = dDay, EndDate = dDay, PayCode = 10, Hours = 8, Requested = DateTime.Now });
             System.Globalization.CultureInfo[] aThread = f.OnUi(() => new[] { System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CultureInfo.CurrentUICulture });
             try
             {
-                (DashboardView oDashboard, DashboardViewModel vm, ListView oList) = await OpenTheTeamCalendarDayInSpanishAsync(p, dDay);
+                (DashboardView oDashboard, DashboardViewModel vm, ListView oList) = await OpenTheTeamCalendarDayAsync(p, dDay, "es");
+                await pAct(p, vacation, oDashboard, vm, oList);
+            }
+            finally
+            {
+                SettingsJobTests.RestoreLanguage(f, aThread);
+            }
+        }
 
+        [Fact]
+        public Task InSpanishASupervisorDeclinesARequestOnTheDashboardsTeamCalendarAndItsDayIsCleared()
+        {
+            return InSpanishOnTheTeamCalendarDayAsync("phoneDashboardTeamPTOSpanish", async (p, vacation, oDashboard, vm, oList) =>
+            {
+                LoginJobFixture f = p.F;
                 // Decline, tick the row's box, Decline: the day's list is read again.
                 f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.Decline && HomeJobTests.Shown(b)).SendClicked());
                 f.OnUi(() => TimePhone.All(((ITemplatedItemsView<Cell>)oList).TemplatedItems.GetGroup(0)[0]).OfType<CheckBox>().Single().IsChecked = true);
@@ -209,36 +210,22 @@ namespace FenteRio.Tests.Jobs
                 await TimePhone.Until(() => vacation.Status == (int)ScheduleRequestStatus.DECLINED);
                 await HomeJobTests.Until(() => f.OnUi(() => !vm.IsBusy && vm.SelectedScheduleGrouped.Count == 0), "the declined request leaves the day's list");
                 Assert.Empty(HomeJobTests.Cells(f, new List<ListView> { oList }));
-            }
-            finally
-            {
-                SettingsJobTests.RestoreLanguage(f, aThread);
-            }
+            });
         }
 
         [Fact]
-        public async Task InSpanishTheStatusOfARowOnTheDashboardsTeamCalendarIsChangedAndTheDayIsReadAgain()
+        public Task InSpanishTheStatusOfARowOnTheDashboardsTeamCalendarIsChangedAndTheDayIsReadAgain()
         {
-            await using TimePhone p = await TimePhone.SignInAsync("phoneDashboardRowStatusSpanish", "msmith", "Super2026!");
-            LoginJobFixture f = p.F;
-            DateTime dDay = DateTime.Today.AddDays(3);
-            TimeOffRecord vacation = f.Server.State.AddTimeOff(new TimeOffRecord { ClientID = p.Company.clientId, EmployeeSeq = 101, StartDate = dDay, EndDate = dDay, PayCode = 10, Hours = 8, Requested = DateTime.Now });
-            System.Globalization.CultureInfo[] aThread = f.OnUi(() => new[] { System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CultureInfo.CurrentUICulture });
-            try
+            return InSpanishOnTheTeamCalendarDayAsync("phoneDashboardRowStatusSpanish", async (p, vacation, oDashboard, vm, oList) =>
             {
-                (DashboardView oDashboard, DashboardViewModel vm, ListView oList) = await OpenTheTeamCalendarDayInSpanishAsync(p, dDay);
-
+                LoginJobFixture f = p.F;
                 // A tap on the row's status, Declined in the sheet, Yes: the day's list is read again.
                 p.SheetChoice = AppResources.Declined;
                 Label oStatus = f.OnUi(() => TimePhone.All(((ITemplatedItemsView<Cell>)oList).TemplatedItems.GetGroup(0)[0]).OfType<Label>().Single(l => l.GestureRecognizers.Count > 0));
                 f.OnUi(() => ((TapGestureRecognizer)oStatus.GestureRecognizers[0]).SendTapped(oStatus));
                 await TimePhone.Until(() => vacation.Status == (int)ScheduleRequestStatus.DECLINED);
                 await HomeJobTests.Until(() => f.OnUi(() => !vm.IsBusy && vm.SelectedScheduleGrouped.Count == 0), "the declined request leaves the day's list");
-            }
-            finally
-            {
-                SettingsJobTests.RestoreLanguage(f, aThread);
-            }
+            });
         }
 
         [Fact]
