@@ -6,7 +6,7 @@ namespace FenteRio.DataAccess
 {
     /// <summary>
     /// Values of the signed-in session for the pieces that read them through ApplicationGlobals
-    /// (ServerAccess.4.cs): the client web API base and the signed-in user.
+    /// (ServerAccess.ExpensePeriods.cs): the client web API base and the signed-in user.
     /// </summary>
     internal static class ApplicationGlobals
     {
@@ -32,7 +32,7 @@ namespace FenteRio.DataAccess
 
     /// <summary>
     /// GETs of whole URLs whose JSON is read as T, through the current context's server access
-    /// (ServerAccess.4.cs).
+    /// (ServerAccess.ExpensePeriods.cs).
     /// </summary>
     internal static class HttpService
     {

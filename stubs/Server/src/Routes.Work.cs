@@ -2,8 +2,10 @@
 // punches per pay period, submit, the manager's summary, approve and undo), time off (request,
 // list, multi-level approval, decline, undo), accrual balances, attendance points and paychecks,
 // all computed from the seed and what the app has posted. Every call needs the session's
-// AuthToken. Parameter names are the ones the data access writes (ServerAccess.7/.8/.9/.11/.31/
-// .32/.36/.37/.38/.39/.42/.45/.47, .16).
+// AuthToken. Parameter names are the ones the data access writes (ServerAccess pieces
+// TimeOffRequests, AutoPunch, LeaveAndDailyApproval, Accruals, HcmPaychecks, PointSummary,
+// TimeOffRequestList, TimesheetDetail, TimesheetDetailV2, TransferGroups, MobileRegistration,
+// SaveRequests, SubmitAndUnregister, EarningsAndDeductions).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +20,7 @@ namespace FenteRio.Server
         private void AddWorkRoutes()
         {
             Add("TimesheetDetail/GetTimesheetDetail", c => WithSession(c, Interfaces.TIMESHEET_DETAIL, true, s => TimesheetDetail(c, s)));
-            // The REST form the data access sends with no AuthToken (ServerAccess.3: .../{employee}/absence?PayPeriod=n, .../GetTimesheetDetailGroup/{timeSeq}).
+            // The REST form the data access sends with no AuthToken (ServerAccess.RestService: .../{employee}/absence?PayPeriod=n, .../GetTimesheetDetailGroup/{timeSeq}).
             Add("Timesheet/GetTimesheetDetail", c => TimesheetDetailRest(c), true);
             Add("Timesheet/GetTimesheetDetailGroup", c => TimesheetDetailGroup(c), true);
             Add("Timesheet/GetTimesheetSummary", c => TimesheetSummaryRest(c));

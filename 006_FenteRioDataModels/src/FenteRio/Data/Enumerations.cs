@@ -1186,8 +1186,8 @@ namespace FenteRio.Data
 			Individual = 11,
 			NONEMPLOYEE = 12,
 			FreeLancer = 13,
-			// ServerAccess.8 names the user profile PAYROLL ("user punch") and the employee profile HR
-			// ("employee punch"); ServerAccess.42 reads the user's fields under Current.
+			// ServerAccess.AutoPunch names the user profile PAYROLL ("user punch") and the employee profile HR
+			// ("employee punch"); ServerAccess.MobileRegistration reads the user's fields under Current.
 			PAYROLL = USER,
 			Business = 15,
 			WEB = 16,
