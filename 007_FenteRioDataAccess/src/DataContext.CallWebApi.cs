@@ -8,7 +8,7 @@ namespace FenteRio.DataAccess
     {
         /// <summary>
         /// The accessors of the current context, for the pieces that reach them through
-        /// ApplicationData (DataContext.5.cs).
+        /// ApplicationData (DataContext.TimeOffAndW2.cs).
         /// </summary>
         private static class ApplicationData
         {
@@ -19,7 +19,7 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// Error log of the pieces that write through ApplicationLog (DataContext.5.cs).
+        /// Error log of the pieces that write through ApplicationLog (DataContext.TimeOffAndW2.cs).
         /// </summary>
         private static class ApplicationLog
         {

@@ -72,7 +72,7 @@ namespace FenteRio.DataAccess
 
     public partial class DataContext
     {
-        // The core services of DataContext.7.cs: each call is "<service>/<web service>" under the
+        // The core services of DataContext.AuthenticationAndGroups.cs: each call is "<service>/<web service>" under the
         // client app URI; what they answer is also kept in the local tables.
 
         private enum WebServiceType

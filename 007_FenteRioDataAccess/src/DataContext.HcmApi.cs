@@ -8,7 +8,7 @@ namespace FenteRio.DataAccess
 {
     public partial class DataContext
     {
-        // Routes of the HR (HCM) web API calls of DataContext.6.cs, relative to the HCM app URI.
+        // Routes of the HR (HCM) web API calls of DataContext.HrInformation.cs, relative to the HCM app URI.
 
         private static class PaycheckApi
         {

@@ -34,7 +34,7 @@ namespace FenteRio.DataAccess
 
     public partial class DataContext
     {
-        // The clock web service of DataContext.8.cs: each call is a method name with its
+        // The clock web service of DataContext.PunchesAndClockSync.cs: each call is a method name with its
         // parameters under the client app URI.
 
         private static class WebApiService

@@ -304,7 +304,7 @@ namespace FenteRio.Data.Models.Base
             public ObservableCollection<GroupValue> GroupValueList { get; set; }
             public ObservableCollection<int> AccessibleGroupList { get; set; }
 
-            // Members the data access and the app read and set (DataContext.4 reads the values as GroupModel.GroupValue).
+            // Members the data access and the app read and set (DataContext.EmployeesAndTimesheets reads the values as GroupModel.GroupValue).
             public List<FenteRio.Data.Models.GroupModel.GroupValue> GroupValues { get; set; }
         }
 
