@@ -2,7 +2,7 @@
 // lists and the few methods, written from their uses (several copied from MenuMDViewModel and
 // SettingsMDViewModel, which hold older copies of the same dashboard code). MenuMDViewModel
 // derives from this class: the backing fields its pieces use are protected, and the nested
-// ScheduleItem, DashBoardTaps and SingleDateSchedule (from MenuMDViewModel.8) serve both.
+// ScheduleItem, DashBoardTaps and SingleDateSchedule (from MenuMDViewModel.StatusPopupAndApproval) serve both.
 using CommonUI.Controls.RensaLio;
 using CommonUI.Interface;
 using CommonUI.ViewModels;

@@ -50,7 +50,7 @@ namespace FenteRio.ViewModels
 
         /// <summary>
         /// DashboardViewModel's constructor sets the start state and the commands. The approval
-        /// commands that MenuMDViewModel.8 declares again are handed over from it.
+        /// commands that MenuMDViewModel.StatusPopupAndApproval declares again are handed over from it.
         /// </summary>
         public MenuMDViewModel(INavigation navigation) : base(navigation)
         {
