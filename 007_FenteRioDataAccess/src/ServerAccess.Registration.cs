@@ -31,8 +31,7 @@ namespace FenteRio.DataAccess
                 {
                     // Deserializing the literal text "null" returns null, which is passed to the
                     // caller unchanged.
-                    RegistrationConfirmResponse registrationConfirmResponse = JsonConvert.DeserializeObject<RegistrationConfirmResponse>(returnValue);
-                    return registrationConfirmResponse;
+                    return JsonConvert.DeserializeObject<RegistrationConfirmResponse>(returnValue);
                 }
                 else
                 {
@@ -70,8 +69,7 @@ namespace FenteRio.DataAccess
 
                 if (returnValue != "")
                 {
-                    RegistrationValidateResponse registrationConfirmResponse = JsonConvert.DeserializeObject<RegistrationValidateResponse>(returnValue);
-                    return registrationConfirmResponse;
+                    return JsonConvert.DeserializeObject<RegistrationValidateResponse>(returnValue);
                 }
                 else
                 {

@@ -62,8 +62,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
             }
         }
 
@@ -85,8 +84,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<EmployeeLockout>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<EmployeeLockout>>(dataJsonString);
             }
         }
         #endregion
@@ -105,8 +103,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
             }
         }
 
@@ -133,8 +130,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<PrivateMessage>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<PrivateMessage>>(dataJsonString);
             }
         }
         #endregion
@@ -161,8 +157,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<PublicMessage>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<PublicMessage>>(dataJsonString);
             }
         }
         #endregion
@@ -184,8 +179,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<MobileProfile>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<MobileProfile>>(dataJsonString);
             }
         }
         #endregion
@@ -206,8 +200,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponse<int>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponse<int>>(dataJsonString);
             }
         }
         #endregion
@@ -242,8 +235,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupValue>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<GroupValue>>(dataJsonString);
             }
         }
         #endregion
@@ -280,9 +272,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponse<PagedResponse<GroupValue>>>(dataJsonString);
-
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponse<PagedResponse<GroupValue>>>(dataJsonString);
             }
         }
         #endregion
@@ -354,8 +344,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupLinkage>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<GroupLinkage>>(dataJsonString);
             }
         }
         #endregion
@@ -375,8 +364,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupLinkage>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<GroupLinkage>>(dataJsonString);
             }
         }
 
@@ -393,8 +381,7 @@ namespace FenteRio.DataAccess
                 var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupLinkageDetails>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<GroupLinkageDetails>>(dataJsonString);
             }
         }
         #endregion
@@ -421,8 +408,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponse<string>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponse<string>>(dataJsonString);
             }
         }
         #endregion
@@ -445,8 +431,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupAccess>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<GroupAccess>>(dataJsonString);
             }
         }
 
@@ -468,8 +453,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<GroupEmployee>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<GroupEmployee>>(dataJsonString);
             }
         }
         #endregion
@@ -513,8 +497,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<TimesheetSummary>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<TimesheetSummary>>(dataJsonString);
             }
         }
         #endregion
@@ -575,8 +558,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponse<PagedResponse<TimesheetSummary>>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponse<PagedResponse<TimesheetSummary>>>(dataJsonString);
             }
         }
         #endregion
@@ -613,8 +595,7 @@ namespace FenteRio.DataAccess
                 var resultContent = await response.Content.ReadAsStringAsync();
                 Log.Debug("ServerAccess", "[GetTimesheetApprovals] -> resultContent: {0}", resultContent);
 
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(resultContent);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<T>>(resultContent);
             }
         }
         #endregion
@@ -649,8 +630,7 @@ namespace FenteRio.DataAccess
                 var dataJsonString = await response.Content.ReadAsStringAsync();
                 Log.Debug("ServerAccess", "GetTimesheetDetailWithDateRange: dataJsonString {0}", dataJsonString);
 
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
             }
         }
 
@@ -670,8 +650,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponseList<T>>(dataJsonString);
             }
 
         }
@@ -699,8 +678,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponse<T>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponse<T>>(dataJsonString);
             }
         }
         #endregion
@@ -721,8 +699,7 @@ namespace FenteRio.DataAccess
                 response.EnsureSuccessStatusCode();
                 var dataJsonString = await response.Content.ReadAsStringAsync();
 
-                var returnData = JsonConvert.DeserializeObject<DataResponse<TimesheetDetailGroup>>(dataJsonString);
-                return returnData;
+                return JsonConvert.DeserializeObject<DataResponse<TimesheetDetailGroup>>(dataJsonString);
             }
         }
         #endregion
@@ -812,8 +789,7 @@ namespace FenteRio.DataAccess
 
             // T is deserialized from the rewritten text, not from the server's original body,
             // whenever Code was 0.
-            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
-            return returnData;
+            return JsonConvert.DeserializeObject<DataResponseList<T>>(response);
         }
         #endregion
 
@@ -850,8 +826,7 @@ namespace FenteRio.DataAccess
                 }
             });
 
-            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
-            return returnData;
+            return JsonConvert.DeserializeObject<DataResponseList<T>>(response);
         }
         #endregion
 
@@ -890,8 +865,7 @@ namespace FenteRio.DataAccess
                 }
             });
 
-            var returnData = JsonConvert.DeserializeObject<DataResponseList<T>>(response);
-            return returnData;
+            return JsonConvert.DeserializeObject<DataResponseList<T>>(response);
         }
         #endregion
         #endregion

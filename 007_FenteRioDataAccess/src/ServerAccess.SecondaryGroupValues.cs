@@ -365,10 +365,7 @@ namespace FenteRio.DataAccess
                     {
                         //Se tuvo que regenerar el token
 
-                        result = await GetSingleEmployeeImage(EmpSeq);
-                        ret = result;
-
-                        return ret;
+                        return await GetSingleEmployeeImage(EmpSeq);
                     }
                     else
                     {

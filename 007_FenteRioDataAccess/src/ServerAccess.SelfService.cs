@@ -261,8 +261,7 @@ namespace FenteRio.DataAccess
 
             var response = await client.PostAsync(urlString, RootContent);
             var result = await response.Content.ReadAsStringAsync();
-            LocationObj result2 = JsonConvert.DeserializeObject<LocationObj>(result);
-            return result2;
+            return JsonConvert.DeserializeObject<LocationObj>(result);
         }
 
         public async Task<DataResponse<PayInformation>> GetPayInformation()
@@ -648,9 +647,7 @@ namespace FenteRio.DataAccess
                             }
 
                             double lHoursDifference = accessGMTDifference - lLocalOffsetHours;
-                            DateTime lAccessTime = pTime.Value.AddHours(lHoursDifference);
-
-                            return lAccessTime;
+                            return pTime.Value.AddHours(lHoursDifference);
                         }
                     }
                     catch (Exception ex)

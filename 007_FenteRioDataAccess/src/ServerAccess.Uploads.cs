@@ -256,8 +256,7 @@ namespace FenteRio.DataAccess
                     // as is, with no second refresh.
                     if ((await RefreshAuthToken(""))?.Data != null)
                     {
-                        respUploadFile = await UploadLogFile(ClientId, cDeviceID, cDeviceVersion, LogFileList);
-                        return respUploadFile;
+                        return await UploadLogFile(ClientId, cDeviceID, cDeviceVersion, LogFileList);
                     }
                     else
                     {

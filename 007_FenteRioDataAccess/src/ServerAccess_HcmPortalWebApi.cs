@@ -519,8 +519,7 @@ namespace FenteRio.DataAccess
                 if (!string.IsNullOrEmpty(resultStr))
                 {
                     // SOAP xml data -- the value is wrapped in an UploadLogFileResult element
-                    var result = new DataResponse<int>(Tools.CleanString(resultStr, "<UploadLogFileResult xmlns=\"http://www.vendor.example/\">", "</UploadLogFileResult>"));
-                    return result;
+                    return new DataResponse<int>(Tools.CleanString(resultStr, "<UploadLogFileResult xmlns=\"http://www.vendor.example/\">", "</UploadLogFileResult>"));
                 }
             }
 
@@ -549,8 +548,7 @@ namespace FenteRio.DataAccess
                 if (!string.IsNullOrEmpty(resultStr))
                 {
                     // Convert the returned data into actual object
-                    var result = JsonConvert.DeserializeObject<DataResponse<bool>>(resultStr);
-                    return result;
+                    return JsonConvert.DeserializeObject<DataResponse<bool>>(resultStr);
                 }
             }
 
