@@ -54,7 +54,7 @@ namespace FenteRio.DataAccess
                     {
                         // Codes 202 and 203 mean the login token has expired or is invalid, so the
                         // token is refreshed and the request is sent again.
-                        if ((int)tempResponse._errorCode == 202 || (int)tempResponse._errorCode == 203)
+                        if (tempResponse._errorCode == ErrorCodes.AuthTokenInvalid || tempResponse._errorCode == ErrorCodes.AuthTokenExpired)
                         {
                             DataResponse<Guid?> tokenReponse = await RefreshAuthToken("");
                             if (tokenReponse != null && tokenReponse.Data != null)
@@ -386,7 +386,7 @@ namespace FenteRio.DataAccess
 
                 if (tempResponse != null)
                 {
-                    if ((int)tempResponse._errorCode == 202 || (int)tempResponse._errorCode == 203)
+                    if (tempResponse._errorCode == ErrorCodes.AuthTokenInvalid || tempResponse._errorCode == ErrorCodes.AuthTokenExpired)
                     {
                         DataResponse<Guid?> tokenReponse = await RefreshAuthToken("");
                         if (tokenReponse != null && tokenReponse.Data != null)
