@@ -78,8 +78,8 @@ namespace FenteRio.DataAccess
 
                     if (tData != null)
                     {
-                        if ((tData._errorCode == ErrorCodes.TokenHasExpired_202) ||
-                            (tData._errorCode == ErrorCodes.TokenInvalid_203))
+                        if ((tData._errorCode == ErrorCodes.AuthTokenExpired) ||
+                            (tData._errorCode == ErrorCodes.AuthTokenInvalid))
                         {
                             DataResponse<Guid?> tResponse = await RefreshAuthToken("");
 
@@ -165,8 +165,8 @@ namespace FenteRio.DataAccess
 
                     if (tData != null)
                     {
-                        if ((tData._errorCode == ErrorCodes.TokenHasExpired_202) ||
-                            (tData._errorCode == ErrorCodes.TokenInvalid_203))
+                        if ((tData._errorCode == ErrorCodes.AuthTokenExpired) ||
+                            (tData._errorCode == ErrorCodes.AuthTokenInvalid))
                         {
                             DataResponse<Guid?> tResponse = await RefreshAuthToken("");
 
