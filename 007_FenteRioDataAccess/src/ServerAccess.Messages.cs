@@ -25,7 +25,7 @@ namespace FenteRio.DataAccess
                 // Fills accessSeq and the two flags from the context, giving, for example,
                 // "Seq=12&IsUser=True&IsClock=False".
                 Tools.ProcessDeviceOrUserOrEmployeeSeq(_context, ref accessSeq, ref isUser, ref isClock);
-                string parameterList = $"Seq={accessSeq}&IsUser={isUser}&IsClock={Convert.ToString((bool)isClock)}";
+                string parameterList = $"Seq={accessSeq}&IsUser={isUser}&IsClock={Convert.ToString(isClock)}";
 
                 DataResponseList<PublicMessage> dataResponseList = await this.GetDataList<PublicMessage>("MobileMessage", "GetPublicMessages", parameterList, string.Empty, WebApiUri.Authenticate);
                 if (dataResponseList != default(DataResponseList<PublicMessage>))
