@@ -103,7 +103,7 @@ namespace FenteRio.DataAccess
                     nAppType = pRegistration.nAppType;
                 }
                 int setviceType = (int)WebServiceType.Time;
-                string parameters = "ClientID=" + pRegistration.cClientID + "&" + "ServiceType=" + (int)setviceType + "&" + "DeviceType=" + (int)nAppType;
+                string parameters = "ClientID=" + pRegistration.cClientID + "&" + "ServiceType=" + setviceType + "&" + "DeviceType=" + nAppType;
                 return await GetData<string>(Controller.ClientFarm, Action.GetClientFarm, parameters, "");
             }
             catch (Exception ex)
