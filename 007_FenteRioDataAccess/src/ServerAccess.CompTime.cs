@@ -93,8 +93,8 @@ namespace FenteRio.DataAccess
                     // A reply of "null" deserializes to null, and constructing the
                     // ObservableCollection from null throws, which the catch turns into
                     // UnknownHttpResponseError.
-                    List<CompensationInformationModel.CompensationInformation> nob = JsonConvert.DeserializeObject<List<CompensationInformationModel.CompensationInformation>>(json);
-                    response.DataList = new ObservableCollection<CompensationInformationModel.CompensationInformation>(nob);
+                    List<CompensationInformationModel.CompensationInformation> compensationList = JsonConvert.DeserializeObject<List<CompensationInformationModel.CompensationInformation>>(json);
+                    response.DataList = new ObservableCollection<CompensationInformationModel.CompensationInformation>(compensationList);
                     response._errorCode = ErrorCodes.Success;
                     // Success resets the interface id to the enum default rather than naming this
                     // call.

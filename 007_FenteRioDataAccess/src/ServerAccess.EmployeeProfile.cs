@@ -70,11 +70,11 @@ namespace FenteRio.DataAccess
 
                         if (drTemp != null && (drTemp._errorCode == ErrorCodes.NotLoggedInCSeq || drTemp._errorCode == ErrorCodes.NotLoggedInHSeq))
                         {
-                            DataResponse<Guid?> kyCompany = await RefreshAuthToken("");
+                            DataResponse<Guid?> refreshResult = await RefreshAuthToken("");
 
                             // After a successful refresh, the result comes from
                             // GetEmployeeProfileBySeq, not from re-running this method.
-                            if (kyCompany != null && kyCompany.Data.HasValue)
+                            if (refreshResult != null && refreshResult.Data.HasValue)
                                 dr = await GetEmployeeProfileBySeq();
                             else
                                 Tools.SetDataResponse(ref dr, drTemp._errorCode, Interfaces.EMPLOYEE);
@@ -222,11 +222,11 @@ namespace FenteRio.DataAccess
 
                     if (drTemp != null && (drTemp._errorCode == ErrorCodes.NotLoggedInCSeq || drTemp._errorCode == ErrorCodes.NotLoggedInHSeq))
                     {
-                        DataResponse<Guid?> kyCompany = await RefreshAuthToken("");
+                        DataResponse<Guid?> refreshResult = await RefreshAuthToken("");
 
                         // After a successful refresh, the result comes from GetExpPeriod with the
                         // same date, not from re-running this method.
-                        if (kyCompany != null && kyCompany.Data.HasValue)
+                        if (refreshResult != null && refreshResult.Data.HasValue)
                             dr = await GetExpPeriod(ExpnDate);
                         else
                             Tools.SetDataResponse(ref dr, drTemp._errorCode, Interfaces.EMPLOYEE);
