@@ -159,7 +159,7 @@ namespace FenteRio.DataAccess
 
                         if (list != null)
                         {
-                            // Automatically resend access token if the access token has expired (#4968)
+                            // Automatically resend access token if the access token has expired
                             if (list._errorCode == ErrorCodes.AccessTokenExpired || list._errorCode == ErrorCodes.AccessTokenInvalid)
                             {
                                 DataResponse<Guid?> response = await RefreshAuthToken("");
@@ -237,7 +237,7 @@ namespace FenteRio.DataAccess
 
                     if (list != null)
                     {
-                        // Automatically resend access token if the access token has expired (#4968)
+                        // Automatically resend access token if the access token has expired
                         if (list._errorCode == ErrorCodes.AccessTokenExpired || list._errorCode == ErrorCodes.AccessTokenInvalid)
                         {
                             DataResponse<Guid?> response = await RefreshAuthToken("");

@@ -36,7 +36,7 @@ namespace FenteRio.DataAccess
                 // profile has an employee; the server receives 0 in every other case.
                 if (isEmployee && _context.Profile.Employee != null)
                 {
-                    iEmpAccess = _context.Profile.Employee.iAccessSeq;//Ticket#2015080310000023: allow employee selection
+                    iEmpAccess = _context.Profile.Employee.iAccessSeq;//allow employee selection
                 }
 
                 string cGroupFilter = "";
