@@ -42,18 +42,18 @@ namespace FenteRio.DataAccess
 
                 string address = _context.GetWebApiUri("STS/DeviceRegistration", "AddDeviceRegistration", "", WebApiUri.HCM_API);
 
-                string x = String.Empty;
+                string reply = String.Empty;
                 bool response = false;
 
                 // This is the only call here that goes through PostRegHCMJsonData; the other HCM
                 // call uses PostHCMJsonData.
-                x = await PostRegHCMJsonData(address, jsonData, "");
+                reply = await PostRegHCMJsonData(address, jsonData, "");
 
                 // An empty reply is treated as "not registered" rather than being deserialized, so
                 // the default false stands.
-                if (x != "")
+                if (reply != "")
                 {
-                    response = JsonConvert.DeserializeObject<bool>(x);
+                    response = JsonConvert.DeserializeObject<bool>(reply);
                 }
 
                 return response;
@@ -79,17 +79,17 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                string x = String.Empty;
+                string reply = String.Empty;
 
                 string address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
 
-                x = await PostJsonData(address, pPostJsonData);
+                reply = await PostJsonData(address, pPostJsonData);
 
                 // An empty reply keeps the freshly constructed response, so callers never receive
                 // null from this path.
-                if (x != "")
+                if (reply != "")
                 {
-                     response = JsonConvert.DeserializeObject<RegistrationValidateResponse>(x);
+                     response = JsonConvert.DeserializeObject<RegistrationValidateResponse>(reply);
                 }
             }
             catch (Exception ex)
@@ -110,15 +110,15 @@ namespace FenteRio.DataAccess
 
 			try
 			{ 
-				string x = String.Empty;
+				string reply = String.Empty;
 
                 string address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.HRAPPSTORE);
 
-				x = await PostJsonDataHttpClient(address, pPostJsonData, pJWT);
+				reply = await PostJsonDataHttpClient(address, pPostJsonData, pJWT);
 
-				if (x != "")
+				if (reply != "")
 				{
-					employeeContactInfoResponse = JsonConvert.DeserializeObject<EmployeeContactInfoResponse>(x);
+					employeeContactInfoResponse = JsonConvert.DeserializeObject<EmployeeContactInfoResponse>(reply);
 				}
 			}
 			catch (Exception ex)
@@ -139,15 +139,15 @@ namespace FenteRio.DataAccess
 
             try
             { 
-                string x = String.Empty;
+                string reply = String.Empty;
 
                 string address = _context.GetWebApiUri(pController, pAction, pParameterList, WebApiUri.BASE);
 
-                x = await PostJsonData(address, pPostJsonData);
+                reply = await PostJsonData(address, pPostJsonData);
 
-                if (x != "")
+                if (reply != "")
                 {
-                    response = JsonConvert.DeserializeObject<RegistrationConfirmResponse>(x);
+                    response = JsonConvert.DeserializeObject<RegistrationConfirmResponse>(reply);
                 }
             }
             catch (Exception ex)
@@ -173,9 +173,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore/Registration", "DeviceLookup", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -194,9 +194,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetProvisionClientFarm", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -226,9 +226,9 @@ namespace FenteRio.DataAccess
                     postString = JsonConvert.SerializeObject(sharedDevice);
                 }
 
-                string x = await PostJsonData(address, postString);
+                string reply = await PostJsonData(address, postString);
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -255,9 +255,9 @@ namespace FenteRio.DataAccess
                     postString = JsonConvert.SerializeObject(sharedDevice);
                 }
 
-                string x = await PostJsonData(address, postString, passKey, serviceType);
+                string reply = await PostJsonData(address, postString, passKey, serviceType);
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -285,9 +285,9 @@ namespace FenteRio.DataAccess
                     postString = JsonConvert.SerializeObject(sharedDevice);
                 }
 
-                string x = await PostJsonData(address, postString, passKey);
+                string reply = await PostJsonData(address, postString, passKey);
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -308,9 +308,9 @@ namespace FenteRio.DataAccess
 
 				// The empty string and -1 fill the positional slots before the product code and
 				// pass key, so the argument order must match PostJsonData's overload exactly.
-				string x = await PostJsonData(address, "", "", -1, pProductCode, passKey);
+				string reply = await PostJsonData(address, "", "", -1, pProductCode, passKey);
 
-				response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+				response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
 			}
 			catch (Exception ex)
 			{
@@ -329,9 +329,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetSSOURL", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -354,9 +354,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetVerificationToken", pSAMLResponse, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<SSOInfo>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<SSOInfo>>(reply);
             }
             catch (Exception ex)
             {
@@ -378,10 +378,10 @@ namespace FenteRio.DataAccess
 
                 // Convert.ToInt32 turns a null cDeviceSetupSeq into 0. Non-numeric text throws,
                 // which is caught below, so the caller gets an empty list response.
-                string x = await PostJsonData(address, "", pPassword, Convert.ToInt32(_context.Registration.cDeviceSetupSeq), 
+                string reply = await PostJsonData(address, "", pPassword, Convert.ToInt32(_context.Registration.cDeviceSetupSeq), 
                                               pModelType);
 
-                response = JsonConvert.DeserializeObject<DataResponseList<RegistrationDeviceSetup>>(x);
+                response = JsonConvert.DeserializeObject<DataResponseList<RegistrationDeviceSetup>>(reply);
             }
             catch (Exception ex)
             {
@@ -403,9 +403,9 @@ namespace FenteRio.DataAccess
 
                 // pDeviceSetupSeq defaults to "0". Non-numeric text throws before any request is
                 // sent.
-                string x = await PostJsonData(address, "", pPassword, Convert.ToInt32(pDeviceSetupSeq));
+                string reply = await PostJsonData(address, "", pPassword, Convert.ToInt32(pDeviceSetupSeq));
 
-                response = JsonConvert.DeserializeObject<RegistrationValidateResponse>(x);
+                response = JsonConvert.DeserializeObject<RegistrationValidateResponse>(reply);
             }
             catch (Exception ex)
             {
@@ -427,10 +427,10 @@ namespace FenteRio.DataAccess
 
                 // The enum is sent by its name, not its numeric value, so renaming a SendTokenTo
                 // member changes what the server receives.
-                string x = await PostJsonData(address, "", pPassword, Convert.ToInt32(pDeviceSetupSeq), 
+                string reply = await PostJsonData(address, "", pPassword, Convert.ToInt32(pDeviceSetupSeq), 
                                               pSendTokenToEnum.ToString());
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -458,10 +458,10 @@ namespace FenteRio.DataAccess
 
                 // In this call the registration token takes the slot that other calls fill with a
                 // password.
-                string x = await PostJsonData(address, "", pRegToken, Convert.ToInt32(_context.Registration.cDeviceSetupSeq), 
+                string reply = await PostJsonData(address, "", pRegToken, Convert.ToInt32(_context.Registration.cDeviceSetupSeq), 
                                               "", pSecurityQuestionId, pSecurityAnswer);
 
-                response = JsonConvert.DeserializeObject<RegistrationConfirmResponse>(x);
+                response = JsonConvert.DeserializeObject<RegistrationConfirmResponse>(reply);
             }
             catch (Exception ex)
             {
@@ -486,10 +486,10 @@ namespace FenteRio.DataAccess
 
                 // ClientID must parse as an integer. Otherwise the request is never sent and an
                 // empty response is returned.
-                string x = await PostJsonData(address, "", pRegistration.EmployeeID, Convert.ToInt32(pRegistration.ClientID), 
+                string reply = await PostJsonData(address, "", pRegistration.EmployeeID, Convert.ToInt32(pRegistration.ClientID), 
                                               pPassword);
 
-                response = JsonConvert.DeserializeObject<DataResponse<string>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<string>>(reply);
             }
             catch (Exception ex)
             {
@@ -514,9 +514,9 @@ namespace FenteRio.DataAccess
                 string postString = GetPunchNotificationJson(_context, "Supervisor Approval", "Request for punch supervisor approval", pRecipientSeq,
                                               (int)pRecipientType, "", PunchType);
 
-                string x = await PostJsonData(address, postString);
+                string reply = await PostJsonData(address, postString);
 
-                response = JsonConvert.DeserializeObject<DataResponse<int>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<int>>(reply);
             }
             catch (Exception ex)
             {
@@ -548,9 +548,9 @@ namespace FenteRio.DataAccess
                     Source = (int)pSource
                 });
 
-                string x = await PostJsonData(address, postString);
+                string reply = await PostJsonData(address, postString);
 
-                response = JsonConvert.DeserializeObject<DataResponse<int>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<int>>(reply);
             }
             catch (Exception ex)
             {
@@ -581,9 +581,9 @@ namespace FenteRio.DataAccess
                 string jsonContent = JsonConvert.SerializeObject(new MobileAuthenticationPostObject<T>(pUsername, pPassword, 
                                                                  pIsUser, pPin, pUpdateVersionStr, (int)pSource));
 
-                string x = await PostJsonData(address, jsonContent);
+                string reply = await PostJsonData(address, jsonContent);
 
-                response = JsonConvert.DeserializeObject<DataResponse<MobileAuthentication>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<MobileAuthentication>>(reply);
             }
             catch (Exception ex)
             {
@@ -602,9 +602,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetMobileAccess", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<MobileAccess>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<MobileAccess>>(reply);
             }
             catch (Exception ex)
             {
@@ -623,9 +623,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetMobileProfile", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<MobileProfile>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<MobileProfile>>(reply);
             }
             catch (Exception ex)
             {
@@ -644,9 +644,9 @@ namespace FenteRio.DataAccess
                 // The clock calls send an empty parameter list instead of the device ID.
                 string address = _context.GetWebApiUri("AppStore", "GetClockProfile", "", WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<ClockProfile>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<ClockProfile>>(reply);
             }
             catch (Exception ex)
             {
@@ -664,9 +664,9 @@ namespace FenteRio.DataAccess
             {
                 string address = _context.GetWebApiUri("AppStore", "GetClockFunctionKeyList", "", WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponseList<FenteRio.Data.Models.FunctionKeyModel.FunctionKey>>(x);
+                response = JsonConvert.DeserializeObject<DataResponseList<FenteRio.Data.Models.FunctionKeyModel.FunctionKey>>(reply);
             }
             catch (Exception ex)
             {
@@ -685,9 +685,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponseList<T>>(x);
+                response = JsonConvert.DeserializeObject<DataResponseList<T>>(reply);
             }
             catch (Exception ex)
             {
@@ -710,9 +710,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-				string x = await PostJsonData(address, "");
+				string reply = await PostJsonData(address, "");
 
-                var dataResponseTask =  JsonConvert.DeserializeObject<DataResponseList<Employee>>(x);
+                var dataResponseTask =  JsonConvert.DeserializeObject<DataResponseList<Employee>>(reply);
 
                 // If Data is null, reading Count below throws. The catch then returns response,
                 // which is null at that point, and the static fields are left unchanged.
@@ -746,9 +746,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetEmployeeList", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-				string x = await PostJsonData(address, "");
+				string reply = await PostJsonData(address, "");
 
-				response = JsonConvert.DeserializeObject<DataResponseList<EmployeeImage>>(x);
+				response = JsonConvert.DeserializeObject<DataResponseList<EmployeeImage>>(reply);
 			}
 			catch (Exception ex)
 			{
@@ -772,9 +772,9 @@ namespace FenteRio.DataAccess
 					EmployeeSeq = EmpSeq
 				});
 
-				string x = await PostJsonData(address, jsonPost);
+				string reply = await PostJsonData(address, jsonPost);
 
-				response = JsonConvert.DeserializeObject<DataResponseList<EmployeeImage>>(x);
+				response = JsonConvert.DeserializeObject<DataResponseList<EmployeeImage>>(reply);
 			}
 			catch (Exception ex)
 			{
@@ -793,9 +793,9 @@ namespace FenteRio.DataAccess
                 string address = _context.GetWebApiUri("AppStore", "GetEmployeeProfileBySeq", _context.Registration.cDeviceID, 
                                                     WebApiUri.HRAPPSTORE);
 
-                string x = await PostJsonData(address, "");
+                string reply = await PostJsonData(address, "");
 
-                response = JsonConvert.DeserializeObject<DataResponse<EmployeeProfile>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<EmployeeProfile>>(reply);
             }
             catch (Exception ex)
             {
@@ -816,9 +816,9 @@ namespace FenteRio.DataAccess
 
                 // The employee sequence fills the integer slot after an empty string, matching
                 // PostJsonData's positional overload.
-                string x = await PostJsonData(address, "", "", pEmployeeSeq);
+                string reply = await PostJsonData(address, "", "", pEmployeeSeq);
 
-                response = JsonConvert.DeserializeObject<DataResponse<EmployeeHRProfile>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<EmployeeHRProfile>>(reply);
             }
             catch (Exception ex)
             {
@@ -839,9 +839,9 @@ namespace FenteRio.DataAccess
 
                 // The employee ID is sent in the same string slot that other calls use for a
                 // password.
-                string x = await PostJsonData(address, "", pEmployeeID);
+                string reply = await PostJsonData(address, "", pEmployeeID);
 
-                response = JsonConvert.DeserializeObject<DataResponse<EmployeeHRProfile>>(x);
+                response = JsonConvert.DeserializeObject<DataResponse<EmployeeHRProfile>>(reply);
             }
             catch (Exception ex)
             {
