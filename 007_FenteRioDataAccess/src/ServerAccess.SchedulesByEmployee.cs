@@ -85,23 +85,23 @@ namespace FenteRio.DataAccess
                             }
                         }
 
-                        var x = response.DataList;
+                        var schedules = response.DataList;
 
-                        if (x != null)
+                        if (schedules != null)
                         {
-                            foreach (var _x in x)
+                            foreach (var schedule in schedules)
                             {
                                 // The display name is built on the client from ID, first and last
                                 // name using the current display setting and language, overwriting
                                 // any value the server sent.
-                                _x.cEmployeeFullName = Tools.GetEmployeeDisplayString(_x.cEmployeeID, _x.cEmployeeFirstName, _x.cEmployeeLastName,
+                                schedule.cEmployeeFullName = Tools.GetEmployeeDisplayString(schedule.cEmployeeID, schedule.cEmployeeFirstName, schedule.cEmployeeLastName,
                                                 _context.Settings.nEmployeeDisplayEnum, _context.Settings.cLanguage);
                             }
 
                             // The server response object itself is returned, so its error code and
                             // other fields reach the caller unchanged.
                             DataResponseList = response;
-                            DataResponseList.DataList = x;
+                            DataResponseList.DataList = schedules;
                         }
                         else
                         {
@@ -155,18 +155,18 @@ namespace FenteRio.DataAccess
                         }
                     }
 
-                    var x = response.DataList;
+                    var schedules = response.DataList;
 
-                    if (x != null)
+                    if (schedules != null)
                     {
-                        foreach (var _x in x)
+                        foreach (var schedule in schedules)
                         {
-                            _x.cEmployeeFullName = Tools.GetEmployeeDisplayString(_x.cEmployeeID, _x.cEmployeeFirstName, _x.cEmployeeLastName,
+                            schedule.cEmployeeFullName = Tools.GetEmployeeDisplayString(schedule.cEmployeeID, schedule.cEmployeeFirstName, schedule.cEmployeeLastName,
                                 _context.Settings.nEmployeeDisplayEnum, _context.Settings.cLanguage);
                         }
 
                         DataResponseList = response;
-                        DataResponseList.DataList = x;
+                        DataResponseList.DataList = schedules;
                     }
                     else
                     {
@@ -227,12 +227,12 @@ namespace FenteRio.DataAccess
                         }
                     }
 
-                    var x = response.DataList;
+                    var schedules = response.DataList;
 
-                    if (x != null)
+                    if (schedules != null)
                     {
                         DataResponseList = response;
-                        DataResponseList.DataList = x;
+                        DataResponseList.DataList = schedules;
                     }
                     else
                     {
