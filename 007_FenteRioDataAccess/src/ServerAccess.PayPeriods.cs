@@ -222,13 +222,13 @@ namespace FenteRio.DataAccess
                 string loutput = await GetHCMJsonData(_context.GetWebApiUri("payroll_paystub/client/payroll", string.Format("paystubsfromdates?{0}", lParams), "", WebApiUri.Payroll_Paystub), "");
                 if (loutput != "")
                 {
-                    dynamic y = Newtonsoft.Json.JsonConvert.DeserializeObject<dynamic>(loutput);
+                    dynamic page = Newtonsoft.Json.JsonConvert.DeserializeObject<dynamic>(loutput);
                     List<Paycheck> lModel = new List<Paycheck>();
                     // TotalRecords is the server's count across all pages, used for paging; it is
                     // not the number of records on this page.
-                    int lTotalRecords = Convert.ToInt32(y.TotalRecords);
+                    int lTotalRecords = Convert.ToInt32(page.TotalRecords);
 
-                    foreach (var item in y.Records)
+                    foreach (var item in page.Records)
                     {
                         // Every paycheck is tagged with the signed-in employee's sequence; this
                         // throws when Profile or Employee is null, and the catch then returns an
