@@ -406,8 +406,8 @@ namespace FenteRio.Droid.Interface
                         // Stored punches are numbered from 1: keys are UploadPunchN, UploadPunchNUUID
                         // and UploadPunchNMajor.
                         string PunchTime = prefs.GetString("UploadPunch" + (i + 1).ToString(), "");
-                        string UUID = prefs.GetString("UploadPunch" + ((int)(i + 1)).ToString() + "UUID", "");
-                        string Major = prefs.GetString("UploadPunch" + ((int)(i + 1)).ToString() + "Major", "");
+                        string UUID = prefs.GetString("UploadPunch" + (i + 1).ToString() + "UUID", "");
+                        string Major = prefs.GetString("UploadPunch" + (i + 1).ToString() + "Major", "");
                         await GeofenceService.SaveTextAsync("LogFile", "UploadPunchCounter " + (i + 1).ToString() +
                                                                        " PunchTime " + PunchTime +
                                                                        " UUID " + UUID +
