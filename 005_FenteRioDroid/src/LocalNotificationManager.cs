@@ -234,13 +234,13 @@ namespace FenteRio.Droid
                                     string PunchType = "SG";
                                     string Groups = "";
                                     string IsTransfer = "False";
-                                    if (System.Convert.ToInt32(((BeaconNearBy)GeofenceService.CurrentBeacon).Function) == (int)GeofenceFunction.Transfer)
+                                    if (System.Convert.ToInt32(GeofenceService.CurrentBeacon.Function) == (int)GeofenceFunction.Transfer)
                                     {
                                         PunchType = "GT";
                                         IsTransfer = "True";
-                                        Groups = ((BeaconNearBy)GeofenceService.CurrentBeacon).GroupValue;
+                                        Groups = GeofenceService.CurrentBeacon.GroupValue;
                                     }
-                                    DataResponse<string> response = await AutoPostPunch<string>(((BeaconNearBy)GeofenceService.CurrentBeacon).UUID, ((BeaconNearBy)GeofenceService.CurrentBeacon).Major,
+                                    DataResponse<string> response = await AutoPostPunch<string>(GeofenceService.CurrentBeacon.UUID, GeofenceService.CurrentBeacon.Major,
                                                                                                 "False", IsTransfer, PunchType,Groups, "", true);
                                     if (ContentText.CompareTo(AppResources.BeaconMealPunchIn) == 0 || ContentText.CompareTo(AppResources.BeaconMealPunchOut) == 0)
                                     {
@@ -339,11 +339,11 @@ namespace FenteRio.Droid
                     editor.PutString("UploadPunchCounter", PunchCount.ToString());
                     editor.PutString("UploadPunch" + PunchCount.ToString(), PunchTime.ToString("MM/dd/yyyy HH:mm:ss"));
 
-                    editor.PutString("UploadPunch" + PunchCount.ToString() + "UUID", ((BeaconNearBy)GeofenceService.CurrentBeacon).UUID);
-                    editor.PutString("UploadPunch" + PunchCount.ToString() + "Major", ((BeaconNearBy)GeofenceService.CurrentBeacon).Major);
-                    editor.PutString("UploadPunch" + PunchCount.ToString() + "Function", ((BeaconNearBy)GeofenceService.CurrentBeacon).Function);
-                    editor.PutString("UploadPunch" + PunchCount.ToString() + "Group", ((BeaconNearBy)GeofenceService.CurrentBeacon).Group);
-                    editor.PutString("UploadPunch" + PunchCount.ToString() + "GroupValue", ((BeaconNearBy)GeofenceService.CurrentBeacon).GroupValue);
+                    editor.PutString("UploadPunch" + PunchCount.ToString() + "UUID", GeofenceService.CurrentBeacon.UUID);
+                    editor.PutString("UploadPunch" + PunchCount.ToString() + "Major", GeofenceService.CurrentBeacon.Major);
+                    editor.PutString("UploadPunch" + PunchCount.ToString() + "Function", GeofenceService.CurrentBeacon.Function);
+                    editor.PutString("UploadPunch" + PunchCount.ToString() + "Group", GeofenceService.CurrentBeacon.Group);
+                    editor.PutString("UploadPunch" + PunchCount.ToString() + "GroupValue", GeofenceService.CurrentBeacon.GroupValue);
                 }
                 else
                 {
@@ -452,15 +452,15 @@ namespace FenteRio.Droid
                         notificationBuilder.AddAction(Resource.Drawable.retry, AppResources.Retry, RetryIntent);
                     }
                 }                
-                editor.PutString("BeaconNotificationUUID", ((BeaconNearBy)GeofenceService.CurrentBeacon).UUID);
+                editor.PutString("BeaconNotificationUUID", GeofenceService.CurrentBeacon.UUID);
                 editor.Apply();
-                editor.PutString("BeaconNotificationMajor", ((BeaconNearBy)GeofenceService.CurrentBeacon).Major);
+                editor.PutString("BeaconNotificationMajor", GeofenceService.CurrentBeacon.Major);
                 editor.Apply();
-                editor.PutString("BeaconNotificationFunction", ((BeaconNearBy)GeofenceService.CurrentBeacon).Function);
+                editor.PutString("BeaconNotificationFunction", GeofenceService.CurrentBeacon.Function);
                 editor.Apply();
-                editor.PutString("BeaconNotificationGroup", ((BeaconNearBy)GeofenceService.CurrentBeacon).Group);
+                editor.PutString("BeaconNotificationGroup", GeofenceService.CurrentBeacon.Group);
                 editor.Apply();
-                editor.PutString("BeaconNotificationGroupValue", ((BeaconNearBy)GeofenceService.CurrentBeacon).GroupValue);
+                editor.PutString("BeaconNotificationGroupValue", GeofenceService.CurrentBeacon.GroupValue);
                 editor.Apply();
                 editor.PutInt("BeaconNotificationType", notificationType);
                 editor.Apply();
@@ -528,7 +528,7 @@ namespace FenteRio.Droid
                     }
                 }
                 
-                if (Type == (int)LocalNotificationSettingType.Access)
+                if (Type == LocalNotificationSettingType.Access)
                 {
                     if (!WithinPeriod)
                     {
@@ -537,7 +537,7 @@ namespace FenteRio.Droid
                     {
                         Ret = BeaconNeverNotification;
                     }
-                } else if (Type == (int)LocalNotificationSettingType.Clear)
+                } else if (Type == LocalNotificationSettingType.Clear)
                 {
                     if (!WithinPeriod)
                     {
@@ -550,7 +550,7 @@ namespace FenteRio.Droid
                         BeaconNeverNotification = (int)LocalNotificationSetting.DontShowIt;
                     }
                     Ret = BeaconNeverNotification;
-                } else if (Type == (int)LocalNotificationSettingType.Set)
+                } else if (Type == LocalNotificationSettingType.Set)
                 {
                     BeaconShowNeverInNotificationStartTime = GlobalBeaconShowNeverInNotificationStartTime;
                     BeaconShowNeverInNotificationEndTime = GlobalBeaconShowNeverInNotificationEndTime;
@@ -561,7 +561,7 @@ namespace FenteRio.Droid
                     editor.PutString("BeaconShowNeverInNotificationEndTime", BeaconShowNeverInNotificationEndTime);
                     editor.Apply();
                 }
-                else if (Type == (int)LocalNotificationSettingType.ClearAll)
+                else if (Type == LocalNotificationSettingType.ClearAll)
                 {
                     editor.PutInt("BeaconNeverNotification", (int)LocalNotificationSetting.NeverShowIt);
                     editor.Apply();                   
