@@ -57,11 +57,11 @@ namespace FenteRio.Droid.Interface
             float standward = 640;
             // Fits the longer side to 640 pixels: a 3000x4000 photo gives min(0.213, 0.16) = 0.16
             // and becomes 480x640. Images already within 640 are never enlarged.
-            float scaleSize = (float)Math.Min(standward / bMap1.Width, standward / bMap1.Height);
+            float scaleSize = Math.Min(standward / bMap1.Width, standward / bMap1.Height);
             if (scaleSize < 1.0f)
             {
-                width = (int)Math.Round(scaleSize * (float)bMap1.Width);
-                height = (int)Math.Round(scaleSize * (float)bMap1.Height);
+                width = (int)Math.Round(scaleSize * bMap1.Width);
+                height = (int)Math.Round(scaleSize * bMap1.Height);
 
                 resizedBitmap1 = Bitmap.CreateScaledBitmap(bMap1, width, height, false);
                 // Scaling comes before rotation, so width and height here are the scaled size and
@@ -112,11 +112,11 @@ namespace FenteRio.Droid.Interface
             float standward = 1000;
             // Same rule as rotateBitmap but with a 1000-pixel limit: 3000x4000 gives a scale of
             // 0.25 and becomes 750x1000.
-            float scaleSize = (float)Math.Min(standward / bMap2.Width, standward / bMap2.Height);
+            float scaleSize = Math.Min(standward / bMap2.Width, standward / bMap2.Height);
             if (scaleSize < 1.0f)
             {
-                width = (int)Math.Round(scaleSize * (float)bMap2.Width);
-                height = (int)Math.Round(scaleSize * (float)bMap2.Height);
+                width = (int)Math.Round(scaleSize * bMap2.Width);
+                height = (int)Math.Round(scaleSize * bMap2.Height);
 
                 resizedBitmap2 = Bitmap.CreateScaledBitmap(bMap2, width, height, false);
                 bMapRotate2 = Bitmap.CreateBitmap(resizedBitmap2, 0, 0, width, height, matrix, true);

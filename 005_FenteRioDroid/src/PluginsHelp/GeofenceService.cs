@@ -1342,7 +1342,7 @@ namespace FenteRio.Droid.PluginsHelp
                                     // or less. In that case the notification for the stored beacon
                                     // is restored. An unparsable time is ignored and leaves
                                     // IsFindTime true.
-                                    if (DateTime.Now <= DateTime.ParseExact(BeaconTriggerTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes((double)10))
+                                    if (DateTime.Now <= DateTime.ParseExact(BeaconTriggerTime, "MM/dd/yyyy HH:mm:ss", CultureInfo.CurrentCulture).AddMinutes(10))
                                     {
                                         IsFindTime = false;
                                     }
