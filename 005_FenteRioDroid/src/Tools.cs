@@ -336,9 +336,7 @@ namespace FenteRio.Droid
                 Tool.PostError(ex);
             }
 
-            var CurrentTimeZone = new Tuple<string, string>(timeZoneGmtOffset.ToString(), timeZoneName);
-
-            return CurrentTimeZone;
+            return new Tuple<string, string>(timeZoneGmtOffset.ToString(), timeZoneName);
         }
 
         /// <summary>
