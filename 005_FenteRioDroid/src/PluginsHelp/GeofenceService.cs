@@ -1317,7 +1317,7 @@ namespace FenteRio.Droid.PluginsHelp
             {
                 ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(self);
                 ISharedPreferencesEditor editor = prefs.Edit();
-                int BeaconNeverNotification = prefs.GetInt("BeaconNeverNotification", -1);
+                int BeaconNeverNotification = prefs.GetInt("BeaconNeverNotification", (int)LocalNotificationSetting.Undefined);
                 bool IsFindTime = true;
                 string BeaconTriggerTime = "";
                 // In beacon modes, any visible notification is cleared first. It is shown again
@@ -1329,7 +1329,7 @@ namespace FenteRio.Droid.PluginsHelp
                     LocalNotificationManager NotificationManager = new LocalNotificationManager(self, -1, "DorneNia" + AppResources.Message, "");
                     NotificationManager.StopNotification(LocalNotificationManagerSelf);
                     // Notification settings 3 and 4 suppress re-showing.
-                    if (BeaconNeverNotification != 3 && BeaconNeverNotification != 4) //Never
+                    if (BeaconNeverNotification != (int)LocalNotificationSetting.ShowIt && BeaconNeverNotification != (int)LocalNotificationSetting.NeverShowIt) //Never
                     {
                         try
                         {
@@ -1900,7 +1900,7 @@ namespace FenteRio.Droid.PluginsHelp
                     string DisplayMessage = "";
                     await SaveTextAsync("LogFile", "IsBackGround=" + IsBackGround.ToString() + "CheckEmployeeSchedule=" + result.ToString()
                         + "CurrentBeacon Function=" + CurrentBeacon.Function);
-                    if (Convert.ToInt32(CurrentBeacon.Function) == 54)
+                    if (Convert.ToInt32(CurrentBeacon.Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                     {
                         Result = CurrentBeacon.Group + "-" + CurrentBeacon.GroupValue;
                         try
@@ -2076,7 +2076,7 @@ namespace FenteRio.Droid.PluginsHelp
                 bool IsFindDay = false;
                 // Function 54 skips the schedule windows. A punch is due unless the last punch is
                 // within ElapsedTime minutes.
-                if (Convert.ToInt32(CurrentBeacon.Function) == 54)
+                if (Convert.ToInt32(CurrentBeacon.Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                 {
                     if (LastPunch != null && LastPunch.Length > 0)
                     {
@@ -2149,7 +2149,7 @@ namespace FenteRio.Droid.PluginsHelp
                                     {
                                         await SaveTextAsync("LogFile", "Check PunchIn BeaconNotificationStatus");
                                         //0:NoSet,3:Everytime,4:Never,7:ShowOnce,11:ExMeal,15:ExAll
-                                        if (LocalNotificationManager.AccessShowNeverSetting(0, BeforeScheduleStartTime.ToString(), AfterScheduleStartTime.ToString()) == 4 && IsBackGround)
+                                        if (LocalNotificationManager.AccessShowNeverSetting(LocalNotificationSettingType.Access, BeforeScheduleStartTime.ToString(), AfterScheduleStartTime.ToString()) == (int)LocalNotificationSetting.NeverShowIt && IsBackGround)
                                         {
                                             await SaveTextAsync("LogFile", "PunchIn BeaconNotificationStatus Never");
                                             return -1;
@@ -2178,7 +2178,7 @@ namespace FenteRio.Droid.PluginsHelp
                                     {
                                         await SaveTextAsync("LogFile", "Check PunchOut BeaconNotificationStatus");
                                         //0:NoSet,3:Everytime,4:Never,7:ShowOnce,11:ExMeal,15:ExAll
-                                        if (LocalNotificationManager.AccessShowNeverSetting(0, BeforeScheduleEndTime.ToString(), AfterScheduleEndTime.ToString()) == 4 && IsBackGround)
+                                        if (LocalNotificationManager.AccessShowNeverSetting(LocalNotificationSettingType.Access, BeforeScheduleEndTime.ToString(), AfterScheduleEndTime.ToString()) == (int)LocalNotificationSetting.NeverShowIt && IsBackGround)
                                         {
                                             await SaveTextAsync("LogFile", "PunchOut BeaconNotificationStatus Never");
                                             return -1;
@@ -2303,7 +2303,7 @@ namespace FenteRio.Droid.PluginsHelp
                         bool IsFind = false;
                         if (DateTime.Now >= MealBeforeStartTime && DateTime.Now <= MealAfterStartTime)
                         {
-                            if (LocalNotificationManager.AccessShowNeverSetting(0, MealBeforeStartTime.ToString(), MealAfterStartTime.ToString()) == 4 && IsBackGround)
+                            if (LocalNotificationManager.AccessShowNeverSetting(LocalNotificationSettingType.Access, MealBeforeStartTime.ToString(), MealAfterStartTime.ToString()) == (int)LocalNotificationSetting.NeverShowIt && IsBackGround)
                             {
                                 await SaveTextAsync("LogFile", "MealPunchIn BeaconNotificationStatus Never");
                                 return -1;
@@ -2322,7 +2322,7 @@ namespace FenteRio.Droid.PluginsHelp
                         }
                         else if (DateTime.Now >= BeforeMealEndTime && DateTime.Now <= AfterMealEndTime)
                         {
-                            if (LocalNotificationManager.AccessShowNeverSetting(0, BeforeMealEndTime.ToString(), AfterMealEndTime.ToString()) == 4 && IsBackGround)
+                            if (LocalNotificationManager.AccessShowNeverSetting(LocalNotificationSettingType.Access, BeforeMealEndTime.ToString(), AfterMealEndTime.ToString()) == (int)LocalNotificationSetting.NeverShowIt && IsBackGround)
                             {
                                 await SaveTextAsync("LogFile", "MealPunchOut BeaconNotificationStatus Never");
                                 return -1;
@@ -2478,7 +2478,7 @@ namespace FenteRio.Droid.PluginsHelp
                                     if (DateTime.Now >= BeforeScheduleStartTime && DateTime.Now <= AfterScheduleStartTime)
                                     {
                                         //0:NoSet,3:Everytime,4:Never,7:ShowOnce,11:ExMeal,15:ExAll
-                                        if (LocalNotificationManager.AccessShowNeverSetting(0, BeforeScheduleStartTime.ToString(), AfterScheduleStartTime.ToString()) == 4 && IsBackGround)
+                                        if (LocalNotificationManager.AccessShowNeverSetting(LocalNotificationSettingType.Access, BeforeScheduleStartTime.ToString(), AfterScheduleStartTime.ToString()) == (int)LocalNotificationSetting.NeverShowIt && IsBackGround)
                                         {
                                             await SaveTextAsync("LogFile", "CheckEmployeeNextScheduleAgain PunchIn BeaconNotificationStatus Never");
                                             return -1;
@@ -2501,7 +2501,7 @@ namespace FenteRio.Droid.PluginsHelp
                                     else if (DateTime.Now >= BeforeScheduleEndTime && DateTime.Now <= AfterScheduleEndTime)
                                     {
                                         //0:NoSet,3:Everytime,4:Never,7:ShowOnce,11:ExMeal,15:ExAll
-                                        if (LocalNotificationManager.AccessShowNeverSetting(0, BeforeScheduleEndTime.ToString(), AfterScheduleEndTime.ToString()) == 4 && IsBackGround)
+                                        if (LocalNotificationManager.AccessShowNeverSetting(LocalNotificationSettingType.Access, BeforeScheduleEndTime.ToString(), AfterScheduleEndTime.ToString()) == (int)LocalNotificationSetting.NeverShowIt && IsBackGround)
                                         {
                                             await SaveTextAsync("LogFile", "CheckEmployeeNextScheduleAgain PunchOut BeaconNotificationStatus Never");
                                             return -1;
@@ -2695,7 +2695,7 @@ namespace FenteRio.Droid.PluginsHelp
                             string Function = "SG";
                             string GroupValue = "";
                             string IsAutoTransfer = "False";
-                            if (Convert.ToInt32(GeofenceService.CurrentBeacon.Function) == 54)
+                            if (Convert.ToInt32(GeofenceService.CurrentBeacon.Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                             {
                                 Function = "GT";
                                 IsAutoTransfer = "True";
@@ -2852,7 +2852,7 @@ namespace FenteRio.Droid.PluginsHelp
                             {
                                 // Function 54 is posted as "GT" with its group values. Every other
                                 // function is posted as "SG" with no group.
-                                if (Convert.ToInt32(Function) == 54)
+                                if (Convert.ToInt32(Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                                 {
                                     Function = "GT";
                                     IsAutoTransfer = "True";
