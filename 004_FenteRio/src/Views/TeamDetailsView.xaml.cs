@@ -173,7 +173,7 @@ using EmployeeModel = FenteRio.Data.Models.EmployeeModel;
                     EmployeeKeyType type = EmployeeKeyType.ID;
                     // Key type 3 enrols by the scanned ID text. Any other type enrols by the card
                     // number.
-                    if (_functionKeyObj.nEmployeeKeyType == 3)
+                    if (_functionKeyObj.nEmployeeKeyType == (int)EmployeeKeyType.ID)
                     {
                         type = EmployeeKeyType.Other;
                     }
