@@ -266,15 +266,15 @@ using EmployeeModel = FenteRio.Data.Models.EmployeeModel;
                 if (result && arg != null)
                 {
                     //arg is values we need to punch with in ; delimited format
-                    var passals = arg.Split(';').ToList();
+                    var punchValues = arg.Split(';').ToList();
                     // arg must hold at least five ';'-separated values, for example "a;b;c;d;e",
                     // passed in order to RealPunch. A shorter arg is ignored, and values after the
                     // fifth are dropped.
-                    if (passals.Count > 4)
+                    if (punchValues.Count > 4)
                     {
                         // IsBusy is left true if RealPunch throws.
                         this.IsBusy = true;
-                        await _viewModel.RealPunch(passals[0], passals[1], passals[2], passals[3], passals[4]);
+                        await _viewModel.RealPunch(punchValues[0], punchValues[1], punchValues[2], punchValues[3], punchValues[4]);
                         this.IsBusy = false;
                     }
                 }
