@@ -1125,10 +1125,10 @@ namespace FenteRio.Views
                 {
                     if (await DisplayAlert("Message", AppResources.MissedPunchOpen, AppResources.Yes, AppResources.No))
                     {
-                        var todoPage2 = new MissPunchView(this.Title) { Title = AppResources.MissedPunch };
+                        var missPunchPage = new MissPunchView(this.Title) { Title = AppResources.MissedPunch };
                         // The push is not awaited, so the handler returns before the page is
                         // shown.
-                        Navigation.PushAsync(todoPage2);
+                        Navigation.PushAsync(missPunchPage);
                     }
                 }
                 catch (Exception err)
@@ -1216,17 +1216,17 @@ namespace FenteRio.Views
                 ViewCell v = (ViewCell)sender;
                 if (v != null)
                 {
-                    var ii = v.View;
-                    if (ii != null)
+                    var headerView = v.View;
+                    if (headerView != null)
                     {
-                        var uui = ii.FindByName<NOVALabel>("upcomingStatus");
-                        if (uui != null && uui.Text != null)
+                        var upcomingStatusLabel = headerView.FindByName<NOVALabel>("upcomingStatus");
+                        if (upcomingStatusLabel != null && upcomingStatusLabel.Text != null)
                         {
-                            DateTime whatever = DateTime.MinValue;
+                            DateTime headerDate = DateTime.MinValue;
                             // Only the "Upcoming" and "Previous" headers that do not parse as
                             // dates get the taller row (70 on tablet, 60 otherwise). Every other
                             // header, empty ones included, gets 38 or 33.
-                            if (!DateTime.TryParse(uui.Text, out whatever) && (uui.Text.Trim() == AppResources.Upcoming || uui.Text.Trim() == AppResources.Previous))
+                            if (!DateTime.TryParse(upcomingStatusLabel.Text, out headerDate) && (upcomingStatusLabel.Text.Trim() == AppResources.Upcoming || upcomingStatusLabel.Text.Trim() == AppResources.Previous))
                             {
                                 if (Device.Idiom == TargetIdiom.Tablet)
                                 {
