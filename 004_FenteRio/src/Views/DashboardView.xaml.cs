@@ -200,7 +200,7 @@ namespace FenteRio.Views
                     {
                         MenuMDViewHome = true;
 
-                        // #225034 Garbage in action bar
+                        // Garbage in action bar
                         CommonUI.App.BackTitleText = " ";
 
                         if (_viewModel.MenuTitle != null)
