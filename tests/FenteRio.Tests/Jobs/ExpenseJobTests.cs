@@ -6,7 +6,7 @@ using Xunit;
 namespace FenteRio.Tests.Jobs
 {
     /// <summary>
-    /// Issue 18: the employee's expense sheets, loaded with the session for the signed-in
+    /// The employee's expense sheets, loaded with the session for the signed-in
     /// employee (Expense/GetExpenseSheet).
     /// </summary>
     [Collection("Android host")]

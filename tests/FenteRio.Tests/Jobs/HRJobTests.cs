@@ -13,7 +13,7 @@ using AppResources = PortableResources.Resources.AppResources;
 namespace FenteRio.Tests.Jobs
 {
     /// <summary>
-    /// Issues 18 and 19: the pages reached by name or by function key, as the app opens them:
+    /// The pages reached by name or by function key, as the app opens them:
     /// HR settings from the home menu (the app's NavigateToNOVAmobilePage, "HRSettingsView"), and
     /// the supervisor's time-off requests from the dashboard's Approve Time Off key (code 76).
     /// </summary>

@@ -16,7 +16,7 @@ using AppResources = PortableResources.Resources.AppResources;
 namespace FenteRio.Tests.Jobs
 {
     /// <summary>
-    /// Issue 18: the employee's schedules (list, details, export to the calendar), accrual
+    /// The employee's schedules (list, details, export to the calendar), accrual
     /// balances, attendance points and leave cases, as the server computes them.
     /// </summary>
     [Collection("Android host")]

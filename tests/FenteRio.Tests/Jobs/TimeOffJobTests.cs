@@ -17,7 +17,7 @@ using AppResources = PortableResources.Resources.AppResources;
 namespace FenteRio.Tests.Jobs
 {
     /// <summary>
-    /// Issue 17 (time-off approvals) and 18 (requests): an employee requests time off and sees it
+    /// An employee requests time off and sees it
     /// in the list; a supervisor approves one request at its level and declines another, and
     /// takes the decline back.
     /// </summary>

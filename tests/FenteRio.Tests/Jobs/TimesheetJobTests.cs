@@ -142,7 +142,7 @@ namespace FenteRio.Tests.Jobs
     }
 
     /// <summary>
-    /// Issue 17: the employee's timesheet with the hours the server computes from the punches and
+    /// The employee's timesheet with the hours the server computes from the punches and
     /// its submission (with the app's missing-punch check); the supervisor's timesheet approval
     /// and daily approval with undo.
     /// </summary>
