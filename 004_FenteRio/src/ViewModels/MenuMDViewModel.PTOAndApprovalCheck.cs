@@ -82,7 +82,7 @@ namespace FenteRio.ViewModels
                 if (ProfileSelected == 0)//PTO lead user.
                 {
                     IsBusy = true;
-                    if (MenuItems3.Where(x => x.FunctionKeyObject.nCode == 76).FirstOrDefault() != null)
+                    if (MenuItems3.Where(x => x.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.APPROVE_REQUEST_TIMEOFF).FirstOrDefault() != null)
                     {
                         IsPTOFunckeyEnabled = true;
                     }
@@ -181,7 +181,7 @@ namespace FenteRio.ViewModels
                 else
                 {
                     #region populate data into Employee PTO details View
-                    if (MenuItems2.Where(x => x.FunctionKeyObject.nCode == 58).FirstOrDefault() != null)
+                    if (MenuItems2.Where(x => x.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.REQUEST_TIMEOFF).FirstOrDefault() != null)
                     {
                         IsPTOFunckeyEnabled = true;
                     }

@@ -384,18 +384,18 @@ namespace FenteRio.ViewModels
             string punchType = "SG";
             switch (_functionKeyObj.nCode)
             {
-                case 51:
+                case (int)FunctionKeyCode.SWIPE_N_GO:
                     punchType = "SG";
                     break;
-                case 52:
+                case (int)FunctionKeyCode.PUNCH_IN:
                     punchType = "I";
                     break;
-                case 53:
+                case (int)FunctionKeyCode.PUNCH_OUT:
                     punchType = "O";
                     // A clock-out never carries transfer groups, even if groups were selected.
                     transferGrpString = "";
                     break;
-                case 54:
+                case (int)FunctionKeyCode.GROUP_TRANSFER:
                     punchType = "GT";
                     break;
             }

@@ -242,10 +242,10 @@ namespace FenteRio.ViewModels
                 string punchType = "SG";
                 switch (_functionKeyObj.nCode)
                 {
-                    case 52:
+                    case (int)FunctionKeyCode.PUNCH_IN:
                         punchType = "I";
                         break;
-                    case 53:
+                    case (int)FunctionKeyCode.PUNCH_OUT:
                         punchType = "O";
                         break;
                 }

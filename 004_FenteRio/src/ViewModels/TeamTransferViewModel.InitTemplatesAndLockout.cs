@@ -216,7 +216,7 @@ namespace FenteRio.ViewModels
             {
                 // Function key code 71 with the same description as the current key supplies the
                 // quantity and reason prompt settings, and only the first match is used.
-                var func = App.Context.FunctionKeyList.User.Where(x => x.nCode == 71 && x.cDescription.CompareTo(_functionKeyObj.cDescription) == 0).ToList();
+                var func = App.Context.FunctionKeyList.User.Where(x => x.nCode == (int)FunctionKeyCode.TEAM_PUNCH && x.cDescription.CompareTo(_functionKeyObj.cDescription) == 0).ToList();
                 if (func != null && func.Count > 0)
                 {
                     DisplayQtyGoodMsg = func[0].lQtyGood;
