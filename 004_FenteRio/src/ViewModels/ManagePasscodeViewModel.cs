@@ -29,7 +29,7 @@ namespace FenteRio.ViewModels
         {
             // Login method 2 means passcode login; any other value, including 1, shows passcode as
             // off.
-            if (App.Context.Settings.nLoginMethod == 2)
+            if (App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSCODE)
             {
                 lUsePasscode = true;
             }
@@ -47,7 +47,7 @@ namespace FenteRio.ViewModels
             }
             // Biometric controls appear only with passcode login on and a device reporting
             // biometric hardware, so touchDevice is non-null here.
-            if (App.Context.Settings.nLoginMethod == 2 & device){
+            if (App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSCODE & device){
                 ShowTouchIDControls = true;
                 Data.Enumerations.BiometricsType biometricsType = touchDevice.BiometricsType();
                 if (biometricsType == Data.Enumerations.BiometricsType.TouchID)
@@ -65,7 +65,7 @@ namespace FenteRio.ViewModels
                 }
 					
             }
-			if (App.Context.Settings.nLoginMethod == 2){
+			if (App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSCODE){
 				ShowChangePasscode = true;
 			}
 			else{
@@ -87,7 +87,7 @@ namespace FenteRio.ViewModels
 			{
 				// Under method 1 the current password is copied into the local pin field of either
 				// the user or the employee profile.
-				if (App.Context.Settings.nLoginMethod == 1)
+				if (App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSWORD)
 				{
 					if (App.Context.Registration.lIsUser ?? false)
 					{
@@ -108,7 +108,7 @@ namespace FenteRio.ViewModels
 						App.Context.Profile.Employee.cPassword = App.Context.Password;
 					}
 				} else {
-					if (App.Context.Settings.nLoginMethod == 1){
+					if (App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSWORD){
 						if (App.Context.Registration.lIsUser ?? false)
 						{
 							App.Context.Profile.User.cPassword = "";
@@ -145,7 +145,7 @@ namespace FenteRio.ViewModels
 				lEnableNotification = App.Context.Settings.lEnableNotification,
 				nGroupNumberToGroupBy = App.Context.Settings.nGroupNumberToGroupBy,
 				cLanguage = App.Context.Settings.cLanguage,
-				nLoginMethod = (lUsePasscode == true ? 2 : 1),
+				nLoginMethod = (lUsePasscode == true ? (int)LoginMethod.PASSCODE : (int)LoginMethod.PASSWORD),
 				lUseTouchID = lUseTouchID
 			};
 

@@ -1089,7 +1089,7 @@ namespace FenteRio.ViewModels
         #region public function
         public void LoadCurrentPasscodeSetting()
         {
-            if(App.Context.Settings.nLoginMethod == 2)
+            if(App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSCODE)
             {
                 SelectedPasscodeText = AppResources.On;
             }
@@ -1112,7 +1112,7 @@ namespace FenteRio.ViewModels
         }
         public async Task LoadPasscodeView()
         {
-            if (App.Context.Settings.nLoginMethod == 2)
+            if (App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSCODE)
             {
 				await _navigation.PushAsync(new PasscodeView(null, PasscodeViewModel.PageType.CheckPasscode_Settings, false));
                 
