@@ -145,13 +145,13 @@ namespace FenteRio.ViewModels
                         // Statuses -3, -2 and -4 skip the multi-level check here and fall to the
                         // plain iStatus filter, while MultiLevelScheduleApprovalCheck gives those
                         // same ids their own handling.
-                        if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+                        if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)Data.Enumerations.ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)Data.Enumerations.ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)Data.Enumerations.ScheduleRequestStatus.ModifyPending)
                         {
                             reqList = await MultiLevelScheduleApprovalCheck(false, reqList);
                         }
                         else
                         {
-                            if (SelectedStatus.ID != 100)//"All" option
+                            if (SelectedStatus.ID != (int)Data.Enumerations.ScheduleRequestStatus.All)//"All" option
                                 reqList = reqList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                         }
                     }
@@ -163,7 +163,7 @@ namespace FenteRio.ViewModels
                     {
                         // With no status chosen and no multi-level approval, only status 0
                         // (Approval Needed) is shown.
-                        reqList = reqList.Where(r => r.iStatus == 0).ToList();//Approval Needed
+                        reqList = reqList.Where(r => r.iStatus == (int)Data.Enumerations.ScheduleRequestStatus.Pending).ToList();//Approval Needed
                     }
                     SelectedDateString = "0 Day Selected";
                     SelectedScheduleList = new List<SingleDateSchedule>();
@@ -362,11 +362,11 @@ namespace FenteRio.ViewModels
             var dtSchReq2 = dtSchReq.Where(i => i._SchRequestApprovalFlag == 1);
             var dtSchReq3 = dtSchReq.Where(i => i._SchRequestApprovalFlag == -1);
 
-            if (SelectedStatus?.ID == -3)
+            if (SelectedStatus?.ID == (int)Data.Enumerations.ScheduleRequestStatus.Canceled)
             {
                 reqList = dtSchReq1.ToList();
             }
-            else if (SelectedStatus?.ID == -2)
+            else if (SelectedStatus?.ID == (int)Data.Enumerations.ScheduleRequestStatus.CancelPending)
             {
                 // For a selected record, -2 filters on the raw iStatus instead of the approval
                 // flag.
@@ -375,7 +375,7 @@ namespace FenteRio.ViewModels
                 else
                     reqList = dtSchReq2.ToList();
             }
-            else if (SelectedStatus?.ID == -4)
+            else if (SelectedStatus?.ID == (int)Data.Enumerations.ScheduleRequestStatus.ModifyPending)
             {
                 reqList = dtSchReq3.ToList();
             }
@@ -385,7 +385,7 @@ namespace FenteRio.ViewModels
                 {
                     reqList = reqList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                 }
-                else if (SelectedStatus?.ID == 100)//"All" option
+                else if (SelectedStatus?.ID == (int)Data.Enumerations.ScheduleRequestStatus.All)//"All" option
                 {
                     reqList = dtSchReq.ToList();
                 }

@@ -1571,7 +1571,7 @@ namespace FenteRio.ViewModels
                         this._CalendarSelectedRecordToCheck = value;
                         // The record is read as a TimeOffRequest. A record of any other type
                         // throws here, and the catch below reports it.
-                        if (((FenteRio.Data.Models.Base.TimeOffRequestModel.TimeOffRequest)this._CalendarSelectedRecordToCheck).iStatus != 1)
+                        if (((FenteRio.Data.Models.Base.TimeOffRequestModel.TimeOffRequest)this._CalendarSelectedRecordToCheck).iStatus != (int)Data.Enumerations.ScheduleRequestStatus.Approved)
                         {
                             // Each assignment flips the selection, so setting the same record
                             // twice selects and then unselects it.

@@ -181,11 +181,11 @@ namespace FenteRio.ViewModels
                         // IDs -2, -3 and -4 bypass the multi-level approval check even when it is
                         // enabled. ID 100 applies no status filter at all. Any other ID keeps only
                         // requests whose iStatus equals it.
-                        if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+                        if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
                         {
                             resultFilteredReqList = await MultiLevelScheduleApprovalCheck(false, resultFilteredReqList);
                         }
-                        else if (SelectedStatus.ID != 100)
+                        else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
                         {
                             resultFilteredReqList = resultFilteredReqList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                         }
@@ -201,7 +201,7 @@ namespace FenteRio.ViewModels
                         else
                         {
 
-                            resultFilteredReqList = resultFilteredReqList.Where(r => r.iStatus == 0).ToList();
+                            resultFilteredReqList = resultFilteredReqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
                         }
                     }
 
@@ -243,11 +243,11 @@ namespace FenteRio.ViewModels
                         // days' reload so that both lists agree.
                         if (SelectedStatus != null)
                         {
-                            if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+                            if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
                             {
                                 SelectedScheduleResult = await MultiLevelScheduleApprovalCheck(false, SelectedScheduleResult);
                             }
-                            else if (SelectedStatus.ID != 100)
+                            else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
                             {
                                 SelectedScheduleResult = SelectedScheduleResult.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                             }
@@ -260,7 +260,7 @@ namespace FenteRio.ViewModels
                             }
                             else
                             {
-                                SelectedScheduleResult = SelectedScheduleResult.Where(r => r.iStatus == 0).ToList();
+                                SelectedScheduleResult = SelectedScheduleResult.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
                             }
                         }
                         IsBusy = false;

@@ -137,7 +137,7 @@ namespace FenteRio.ViewModels
 
         private bool cka(TimeOffRequest r2)
         {
-            return r2.iStatus == 0 && PayCodeRequestApprovalLevel > r2.iApprovalLevel;
+            return r2.iStatus == (int)ScheduleRequestStatus.Pending && PayCodeRequestApprovalLevel > r2.iApprovalLevel;
         }
 
         private bool ckb(TimeOffRequest r2)

@@ -120,32 +120,32 @@ namespace FenteRio.ViewModels
                 // 1001 keeps pending requests below the approver's level and 0 keeps all pending
                 // ones. IsSelectedRecord skips both filters. 1 keeps approved and -1 keeps
                 // declined requests.
-                if (SelectedStatus.ID == 1001 || SelectedStatus.ID == 0)
+                if (SelectedStatus.ID == (int)ScheduleRequestStatus.PendingApprovalFromCurrentEmployee || SelectedStatus.ID == (int)ScheduleRequestStatus.Pending)
                 {
                     if (!IsSelectedRecord)
                     {
-                        if (SelectedStatus.ID == 1001)
+                        if (SelectedStatus.ID == (int)ScheduleRequestStatus.PendingApprovalFromCurrentEmployee)
                         {
-                            reqList = reqList.Where(r => ((r.iStatus == 0) && (PayCodeRequestApprovalLevel > r.iApprovalLevel))).ToList();
+                            reqList = reqList.Where(r => ((r.iStatus == (int)ScheduleRequestStatus.Pending) && (PayCodeRequestApprovalLevel > r.iApprovalLevel))).ToList();
                         }
                         else
                         {
-                            reqList = reqList.Where(r => r.iStatus == 0).ToList();
+                            reqList = reqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
                         }
                     }
                 }
-                else if (SelectedStatus.ID == 1 || SelectedStatus.ID == -1)
+                else if (SelectedStatus.ID == (int)ScheduleRequestStatus.Approved || SelectedStatus.ID == (int)ScheduleRequestStatus.Declined)
                 {
-                    if (SelectedStatus.ID == 1)
+                    if (SelectedStatus.ID == (int)ScheduleRequestStatus.Approved)
                     {
-                        reqList = reqList.Where(r => r.iStatus == 1).ToList();
+                        reqList = reqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Approved).ToList();
                     }
-                    else if (SelectedStatus.ID == -1)
+                    else if (SelectedStatus.ID == (int)ScheduleRequestStatus.Declined)
                     {
-                        reqList = reqList.Where(r => r.iStatus == -1).ToList();
+                        reqList = reqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Declined).ToList();
                     }
                 }
-                if ((SelectedStatus.ID == 100) || (SelectedStatus.ID == 0) || (SelectedStatus.ID == 1001) || (SelectedStatus.ID == 1) || (SelectedStatus.ID == -1))
+                if ((SelectedStatus.ID == (int)ScheduleRequestStatus.All) || (SelectedStatus.ID == (int)ScheduleRequestStatus.Pending) || (SelectedStatus.ID == (int)ScheduleRequestStatus.PendingApprovalFromCurrentEmployee) || (SelectedStatus.ID == (int)ScheduleRequestStatus.Approved) || (SelectedStatus.ID == (int)ScheduleRequestStatus.Declined))
                 {
                     // Without a resolved type and level (no access user, or a level missing from
                     // the configuration), every request is dropped for these views.
@@ -169,18 +169,18 @@ namespace FenteRio.ViewModels
                             // the approver's own level. Declined requests keep -1.
                             if (reqItem.iApprovalLevel == -1)
                             {
-                                if (reqItem.iStatus == 0)
+                                if (reqItem.iStatus == (int)ScheduleRequestStatus.Pending)
                                 {
                                     reqItem.iApprovalLevel = 0;
                                 }
-                                else if (reqItem.iStatus == 1)
+                                else if (reqItem.iStatus == (int)ScheduleRequestStatus.Approved)
                                 {
                                     reqItem.iApprovalLevel = PayCodeRequestApprovalLevel;
                                 }
                             }
                             // An approved request recorded at level 0 is treated as approved at
                             // the approver's level.
-                            if ((reqItem.iStatus == 1) && (reqItem.iApprovalLevel == 0))
+                            if ((reqItem.iStatus == (int)ScheduleRequestStatus.Approved) && (reqItem.iApprovalLevel == 0))
                             {
                                 reqItem.iApprovalLevel = PayCodeRequestApprovalLevel;
                             };
@@ -262,7 +262,7 @@ namespace FenteRio.ViewModels
                                 jLevel = false;
                                 if ((intMember == reqItem.iApprovalLevel) && (reqItem.iApprovalLevel > 0))
                                 {
-                                    if (reqItem.iStatus == -1)
+                                    if (reqItem.iStatus == (int)ScheduleRequestStatus.Declined)
                                     {
                                         // The caption is taken at the same index as the value, so
                                         // a caption list shorter than the value list throws here.
@@ -346,7 +346,7 @@ namespace FenteRio.ViewModels
                                                     {
                                                         if ((i + 1) == PTOApprovalDeclineLevelValue.Count)
                                                         {
-                                                            if (reqItem.iStatus == -1)
+                                                            if (reqItem.iStatus == (int)ScheduleRequestStatus.Declined)
                                                             {
                                                                 PTODetailStatusPickerList.Add(new PickerItem { ID = -reqItem.iApprovalLevel, Description = AppResources.Declined + "-" + PTODeclineLevelCaption[i] });
                                                             }
@@ -357,7 +357,7 @@ namespace FenteRio.ViewModels
                                                         }
                                                         else
                                                         {
-                                                            if (reqItem.iStatus == 1)
+                                                            if (reqItem.iStatus == (int)ScheduleRequestStatus.Approved)
                                                             {
                                                                 if (reqItem.iApprovalLevel > 0)
                                                                 {
@@ -368,7 +368,7 @@ namespace FenteRio.ViewModels
                                                                     PTODetailStatusPickerList.Add(new PickerItem { ID = 1, Description = AppResources.Approved });
                                                                 }
                                                             }
-                                                            else if (reqItem.iStatus == -1)
+                                                            else if (reqItem.iStatus == (int)ScheduleRequestStatus.Declined)
                                                             {
                                                                 if (reqItem.iApprovalLevel > 0)
                                                                 {
@@ -405,7 +405,7 @@ namespace FenteRio.ViewModels
                                                 foreach (string Member in PTOApprovalDeclineLevelValue)
                                                 {
                                                     j = Convert.ToInt32(Member);
-                                                    if (reqItem.iStatus == -1)
+                                                    if (reqItem.iStatus == (int)ScheduleRequestStatus.Declined)
                                                     {
                                                         if (reqItem.iApprovalLevel == 0)
                                                         {
@@ -441,7 +441,7 @@ namespace FenteRio.ViewModels
                                         // outside the 1001 and 0 views, when change-back is
                                         // enabled and the approver's level is at or above the
                                         // request's.
-                                        if ((SelectedStatus.ID != 1001) && (SelectedStatus.ID != 0) && (IsEnablePayCodeReqStatusChangeBack) && iLevel && jLevel && (PayCodeRequestApprovalLevel >= reqItem.iApprovalLevel))
+                                        if ((SelectedStatus.ID != (int)ScheduleRequestStatus.PendingApprovalFromCurrentEmployee) && (SelectedStatus.ID != (int)ScheduleRequestStatus.Pending) && (IsEnablePayCodeReqStatusChangeBack) && iLevel && jLevel && (PayCodeRequestApprovalLevel >= reqItem.iApprovalLevel))
                                         {
                                             reqItem.IsUndoShowSelect = true;
                                         };
@@ -460,7 +460,7 @@ namespace FenteRio.ViewModels
                             // just before the approver's, for example a request at 100 for approver
                             // 101. All others are dropped. A closed timesheet keeps the request
                             // listed but not selectable.
-                            if (SelectedStatus.ID == 1001)
+                            if (SelectedStatus.ID == (int)ScheduleRequestStatus.PendingApprovalFromCurrentEmployee)
                             {
                                 if (reqItem.IsShowSelect && (reqItem.iApprovalLevel == progressivePayCodeRequestApprovalLevel))
                                 {

@@ -66,9 +66,9 @@ namespace FenteRio.ViewModels
 			{
 				// Status IDs -2, -3 and -4 filter by plain status even when multi-level approval
 				// is on; every other status goes through the approval-level check.
-				if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+				if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
 					tmpList = await MultiLevelScheduleApprovalCheck(false, tmpList);
-				else if (SelectedStatus.ID != 100)
+				else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
 					tmpList = tmpList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
 			}
 			else
@@ -78,7 +78,7 @@ namespace FenteRio.ViewModels
 				if (IsEnableMultiLevelScheduleApproval)
 					tmpList = await MultiLevelScheduleApprovalCheck(false, tmpList);
 				else
-					tmpList = tmpList.Where(r => r.iStatus == 0).ToList();
+					tmpList = tmpList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
 			}
 			FilteredReqList = tmpList;
 			// Only when days are already picked is the per-day list rebuilt, using the first and
@@ -108,9 +108,9 @@ namespace FenteRio.ViewModels
 				}
 				if (SelectedStatus != null)
 				{
-					if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+					if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
 						tmpfilterReqList = await MultiLevelScheduleApprovalCheck(false, tmpfilterReqList);
-					else if (SelectedStatus.ID != 100)
+					else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
 						tmpfilterReqList = tmpfilterReqList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
 				}
 				else
@@ -118,7 +118,7 @@ namespace FenteRio.ViewModels
 					if (IsEnableMultiLevelScheduleApproval)
 						tmpfilterReqList = await MultiLevelScheduleApprovalCheck(false, tmpfilterReqList);
 					else
-						tmpfilterReqList = tmpfilterReqList.Where(r => r.iStatus == 0).ToList();
+						tmpfilterReqList = tmpfilterReqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
 				}
 				IsBusy = false;
 
