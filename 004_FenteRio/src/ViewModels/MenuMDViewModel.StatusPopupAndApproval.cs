@@ -135,14 +135,14 @@ namespace FenteRio.ViewModels
 
         // ScheduleItem, DashBoardTaps and SingleDateSchedule: DashboardViewModel's, inherited (the same classes).
 
-        private bool cka(TimeOffRequest r2)
+        private bool IsPendingBelowApprovalLevel(TimeOffRequest pRequest)
         {
-            return r2.iStatus == (int)ScheduleRequestStatus.Pending && PayCodeRequestApprovalLevel > r2.iApprovalLevel;
+            return pRequest.iStatus == (int)ScheduleRequestStatus.Pending && PayCodeRequestApprovalLevel > pRequest.iApprovalLevel;
         }
 
-        private bool ckb(TimeOffRequest r2)
+        private bool HasSelectedStatus(TimeOffRequest pRequest)
         {
-            return r2.iStatus == SelectedStatus.ID;
+            return pRequest.iStatus == SelectedStatus.ID;
         }
 
         #endregion
