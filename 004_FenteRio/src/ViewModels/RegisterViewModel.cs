@@ -1150,9 +1150,9 @@ namespace FenteRio.ViewModels
                 {
                     if (str.Contains("@"))
                     {
-                        var VOne = str.Substring(0, str.IndexOf("@"));
-                        var VTwo = str.Substring(str.IndexOf("@"));
-                        DomainName = VTwo;
+                        var localPart = str.Substring(0, str.IndexOf("@"));
+                        var domainPart = str.Substring(str.IndexOf("@"));
+                        DomainName = domainPart;
                     }
                     return AppResources.Email + " " + str;
                 }
@@ -1165,12 +1165,11 @@ namespace FenteRio.ViewModels
                 // "(555) 123-4567". Other lengths are shown as entered.
                 if (str.Length == 10)
                 {
-                    var A = str;
-                    var A1 = A.Substring(0, 3);
-                    var A2 = A.Substring(3, 3);
-                    var A3 = A.Substring(6, 4);
-                    var A4 = string.Format("({0}) {1}-{2}", A1, A2, A3);
-                    return AppResources.Text + " " + A4;
+                    var areaCode = str.Substring(0, 3);
+                    var exchange = str.Substring(3, 3);
+                    var lineNumber = str.Substring(6, 4);
+                    var formatted = string.Format("({0}) {1}-{2}", areaCode, exchange, lineNumber);
+                    return AppResources.Text + " " + formatted;
                 }
                 else
                 {
