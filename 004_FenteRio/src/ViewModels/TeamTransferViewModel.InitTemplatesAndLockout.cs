@@ -46,16 +46,16 @@ namespace FenteRio.ViewModels
                     // Linkage type 1 enables plain group linkage and 2 enables advanced linkage.
                     // Any other value leaves both flags as they were.
                     if (App.Context.Profile.Employee.nEnabledGroupLinkageType.HasValue)
-                        isEnabledGroupLinkage = App.Context.Profile.Employee.nEnabledGroupLinkageType == 1 ? true : false;
+                        isEnabledGroupLinkage = App.Context.Profile.Employee.nEnabledGroupLinkageType == (int)GroupLinkageType.Flat ? true : false;
                     if (App.Context.Profile.Employee.nEnabledGroupLinkageType.HasValue)
-                        isEnabledAdvanceGroupLinkage = App.Context.Profile.Employee.nEnabledGroupLinkageType == 2 ? true : false;
+                        isEnabledAdvanceGroupLinkage = App.Context.Profile.Employee.nEnabledGroupLinkageType == (int)GroupLinkageType.Advanced ? true : false;
                 }
                 else if (App.Context.CurrentProfileType == ProfileType.User)
                 {
                     if (App.Context.Profile.User.nEnabledGroupLinkageType.HasValue)
-                        isEnabledGroupLinkage = App.Context.Profile.User.nEnabledGroupLinkageType == 1 ? true : false;
+                        isEnabledGroupLinkage = App.Context.Profile.User.nEnabledGroupLinkageType == (int)GroupLinkageType.Flat ? true : false;
                     if (App.Context.Profile.User.nEnabledGroupLinkageType.HasValue)
-                        isEnabledAdvanceGroupLinkage = App.Context.Profile.User.nEnabledGroupLinkageType == 2 ? true : false;
+                        isEnabledAdvanceGroupLinkage = App.Context.Profile.User.nEnabledGroupLinkageType == (int)GroupLinkageType.Advanced ? true : false;
                 }
 
                 // Linkage definitions, the group search view model and the group list are loaded
