@@ -1043,7 +1043,7 @@ namespace FenteRio.ViewModels
                         }.SingleOrDefault(x => currentCulture.StartsWith(x.Code, StringComparison.OrdinalIgnoreCase));
                     var notificationToken = App.Context.NotificationToken;
 
-                    App.Context.Settings.nHomePageEnum = 7;
+                    App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;
                     var loginSuccess = false;
                     // The trailing true and the fixed version string are passed as given. The
                     // password follows the same new-user rule as the confirm call above.

@@ -107,36 +107,36 @@ namespace FenteRio.ViewModels
 			//Home, Time, Pay, Benefits, My Company, My Team, Messages
 
 			List<PickerItem> pageList = new List<PickerItem>();
-			pageList.Add(new PickerItem() { ID = 7, Description = AppResources.Home });
+			pageList.Add(new PickerItem() { ID = (int)PageIndex.HOME, Description = AppResources.Home });
 			if (App.Context.Auth.MobileFunctionKey?.Employee != null)
 				if (App.Context.Auth.MobileFunctionKey?.Employee.Count > 0)
 					if (App.Context.Provisioning.dorneniaEnabled ||
 						CommonUI.App.AppType == AppType.NOVAQUIK)
-						pageList.Add(new PickerItem() { ID = 8, Description = AppResources.Time });
+						pageList.Add(new PickerItem() { ID = (int)PageIndex.TIME, Description = AppResources.Time });
 			if (App.Context.Provisioning?.payrollEnabled == true)
 				if (App.Context.PayrollConfig.payCheckEnabled || App.Context.PayrollConfig.payInfoEnabled)
-					pageList.Add(new PickerItem() { ID = 9, Description = AppResources.Pay });
+					pageList.Add(new PickerItem() { ID = (int)PageIndex.PAY, Description = AppResources.Pay });
 			if (App.Context.Provisioning?.hrEnabled == true)
 				if (App.Context.HRConfig?.benefitsSummaryEnabled == true)
-					pageList.Add(new PickerItem() { ID = 10, Description = AppResources.Benefits });
+					pageList.Add(new PickerItem() { ID = (int)PageIndex.BENEFITS, Description = AppResources.Benefits });
 			if (App.Context.Provisioning?.hrEnabled == true)
 				if (App.Context.HRConfig?.myCompanyEnabled == true)
-					pageList.Add(new PickerItem() { ID = 11, Description = AppResources.MyCompany });
+					pageList.Add(new PickerItem() { ID = (int)PageIndex.MYCOMPANY, Description = AppResources.MyCompany });
 			if (Tools.IsTimeManager() || Tools.IsHRManager())
-				pageList.Add(new PickerItem() { ID = 2, Description = AppResources.MyTeam });
+				pageList.Add(new PickerItem() { ID = (int)PageIndex.MYTEAM, Description = AppResources.MyTeam });
 			if (App.Context.Provisioning?.dorneniaEnabled == true || 
 				CommonUI.App.AppType == AppType.NOVAQUIK)
-				pageList.Add(new PickerItem() { ID = 0, Description = AppResources.Messages });
+				pageList.Add(new PickerItem() { ID = (int)PageIndex.MESSAGES, Description = AppResources.Messages });
 
             PageList = new ObservableCollection<PickerItem>(pageList);
 
 			// Home page values 1 and 4 come from the v1 layout and are moved to Home (7) before
 			// the lookup. Without this they would fall through to the first list entry.
 			if (App.Context.Settings.nHomePageEnum == 1)	// MyTime v1
-				App.Context.Settings.nHomePageEnum = 7;	// Home
+				App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;	// Home
 
 			if (App.Context.Settings.nHomePageEnum == 4)	// MyTeam v1
-				App.Context.Settings.nHomePageEnum = 7;     // Home
+				App.Context.Settings.nHomePageEnum = (int)PageIndex.HOME;     // Home
 
 			// If the saved page is not in this user's list, the first entry is chosen, which is
 			// always Home (7).
