@@ -703,8 +703,8 @@ namespace NorbeRo.Droid
 									catch (Exception ex) { }
                                     return returnObject;
 								}
-								else if ((int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
-                                         || (int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
+								else if (returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
+                                         || returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
                                 {
                                     await PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "UploadPunchErrorAuthToken=" + 
                                                                                returnObject._errorCode.ToString() + "-" + returnObject._errorDescription);
@@ -732,12 +732,12 @@ namespace NorbeRo.Droid
 										content = null;
 									}
 								}
-								else if ((int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.EMPLOYEE_LOCKOUT)
+								else if (returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.EMPLOYEE_LOCKOUT)
 								{
 									await PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "UploadPunch EMPLOYEE_LOCKOUT");
                                     return returnObject;
                                 }
-								else if ((int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.MEAL_LOCKOUT)
+								else if (returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.MEAL_LOCKOUT)
 								{
 									await PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "UploadPunch MEAL_LOCKOUT");
                                     return returnObject;
@@ -1023,8 +1023,8 @@ namespace NorbeRo.Droid
 
 									return returnObject;
 								}
-								else if ((int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
-								   || (int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
+								else if (returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
+								   || returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
 								{
 									await PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "CheckLastPunchErrorAuthToken=" +
                                                                                returnObject._errorCode.ToString() + "-" + returnObject._errorDescription);
@@ -1190,8 +1190,8 @@ namespace NorbeRo.Droid
 
                                     return returnObject;
                                 }
-                                else if ((int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
-                                   || (int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
+                                else if (returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
+                                   || returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
                                 {
 									await PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "GetSchedulesByEmployeeErrorAuthToken=" + 
                                                                                returnObject._errorCode.ToString() + "-" + returnObject._errorDescription);
@@ -1403,8 +1403,8 @@ namespace NorbeRo.Droid
 								{
 									return returnObject;
 								}
-								else if ((int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
-								   || (int)returnObject._errorCode == (int)FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
+								else if (returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_INVALID
+								   || returnObject._errorCode == FenteRio.Data.Enumerations.ErrorCodes.AUTH_TOKEN_EXPIRED)
 								{
 									await PluginsHelp.GeofenceService.SaveTextAsync("LogFile", "EmployeeLocationUpdateErrorAuthToken=" +
                                                                                returnObject._errorCode.ToString() + "-" + returnObject._errorDescription);
