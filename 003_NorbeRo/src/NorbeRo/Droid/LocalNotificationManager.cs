@@ -253,7 +253,7 @@ namespace NorbeRo.Droid
 									}
                              		editor.Apply();
 
-									if (result._errorCode == FenteRio.Data.Enumerations.ErrorCodes.SUCCESS || (int)result._errorCode == 601 || (int)result._errorCode == 602)
+									if (result._errorCode == FenteRio.Data.Enumerations.ErrorCodes.SUCCESS || result._errorCode == FenteRio.Data.Enumerations.ErrorCodes.EMPLOYEE_LOCKOUT || result._errorCode == FenteRio.Data.Enumerations.ErrorCodes.MEAL_LOCKOUT)
 									{
 										await UpdateOfflinePunchStatus(false, PunchTime);
                                         await PluginsHelp.GeofenceService.PostOfflinePunches(false);
