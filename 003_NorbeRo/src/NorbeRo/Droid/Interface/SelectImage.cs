@@ -64,13 +64,13 @@ namespace NorbeRo.Droid.Interface
             float maxSize = 640;
             // The smaller ratio keeps the aspect ratio: a 3000x2000 photo gives min(0.213, 0.32) =
             // 0.213, so 640x427.
-            float scale = Math.Min(((float)maxSize / bMap1.Width), ((float)maxSize / bMap1.Height));
+            float scale = Math.Min(maxSize / bMap1.Width, maxSize / bMap1.Height);
 
             // Scale of 1 or more means the image already fits, so it is never enlarged.
             if (scale < 1)
             {
-                width = (int)Math.Round((double)((float)scale * bMap1.Width));
-                height = (int)Math.Round((double)((float)scale * bMap1.Height));
+                width = (int)Math.Round(scale * bMap1.Width);
+                height = (int)Math.Round(scale * bMap1.Height);
                 resizedBitmap1 = Bitmap.CreateScaledBitmap(bMap1, width, height, false);
                 // Rotation is applied after scaling, so the 640 limit is measured on the unrotated
                 // width and height.
@@ -134,12 +134,12 @@ namespace NorbeRo.Droid.Interface
             int height = bMap2.Height;
 
             float maxSize = 1000;
-            float scale = Math.Min(((float)maxSize / bMap2.Width), ((float)maxSize / bMap2.Height));
+            float scale = Math.Min(maxSize / bMap2.Width, maxSize / bMap2.Height);
 
             if(scale < 1)
             {
-                width = (int)Math.Round((double)((float)scale * bMap2.Width));
-                height = (int)Math.Round((double)((float)scale * bMap2.Height));
+                width = (int)Math.Round(scale * bMap2.Width);
+                height = (int)Math.Round(scale * bMap2.Height);
                 resizedBitmap2 = Bitmap.CreateScaledBitmap(bMap2, width, height, false);
                 bMapRotate2 = Bitmap.CreateBitmap(resizedBitmap2, 0, 0, width, height, matrix, true);
             }
