@@ -599,11 +599,11 @@ namespace NorbeRo.Droid.Interface
                     // every 5 s, is used only when network location is off.
                     if (isNetworkEnabled)
                     {
-                        locationManager.RequestLocationUpdates(LocationManager.NetworkProvider, 1, (float)1, NorbeRo.Droid.PluginsHelp.GeofenceService.self);
+                        locationManager.RequestLocationUpdates(LocationManager.NetworkProvider, 1, 1, NorbeRo.Droid.PluginsHelp.GeofenceService.self);
                     }
                     else if (isGPSEnabled)
                     {
-                        locationManager.RequestLocationUpdates(LocationManager.GpsProvider, 5000, (float)0, NorbeRo.Droid.PluginsHelp.GeofenceService.self);
+                        locationManager.RequestLocationUpdates(LocationManager.GpsProvider, 5000, 0, NorbeRo.Droid.PluginsHelp.GeofenceService.self);
                     }
                 }
             }
