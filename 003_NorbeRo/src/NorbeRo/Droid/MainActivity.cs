@@ -213,9 +213,9 @@ namespace NorbeRo.Droid
                 this.ActionBar.SetDisplayHomeAsUpEnabled(false);
                 this.ActionBar.SetHomeButtonEnabled(false);
 
-                // Converts the pixel width to dp, truncating twice. Example: 1080 px at density
+                // Converts the pixel width to dp, truncated. Example: 1080 px at density
                 // 2.75 gives 392 dp.
-                int ScreenWidth = (int)((int)Resources.DisplayMetrics.WidthPixels / Resources.DisplayMetrics.Density);
+                int ScreenWidth = (int)(Resources.DisplayMetrics.WidthPixels / Resources.DisplayMetrics.Density);
                 BackInVisibleWidth = ScreenWidth;
                 // Converts back to pixels, so the dp value written just above is always
                 // overwritten. Example: 392 dp at density 2.75 gives 1078 px.

@@ -47,8 +47,8 @@ namespace NorbeRo.Droid.PluginsHelp
             // bytes).
             while (startByte <= 5)
             {
-                if (((int)scanRecordBytes[startByte + 2] & 0xff) == 0x02 && //Identifies an iBeacon
-                    ((int)scanRecordBytes[startByte + 3] & 0xff) == 0x15)
+                if ((scanRecordBytes[startByte + 2] & 0xff) == 0x02 && //Identifies an iBeacon
+                    (scanRecordBytes[startByte + 3] & 0xff) == 0x15)
                 { //Identifies correct data length
 
 
