@@ -431,7 +431,7 @@ namespace NorbeRo.Droid
 				var editor = PreferenceManager.GetDefaultSharedPreferences(PluginsHelp.GeofenceService.self).Edit();
 				Notification.Builder builder = null;
 
-                if ((int)Build.VERSION.SdkInt >= 26)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     builder = new Notification.Builder(service, "First");
                 }

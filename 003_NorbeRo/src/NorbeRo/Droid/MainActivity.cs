@@ -164,7 +164,7 @@ namespace NorbeRo.Droid
 
                     // Notification channels exist only on API 26 and later. Creating a channel
                     // with an id that already exists does not reset settings the user has changed.
-                    if (Convert.ToDouble(Android.OS.Build.VERSION.SdkInt) >= 26) {                        
+                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.O) {                        
                         // Create channel to show notifications.
                         NotificationChannel FirstChannel = new NotificationChannel("First", "First Channel", NotificationImportance.Default);
                         FirstChannel.LightColor = Android.Graphics.Color.Green;
@@ -762,7 +762,7 @@ namespace NorbeRo.Droid
 
         public void ShowPermissionDialog()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 Intent intent = new Intent();
                 var context = this;
@@ -781,7 +781,7 @@ namespace NorbeRo.Droid
             
         public void AddAnotherShortcutDynamically()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 var shortcutManager = (ShortcutManager)GetSystemService(ShortcutService);
 

@@ -169,7 +169,7 @@ namespace NorbeRo.Droid.PluginsHelp
                 var preferences = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(GeofenceService.self);
                 var prefEditor = preferences.Edit();
                 Notification.Builder _builder = null;
-                if ((int)Build.VERSION.SdkInt >= 26)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     // On API 26 and above, a notification needs a channel id. "Thrid" must match a
                     // channel created elsewhere, or the notification will not show.
@@ -2888,7 +2888,7 @@ namespace NorbeRo.Droid.PluginsHelp
         {
             try
             {
-                if ((int)Build.VERSION.SdkInt >= 23)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     ShortcutInfo pinShortcutInfo;
                     IList<ShortcutInfo> DynamicShortcutItemList = new List<ShortcutInfo>();

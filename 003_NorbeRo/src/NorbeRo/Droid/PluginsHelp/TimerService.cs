@@ -109,7 +109,7 @@ namespace NorbeRo.Droid.PluginsHelp
                 // On API 26+ both services are briefly promoted to foreground, one notification
                 // per channel, then demoted after 4 seconds. The counter is reset only on this
                 // path.
-                if(Timercounter == 10 && Convert.ToDouble(Build.VERSION.SdkInt) >= 26)
+                if(Timercounter == 10 && Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     var notification = new Notification.Builder(this, "NOVANotificationTimer")
                        .SetContentTitle("DorneNiaTimer")
