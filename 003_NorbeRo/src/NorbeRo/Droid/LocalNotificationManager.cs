@@ -234,7 +234,7 @@ namespace NorbeRo.Droid
                                     var Groups = "";
                                     var IsAutoTransfer = "False";
 
-                                    if (Convert.ToInt32(PluginsHelp.GeofenceService.CurrentBeacon.Function) == 54)
+                                    if (Convert.ToInt32(PluginsHelp.GeofenceService.CurrentBeacon.Function) == (int)FenteRio.Data.Enumerations.FunctionKeyCode.GROUP_TRANSFER)
                                     {
                                         TransferType = "GT";
                                         IsAutoTransfer = "True";

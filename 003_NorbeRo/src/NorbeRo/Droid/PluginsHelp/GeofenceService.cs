@@ -1830,7 +1830,7 @@ namespace NorbeRo.Droid.PluginsHelp
                     await SaveTextAsync("LogFile", "IsBackGround=" + IsBackGround.ToString() + "CheckEmployeeSchedule=" + result.ToString() + "CurrentBeacon Function=" + CurrentBeacon.Function);
                     // Function 54 replaces the default prompt text with the transfer message,
                     // which is then used for whichever result follows.
-                    if (Convert.ToInt32(CurrentBeacon.Function) == 54)
+                    if (Convert.ToInt32(CurrentBeacon.Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                     {
                         string Group = CurrentBeacon.Group + "-" + CurrentBeacon.GroupValue;
                         try
@@ -2007,7 +2007,7 @@ namespace NorbeRo.Droid.PluginsHelp
                 // Function 54 skips the schedule windows entirely. It only enforces ElapsedTime
                 // minutes since LastPunchTime. With a last punch at 08:00 and ElapsedTime 30, any
                 // call up to 08:30 returns -1, and any call after that returns 0.
-                if (Convert.ToInt32(CurrentBeacon.Function) == 54)
+                if (Convert.ToInt32(CurrentBeacon.Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                 {
                     if ((LastPunch != null) && (LastPunch.Length > 0))
                     {
@@ -2608,7 +2608,7 @@ namespace NorbeRo.Droid.PluginsHelp
                                 string Function = "SG";
                                 string GroupValue = "";
                                 string IsAutoTransfer = "False";
-                                if (Convert.ToInt32(CurrentBeacon.Function) == 54)
+                                if (Convert.ToInt32(CurrentBeacon.Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                                 {
                                     Function = "GT";
                                     IsAutoTransfer = "True";
@@ -2765,7 +2765,7 @@ namespace NorbeRo.Droid.PluginsHelp
                                 // group value. Any other value uploads as "SG" with the group
                                 // value cleared. A non-numeric Function throws and aborts the
                                 // upload.
-                                if (Convert.ToInt32(Function) == 54)
+                                if (Convert.ToInt32(Function) == (int)FunctionKeyCode.GROUP_TRANSFER)
                                 {
                                     Function = "GT";
                                     IsAutoTransfer = "True";
