@@ -33,7 +33,7 @@ namespace Mobile.Android.Renderers
             {
                 if (element.PlusFontSize > 0)
                 {
-                    PlusFontSize = (float)element.PlusFontSize;
+                    PlusFontSize = element.PlusFontSize;
                 }
                 else
                 {
@@ -47,7 +47,7 @@ namespace Mobile.Android.Renderers
 
                 var DPI = global::Android.Content.Res.Resources.System.Configuration.FontScale;
                 if (FontSize > 0)
-                    Control.SetTextSize(global::Android.Util.ComplexUnitType.Sp, (float)(FontSize + PlusFontSize) / DPI);
+                    Control.SetTextSize(global::Android.Util.ComplexUnitType.Sp, (FontSize + PlusFontSize) / DPI);
 
                 {
                     var control = this.Control;

@@ -42,7 +42,7 @@ namespace Mobile.Droid.Renderers
 
                 if (element.PlusFontSize > 0)
                 {
-                    PlusFontSize = (float)element.PlusFontSize;
+                    PlusFontSize = element.PlusFontSize;
                 }
                 else
                 {
@@ -54,7 +54,7 @@ namespace Mobile.Droid.Renderers
                 var DPI = global::Android.Content.Res.Resources.System.Configuration.FontScale;
                 if (FontSize > 0)
                 {
-                    Control.SetTextSize(global::Android.Util.ComplexUnitType.Sp, (float)(FontSize + PlusFontSize) / DPI);
+                    Control.SetTextSize(global::Android.Util.ComplexUnitType.Sp, (FontSize + PlusFontSize) / DPI);
                 }
 
                 var control = this.Control;
