@@ -270,13 +270,13 @@ namespace NorbeRo.Droid
                 if (diff >= 0)
                 {
                     // Gives "(GMT+05:30) " plus the zone name; for zero the sign is "+".
-                    code = "(GMT+" + string.Format("{0:00}", (int)h) + ":" + string.Format("{0:00}", m1) + ") " + code;
+                    code = "(GMT+" + string.Format("{0:00}", h) + ":" + string.Format("{0:00}", m1) + ") " + code;
                 }
                 else
                 {
                     // A negative hour already formats as "-03", so only the minutes need Math.Abs,
                     // giving "(GMT-03:30) ".
-                    code = "(GMT" + string.Format("{0:00}", (int)h) + ":" + string.Format("{0:00}", Math.Abs(m1)) + ") " + code;
+                    code = "(GMT" + string.Format("{0:00}", h) + ":" + string.Format("{0:00}", Math.Abs(m1)) + ") " + code;
                 }
             }
             catch (System.Exception e)
