@@ -3,7 +3,7 @@ using Xamarin.Forms;
 
 namespace FenteRio.Views
 {
-    // The named elements that SignUpView.2's InitializeComponent builds in code (this page has no
+    // The named elements that SignUpView.Layout's InitializeComponent builds in code (this page has no
     // XAML file, so no generated fields stand for them).
     public partial class SignUpView : ContentPage
     {
