@@ -19,12 +19,12 @@ namespace FenteRio.DataAccess
         if (this.GroupLinkage != null && this.GroupLinkage.Count > 0)
         {
           groupLinkages.DataList = this.GroupLinkage;
-          ((FenteRio.Data.Models.Base.WebApiModel.WebApiObject) groupLinkages)._errorCode = FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST;
-          ((FenteRio.Data.Models.Base.WebApiModel.WebApiObject) groupLinkages)._interfaceID = FenteRio.Data.Enumerations.Interfaces.Web_GetGroupLinkages;
+          groupLinkages._errorCode = FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST;
+          groupLinkages._interfaceID = FenteRio.Data.Enumerations.Interfaces.Web_GetGroupLinkages;
         }
         // The server or local store is only consulted when the in-memory cache did not already set
         // OK_DATA_IN_LIST; an empty cache counts as a miss.
-        if (((FenteRio.Data.Models.Base.WebApiModel.WebApiObject) groupLinkages)._errorCode != FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST)
+        if (groupLinkages._errorCode != FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST)
         {
           if (this.Auth.uAuthToken.HasValue || this.ClockAuth.uAuthToken.HasValue)
           {
@@ -86,7 +86,7 @@ namespace FenteRio.DataAccess
         if (this.GroupValueList == null || this.GroupValueList.Count == 0)
         {
           DataResponseList<FenteRio.Data.Models.GroupModel.GroupValue> dataResponseList = await this._localAccess.GetGroupValues<FenteRio.Data.Models.GroupModel.GroupValue>(0, 0, 0);
-          if (dataResponseList.DataList != null && ((FenteRio.Data.Models.Base.WebApiModel.WebApiObject) dataResponseList)._errorCode == FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST)
+          if (dataResponseList.DataList != null && dataResponseList._errorCode == FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST)
             this.GroupValueList = dataResponseList.DataList;
         }
         // Only group numbers 1 to 20 are filtered; any other value, including 0, returns the whole
@@ -95,14 +95,14 @@ namespace FenteRio.DataAccess
         {
           // The filter runs over the cache loaded above; if that load failed and GroupValueList is
           // still null, this throws and the catch returns the empty collection.
-          Current = new ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>((IEnumerable<FenteRio.Data.Models.GroupModel.GroupValue>) this.GroupValueList.Where<FenteRio.Data.Models.GroupModel.GroupValue>((Func<FenteRio.Data.Models.GroupModel.GroupValue, bool>) (groupValue => (int) groupValue.nGroupNumber == pGroupNumber)));
+          Current = new ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>(this.GroupValueList.Where<FenteRio.Data.Models.GroupModel.GroupValue>(groupValue => groupValue.nGroupNumber == pGroupNumber));
           // A cache miss for one group falls back to a local query for just that group, and the
           // rows found are appended to the shared cache so the next call for the same group is
           // served from memory.
           if (Current == null || Current.Count == 0)
           {
             DataResponseList<FenteRio.Data.Models.GroupModel.GroupValue> dataResponseList = await this._localAccess.GetGroupValues<FenteRio.Data.Models.GroupModel.GroupValue>(pGroupNumber, 0, 0);
-            if (dataResponseList.DataList != null && ((FenteRio.Data.Models.Base.WebApiModel.WebApiObject) dataResponseList)._errorCode == FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST)
+            if (dataResponseList.DataList != null && dataResponseList._errorCode == FenteRio.Data.Enumerations.ErrorCodes.OK_DATA_IN_LIST)
               Current = dataResponseList.DataList;
             if (Current != null && Current.Count > 0)
             {
@@ -118,11 +118,11 @@ namespace FenteRio.DataAccess
           // Display text is rebuilt on every call so a change to Settings.nGroupDisplayEnum takes
           // effect without clearing the cache.
           foreach (FenteRio.Data.Models.GroupModel.GroupValue groupValue in Current)
-            groupValue.cGroupDisplayText = Tools.GetGroupDisplayString(((FenteRio.Data.Models.Base.GroupModel.GroupValue) groupValue).cGroupValue, ((FenteRio.Data.Models.Base.GroupModel.GroupValue) groupValue).cGroupValueDescription, this.Settings.nGroupDisplayEnum);
+            groupValue.cGroupDisplayText = Tools.GetGroupDisplayString(groupValue.cGroupValue, groupValue.cGroupValueDescription, this.Settings.nGroupDisplayEnum);
           ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue> source = Current;
           // Sorting builds a new collection, so when all groups are requested the caller gets a
           // sorted copy rather than the cached GroupValueList itself.
-          Current = new ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>(source.OrderBy<FenteRio.Data.Models.GroupModel.GroupValue, string>((Func<FenteRio.Data.Models.GroupModel.GroupValue, string>) (g => g.cGroupDisplayText)));
+          Current = new ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>(source.OrderBy<FenteRio.Data.Models.GroupModel.GroupValue, string>(g => g.cGroupDisplayText));
         }
       }
       catch (Exception ex)
@@ -150,10 +150,10 @@ namespace FenteRio.DataAccess
       {
         ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue> observableCollection = dataResponseList.DataList;
         foreach (FenteRio.Data.Models.GroupModel.GroupValue groupValue in observableCollection)
-          groupValue.cGroupDisplayText = Tools.GetGroupDisplayString(((FenteRio.Data.Models.Base.GroupModel.GroupValue) groupValue).cGroupValue, ((FenteRio.Data.Models.Base.GroupModel.GroupValue) groupValue).cGroupValueDescription, this.Settings.nGroupDisplayEnum);
+          groupValue.cGroupDisplayText = Tools.GetGroupDisplayString(groupValue.cGroupValue, groupValue.cGroupValueDescription, this.Settings.nGroupDisplayEnum);
         // Values are ordered by their display text, which depends on the display setting, so the
         // same data may come back in a different order after that setting changes.
-        dataResponseList.DataList = new ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>(observableCollection.OrderBy<FenteRio.Data.Models.GroupModel.GroupValue, string>((Func<FenteRio.Data.Models.GroupModel.GroupValue, string>) (g => g.cGroupDisplayText)));
+        dataResponseList.DataList = new ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>(observableCollection.OrderBy<FenteRio.Data.Models.GroupModel.GroupValue, string>(g => g.cGroupDisplayText));
       }
       return dataResponseList;
     }
