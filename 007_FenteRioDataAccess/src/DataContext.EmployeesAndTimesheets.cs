@@ -212,18 +212,15 @@ namespace FenteRio.DataAccess
         }
         public async Task<DataResponse<EmployeeProfile>> GetEmployeeProfileBySeq()
         {
-            var _empProfile = await _remoteAccess.GetEmployeeProfileBySeq().ConfigureAwait(false);
-            return _empProfile;
+            return await _remoteAccess.GetEmployeeProfileBySeq().ConfigureAwait(false);
         }
         public async Task<DataResponse<EmployeeHRProfile>> GetEmployeeHRProfileBySeq(int pEmployeeSeq)
         {
-            var _empHRProfile = await _remoteAccess.GetEmployeeHRProfileBySeq(pEmployeeSeq).ConfigureAwait(false);
-            return _empHRProfile;
+            return await _remoteAccess.GetEmployeeHRProfileBySeq(pEmployeeSeq).ConfigureAwait(false);
         }
         public async Task<DataResponse<EmployeeHRProfile>> GetEmployeeHRProfileByID(string pEmployeeID)
         {
-            var _empHRProfile = await _remoteAccess.GetEmployeeHRProfileByID(pEmployeeID).ConfigureAwait(false);
-            return _empHRProfile;
+            return await _remoteAccess.GetEmployeeHRProfileByID(pEmployeeID).ConfigureAwait(false);
         }
 
         public async Task<DataResponse<GlobalLockout>> SyncGlobalLockout()

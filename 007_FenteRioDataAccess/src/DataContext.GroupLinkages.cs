@@ -69,10 +69,8 @@ namespace FenteRio.DataAccess
 
     public async Task<DataResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage>> GetLocalGroupLinkages<T>()
     {
-      DataResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage> defaultResponseList = Tools.GetDefaultResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage>();
       // The local store is always read here, bypassing both the cache and the server.
-      DataResponseList<FenteRio.Data.Models.GroupModel.GroupLinkage> groupLinkages = await this._localAccess.GetGroupLinkages<T>();
-      return groupLinkages;
+      return await this._localAccess.GetGroupLinkages<T>();
     }
 
     public async Task<ObservableCollection<FenteRio.Data.Models.GroupModel.GroupValue>> OnGroupValueEdit(

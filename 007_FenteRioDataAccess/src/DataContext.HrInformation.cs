@@ -34,14 +34,12 @@ namespace FenteRio.DataAccess
         /// </summary>
         public async Task<DataResponse<Paycheck>> GetYTDPaycheckDetails(int pPaycheckSeq)
         {
-            DataResponse<Paycheck> returnObject = await GetAsync<Paycheck>(PaycheckApi.GetPaycheckDetailApi(pPaycheckSeq));
-            return returnObject;
+            return await GetAsync<Paycheck>(PaycheckApi.GetPaycheckDetailApi(pPaycheckSeq));
         }
 
         public async Task<DataResponseList<Deduction>> GetDeductions(int pPaycheckSeq)
         {
-            DataResponseList<Deduction> returnObject = await GetListAsync<Deduction>(PaycheckApi.GetDeductionsApi(pPaycheckSeq));
-            return returnObject;
+            return await GetListAsync<Deduction>(PaycheckApi.GetDeductionsApi(pPaycheckSeq));
         }
 
         /// <summary>

@@ -152,8 +152,7 @@ namespace FenteRio.DataAccess
         }
         public async Task<FenteRio.Data.Models.AuthenticationModel.HRAuthentication> GetHRAuthentication(string jwtToken)
         {
-            FenteRio.Data.Models.AuthenticationModel.HRAuthentication HrAuth = await _serverAccess.GetHRAuthentication(jwtToken);
-            return HrAuth;
+            return await _serverAccess.GetHRAuthentication(jwtToken);
         }
         public async Task<DataResponse<string>> GetHRClientFarm(FenteRio.Data.Models.Base.RegistrationModel.Registration pRegistration)
         {
@@ -246,8 +245,7 @@ namespace FenteRio.DataAccess
         /// </summary>
         public async Task<DataResponse<ExpensePeriod>> GetInitExpensePeriodDates<T>()
         {
-            DataResponse<ExpensePeriod> result = await _serverAccess.GetInitExpensePeriodDates();
-            return result;
+            return await _serverAccess.GetInitExpensePeriodDates();
         }
         #endregion
     }

@@ -41,8 +41,7 @@ namespace FenteRio.DataAccess
         public async Task<DataResponse<MobileProfile>> GetMobileProfile()
         {
             // Profile comes only from local storage, never from the server, so it works offline.
-            var mobileProfile = await _localAccess.GetMobileProfileFromLocal(true);
-            return mobileProfile;
+            return await _localAccess.GetMobileProfileFromLocal(true);
         }
 
         /// <summary>

@@ -212,8 +212,7 @@ namespace FenteRio.DataAccess
                 { "iGender", FMLARequestFields.fmlaRequest.iGender.ToString() },
                 { "BirthDate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss") },
             };
-            DataResponse<FMLARuleSearchResult> response = await this.GetWebResponse<FMLARuleSearchResult>("FMLA_GetReasonCodeRuleSearchResult", myDictionary, false, true);
-            return response; 
+            return await this.GetWebResponse<FMLARuleSearchResult>("FMLA_GetReasonCodeRuleSearchResult", myDictionary, false, true);
         }
 
         public async Task<ClockProfile> GetClockProfile()
@@ -234,14 +233,12 @@ namespace FenteRio.DataAccess
         public async Task<DataResponse<string>> GetMobileVersion()
         {
             // The web API's MobileAuthentication/GetMobileVersion, through ServerAccess.
-            DataResponse<string> response = await _serverAccess.GetMobileVersion();
-            return response;
+            return await _serverAccess.GetMobileVersion();
         }
 
         public async Task<DataResponse<string>> GetMobileVersionReg()
         {
-            DataResponse<string> response = await this.GetWebResponse<string>("GetAppVersionReg", new Dictionary<string, string>(), null, true);
-            return response;
+            return await this.GetWebResponse<string>("GetAppVersionReg", new Dictionary<string, string>(), null, true);
         }
 
         public async Task<DataResponse<ClockProfile>> SyncClockProfile<T>()

@@ -60,28 +60,24 @@ namespace FenteRio.DataAccess
         /// </summary>
         public async Task<DataResponse<string>> GetSSOURL(Registration pRegistration)
         {
-            var result = await _serverAccess.GetSSOURL(pRegistration);
-            return result;
+            return await _serverAccess.GetSSOURL(pRegistration);
         }
 
         public async Task<DataResponseList<T>> GetScheduleRequestPayCodes<T>()
         {
-            var result = await _serverAccess.GetScheduleRequestPayCodes<T>();
-            return result;
+            return await _serverAccess.GetScheduleRequestPayCodes<T>();
         }
 
         public async Task<DataResponseList<T>> GetScheduleTemplates<T>()
         {
-            var result = await _serverAccess.GetScheduleTemplates<T>();
-            return result;
+            return await _serverAccess.GetScheduleTemplates<T>();
         }
 
         #region Schedule
 
         public async Task<DataResponseList<Schedule>> GetSchedulesByDate<T>(DateTime pWorkDate, List<GroupValue> pGroupValueList)
         {
-            var result = await _serverAccess.GetSchedulesByDate<T>(pWorkDate, pGroupValueList);
-            return result;
+            return await _serverAccess.GetSchedulesByDate<T>(pWorkDate, pGroupValueList);
         }
 
         /// <summary>
@@ -90,14 +86,12 @@ namespace FenteRio.DataAccess
         /// </summary>
         public async Task<DataResponseList<Schedule>> GetSchedulesByEmployee<T>(DateTime pStartDate, DateTime pEndDate, int pEmployeeSeq, bool WithGroup = false, bool isEmployee = false, bool isBypassHideShift = false, List<GroupValue> pGroupValueList = null, int pScheduleListType = 0)
         {
-            var result = await _serverAccess.GetSchedulesByEmployee<T>(pStartDate, pEndDate, pEmployeeSeq, WithGroup, isEmployee, isBypassHideShift, pGroupValueList, pScheduleListType);
-            return result;
+            return await _serverAccess.GetSchedulesByEmployee<T>(pStartDate, pEndDate, pEmployeeSeq, WithGroup, isEmployee, isBypassHideShift, pGroupValueList, pScheduleListType);
         }
 
         public async Task<DataResponseList<Schedule>> GetSchedulesById<T>(int pScheduleSeq)
         {
-            var result = await _serverAccess.GetSchedulesById<T>(pScheduleSeq);
-            return result;
+            return await _serverAccess.GetSchedulesById<T>(pScheduleSeq);
         }
 
         /// <summary>
@@ -139,8 +133,7 @@ namespace FenteRio.DataAccess
         /// </summary>
         public async Task<DataResponseList<LockoutSchedule>> GetLocalSchedulesForLockout<T>(string pEmployeeSeqs)
         {
-            var result = await _localAccess.GetSchedulesForLockout<T>(pEmployeeSeqs);
-            return result;
+            return await _localAccess.GetSchedulesForLockout<T>(pEmployeeSeqs);
         }
 
         #endregion

@@ -78,8 +78,7 @@ namespace FenteRio.DataAccess
         {
             // Passes straight through to the server with no local fallback and no exception
             // handling, so failures reach the caller.
-            var response = await _serverAccess.UndoMultiLevelTimeOffRequests(pScheduleSeqs, pConnected, pStatus, pApprvLvl);
-            return response;
+            return await _serverAccess.UndoMultiLevelTimeOffRequests(pScheduleSeqs, pConnected, pStatus, pApprvLvl);
         }
 
         /// <summary>
@@ -93,8 +92,7 @@ namespace FenteRio.DataAccess
         {
             // Passes straight through to the server; no local copy of the registration is updated
             // here.
-            var response = await _serverAccess.UpdateClientFarm(pRegistration, pProductCode, passKey);
-            return response;
+            return await _serverAccess.UpdateClientFarm(pRegistration, pProductCode, passKey);
         }
 
         /// <summary>
@@ -169,8 +167,7 @@ namespace FenteRio.DataAccess
         {
             // Passes straight through with no exception handling; the list is forwarded unchanged,
             // including when it is empty.
-            var response = await _serverAccess.UploadLogFile(ClientId, cDeviceID, cDeviceVersion, LogFileList);
-            return response;
+            return await _serverAccess.UploadLogFile(ClientId, cDeviceID, cDeviceVersion, LogFileList);
         }
     }
 }

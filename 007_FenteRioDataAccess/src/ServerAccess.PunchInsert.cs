@@ -71,8 +71,7 @@ namespace FenteRio.DataAccess
                 if (jsonResult != "")
                 {
                     // A null jsonResult is not equal to "" and reaches the deserializer.
-                    IsSSOClientResponse result = JsonConvert.DeserializeObject<IsSSOClientResponse>(jsonResult);
-                    return result;
+                    return JsonConvert.DeserializeObject<IsSSOClientResponse>(jsonResult);
                 }
             }
             catch (Exception ex)

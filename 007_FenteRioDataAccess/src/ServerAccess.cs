@@ -606,8 +606,7 @@ namespace FenteRio.DataAccess
                 // context build the final request. Only the deserialised wrapper type differs.
                 string webServiceUri = WebService.HelperClass.AllUri(pWebApiUri);
                 string data = await _context.GetJsonResponse(webServiceUri, pController, pAction, pParameterList, pPostJsonData);
-                var result = JsonConvert.DeserializeObject<DataResponse<T>>(data);
-                return result;
+                return JsonConvert.DeserializeObject<DataResponse<T>>(data);
 
             }
 
@@ -626,8 +625,7 @@ namespace FenteRio.DataAccess
             {
                 string webServiceUri = WebService.HelperClass.AllUri(pWebApiUri);
                 string data = await _context.GetJsonResponse(webServiceUri, pController, pAction, pParameterList, pPostJsonData);
-                var result = JsonConvert.DeserializeObject<DataResponseList<T>>(data);
-                return result;
+                return JsonConvert.DeserializeObject<DataResponseList<T>>(data);
 
             }
             catch (Exception ex)
@@ -643,8 +641,7 @@ namespace FenteRio.DataAccess
             {
                 string webServiceUri = WebService.HelperClass.AllUri(pWebApiUri);
                 string data = await _context.GetJsonResponse(webServiceUri, pController, pAction, pParameterList, pPostJsonData);
-                var result = JsonConvert.DeserializeObject<DataResponse<T>>(data);
-                return result;
+                return JsonConvert.DeserializeObject<DataResponse<T>>(data);
 
             }
             catch (Exception ex)
@@ -676,8 +673,7 @@ namespace FenteRio.DataAccess
             };
             var data = JsonConvert.SerializeObject(loginTokenRequest);
             // The serialised login request travels as the parameter list, not as a post body.
-            DataResponse<string> jwtTokenResult = await GetData<string>("Authorization", "GetJwtToken", data, "", WebApiUri.LocalWebApi);
-            return jwtTokenResult;
+            return await GetData<string>("Authorization", "GetJwtToken", data, "", WebApiUri.LocalWebApi);
         }
 
         /// <summary>
@@ -789,8 +785,7 @@ namespace FenteRio.DataAccess
                 // Goes through GetJsonData, so the call carries the AuthToken header and not the
                 // HR cookies.
                 string data = await GetJsonData(_context.Registration.cHCMAppWebApiUri + "/BusinessService/json-ps/api-ps/v1/userOptions");
-                DataResponse<PayrollUserOptions> result = JsonConvert.DeserializeObject<DataResponse<PayrollUserOptions>>(data);
-                return result;
+                return JsonConvert.DeserializeObject<DataResponse<PayrollUserOptions>>(data);
 
 
             }
@@ -810,8 +805,7 @@ namespace FenteRio.DataAccess
             try
             {
                 string data = await GetJsonData(_context.Registration.cHCMAppWebApiUri + "/BusinessService/json/api-ta/v1/XXfocustimecard/meta/userOptions");
-                DataResponse<HRUserOptions> result = JsonConvert.DeserializeObject<DataResponse<HRUserOptions>>(data);
-                return result;
+                return JsonConvert.DeserializeObject<DataResponse<HRUserOptions>>(data);
             }
             catch (Exception ex)
             {
@@ -826,8 +820,7 @@ namespace FenteRio.DataAccess
 
             // dialogName is appended to the path as is, with no encoding.
             string data = await GetJsonData("/BusinessService/json/api-ta/v1/XXfocustimecard/meta/userFields/" + dialogName);
-            DataResponse<HRFields> result = JsonConvert.DeserializeObject<DataResponse<HRFields>>(data);
-            return result;
+            return JsonConvert.DeserializeObject<DataResponse<HRFields>>(data);
         }
 
 
