@@ -178,7 +178,7 @@ namespace FenteRio.DataAccess
 									// group.
 									GroupList.Clear();
 									for (int i = 0; i < Groups.Count; i++)
-										GroupList.Add(((Group)Groups[i]).iGroupNumber);
+										GroupList.Add(Groups[i].iGroupNumber);
 									DataSyncStatus.Group_FirstSyncAfterAuthentication = true;
 								}
 
@@ -195,8 +195,8 @@ namespace FenteRio.DataAccess
 
 								ProcessGroupLocationInfo(pConnected);
 
-								((Registration)Registration).IsUploadLogFile = ClockAuth.ClockRegistration.IsUploadLogFile;
-								await _localAccess.RefreshRegistration(((Registration)Registration));
+								Registration.IsUploadLogFile = ClockAuth.ClockRegistration.IsUploadLogFile;
+								await _localAccess.RefreshRegistration(Registration);
 							}
 							else
 							{

@@ -116,7 +116,7 @@ namespace FenteRio.DataAccess
                                                 // success or returns error code 207 or 209, so those
                                                 // punches are marked uploaded too and will not be
                                                 // resent.
-                                                var SuccessfullyUploadedPunches = ((UploadedPunchReturned)DataResponse.Data).UploadedPunchList.Where(x => x.Success || x.ErrorCode == 207 || x.ErrorCode == 209).ToList();
+                                                var SuccessfullyUploadedPunches = DataResponse.Data.UploadedPunchList.Where(x => x.Success || x.ErrorCode == 207 || x.ErrorCode == 209).ToList();
 
                                                 if (SuccessfullyUploadedPunches?.Count > 0)
                                                 {
@@ -142,12 +142,12 @@ namespace FenteRio.DataAccess
 
                                                     if (DataResponse != null)
                                                     {
-                                                        if (((UploadedPunchReturned)DataResponse.Data)?.UpdatedList?.Length > 0)
+                                                        if (DataResponse.Data?.UpdatedList?.Length > 0)
                                                         {
                                                             // After punches are accepted, the server may name
                                                             // tables that need refreshing, and those are synced
                                                             // at this point.
-                                                            await SyncRequestedTables(((UploadedPunchReturned)DataResponse.Data).UpdatedList);
+                                                            await SyncRequestedTables(DataResponse.Data.UpdatedList);
                                                         }
                                                     }
                                                 }

@@ -148,12 +148,12 @@ namespace FenteRio.DataAccess
                         }
                         if (isTestClient)
                         {
-                            Registration.cClientRegWebApiUri = $"{rClientResponse.Data.ToString()}/DorneniaServices/api/{((Data.Models.Base.JWTModel.JWTToken)HRAuth.JWTTokenObj).pid.Trim()}";
+                            Registration.cClientRegWebApiUri = $"{rClientResponse.Data.ToString()}/DorneniaServices/api/{HRAuth.JWTTokenObj.pid.Trim()}";
                             Registration.cClientAppWebApiUri = $"{rClientResponse.Data.ToString()}";
                             Registration.cPingUri = $"{rClientResponse.Data.ToString()}/DorneniaServices";
                         }
                         else {
-                            Registration.cClientRegWebApiUri = $"{rClientResponse.Data.ToString()}/api/{((Data.Models.Base.JWTModel.JWTToken)HRAuth.JWTTokenObj).pid.Trim()}";
+                            Registration.cClientRegWebApiUri = $"{rClientResponse.Data.ToString()}/api/{HRAuth.JWTTokenObj.pid.Trim()}";
                             Registration.cClientAppWebApiUri = $"{rClientResponse.Data.ToString()}";
                             Registration.cPingUri = $"{rClientResponse.Data.ToString()}";
                         }
@@ -191,9 +191,9 @@ namespace FenteRio.DataAccess
                 // Only an empty string falls back to the saved profile; null is passed through as
                 // given.
                 if (pUsername == "")
-                    pUsername = ((Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).cUserName;
+                    pUsername = ClockProfile.cUserName;
                 if (pPassword == "")
-                    pPassword = ((Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).cPassword;
+                    pPassword = ClockProfile.cPassword;
 
                 // Exceptions are posted and the default response is returned instead of being
                 // rethrown.

@@ -58,7 +58,7 @@ namespace FenteRio.DataAccess
             try
             {
                 FenteRio.Data.Models.Base.ProfileModel.ClockProfile oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
-                oClockProfile = (FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile;
+                oClockProfile = ClockProfile;
                 // A clone-enabled profile with a second badge profile gets every group access.
                 // Otherwise only the device's accesses for iGroupNumber are fetched.
                 if (oClockProfile.lCloneEnabled && oClockProfile.iBadgeProfileSeq2 != 0)
@@ -103,7 +103,7 @@ namespace FenteRio.DataAccess
             try
             {
                 FenteRio.Data.Models.Base.ProfileModel.ClockProfile oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
-                oClockProfile = (FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile;
+                oClockProfile = ClockProfile;
                 // The same clone rule as SyncGroupAccesses picks between all group employees and
                 // those of the device.
                 if (oClockProfile.lCloneEnabled && oClockProfile.iBadgeProfileSeq2 != 0)
@@ -161,7 +161,7 @@ namespace FenteRio.DataAccess
             try
             {
                 FenteRio.Data.Models.Base.ProfileModel.ClockProfile oClockProfile = new FenteRio.Data.Models.Base.ProfileModel.ClockProfile();
-                oClockProfile = (FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile;
+                oClockProfile = ClockProfile;
                 MobileAccess mobileAccess = new MobileAccess();
                 MobileReg mobileReg = new MobileReg();
 
@@ -503,7 +503,7 @@ namespace FenteRio.DataAccess
                     // Transfer Punch
                     url = WebApiService.Configuration.TransferPunch;
                 }
-                else if ((((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile)).lPunchRulesEnabled)
+                else if (ClockProfile.lPunchRulesEnabled)
                 {
                     url = WebApiService.Configuration.PostPunchProcess;
 
@@ -880,7 +880,7 @@ namespace FenteRio.DataAccess
                     ClockAuth.ClockProfile = ClockProfile;
                 if (ClockAuth.ClockProfile != null)
                 {
-                    int clockSeq = ((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockAuth.ClockProfile).iClockID;
+                    int clockSeq = ClockAuth.ClockProfile.iClockID;
 
                     //sync clock profile first to make sure the clock profile is available for inital load
                     await this.SyncClockProfile<ClockProfile>();
@@ -914,14 +914,14 @@ namespace FenteRio.DataAccess
                     await Task.Delay(2000);
 
                     // Only do if Settings.ClockProfile.lLockout = true
-                    if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lLockout)
+                    if (ClockProfile.lLockout)
                     {
                         await SyncGlobalLockout();
                         await Task.Delay(2000);
 
                         // GlobalLock is read after SyncGlobalLockout, so the lockout type reflects
                         // the data just fetched.
-                        if (((FenteRio.Data.Models.Base.LockoutModel.GlobalLockout)GlobalLock).nLockoutType == (short)MealLockoutType.LockoutWithDevice)
+                        if (GlobalLock.nLockoutType == (short)MealLockoutType.LockoutWithDevice)
                         {
                             // Lockout schedules cover yesterday through two days ahead, so an
                             // overnight shift that began yesterday is included.
@@ -933,13 +933,13 @@ namespace FenteRio.DataAccess
                         }
                     }
 
-                    if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lValidateGroupByAccessLevel)
+                    if (ClockProfile.lValidateGroupByAccessLevel)
                     {
                         await SyncGroupAccesses(0);
                     }
                     // Validating groups by employee needs both the group accesses and the group
                     // employees.
-                    if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lValidateGroupByEmployee)
+                    if (ClockProfile.lValidateGroupByEmployee)
                     {
                         await SyncGroupAccesses(0);
                         await SyncGroupEmployee(0);
@@ -947,7 +947,7 @@ namespace FenteRio.DataAccess
 
                     // Pay policies are fetched when either employee punch lockout or multi-clock
                     // lockout is on.
-                    if(((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lEmployeePunchLockout || ((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)ClockProfile).lEmployeeMultClockLockout)
+                    if(ClockProfile.lEmployeePunchLockout || ClockProfile.lEmployeeMultClockLockout)
                     {
                         await GetPayPolicies();
                         await Task.Delay(2000);

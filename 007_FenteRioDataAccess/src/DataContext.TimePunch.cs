@@ -57,7 +57,7 @@ namespace FenteRio.DataAccess
             // profile.
             if (this.CurrentProfileType == ProfileType.Clock)
             {
-                LocationDistance = (Double)((ClockProfile)this.ClockProfile).dRadius;
+                LocationDistance = (Double)this.ClockProfile.dRadius;
             }
             else if (this.CurrentProfileType == ProfileType.Employee)
             {
@@ -73,7 +73,7 @@ namespace FenteRio.DataAccess
             LocationDistanceType = 1;
             if (this.CurrentProfileType == ProfileType.Clock)
             {
-                LocationDistanceType = ((ClockProfile)this.ClockProfile).nGpsRadiusUnitType;
+                LocationDistanceType = this.ClockProfile.nGpsRadiusUnitType;
             }
             else if (this.CurrentProfileType == ProfileType.Employee)
             {

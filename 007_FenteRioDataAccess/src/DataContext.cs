@@ -793,9 +793,9 @@ namespace FenteRio.DataAccess
                                 // For the clock profile, the tracking flag alone is not enough. It
                                 // must be combined with location lockout, automatic group transfer
                                 // on location, or location data for punches.
-                                if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)this.ClockProfile).lGPSLocationTracking == true)
+                                if (this.ClockProfile.lGPSLocationTracking == true)
                                 {
-                                    if (((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)this.ClockProfile).lLocationLockout == true || ((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)this.ClockProfile).lAutoGrpXOnLocation == true || ((FenteRio.Data.Models.Base.ProfileModel.ClockProfile)this.ClockProfile).lLocationDataForPunch == true)
+                                    if (this.ClockProfile.lLocationLockout == true || this.ClockProfile.lAutoGrpXOnLocation == true || this.ClockProfile.lLocationDataForPunch == true)
                                     {
                                         this.bEnableGPSTracking = true;
                                     }

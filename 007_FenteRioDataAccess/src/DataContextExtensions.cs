@@ -59,7 +59,7 @@ namespace FenteRio.DataAccess
                                     ObservableCollection<Data.Models.Base.FunctionKeyModel.FunctionKey> oClockFunctionKeyList = new ObservableCollection<Data.Models.Base.FunctionKeyModel.FunctionKey>();
                                     for (int i = 0; i < oResponse.DataList.ToList().Count; i++)
                                     {
-                                        oClockFunctionKeyList.Add((Data.Models.Base.FunctionKeyModel.FunctionKey)oResponse.DataList[i]);
+                                        oClockFunctionKeyList.Add(oResponse.DataList[i]);
                                     }
                                     // An empty download still refreshes the local store, but it
                                     // keeps the previous in-memory list and raises no setting
