@@ -346,7 +346,7 @@ namespace FenteRio.DataAccess
                 {
                     // Only function keys with code 54 carry comma-separated group numbers and
                     // values.
-                    if (this.ClockFunctionKeyList[i].nCode == 54)
+                    if (this.ClockFunctionKeyList[i].nCode == (int)FunctionKeyCode.GROUP_TRANSFER)
                     {
                         if (this.ClockFunctionKeyList[i].cGroupValues != "")
                         {

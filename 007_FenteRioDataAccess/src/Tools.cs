@@ -63,12 +63,12 @@ namespace FenteRio.DataAccess
             {
                 switch (oFunctionKey.nCode)
                 {
-                    case 34:
-                    case 37:
-                    case 38:
-                    case 39:
-                    case 49:
-                    case 59:
+                    case (int)FunctionKeyCode.GROUP_TRANSFER_OVERRIDE:
+                    case (int)FunctionKeyCode.GROUP_TRANSFER_OUT_AND_IN:
+                    case (int)FunctionKeyCode.GROUP_TRANSFER_OUT_FOR_MEAL:
+                    case (int)FunctionKeyCode.GROUP_TRANSFER_OUT_FOR_BREAK:
+                    case (int)FunctionKeyCode.MULTIPLE_EMPLOYEE_TRANSFER:
+                    case (int)FunctionKeyCode.GROUP_TRANSFER_OUT:
                     case (int)FunctionKeys.Lunch:
                         retString = "GT";
                         break;
