@@ -116,7 +116,7 @@ namespace FenteRio.DataAccess
                                                 // success or returns error code 207 or 209, so those
                                                 // punches are marked uploaded too and will not be
                                                 // resent.
-                                                var SuccessfullyUploadedPunches = DataResponse.Data.UploadedPunchList.Where(x => x.Success || x.ErrorCode == 207 || x.ErrorCode == 209).ToList();
+                                                var SuccessfullyUploadedPunches = DataResponse.Data.UploadedPunchList.Where(x => x.Success || x.ErrorCode == (int)ErrorCodes.INVALID_EMPLOYEE || x.ErrorCode == (int)ErrorCodes.EMPLOYEE_INACTIVE).ToList();
 
                                                 if (SuccessfullyUploadedPunches?.Count > 0)
                                                 {

@@ -86,7 +86,7 @@ namespace FenteRio.DataAccess
                 {
                     bResult = false,
                     oData = false,
-                    nCode = 500,
+                    nCode = (int)HttpStatusCode.InternalServerError,
                     sMessage = ex.ToString()
                 };
             }
@@ -127,7 +127,7 @@ namespace FenteRio.DataAccess
                 {
                     bResult = false,
                     oData = false,
-                    nCode = 500,
+                    nCode = (int)HttpStatusCode.InternalServerError,
                     sMessage = ex.ToString()
                 };
             }
