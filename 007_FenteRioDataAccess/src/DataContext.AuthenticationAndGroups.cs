@@ -686,7 +686,7 @@ namespace FenteRio.DataAccess
             var customizedGroupValueList = GetCustomizedGroupValueList(pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq);
             if (customizedGroupValueList != null)
                 DataResponseObject.ResultSet = customizedGroupValueList;
-            if (pGroupNumber == 8) //by Terminal
+            if (pGroupNumber == (int)GroupEnum.Job_Info_By_Terminal) //by Terminal
             {
                 DataResponseObject.ResultSet = DataResponseObject.ResultSet.Where(x => x.isActive == true).ToList();
             }
