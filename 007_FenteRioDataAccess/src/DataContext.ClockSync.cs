@@ -38,7 +38,7 @@ namespace FenteRio.DataAccess
                 {
                     // When no clock token is held but a device description is stored, this tries
                     // to get clock authentication before giving up.
-                    if ((ClockAuth.uAuthToken == null) && (Convert.ToString(ClockProfile.cDeviceDescription) != "" && ClockProfile.cDeviceDescription != null))
+                    if ((ClockAuth.uAuthToken == null) && (ClockProfile.cDeviceDescription != "" && ClockProfile.cDeviceDescription != null))
                     {
                         await GetClockAuthentication("", "", true, "");
                     }

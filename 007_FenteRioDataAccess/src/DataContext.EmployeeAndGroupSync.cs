@@ -149,7 +149,7 @@ namespace FenteRio.DataAccess
 
             // Clock authentication is tried only when no clock token exists and the clock profile
             // has a non-empty device description.
-            if (ClockAuth.uAuthToken == null && Convert.ToString(ClockProfile.cDeviceDescription) != "" && ClockProfile.cDeviceDescription != null)
+            if (ClockAuth.uAuthToken == null && ClockProfile.cDeviceDescription != "" && ClockProfile.cDeviceDescription != null)
             {
                 var resError = await GetClockAuthentication();
             }

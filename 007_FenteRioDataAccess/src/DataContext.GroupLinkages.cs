@@ -138,7 +138,7 @@ namespace FenteRio.DataAccess
       DataResponseList<FenteRio.Data.Models.GroupModel.GroupValue> dataResponseList = Tools.GetDefaultResponseList<FenteRio.Data.Models.GroupModel.GroupValue>();
       // A clock device with a description but no token first tries to sign in again, so the token
       // check below can choose the server over the local store.
-      if (!this.ClockAuth.uAuthToken.HasValue && Convert.ToString(this.ClockProfile.cDeviceDescription) != "" && this.ClockProfile.cDeviceDescription != null)
+      if (!this.ClockAuth.uAuthToken.HasValue && this.ClockProfile.cDeviceDescription != "" && this.ClockProfile.cDeviceDescription != null)
         await this.GetClockAuthentication("", "", true, "");
       if (this.Auth.uAuthToken.HasValue || this.ClockAuth.uAuthToken.HasValue)
         dataResponseList = await this._serverAccess.GetGroupValues<T>(pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq);

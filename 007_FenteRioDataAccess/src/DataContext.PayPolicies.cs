@@ -126,7 +126,7 @@ namespace FenteRio.DataAccess
                 {
                     //Set authentication- if it is a clock profile then it must login in in this context
                     //In case the pay policy is called before login in with iClock
-                    if ((ClockAuth.uAuthToken == null) && Convert.ToString(this.ClockProfile.cDeviceDescription) != "" && this.ClockProfile.cDeviceDescription != null)
+                    if ((ClockAuth.uAuthToken == null) && this.ClockProfile.cDeviceDescription != "" && this.ClockProfile.cDeviceDescription != null)
                     {
                         // A clock profile with a device description but no clock token logs in
                         // first, so policies can be fetched before an iClock login.

@@ -36,7 +36,7 @@ namespace FenteRio.DataAccess
                     {
                         // Sign in only when there is no clock token and the device has a non-empty
                         // description. Either token is enough to continue below.
-                        if (!ClockAuth.uAuthToken.HasValue && Convert.ToString(ClockProfile.cDeviceDescription) != "" && ClockProfile.cDeviceDescription != null)
+                        if (!ClockAuth.uAuthToken.HasValue && ClockProfile.cDeviceDescription != "" && ClockProfile.cDeviceDescription != null)
                         {
                             await this.GetClockAuthentication();
                         }
@@ -132,7 +132,7 @@ namespace FenteRio.DataAccess
                     {
                         // Reads cDeviceDescription from the current profile, so it relies on
                         // ClockProfile being non-null before the first download.
-                        if (!ClockAuth.uAuthToken.HasValue && Convert.ToString(ClockProfile.cDeviceDescription) != "" && ClockProfile.cDeviceDescription != null)
+                        if (!ClockAuth.uAuthToken.HasValue && ClockProfile.cDeviceDescription != "" && ClockProfile.cDeviceDescription != null)
                         {
                             await this.GetClockAuthentication();
                         }
@@ -230,7 +230,7 @@ namespace FenteRio.DataAccess
                 {
                     OnDataSyncStatusChange("Employee Lockout Downloading....");
 
-                    if (!ClockAuth.uAuthToken.HasValue && Convert.ToString(ClockProfile.cDeviceDescription) != "" && ClockProfile.cDeviceDescription != null)
+                    if (!ClockAuth.uAuthToken.HasValue && ClockProfile.cDeviceDescription != "" && ClockProfile.cDeviceDescription != null)
                     {
                         await this.GetClockAuthentication();
                     }

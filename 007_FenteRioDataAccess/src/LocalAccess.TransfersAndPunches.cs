@@ -349,7 +349,7 @@ namespace FenteRio.DataAccess
                 // Punch times are stored as OLE Automation dates, days since 1899-12-30 with the
                 // time as a fraction, so the cutoff is converted the same way; for example noon
                 // that day is 0.5.
-                double ConvertTime = Convert.ToDouble(pResultTime.ToOADate());
+                double ConvertTime = pResultTime.ToOADate();
 
                 // An empty EmployeeSeqs means all punches with a positive nEmployeeSeq; otherwise
                 // it must be comma-wrapped, as ",12,34,", so ",12," cannot match inside ",112,".

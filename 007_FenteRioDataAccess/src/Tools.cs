@@ -1577,7 +1577,7 @@ namespace FenteRio.DataAccess
                 else if (forcedKeyType == EmployeeKeyType.SSN)
                 {
                     if (vEmployee.cSSN != null)
-                        display = Convert.ToString(vEmployee.cSSN).Trim();
+                        display = vEmployee.cSSN.Trim();
                 }
                 else
                 {
@@ -1796,14 +1796,14 @@ namespace FenteRio.DataAccess
 
                         QRCode.StartDate = Convert.ToDateTime(barcodeStrings[0]);
                         QRCode.EndDate = Convert.ToDateTime(barcodeStrings[1]);
-                        QRCode.Code = Convert.ToString(barcodeStrings[2]);
-                        if (Convert.ToString(QRCode.Code) != "")
+                        QRCode.Code = barcodeStrings[2];
+                        if (QRCode.Code != "")
                         {
                             if (barcodeStrings.Length > 3)
                             {
                                 if (barcodeStrings[3] != "")
                                 {
-                                    QRCode.GroupInput = Convert.ToString(barcodeStrings[3]);
+                                    QRCode.GroupInput = barcodeStrings[3];
                                 }
                                 else
                                 {
