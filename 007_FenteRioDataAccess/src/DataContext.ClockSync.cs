@@ -33,8 +33,8 @@ namespace FenteRio.DataAccess
 
             try
             {
-                var t3 = await IsWebConnected();
-                if (t3)
+                var isConnected = await IsWebConnected();
+                if (isConnected)
                 {
                     // When no clock token is held but a device description is stored, this tries
                     // to get clock authentication before giving up.

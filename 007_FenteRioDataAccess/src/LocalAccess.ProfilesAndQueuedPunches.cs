@@ -168,13 +168,13 @@ using Xamarin.Essentials;
                             {
                                 // Position of the next comma; a comma at index 0 is treated the
                                 // same as no comma and goes to the else branch.
-                                int if1 = employeeSeqsRemaining.IndexOf(',');
+                                int commaIndex = employeeSeqsRemaining.IndexOf(',');
 
-                                if (if1 > 0)
+                                if (commaIndex > 0)
                                 {
                                     // There is at least one comma, read up to it.
 
-                                    string subStr = employeeSeqsRemaining.Substring(0, if1);
+                                    string subStr = employeeSeqsRemaining.Substring(0, commaIndex);
 
                                     if (subStr.CompareTo(EmployeeSeqs) == 0)
                                     {
@@ -194,15 +194,15 @@ using Xamarin.Essentials;
                                 }
 
                                 // Did we find the last empSeq?
-                                if (employeeSeqsRemaining.Length - if1 - 1 <= 0)
+                                if (employeeSeqsRemaining.Length - commaIndex - 1 <= 0)
                                 {
                                     // No more data, we are out of here.
                                     break;
                                 }
 
                                 // Drops the token just checked and its comma. For example,
-                                // "5,12,7" with if1 = 1 becomes "12,7".
-                                employeeSeqsRemaining = employeeSeqsRemaining.Substring(if1 + 1, employeeSeqsRemaining.Length - if1 - 1);
+                                // "5,12,7" with commaIndex = 1 becomes "12,7".
+                                employeeSeqsRemaining = employeeSeqsRemaining.Substring(commaIndex + 1, employeeSeqsRemaining.Length - commaIndex - 1);
                             }
                         }
                     }

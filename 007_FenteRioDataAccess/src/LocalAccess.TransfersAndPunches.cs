@@ -244,17 +244,17 @@ namespace FenteRio.DataAccess
 
                     foreach (AdditionalEmployee rem in tempList)
                     {
-                        var iv = teamRelationList.Where(r => r.iAdditionalEmployeeSeq == rem.iSQLiteSeq).ToList();
+                        var employeeRelations = teamRelationList.Where(r => r.iAdditionalEmployeeSeq == rem.iSQLiteSeq).ToList();
                         // The employee is looked up again by cID to get the real iSeq; the join
                         // above guarantees a match, so FirstOrDefault does not return null here.
-                        var temp = employeeList.FirstOrDefault(e => e.cID == rem.cID).iSeq;
+                        var realEmployeeSeq = employeeList.FirstOrDefault(e => e.cID == rem.cID).iSeq;
                         // Each team relation that pointed at the temporary employee is moved to
                         // the real employee: iAdditionalEmployeeSeq is cleared to 0 and
                         // iEmployeeSeq takes the real seq.
-                        foreach (TeamEmployeeRelation r in iv)
+                        foreach (TeamEmployeeRelation r in employeeRelations)
                         {
                             r.iAdditionalEmployeeSeq = 0;
-                            r.iEmployeeSeq = temp;
+                            r.iEmployeeSeq = realEmployeeSeq;
                             relationChangedList.Add(r);
                         }
                         // The temporary employee row is removed as soon as it is matched, before
