@@ -600,7 +600,7 @@ namespace FenteRio.DataAccess
                     var requestObject = new GroupByScheduleRequest
                     {
                         IsFirstGroupGrpLinkage = isFirstGroupGrpLinkage,
-                        EmpScheduleSeq = (int)Globals.eGlobalVariables.nPayPeriodNumber,
+                        EmpScheduleSeq = Globals.eGlobalVariables.nPayPeriodNumber,
                         EmployeeSeq = pEmployeeSeq,
                         PGroupNumber = pGroupNumber,
                         PPrimaryGroupNumber = pPrimaryGroupNumber,
