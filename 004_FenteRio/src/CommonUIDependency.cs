@@ -50,9 +50,9 @@ namespace FenteRio
                 switch (pFunctionKeyObj.nCode)
                 {
                     //punch related
-                    case 51:
-                    case 52:
-                    case 53:
+                    case (int)FunctionKeyCode.SWIPE_N_GO:
+                    case (int)FunctionKeyCode.PUNCH_IN:
+                    case (int)FunctionKeyCode.PUNCH_OUT:
                         if (App.Context.CurrentProfileType == ProfileType.Group)
                         {
                             await App._MainPage.PushAsync(new Views.SwipenGoView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription });
@@ -62,7 +62,7 @@ namespace FenteRio
                             await App._MainPage.PushAsync(new Views.PunchScanView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription });
                         }
                         break;
-                    case 54: //group transfer
+                    case (int)FunctionKeyCode.GROUP_TRANSFER: //group transfer
                         if (App.Context.CurrentProfileType == ProfileType.Group)
                         {
                             await App._MainPage.PushAsync(new Views.GroupTransferView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription });
@@ -73,22 +73,22 @@ namespace FenteRio
                         }
                         break;
                     //Team
-                    case 71:
+                    case (int)FunctionKeyCode.TEAM_PUNCH:
                         await App._MainPage.PushAsync(new Views.TeamListView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription });
                         break;
                     //time sheets    
-                    case 73:
+                    case (int)FunctionKeyCode.APPROVE_TIMESHEET:
                         await App._MainPage.PushAsync(new CommonUI.Views.ManageTimeSheetView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription });
                         break;
                     //update email
-                    case 78:
+                    case (int)FunctionKeyCode.VIEW_PROFILE:
                         // Without profile access the key is accepted but nothing is pushed.
                         if (App.Context.Profile.Employee.lAccessProfile)
                             await App._MainPage.PushAsync(new Views.EmployeeProfileView() { Title = pFunctionKeyObj.cDescription });
                         break;
 
                     //Submit Rule
-                    case 74:
+                    case (int)FunctionKeyCode.SUBMIT_RULE:
                         await App._MainPage.PushAsync(new Views.SubmitRuleView() { Title = pFunctionKeyObj.cDescription });
                         break;
                 }
@@ -130,9 +130,9 @@ namespace FenteRio
                 switch (pFunctionKeyObj.nCode)
                 {
                     //punch related
-                    case 51:
-                    case 52:
-                    case 53:
+                    case (int)FunctionKeyCode.SWIPE_N_GO:
+                    case (int)FunctionKeyCode.PUNCH_IN:
+                    case (int)FunctionKeyCode.PUNCH_OUT:
                         if (App.Context.CurrentProfileType == ProfileType.Group)
                         {
                             page = new Views.SwipenGoView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription };
@@ -142,7 +142,7 @@ namespace FenteRio
                             page = new Views.PunchScanView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription };
                         }
                         break;
-                    case 54: //group transfer
+                    case (int)FunctionKeyCode.GROUP_TRANSFER: //group transfer
                         if (App.Context.CurrentProfileType == ProfileType.Group)
                         {
                             page = new Views.GroupTransferView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription };
@@ -154,20 +154,20 @@ namespace FenteRio
                         }
                         break;
                     //Team
-                    case 71:
+                    case (int)FunctionKeyCode.TEAM_PUNCH:
                         page = new Views.TeamListView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription };
                         break;
                     //time sheets    
-                    case 73:
+                    case (int)FunctionKeyCode.APPROVE_TIMESHEET:
                         page = new CommonUI.Views.ManageTimeSheetView(pFunctionKeyObj) { Title = pFunctionKeyObj.cDescription };
                         break;
                     //update email
-                    case 78:
+                    case (int)FunctionKeyCode.VIEW_PROFILE:
                         if (App.Context.Profile.Employee.lAccessProfile)
                             page = new Views.EmployeeProfileView() { Title = pFunctionKeyObj.cDescription };
                         break;
                     //submit rule
-                    case 74:
+                    case (int)FunctionKeyCode.SUBMIT_RULE:
                         page = new Views.SubmitRuleView() { Title = pFunctionKeyObj.cDescription };
                         break;
                 }

@@ -255,7 +255,7 @@ namespace FenteRio.ViewModels
                         {
                             // Function key code 70 enables the employee timesheet button. If the
                             // key list is null, the enabled flag keeps its previous value.
-                            var myFuncKey = App.Context.FunctionKeyList.Employee.OrderBy(a => a.cOrder).Select(a => new MenuItem { FunctionKeyObject = a, PageLabel = a.cDescription }).ToList().Where(x => x.FunctionKeyObject.nCode == 70).FirstOrDefault();
+                            var myFuncKey = App.Context.FunctionKeyList.Employee.OrderBy(a => a.cOrder).Select(a => new MenuItem { FunctionKeyObject = a, PageLabel = a.cDescription }).ToList().Where(x => x.FunctionKeyObject.nCode == (int)FunctionKeyCode.SUBMIT_TIMESHEET).FirstOrDefault();
                             if (myFuncKey != null)
                             {
                                 IsTimesheetFunckeyEnabled = true;
@@ -332,7 +332,7 @@ namespace FenteRio.ViewModels
                         {
                             // The manager side checks function key code 73 instead of the employee
                             // code 70.
-                            var myFuncKey = App.Context.FunctionKeyList.User.OrderBy(a => a.cOrder).Select(a => new MenuItem { FunctionKeyObject = a, PageLabel = a.cDescription }).ToList().Where(x => x.FunctionKeyObject.nCode == 73).FirstOrDefault();
+                            var myFuncKey = App.Context.FunctionKeyList.User.OrderBy(a => a.cOrder).Select(a => new MenuItem { FunctionKeyObject = a, PageLabel = a.cDescription }).ToList().Where(x => x.FunctionKeyObject.nCode == (int)FunctionKeyCode.APPROVE_TIMESHEET).FirstOrDefault();
                             if (myFuncKey != null)
                             {
                                 IsTimesheetFunckeyEnabled = true;

@@ -80,7 +80,7 @@ namespace FenteRio.ViewModels
                                 foreach (MenuItem curMenu in MenuItems)
                                 {
                                     //For function keys which enable baseonpayCodeSchedule property - Punch screen, Swipe and Go screen
-                                    if ((curMenu.FunctionKeyObject.nCode == 51 || curMenu.FunctionKeyObject.nCode == 52 || curMenu.FunctionKeyObject.nCode == 53 || curMenu.FunctionKeyObject.nCode == 54) && curMenu.FunctionKeyObject.IsBaseOnPayCodeSchedule)
+                                    if ((curMenu.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.SWIPE_N_GO || curMenu.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.PUNCH_IN || curMenu.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.PUNCH_OUT || curMenu.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.GROUP_TRANSFER) && curMenu.FunctionKeyObject.IsBaseOnPayCodeSchedule)
                                     {
                                         //Check override access, if so get network time instead of device time
                                         if (App.Context.Access.Employee.lOverrideAccessTime)
@@ -130,7 +130,7 @@ namespace FenteRio.ViewModels
                         // MenuItemList, so they are dropped from the employee menu.
                         switch (item.FunctionKeyObject.nCode)
                         {
-                            case 51:
+                            case (int)Data.Enumerations.FunctionKeyCode.SWIPE_N_GO:
                                 item.PageType = typeof(SwipenGoView);
                                 // Offline, a punch key stays usable only when its nTemplateType is
                                 // 0. Online, it always starts enabled, and a matching status entry
@@ -181,7 +181,7 @@ namespace FenteRio.ViewModels
                                 }
                                 break;
 
-                            case 52:
+                            case (int)Data.Enumerations.FunctionKeyCode.PUNCH_IN:
                                 // Same handling as code 51, with its own icon.
                                 item.PageType = typeof(SwipenGoView);
                                 item.IsEnabled = IsOffline ? (item.FunctionKeyObject.nTemplateType == 0 ? true : false) : true;
@@ -221,7 +221,7 @@ namespace FenteRio.ViewModels
                                 }
                                 break;
 
-                            case 53:
+                            case (int)Data.Enumerations.FunctionKeyCode.PUNCH_OUT:
                                 // Same handling as code 51, with its own icon.
                                 item.PageType = typeof(SwipenGoView);
                                 item.IsEnabled = IsOffline ? (item.FunctionKeyObject.nTemplateType == 0 ? true : false) : true;
@@ -261,7 +261,7 @@ namespace FenteRio.ViewModels
                                 }
                                 break;
 
-                            case 54:
+                            case (int)Data.Enumerations.FunctionKeyCode.GROUP_TRANSFER:
                                 // Same status and offline handling as the other punch keys, but it
                                 // opens the group transfer page.
                                 item.PageType = typeof(GroupTransferView);
@@ -302,7 +302,7 @@ namespace FenteRio.ViewModels
                                 }
                                 break;
 
-                            case 58:
+                            case (int)Data.Enumerations.FunctionKeyCode.REQUEST_TIMEOFF:
                                 item.PageType = typeof(RequestTimeOffView);
                                 // Online-only feature. Offline it is shown grayed instead of being
                                 // hidden.
@@ -318,7 +318,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 70:
+                            case (int)Data.Enumerations.FunctionKeyCode.SUBMIT_TIMESHEET:
                                 item.PageType = typeof(TimesheetView);
                                 // Online-only, like the other non-punch keys.
                                 item.IsEnabled =IsOffline?false:true;
@@ -333,7 +333,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 63:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_ACCRUAL:
                                 item.PageType = typeof(ViewAccrualView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -347,7 +347,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 65:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_SCHEDULE:
                                 item.PageType = typeof(ViewSchedulesView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -361,7 +361,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 68:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_REQUEST_STATUS:
                                 item.PageType = typeof(ViewTimeOffRequestView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -375,7 +375,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 77:
+                            case (int)Data.Enumerations.FunctionKeyCode.EXPENSE:
                                 item.PageType = typeof(ExpenseView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -389,7 +389,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 78:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_PROFILE:
                                 item.PageType = typeof(EmployeeProfileView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -403,7 +403,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 64:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_POINT:
                                 item.PageType = typeof(ViewPointView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -417,7 +417,7 @@ namespace FenteRio.ViewModels
                                 MenuItemList.Add(item);
                                 break;
 
-                            case 74:
+                            case (int)Data.Enumerations.FunctionKeyCode.SUBMIT_RULE:
                                 item.PageType = typeof(SubmitRuleView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -546,7 +546,7 @@ namespace FenteRio.ViewModels
                         // 75, 78 and any unlisted code keep no page type and no icon.
                         switch (item.FunctionKeyObject.nCode)
                         {
-                            case 51:
+                            case (int)Data.Enumerations.FunctionKeyCode.SWIPE_N_GO:
                                 // In the manager menu, code 51 opens the scan page instead of
                                 // SwipenGoView. No status entries are checked here.
                                 item.PageType = typeof(PunchScanView);
@@ -560,7 +560,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i1_gray.png";
                                 }
                                 break;
-                            case 52:
+                            case (int)Data.Enumerations.FunctionKeyCode.PUNCH_IN:
                                 item.PageType = typeof(SwipenGoView);
                                 item.IsEnabled = IsOffline ? (item.FunctionKeyObject.nTemplateType == 0 ? true : false) : true;
                                 if (item.IsEnabled)
@@ -572,7 +572,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i2_gray.png";
                                 }
                                 break;
-                            case 53:
+                            case (int)Data.Enumerations.FunctionKeyCode.PUNCH_OUT:
                                 item.PageType = typeof(SwipenGoView);
                                 item.IsEnabled = IsOffline ? (item.FunctionKeyObject.nTemplateType == 0 ? true : false) : true;
                                 if (item.IsEnabled)
@@ -584,7 +584,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i3_gray.png";
                                 }
                                 break;
-                            case 54:
+                            case (int)Data.Enumerations.FunctionKeyCode.GROUP_TRANSFER:
                                 item.PageType = typeof(GroupTransferView);
                                 item.IsEnabled = IsOffline ? (item.FunctionKeyObject.nTemplateType == 0 ? true : false) : true;
                                 if (item.IsEnabled)
@@ -596,7 +596,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i4_gray.png";
                                 }
                                 break;
-                            case 71:
+                            case (int)Data.Enumerations.FunctionKeyCode.TEAM_PUNCH:
                                 item.PageType = typeof(TeamListView);
                                 // Team list follows the punch-key offline rule: offline it is
                                 // usable only when nTemplateType is 0.
@@ -610,7 +610,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i11_gray.png";
                                 }
                                 break;
-                            case 73:
+                            case (int)Data.Enumerations.FunctionKeyCode.APPROVE_TIMESHEET:
                                 item.PageType = typeof(ManageTimeSheetView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -622,7 +622,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i6_gray.png";
                                 }
                                 break;
-                            case 79:
+                            case (int)Data.Enumerations.FunctionKeyCode.DAILY_TIMESHEET_APPROVAL:
                                 item.PageType = typeof(TimesheetDailyApprovalView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -634,7 +634,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i14_gray.png";
                                 }
                                 break;
-                            case 76:
+                            case (int)Data.Enumerations.FunctionKeyCode.APPROVE_REQUEST_TIMEOFF:
                                 item.PageType = typeof(ManageTimeOffRequestsView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -646,7 +646,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i5_gray.png";
                                 }
                                 break;
-                            case 65:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_SCHEDULE:
                                 item.PageType = typeof(ViewSchedulesView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -658,7 +658,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i8_gray.png";
                                 }
                                 break;
-                            case 63:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_ACCRUAL:
                                 item.PageType = typeof(ViewAccrualView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -670,7 +670,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i7_gray.png";
                                 }
                                 break;
-                            case 77:
+                            case (int)Data.Enumerations.FunctionKeyCode.EXPENSE:
                                 item.PageType = typeof(ExpenseView);
                                 item.IsEnabled =IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -682,7 +682,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i12_gray.png";
                                 }
                                 break;
-                            case 80:
+                            case (int)Data.Enumerations.FunctionKeyCode.FMLA_SUMMARY:
                                 item.PageType = typeof(FmlaView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -694,7 +694,7 @@ namespace FenteRio.ViewModels
                                     item.Icon = ImagePath + "i15_gray.png";
                                 }
                                 break;
-                            case 64:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_POINT:
                                 item.PageType = typeof(ViewPointView);
                                 item.IsEnabled = IsOffline ? false : true;
                                 if (item.IsEnabled)
@@ -708,11 +708,11 @@ namespace FenteRio.ViewModels
                                 break;
                             case 72:
                                 break;
-                            case 74:
+                            case (int)Data.Enumerations.FunctionKeyCode.SUBMIT_RULE:
                                 break;
-                            case 75:
+                            case (int)Data.Enumerations.FunctionKeyCode.ENROLL_EMPLOYEE:
                                 break;
-                            case 78:
+                            case (int)Data.Enumerations.FunctionKeyCode.VIEW_PROFILE:
                                 break;
                         }
                         item.IsSubMenu = false;

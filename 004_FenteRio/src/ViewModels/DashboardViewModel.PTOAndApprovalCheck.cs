@@ -85,7 +85,7 @@ namespace FenteRio.ViewModels
                 if (ProfileSelected == 0)
                 {
                     IsBusy = true;
-                    if (MenuItems3.Where(x => x.FunctionKeyObject.nCode == 76).FirstOrDefault() != null)
+                    if (MenuItems3.Where(x => x.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.APPROVE_REQUEST_TIMEOFF).FirstOrDefault() != null)
                         IsPTOFunckeyEnabled = true;
                     else
                         IsPTOFunckeyEnabled = false;
@@ -169,7 +169,7 @@ namespace FenteRio.ViewModels
                 }
                 else
                 {
-                    if (MenuItems2.Where(x => x.FunctionKeyObject.nCode == 58).FirstOrDefault() != null)
+                    if (MenuItems2.Where(x => x.FunctionKeyObject.nCode == (int)Data.Enumerations.FunctionKeyCode.REQUEST_TIMEOFF).FirstOrDefault() != null)
                         IsPTOFunckeyEnabled = true;
                     else
                         IsPTOFunckeyEnabled = false;
