@@ -50,7 +50,7 @@ namespace FenteRio.ViewModels
         {
             // Login method 2 means a passcode already exists, so the current passcode has to be
             // checked before settings can be managed.
-            if (App.Context.Settings.nLoginMethod == 2)
+            if (App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSCODE)
             {
                 await _navigation.PushAsync(new Views.PasscodeView(null, PasscodeViewModel.PageType.CheckPasscode_Settings));
             }
@@ -502,7 +502,7 @@ namespace FenteRio.ViewModels
                 // enables passcodes, unless login method 2 already uses one.
                 if (lRestrict == true)
                 {
-                    if (App.Context.Settings.nLoginMethod != 2)
+                    if (App.Context.Settings.nLoginMethod != (int)LoginMethod.PASSCODE)
                     {
                         if (isAndroid != false)
                         {

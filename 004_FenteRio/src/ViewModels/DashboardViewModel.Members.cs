@@ -337,7 +337,7 @@ namespace FenteRio.ViewModels
 
         public void LoadCurrentPasscodeSetting()
         {
-            if(App.Context.Settings.nLoginMethod == 2)
+            if(App.Context.Settings.nLoginMethod == (int)LoginMethod.PASSCODE)
             {
                 SelectedPasscodeText = AppResources.On;
             }
