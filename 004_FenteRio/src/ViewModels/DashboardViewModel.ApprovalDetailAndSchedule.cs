@@ -50,7 +50,7 @@ namespace FenteRio.ViewModels
                                 PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Pending });
                                 // An approved request still at level 0 also gets an Approved entry
                                 // with ID 1, alongside Pending carrying the level value.
-                                if (item.iStatus == 1 && item.iApprovalLevel == 0 && item.iApprovalLevel == 0)
+                                if (item.iStatus == (int)ScheduleRequestStatus.Approved && item.iApprovalLevel == 0 && item.iApprovalLevel == 0)
                                 {
                                     PTODetailStatusPickerList.Add(new PickerItem { ID = 1, Description = AppResources.Approved });
                                 }
@@ -62,7 +62,7 @@ namespace FenteRio.ViewModels
                             // An approved request never offers a level above the one it reached,
                             // so approval cannot be advanced past its recorded level from this
                             // picker.
-                            if (item.iStatus == 1 && ApprovalLevelValue > item.iApprovalLevel)
+                            if (item.iStatus == (int)ScheduleRequestStatus.Approved && ApprovalLevelValue > item.iApprovalLevel)
                             {
                                 isItemAdd = false;
                             }
@@ -78,23 +78,23 @@ namespace FenteRio.ViewModels
                                     // final level is captioned as Approved for that level. Any
                                     // status other than 1, 0 or -1 adds nothing at the final
                                     // level.
-                                    if (item.iStatus == 1 || item.iStatus == 0)
+                                    if (item.iStatus == (int)ScheduleRequestStatus.Approved || item.iStatus == (int)ScheduleRequestStatus.Pending)
                                     {
                                         // PaycodeLevelCounter indexes PTOApprovalLevelCaption
                                         // directly, so the caption list must hold at least as many
                                         // entries as there are levels being iterated.
                                         PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Approved + "-" + PTOApprovalLevelCaption[PaycodeLevelCounter] });
                                     }
-                                    else if (item.iStatus == -1)
+                                    else if (item.iStatus == (int)ScheduleRequestStatus.Declined)
                                     {
                                         PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Declined + "-" + PTOApprovalLevelCaption[PaycodeLevelCounter] });
                                     }
                                 }
-                                else if (item.iStatus == 1 && item.iApprovalLevel == ApprovalLevelValue)
+                                else if (item.iStatus == (int)ScheduleRequestStatus.Approved && item.iApprovalLevel == ApprovalLevelValue)
                                 {
                                     PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Approved + "-" + PTOApprovalLevelCaption[PaycodeLevelCounter] });
                                 }
-                                else if (item.iStatus == -1 && item.iApprovalLevel == ApprovalLevelValue)
+                                else if (item.iStatus == (int)ScheduleRequestStatus.Declined && item.iApprovalLevel == ApprovalLevelValue)
                                 {
                                     PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Declined + "-" + PTOApprovalLevelCaption[PaycodeLevelCounter] });
                                 }
@@ -123,7 +123,7 @@ namespace FenteRio.ViewModels
                             {
                                 // At the first level any non-zero status, including -1, is shown
                                 // as Approved with ID 1.
-                                if (item.iStatus == 0)
+                                if (item.iStatus == (int)ScheduleRequestStatus.Pending)
                                 {
                                     PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Pending });
                                 }
@@ -141,7 +141,7 @@ namespace FenteRio.ViewModels
                             {
                                 PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Approved + "-" + PTOApprovalLevelCaption[PaycodeLevelCounter] });
                             }
-                            else if (item.iStatus == 1 && item.iApprovalLevel == ApprovalLevelValue)
+                            else if (item.iStatus == (int)ScheduleRequestStatus.Approved && item.iApprovalLevel == ApprovalLevelValue)
                             {
                                 PTODetailStatusPickerList.Add(new PickerItem { ID = ApprovalLevelValue, Description = AppResources.Approved + "-" + PTOApprovalLevelCaption[PaycodeLevelCounter] });
                             }

@@ -334,7 +334,7 @@ namespace FenteRio.ViewModels
                 statusPickerSelectList.Add(new PickerItem() { ID = 0, Description = AppResources.Pending });
                 statusPickerSelectList.Add(new PickerItem() { ID = 1, Description = AppResources.Approved });
                 statusPickerSelectList.Add(new PickerItem() { ID = -1, Description = AppResources.Declined });
-                if (IsEnableMultiLevelScheduleApproval && RequestObj.iStatus != -3 && RequestObj.iStatus != -2 && RequestObj.iStatus != -4)
+                if (IsEnableMultiLevelScheduleApproval && RequestObj.iStatus != (int)ScheduleRequestStatus.Canceled && RequestObj.iStatus != (int)ScheduleRequestStatus.CancelPending && RequestObj.iStatus != (int)ScheduleRequestStatus.ModifyPending)
                 {
                     if (PTODetailStatusPickerList != null && PTODetailStatusPickerList.Count > 0)
                     {
@@ -342,7 +342,7 @@ namespace FenteRio.ViewModels
                         int iCounter = 0;
                         foreach (var listItems in PTODetailStatusPickerList)
                         {
-                            if (RequestObj.iStatus == 0)
+                            if (RequestObj.iStatus == (int)ScheduleRequestStatus.Pending)
                             {
                                 if (listItems.ID == RequestObj.iApprovalLevel)
                                 {
@@ -356,17 +356,17 @@ namespace FenteRio.ViewModels
                                     }
                                 }
                             }
-                            else if (RequestObj.iStatus == 1 || RequestObj.iStatus == -1)
+                            else if (RequestObj.iStatus == (int)ScheduleRequestStatus.Approved || RequestObj.iStatus == (int)ScheduleRequestStatus.Declined)
                             {
                                 var tmpDesList = listItems.Description.Split('-').ToList();
                                 if (tmpDesList != null && tmpDesList.Count > 1)
                                 {
                                     bool bItIsMatch = false;
-                                    if (RequestObj.iStatus == 1 && tmpDesList[0].CompareTo(AppResources.Approved) == 0)
+                                    if (RequestObj.iStatus == (int)ScheduleRequestStatus.Approved && tmpDesList[0].CompareTo(AppResources.Approved) == 0)
                                     {
                                         bItIsMatch = true;
                                     }
-                                    if (RequestObj.iStatus == -1 && tmpDesList[0].CompareTo(AppResources.Declined) == 0)
+                                    if (RequestObj.iStatus == (int)ScheduleRequestStatus.Declined && tmpDesList[0].CompareTo(AppResources.Declined) == 0)
                                     {
                                         bItIsMatch = true;
                                     }

@@ -144,15 +144,15 @@ namespace FenteRio.ViewModels
                     {
                         // Statuses -2, -3 and -4 skip the multi-level check and fall through to
                         // the plain status filter below. ID 100 keeps every request unfiltered.
-                        if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+                        if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
                             reqList = await MultiLevelScheduleApprovalCheck(false, reqList);
-                        else if (SelectedStatus.ID != 100)
+                        else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
                             reqList = reqList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                     }
                     else if (IsEnableMultiLevelScheduleApproval)
                         reqList = await MultiLevelScheduleApprovalCheck(false, reqList);
                     else
-                        reqList = reqList.Where(r => r.iStatus == 0).ToList();
+                        reqList = reqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
                     SelectedDateString = "0 Day Selected";
                     SelectedScheduleList = new List<SingleDateSchedule>();
                     SelectedScheduleGrouped = new ObservableCollection<DataAccess.Helpers.Grouping<string, SingleDateSchedule>>();
@@ -339,7 +339,7 @@ namespace FenteRio.ViewModels
         /// </summary>
         private async Task<List<TimeOffRequest>> MultiLevelScheduleApprovalCheck(bool IsSelectedRecord, List<TimeOffRequest> reqList)
         {
-            if((SelectedStatus == null || (SelectedStatus.ID != 1 && SelectedStatus.ID != -1)) || IsSelectedRecord)
+            if((SelectedStatus == null || (SelectedStatus.ID != (int)ScheduleRequestStatus.Approved && SelectedStatus.ID != (int)ScheduleRequestStatus.Declined)) || IsSelectedRecord)
             {
                 //All requests
                 IsBusy = true;

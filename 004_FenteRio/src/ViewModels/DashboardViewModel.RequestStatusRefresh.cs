@@ -80,11 +80,11 @@ namespace FenteRio.ViewModels
                 // Status IDs -2, -3 and -4 bypass the multi-level check even when that check is
                 // enabled. For them, and for every ID except 100, the list is filtered by an exact
                 // iStatus match. ID 100 keeps every request.
-                if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+                if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
                 {
                     temReqList = await MultiLevelScheduleApprovalCheck(false, temReqList);
                 }
-                else if (SelectedStatus.ID != 100)
+                else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
                 {
                     temReqList = temReqList.Where(r => r.iStatus == SelectedStatus.ID).ToList<TimeOffRequest>();
                 }
@@ -97,7 +97,7 @@ namespace FenteRio.ViewModels
             {
                 // With no status chosen and multi-level approval off, only requests with iStatus 0
                 // are kept.
-                temReqList = temReqList.Where(r => r.iStatus == 0).ToList<TimeOffRequest>();
+                temReqList = temReqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList<TimeOffRequest>();
             }
 
             FilteredReqList = temReqList;
@@ -138,11 +138,11 @@ namespace FenteRio.ViewModels
                 // which requests are shown.
                 if (SelectedStatus != null)
                 {
-                    if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+                    if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
                     {
                         temSchedList = await MultiLevelScheduleApprovalCheck(false, temSchedList);
                     }
-                    else if (SelectedStatus.ID != 100)
+                    else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
                     {
                         temSchedList = temSchedList.Where(r => r.iStatus == SelectedStatus.ID).ToList<TimeOffRequest>();
                     }
@@ -153,7 +153,7 @@ namespace FenteRio.ViewModels
                 }
                 else
                 {
-                    temSchedList = temSchedList.Where(r => r.iStatus == 0).ToList<TimeOffRequest>();
+                    temSchedList = temSchedList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList<TimeOffRequest>();
                 }
 
                 #region "Schedule List"

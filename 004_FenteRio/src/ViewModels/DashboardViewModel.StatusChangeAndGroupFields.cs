@@ -161,7 +161,7 @@ namespace FenteRio.ViewModels
                         // plain iStatus match. ID 100 leaves the list unfiltered.
                         if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)TimeOffStatus.Cancelled && SelectedStatus.ID != (int)TimeOffStatus.Cancel_Pending && SelectedStatus.ID != (int)TimeOffStatus.Pending_Approval)
                             filteredreqList = await MultiLevelScheduleApprovalCheck(false,filteredreqList);
-                        else if (SelectedStatus.ID != 100)
+                        else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
                             filteredreqList = filteredreqList.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                     }
                     else
@@ -171,7 +171,7 @@ namespace FenteRio.ViewModels
                         if (IsEnableMultiLevelScheduleApproval)
                             filteredreqList = await MultiLevelScheduleApprovalCheck(false, filteredreqList);
                         else
-                            filteredreqList = filteredreqList.Where(r => r.iStatus == 0).ToList();
+                            filteredreqList = filteredreqList.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
                     }
                     FilteredReqList = filteredreqList;
 
@@ -211,7 +211,7 @@ namespace FenteRio.ViewModels
                         {
                             if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)TimeOffStatus.Cancelled && SelectedStatus.ID != (int)TimeOffStatus.Cancel_Pending && SelectedStatus.ID != (int)TimeOffStatus.Pending_Approval)
                                 scheduleReq = await MultiLevelScheduleApprovalCheck(false, scheduleReq);
-                            else if (SelectedStatus.ID != 100)
+                            else if (SelectedStatus.ID != (int)ScheduleRequestStatus.All)
                                 scheduleReq = scheduleReq.Where(r => r.iStatus == SelectedStatus.ID).ToList();
                         }
                         else
@@ -219,7 +219,7 @@ namespace FenteRio.ViewModels
                             if (IsEnableMultiLevelScheduleApproval)
                                 scheduleReq = await MultiLevelScheduleApprovalCheck(false, scheduleReq);
                             else
-                                scheduleReq = scheduleReq.Where(r => r.iStatus == 0).ToList();
+                                scheduleReq = scheduleReq.Where(r => r.iStatus == (int)ScheduleRequestStatus.Pending).ToList();
                         }
                         IsBusy = false;
 

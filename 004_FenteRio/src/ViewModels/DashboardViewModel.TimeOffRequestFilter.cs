@@ -133,14 +133,14 @@ namespace FenteRio.ViewModels
 
                 // Pending keeps undecided requests (iStatus 0) below the user's level; ID 0 keeps
                 // every request with iStatus 0.
-                if (this.SelectedStatus.ID == (int)Data.Models.Helpers.TimeOffRequestStatus.Pending || this.SelectedStatus.ID == 0)
+                if (this.SelectedStatus.ID == (int)Data.Models.Helpers.TimeOffRequestStatus.Pending || this.SelectedStatus.ID == (int)Data.Enumerations.ScheduleRequestStatus.Pending)
                 {
                     if (IsSelectedRecord == false)
                     {
                         if (this.SelectedStatus.ID == (int)Data.Models.Helpers.TimeOffRequestStatus.Pending)
-                            reqList = reqList.Where(r => r.iStatus == 0 && this.PayCodeRequestApprovalLevel > r.iApprovalLevel).ToList();
+                            reqList = reqList.Where(r => r.iStatus == (int)Data.Enumerations.ScheduleRequestStatus.Pending && this.PayCodeRequestApprovalLevel > r.iApprovalLevel).ToList();
                         else
-                            reqList = reqList.Where(r => r.iStatus == 0).ToList();
+                            reqList = reqList.Where(r => r.iStatus == (int)Data.Enumerations.ScheduleRequestStatus.Pending).ToList();
                     }
                 }
                 else if (this.SelectedStatus.ID == (int)Data.Models.Helpers.TimeOffRequestStatus.Approved || this.SelectedStatus.ID == (int)Data.Models.Helpers.TimeOffRequestStatus.Declined)
@@ -180,7 +180,7 @@ namespace FenteRio.ViewModels
                             // level. This changes the request objects themselves.
                             if (item.iApprovalLevel == -1)
                             {
-                                if (item.iStatus == 0)
+                                if (item.iStatus == (int)Data.Enumerations.ScheduleRequestStatus.Pending)
                                     item.iApprovalLevel = 0;
                                 else if (item.iStatus == (int)Data.Models.Helpers.TimeOffRequestStatus.Approved)
                                     item.iApprovalLevel = this.PayCodeRequestApprovalLevel;

@@ -896,7 +896,7 @@ namespace FenteRio.ViewModels
                                 // With multi-level approval on, the level-aware check replaces
                                 // plain status filtering, except for status IDs -2, -3 and -4,
                                 // which fall through to the equality filter below.
-                                if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != -3 && SelectedStatus.ID != -2 && SelectedStatus.ID != -4)
+                                if (IsEnableMultiLevelScheduleApproval && SelectedStatus.ID != (int)ScheduleRequestStatus.Canceled && SelectedStatus.ID != (int)ScheduleRequestStatus.CancelPending && SelectedStatus.ID != (int)ScheduleRequestStatus.ModifyPending)
                                 {
                                     //Multi Level Check
                                     tempAllReqList = await MultiLevelScheduleApprovalCheck(false, tempAllReqList);
