@@ -173,16 +173,16 @@ namespace FenteRio.ViewModels
 
                 // A home page chosen for this session overrides the saved setting. The IDs match
                 // the home-page picker below: 0 Messages, 1 Myself, 2 My Team, 4 Dashboard.
-                var x = App.Context.Session.nHomePageEnum == null ? App.Context.Settings.nHomePageEnum : App.Context.Session.nHomePageEnum.Value;
-                if (x == 2)
+                var homePage = App.Context.Session.nHomePageEnum == null ? App.Context.Settings.nHomePageEnum : App.Context.Session.nHomePageEnum.Value;
+                if (homePage == (int)Data.Enumerations.PageIndex.MYTEAM)
                 {
                     MenuTitle = FenteRio.PortableResources.Resources.AppResources.MyTeam;
                 }
-                else if (x == 1)
+                else if (homePage == (int)Data.Enumerations.PageIndex.MYSELF)
                 {
                     MenuTitle = FenteRio.PortableResources.Resources.AppResources.Myself;
                 }
-                else if (x == 4)
+                else if (homePage == (int)Data.Enumerations.PageIndex.DASHBOARD)
                 {
                     MenuTitle = FenteRio.PortableResources.Resources.AppResources.DashBoard;
                 }
@@ -252,8 +252,8 @@ namespace FenteRio.ViewModels
 
 
                 List<PickerItem> picker = new List<PickerItem>();
-                picker.Add(new PickerItem { ID = 4, Description = FenteRio.PortableResources.Resources.AppResources.DashBoard });  //new add for dashboard
-                picker.Add(new PickerItem { ID = 0, Description = FenteRio.PortableResources.Resources.AppResources.Messages });
+                picker.Add(new PickerItem { ID = (int)Data.Enumerations.PageIndex.DASHBOARD, Description = FenteRio.PortableResources.Resources.AppResources.DashBoard });  //new add for dashboard
+                picker.Add(new PickerItem { ID = (int)Data.Enumerations.PageIndex.MESSAGES, Description = FenteRio.PortableResources.Resources.AppResources.Messages });
                 if (App.Context.Registration.lIsUser == true)
                 {
                     // The picker checks the Profile records, while the menu above checks the
@@ -261,17 +261,17 @@ namespace FenteRio.ViewModels
                     // saved page is also a page the menu offers.
                     if (App.Context.Access.User.lUserEmployeeSwitch && App.Context.Profile.Employee != null)  //user admin
                     {
-                        picker.Add(new PickerItem { ID = 1, Description = FenteRio.PortableResources.Resources.AppResources.Myself });
+                        picker.Add(new PickerItem { ID = (int)Data.Enumerations.PageIndex.MYSELF, Description = FenteRio.PortableResources.Resources.AppResources.Myself });
                     }
-                    picker.Add(new PickerItem { ID = 2, Description = FenteRio.PortableResources.Resources.AppResources.MyTeam });
+                    picker.Add(new PickerItem { ID = (int)Data.Enumerations.PageIndex.MYTEAM, Description = FenteRio.PortableResources.Resources.AppResources.MyTeam });
 
                 }
                 else  //emp admin
                 {
-                    picker.Add(new PickerItem { ID = 1, Description = FenteRio.PortableResources.Resources.AppResources.Myself });
+                    picker.Add(new PickerItem { ID = (int)Data.Enumerations.PageIndex.MYSELF, Description = FenteRio.PortableResources.Resources.AppResources.Myself });
                     if (App.Context.Access.Employee.lUserEmployeeSwitch && App.Context.Profile.User != null) //emp admin
                     {
-                        picker.Add(new PickerItem { ID = 2, Description = FenteRio.PortableResources.Resources.AppResources.MyTeam });
+                        picker.Add(new PickerItem { ID = (int)Data.Enumerations.PageIndex.MYTEAM, Description = FenteRio.PortableResources.Resources.AppResources.MyTeam });
                     }
                 }
 
