@@ -300,8 +300,8 @@ namespace FenteRio.ViewModels
                     Pay_Period = FenteRio.PortableResources.Resources.AppResources.Pay_Period;
                     PayPeriodList.Clear();   //need to clear 
                     List<PickerItem> pay = new List<PickerItem> { 
-                        new PickerItem { ID = 0, Description = FenteRio.PortableResources.Resources.AppResources.Previous },
-                        new PickerItem { ID = 1, Description = FenteRio.PortableResources.Resources.AppResources.Current }
+                        new PickerItem { ID = (int)Data.Enumerations.PayPeriod.PREVIOUS, Description = FenteRio.PortableResources.Resources.AppResources.Previous },
+                        new PickerItem { ID = (int)Data.Enumerations.PayPeriod.CURRENT, Description = FenteRio.PortableResources.Resources.AppResources.Current }
                     };
                     PayPeriodList = new ObservableCollection<PickerItem>(pay);
                     // Saved values are 0 for Previous and 1 for Current. Anything else selects

@@ -492,7 +492,7 @@ namespace FenteRio.ViewModels
                 }
                 else
                 {
-                    s.nPayPeriodEnum = 1;
+                    s.nPayPeriodEnum = (int)Data.Enumerations.PayPeriod.CURRENT;
                 }
                 s.nEmployeeDisplayEnum = _selectedEmployeeDisplay.ID;
                 s.nGroupDisplayEnum = _selectedGroupDisplay.ID;
