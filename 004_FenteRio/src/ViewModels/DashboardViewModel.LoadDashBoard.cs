@@ -287,25 +287,25 @@ namespace FenteRio.ViewModels
                         _DashBoardPayPeriodObjList = _DashBoardPayPeriodObjList.Where(p => p != null).ToList();
                         if (_DashBoardPayPeriodObjList != null)
                         {
-                            var result1 = "";
-                            var result2 = "";
+                            var startDateText = "";
+                            var endDateText = "";
                             // If there is no WeeklyCurrent period, this value is null and .Value
                             // throws, which skips the timesheet and message loads and shows the
                             // generic error.
-                            var result3 = _DashBoardPayPeriodObjList.Where(x => x.PayPeriodEnum == Data.Enumerations.PayPeriod.WeeklyCurrent).FirstOrDefault()?.dStartDate;
-                            result1 = result3.Value.ToString("MMM dd, yyyy");
-                            var result4 = _DashBoardPayPeriodObjList.Where(x => x.PayPeriodEnum == Data.Enumerations.PayPeriod.WeeklyCurrent).FirstOrDefault()?.dEndDate;
-                            result2 = result4.Value.ToString("MMM dd, yyyy");
-                            DashBoardTSPayperiodDate = result1 + " - " + result2;
+                            var weekStart = _DashBoardPayPeriodObjList.Where(x => x.PayPeriodEnum == Data.Enumerations.PayPeriod.WeeklyCurrent).FirstOrDefault()?.dStartDate;
+                            startDateText = weekStart.Value.ToString("MMM dd, yyyy");
+                            var weekEnd = _DashBoardPayPeriodObjList.Where(x => x.PayPeriodEnum == Data.Enumerations.PayPeriod.WeeklyCurrent).FirstOrDefault()?.dEndDate;
+                            endDateText = weekEnd.Value.ToString("MMM dd, yyyy");
+                            DashBoardTSPayperiodDate = startDateText + " - " + endDateText;
                             // Both dates always have text once formatting succeeds, so the check
                             // is only a guard. The dates are rebuilt from the "MMM dd, yyyy" text,
                             // which drops the time of day and depends on the current culture
                             // parsing its own month abbreviation; for example, "Mar 04, 2024"
                             // becomes midnight on that day.
-                            if (result1.Trim() != "" && result2.Trim() != "")
+                            if (startDateText.Trim() != "" && endDateText.Trim() != "")
                             {
-                                DateTime StartDate = Convert.ToDateTime(result1);
-                                DateTime EndDate = Convert.ToDateTime(result2);
+                                DateTime StartDate = Convert.ToDateTime(startDateText);
+                                DateTime EndDate = Convert.ToDateTime(endDateText);
                                 await LoadDashBoardTimesheetData((ProfileType.Employee), StartDate, EndDate);
                             }
                         }

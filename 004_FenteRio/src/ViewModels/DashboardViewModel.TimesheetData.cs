@@ -85,17 +85,17 @@ namespace FenteRio.ViewModels
                         // not loading finished.
                         ObservableCollection<Employee> EmpResult = await App.Context.GetEmployeeListFromLocal();
 
-                        var task = new List<RensaLio.PickerItem>();
-                        int z = 0;
+                        var empPickerItems = new List<RensaLio.PickerItem>();
+                        int empIndex = 0;
                         foreach (Employee row in EmpResult)
                         {
                             // ID is the position in the list. Code is the trimmed employee iSeq as
                             // text, and the lookups below match on that text.
-                            task.Add(new RensaLio.PickerItem() { ID = z, Code = row.iSeq.ToString().Trim(), Description = row.cEmployeeDisplayText, });
-                            z = z + 1;
+                            empPickerItems.Add(new RensaLio.PickerItem() { ID = empIndex, Code = row.iSeq.ToString().Trim(), Description = row.cEmployeeDisplayText, });
+                            empIndex = empIndex + 1;
                         }
 
-                        EmpList = new ObservableCollection<RensaLio.PickerItem>(task);
+                        EmpList = new ObservableCollection<RensaLio.PickerItem>(empPickerItems);
 
                         if (EmpList != null && EmpList.Count > 0)
                         {
