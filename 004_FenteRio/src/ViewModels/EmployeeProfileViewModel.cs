@@ -179,68 +179,68 @@ namespace FenteRio.ViewModels
             try
             {
                 IsBusy = true;
-                // _em holds the last validation message that failed. Later checks overwrite
+                // errorMessage holds the last validation message that failed. Later checks overwrite
                 // earlier ones, so only one message is shown, with zip taking precedence.
-                string _em = "";
-                string _tempStr = "";
-                var _p = new EmployeeProfile();
-                _p.iSeq = App.Context.Profile.Employee.iSeq;
-                _p.cAddress1 = ProfileAddress1.Trim();
-                _p.cAddress2 = ProfileAddress2.Trim();
-                _p.cCity = ProfileCity.Trim();
-                _p.cEmergencyContact = ProfileContact.Trim();
-                _p.cCountry = ProfileCountry.Trim();
-                _p.cEmail = ProfileEmail.Trim();
+                string errorMessage = "";
+                string checkMessage = "";
+                var profile = new EmployeeProfile();
+                profile.iSeq = App.Context.Profile.Employee.iSeq;
+                profile.cAddress1 = ProfileAddress1.Trim();
+                profile.cAddress2 = ProfileAddress2.Trim();
+                profile.cCity = ProfileCity.Trim();
+                profile.cEmergencyContact = ProfileContact.Trim();
+                profile.cCountry = ProfileCountry.Trim();
+                profile.cEmail = ProfileEmail.Trim();
                 // isEmail rejects an empty string, so email is required, while the phone, state
                 // and zip checks accept empty input.
-                _tempStr = isEmail(ProfileEmail.Trim());
-                if (_tempStr != "")
+                checkMessage = isEmail(ProfileEmail.Trim());
+                if (checkMessage != "")
                 {
-                    _em = _tempStr;
-                    _tempStr = "";
+                    errorMessage = checkMessage;
+                    checkMessage = "";
                 }
-                _p.cEmergencyPhone = ProfileEmergency.Trim();
-                _tempStr = isUSPhoneNumber(ProfileEmergency.Trim());
-                if (_tempStr != "")
+                profile.cEmergencyPhone = ProfileEmergency.Trim();
+                checkMessage = isUSPhoneNumber(ProfileEmergency.Trim());
+                if (checkMessage != "")
                 {
-                    _em = _tempStr;
-                    _tempStr = "";
+                    errorMessage = checkMessage;
+                    checkMessage = "";
                 }
-                _p.cPhone1 = ProfilePhone1.Trim();
-                _tempStr = isUSPhoneNumber(ProfilePhone1.Trim());
-                if (_tempStr != "")
+                profile.cPhone1 = ProfilePhone1.Trim();
+                checkMessage = isUSPhoneNumber(ProfilePhone1.Trim());
+                if (checkMessage != "")
                 {
-                    _em = _tempStr;
-                    _tempStr = "";
+                    errorMessage = checkMessage;
+                    checkMessage = "";
                 }
-                _p.cPhone2 = ProfilePhone2.Trim();
-                _tempStr = isUSPhoneNumber(ProfilePhone2.Trim());
-                if (_tempStr != "")
+                profile.cPhone2 = ProfilePhone2.Trim();
+                checkMessage = isUSPhoneNumber(ProfilePhone2.Trim());
+                if (checkMessage != "")
                 {
-                    _em = _tempStr;
-                    _tempStr = "";
+                    errorMessage = checkMessage;
+                    checkMessage = "";
                 }
-                _p.cRelation = ProfileRelationship.Trim();
+                profile.cRelation = ProfileRelationship.Trim();
                 // State is saved in upper case and checked in upper case, so "on" is accepted as
                 // "ON".
-                _p.cState = ProfileState.Trim().ToUpper();
-                _tempStr = isStateCode(ProfileState.Trim().ToUpper());
-                if (_tempStr != "")
+                profile.cState = ProfileState.Trim().ToUpper();
+                checkMessage = isStateCode(ProfileState.Trim().ToUpper());
+                if (checkMessage != "")
                 {
-                    _em = _tempStr;
-                    _tempStr = "";
+                    errorMessage = checkMessage;
+                    checkMessage = "";
                 }
-                _p.cZipCode = ProfileZip.Trim();
-                _tempStr = isZIPCode(ProfileZip.Trim());
-                if (_tempStr != "")
+                profile.cZipCode = ProfileZip.Trim();
+                checkMessage = isZIPCode(ProfileZip.Trim());
+                if (checkMessage != "")
                 {
-                    _em = _tempStr;
-                    _tempStr = "";
+                    errorMessage = checkMessage;
+                    checkMessage = "";
                 }
-                if (_em == "")
+                if (errorMessage == "")
                 {
                     // Nothing is sent unless every check passed.
-                    var _response = await App.Context.SaveEmployeeProfile(_p, CheckNetworkConnection());
+                    var _response = await App.Context.SaveEmployeeProfile(profile, CheckNetworkConnection());
 
                     if (_response._errorCode == ErrorCodes.Success)
                     {
@@ -257,7 +257,7 @@ namespace FenteRio.ViewModels
                 }
                 else
                 {
-                    MessagingCenter.Send<EmployeeProfileViewModel, string>(this, "SaveProfile", _em);
+                    MessagingCenter.Send<EmployeeProfileViewModel, string>(this, "SaveProfile", errorMessage);
                 }
                 // Not reached when an exception is thrown, so the catch resets IsBusy after an error.
                 IsBusy = false;
