@@ -517,7 +517,7 @@ namespace FenteRio.ViewModels
                                 // ScreenWidth * 0.75 - 10.
                                 if (DashBoardDailyTotalHrs < _ScheduleHrsList.nScheduleHours)
                                 {
-                                    DashBoardTSProgressBar2 = Convert.ToDouble((decimal)DashBoardDailyTotalHrs / _ScheduleHrsList.nScheduleHours);
+                                    DashBoardTSProgressBar2 = Convert.ToDouble(DashBoardDailyTotalHrs / _ScheduleHrsList.nScheduleHours);
                                     // The 10-pixel deduction can make small widths negative. For
                                     // example, a ratio of 0.01 on a 400-wide screen gives 4 - 10 =
                                     // -6.
@@ -528,7 +528,7 @@ namespace FenteRio.ViewModels
                                     // When today's hours reach the schedule, the ratio uses a
                                     // fixed 8 hours instead. The clamp below then caps it at a
                                     // full bar.
-                                    DashBoardTSProgressBar2 = Convert.ToDouble((decimal)DashBoardDailyTotalHrs / 8); // 8 daily hrs limit fix
+                                    DashBoardTSProgressBar2 = Convert.ToDouble(DashBoardDailyTotalHrs / 8); // 8 daily hrs limit fix
                                     DashBoardTSProgressBarWidth2 = Convert.ToInt32(ScreenWidth * DashBoardTSProgressBar2) - 10; // -10 to make space for label
                                 }
 
@@ -652,7 +652,7 @@ namespace FenteRio.ViewModels
                                         {
                                             // For example, 3 hours against a 5-hour limit gives
                                             // 0.6.
-                                            DashBoardTSProgressBar1 = (double)((Convert.ToDecimal(TotalHrs) / Convert.ToDecimal(CurValueWithMealTime)));
+                                            DashBoardTSProgressBar1 = (double)(TotalHrs / CurValueWithMealTime);
                                             DashBoardTSProgressBarWidth1 = Convert.ToInt32(ScreenWidth * DashBoardTSProgressBar1) - 10; // -10 to make space for label
                                             DashBoardTSProgressBarValue1 = TotalHrs.ToString("N2");
                                             DashBoardTSProgressBarMaxValue1 = CurValueWithMealTime.ToString("N2");
