@@ -362,11 +362,11 @@ namespace FenteRio.ViewModels
                         {
                             if (j is 0)
                             {
-                                sbGrpVal.Append(_selectedAllGroupValueList[j].cGroupValue != null ? Convert.ToString(_selectedAllGroupValueList[j].cGroupValue).Trim() : "");
+                                sbGrpVal.Append(_selectedAllGroupValueList[j].cGroupValue != null ? _selectedAllGroupValueList[j].cGroupValue.Trim() : "");
                             }
                             else
                             {
-                                sbGrpVal.Append(",").Append(_selectedAllGroupValueList[j].cGroupValue != null ? Convert.ToString(_selectedAllGroupValueList[j].cGroupValue).Trim() : "");
+                                sbGrpVal.Append(",").Append(_selectedAllGroupValueList[j].cGroupValue != null ? _selectedAllGroupValueList[j].cGroupValue.Trim() : "");
                             }
                         }
 
@@ -414,11 +414,11 @@ namespace FenteRio.ViewModels
                                     {
                                         if (i is 0)
                                         {
-                                            sb.Append(grp.cGroupValue != null ? Convert.ToString(grp.cGroupValue).Trim() : "");
+                                            sb.Append(grp.cGroupValue != null ? grp.cGroupValue.Trim() : "");
                                         }
                                         else
                                         {
-                                            sb.Append(",").Append(grp.cGroupValue != null ? Convert.ToString(grp.cGroupValue).Trim() : "");
+                                            sb.Append(",").Append(grp.cGroupValue != null ? grp.cGroupValue.Trim() : "");
                                         }
                                     }
                                     else
