@@ -1,4 +1,4 @@
-// Stand-in for the Java beacon SDK (com.syveza.sdk.android) that the 002 binding wraps: the parts
+// Stand-in for the Java beacon SDK (com.syveza.sdk.android) that the Com.Syveza.Sdk.Android binding wraps: the parts
 // the heads call, as Java code the host holds (see Runtime/JavaSide.cs). The proximity manager
 // connects (OnServiceReadyListener.onServiceReady), and while it scans it reports, every device
 // update interval, the beacons in range of the phone (Android.StandIn.Beacons, from

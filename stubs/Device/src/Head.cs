@@ -21,8 +21,8 @@ namespace FenteRio.Device
 
 		static readonly Head[] _heads =
 		{
-			new Head { Name = "FenteRio", AssemblyName = "FenteRio.Droid", Project = "005_FenteRioDroid/FenteRio.Droid.csproj" },
-			new Head { Name = "NorbeRo", AssemblyName = "NorbeRo.Droid", Project = "003_NorbeRo/NorbeRo.Droid.csproj" },
+			new Head { Name = "FenteRio", AssemblyName = "FenteRio.Droid", Project = "FenteRio.Droid/FenteRio.Droid.csproj" },
+			new Head { Name = "NorbeRo", AssemblyName = "NorbeRo.Droid", Project = "NorbeRo.Droid/NorbeRo.Droid.csproj" },
 		};
 
 		internal static Head Find(string pName)

@@ -9,7 +9,7 @@ using Xunit;
 namespace FenteRio.Tests.Heads
 {
     /// <summary>
-    /// The Android heads (005 FenteRio, 003 NorbeRo) started as the phone starts them: the user taps
+    /// The Android heads (FenteRio.Droid, NorbeRo.Droid) started as the phone starts them: the user taps
     /// the icon and the head's launcher activity is created.
     /// </summary>
     [Collection("Android host")]

@@ -11,7 +11,7 @@ using Environment = System.Environment;
 namespace FenteRio.Tests.Heads
 {
     /// <summary>
-    /// Touch ID as the heads give it to the app: 003's TouchID, built into both heads, over the
+    /// Touch ID as the heads give it to the app: NorbeRo.Droid's TouchID, built into both heads, over the
     /// host's fingerprint sensor (Android.StandIn.Host.Fingerprint, FENTERIO_FINGERPRINT).
     /// </summary>
     [Collection("Android host")]

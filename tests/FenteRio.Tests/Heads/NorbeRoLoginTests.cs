@@ -14,7 +14,7 @@ using Registration = FenteRio.Data.Models.RegistrationModel.Registration;
 
 namespace FenteRio.Tests.Heads
 {
-    /// <summary>The NorbeRo head registers the phone and logs in against the server stand-in, as 005 does.</summary>
+    /// <summary>The NorbeRo head registers the phone and logs in against the server stand-in, as FenteRio.Droid does.</summary>
     [Collection("Android host")]
     public class NorbeRoLoginTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace FenteRio.Tests.Jobs
 {
     /// <summary>
-    /// A head (005 FenteRio or 003 NorbeRo) with its beacon and background parts: its ITools, its
+    /// A head (FenteRio.Droid or NorbeRo.Droid) with its beacon and background parts: its ITools, its
     /// GeofenceService (whose state is static, as in the heads) and its LocalNotificationManager.
     /// </summary>
     public sealed class BeaconHead

@@ -1,0 +1,72 @@
+// Binding of the Java SDK classes below, in the binding generator's form; Com.Syveza.Sdk.Android's other files or the app heads use them.
+// The Java SDK is the host's: on the host stand-in its JNI calls reach the part the heads use (stubs/Android/Libraries/SyvezaSdk.cs, through Runtime/JavaSide.cs), else nothing.
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Actions {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.actions']/class[@name='ActionsRequestExecutor']"
+	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/actions/ActionsRequestExecutor", DoNotGenerateAcw=true)]
+	public partial class ActionsRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
+		internal new static IntPtr java_class_handle;
+		internal new static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/syveza/sdk/android/cloud/api/executor/actions/ActionsRequestExecutor", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (ActionsRequestExecutor); }
+		}
+
+		protected ActionsRequestExecutor (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.actions']/class[@name='CreateActionRequestExecutor']"
+	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/actions/CreateActionRequestExecutor", DoNotGenerateAcw=true)]
+	public partial class CreateActionRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.RequestExecutor {
+		internal new static IntPtr java_class_handle;
+		internal new static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/syveza/sdk/android/cloud/api/executor/actions/CreateActionRequestExecutor", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (CreateActionRequestExecutor); }
+		}
+
+		protected CreateActionRequestExecutor (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.actions']/class[@name='CreateBrowserActionRequestExecutor']"
+	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/actions/CreateBrowserActionRequestExecutor", DoNotGenerateAcw=true)]
+	public partial class CreateBrowserActionRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.Actions.CreateActionRequestExecutor {
+		internal new static IntPtr java_class_handle;
+		internal new static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/syveza/sdk/android/cloud/api/executor/actions/CreateBrowserActionRequestExecutor", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (CreateBrowserActionRequestExecutor); }
+		}
+
+		protected CreateBrowserActionRequestExecutor (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+
+}

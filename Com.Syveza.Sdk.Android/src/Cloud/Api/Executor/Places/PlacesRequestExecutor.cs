@@ -1,0 +1,72 @@
+// Binding of the Java SDK classes below, in the binding generator's form; Com.Syveza.Sdk.Android's other files or the app heads use them.
+// The Java SDK is the host's: on the host stand-in its JNI calls reach the part the heads use (stubs/Android/Libraries/SyvezaSdk.cs, through Runtime/JavaSide.cs), else nothing.
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Com.Syveza.Sdk.Android.Cloud.Api.Executor.Places {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.places']/class[@name='PlacesRequestExecutor']"
+	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/places/PlacesRequestExecutor", DoNotGenerateAcw=true)]
+	public partial class PlacesRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.PaginatedRequestExecutor {
+		internal new static IntPtr java_class_handle;
+		internal new static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/syveza/sdk/android/cloud/api/executor/places/PlacesRequestExecutor", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (PlacesRequestExecutor); }
+		}
+
+		protected PlacesRequestExecutor (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.places']/class[@name='PlacesWithBodyRequestExecutor']"
+	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/places/PlacesWithBodyRequestExecutor", DoNotGenerateAcw=true)]
+	public partial class PlacesWithBodyRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.RequestExecutor {
+		internal new static IntPtr java_class_handle;
+		internal new static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/syveza/sdk/android/cloud/api/executor/places/PlacesWithBodyRequestExecutor", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (PlacesWithBodyRequestExecutor); }
+		}
+
+		protected PlacesWithBodyRequestExecutor (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.api.executor.places']/class[@name='PlacesSchemaImageCreateRequestExecutor']"
+	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/api/executor/places/PlacesSchemaImageCreateRequestExecutor", DoNotGenerateAcw=true)]
+	public partial class PlacesSchemaImageCreateRequestExecutor : global::Com.Syveza.Sdk.Android.Cloud.Api.Executor.RequestExecutor {
+		internal new static IntPtr java_class_handle;
+		internal new static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/syveza/sdk/android/cloud/api/executor/places/PlacesSchemaImageCreateRequestExecutor", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (PlacesSchemaImageCreateRequestExecutor); }
+		}
+
+		protected PlacesSchemaImageCreateRequestExecutor (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+
+}

@@ -1,0 +1,30 @@
+// Binding of the Java SDK classes below, in the binding generator's form; Com.Syveza.Sdk.Android's other files or the app heads use them.
+// The Java SDK is the host's: on the host stand-in its JNI calls reach the part the heads use (stubs/Android/Libraries/SyvezaSdk.cs, through Runtime/JavaSide.cs), else nothing.
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Com.Syveza.Sdk.Android.Cloud.Exception {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.syveza.sdk.android.cloud.exception']/class[@name='SyvezaCloudException']"
+	[global::Android.Runtime.Register ("com/syveza/sdk/android/cloud/exception/SyvezaCloudException", DoNotGenerateAcw=true)]
+	public partial class SyvezaCloudException : global::Java.Lang.Exception {
+		internal static IntPtr java_class_handle;
+		internal static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/syveza/sdk/android/cloud/exception/SyvezaCloudException", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (SyvezaCloudException); }
+		}
+
+		protected SyvezaCloudException (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+
+}
