@@ -122,9 +122,9 @@ namespace FenteRio.DataAccess
 
                         if (refreshAuthTokenResponse != null && refreshAuthTokenResponse.Data != null)
                         {
-                            // The recursive retry replaces dataResponse directly, so its result,
-                            // whether success or error, is what gets returned.
-                            dataResponse = await GetMyCompanySettings();
+                            // The request is sent once more and its result replaces dataResponse
+                            // directly, so it is returned whether success or error.
+                            dataResponse = await GetData<MyCompanyConfig>("MyCompanySettings", "GetMyCompanySettings", "", "") ?? Tools.SetDataResponse<MyCompanyConfig>(ErrorCodes.ServerAccessError, Interfaces.IServerAccess);
                         }
                         else
                         {
