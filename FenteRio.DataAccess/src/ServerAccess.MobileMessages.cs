@@ -43,10 +43,10 @@ namespace FenteRio.DataAccess
 
                     if (tRefreshTokenResponse != null && tRefreshTokenResponse.Data != null)
                     {
-                        // The retry calls this same method again, so a server that keeps reporting
-                        // an expired token after each successful refresh makes the recursion
-                        // unbounded; each level refreshes the token once more before recursing.
-                        tResponse = await GetInitExpensePeriodDates();
+                        // The request is sent once more; its result goes through the checks
+                        // below as the first one would.
+                        tResponse = await GetData<ExpensePeriod>("Expense",
+                                                    "GetInitExpensePeriodDates", "", "", WebApiUri.OPERATION_EXPENSE);
                     }
                     else
                     {
@@ -107,9 +107,9 @@ namespace FenteRio.DataAccess
 
                         if (tRefreshTokenResponse != null && tRefreshTokenResponse.Data != null)
                         {
-                            // The retry re-enters the whole method, so the ClockProfile check and
-                            // the query tail are evaluated again with the same arguments.
-                            tResponse = await GetLockoutSchedules(pStartDate, pEndDate, pClockSeq);
+                            // The request is sent once more with the same query tail.
+                            tResponse = await GetDataList<LockoutSchedule>("Schedule", "GetSchedulesByClock",
+                                                                           tTail, "", WebApiUri.OPERATION_EXPENSE);
                         }
                         else
                         {
@@ -183,7 +183,7 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// T is not used in the body; it is only passed through on the retry.
+        /// T is not used in the body.
         /// </summary>
         public async Task<DataResponseList<Message>> GetMessages<T>(UserType pUserType)
         {
@@ -224,10 +224,9 @@ namespace FenteRio.DataAccess
 
                     if (tRefreshTokenResponse != null && tRefreshTokenResponse.Data != null)
                     {
-                        // The retry re-enters the whole method, so the recipient sequence is read
-                        // from the profile again and may differ if the profile changed during the
-                        // refresh.
-                        tResponse = await GetMessages<T>(pUserType);
+                        // The request is sent once more with the same recipient sequence.
+                        tResponse = await GetDataList<Message>("MobileMessage", "GetMessages",
+                                                                       tTail, "", WebApiUri.OPERATION_EXPENSE);
                     }
                     else
                     {
@@ -258,7 +257,7 @@ namespace FenteRio.DataAccess
         }
 
         /// <summary>
-        /// T is not used in the body; it is only passed through on the retry.
+        /// T is not used in the body.
         /// </summary>
         public async Task<DataResponse<MobileAccess>> GetUserMobileAccess<T>()
         {
@@ -277,7 +276,8 @@ namespace FenteRio.DataAccess
 
                     if (tRefreshTokenResponse != null && tRefreshTokenResponse.Data != null)
                     {
-                        tResponse = await GetUserMobileAccess<T>();
+                        tResponse = await GetData<MobileAccess>(StringDictionary.MobileAccess, StringDictionary.GetUserMobileAccess,
+                                              tTail, "", WebApiUri.OPERATION_EXPENSE);
                     }
                     else
                     {
