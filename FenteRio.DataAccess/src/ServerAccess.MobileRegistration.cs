@@ -196,9 +196,8 @@ namespace FenteRio.DataAccess
                             oDataResponseList._errorCode == Data.Enumerations.ErrorCodes.BearerNotFound)
                         {
                             // An Unauthorized or BearerNotFound result means the login token was
-                            // refused. The token is refreshed and the whole method is called again
-                            // with the same arguments, so the connection and profile checks run
-                            // again before the second request.
+                            // refused. The token is refreshed and the same request is sent once
+                            // more; its result is handled as the first one.
                             Data.Models.WebApiModel.DataResponse<Guid?> oRefreshTokenResponse = await this.RefreshAuthToken();
 
                             // The retry happens only when the refresh returns a non-null Guid.
@@ -206,7 +205,13 @@ namespace FenteRio.DataAccess
                             // a refresh error, so it can tell the request was refused for lack of
                             // a valid token.
                             if (oRefreshTokenResponse != null && oRefreshTokenResponse.Data != null)
-                                oPostResponseList = await this.RejectTimesheets(pTimesheetSeqs, pConnected, pRejectComment);
+                            {
+                                oDataResponseList = await this.GetDataList<Data.Models.WebApiModel.PostResponseObject>("Timesheet", "RejectTimesheets", parameters, "", Data.Enumerations.WebApiUri.BaseUrl4WebAPI);
+                                if (oDataResponseList != null)
+                                    oPostResponseList = oDataResponseList;
+                                else
+                                    Tools.SetDataResponseList(ref oPostResponseList, Data.Enumerations.ErrorCodes.ErrorGettingData, Data.Enumerations.Interfaces.DataAccessServerAccess2);
+                            }
                             else
                                 Tools.SetDataResponseList(ref oPostResponseList, oDataResponseList._errorCode, Data.Enumerations.Interfaces.DataAccessServerAccess2);
                         }
@@ -266,18 +271,20 @@ namespace FenteRio.DataAccess
                             if (oDataResponse1._errorCode == Data.Enumerations.ErrorCodes.Unauthorized ||
                                 oDataResponse1._errorCode == Data.Enumerations.ErrorCodes.BearerNotFound)
                             {
-                                // Same refresh-and-retry rule as for timesheets. The recursive
-                                // call rebuilds the profile values and request, so a profile
-                                // change made during the refresh is picked up.
+                                // Same refresh-and-retry rule as for timesheets: the same request
+                                // is sent once more with the same parameters.
                                 Data.Models.WebApiModel.DataResponse<Guid?> oRefreshTokenResponse = await this.RefreshAuthToken();
 
                                 if (oRefreshTokenResponse != null && oRefreshTokenResponse.Data != null)
                                 {
                                     // The retried result replaces the default response as a whole,
-                                    // including its error code. A second authorization failure is
-                                    // handled by that inner call in the same way.
-                                    oDataResponse1 = await this.RejectExpenseSheet(pExpenseSheetSeq, pEmployeeSeq, pConnected);
-                                    oDataResponse = oDataResponse1;
+                                    // including its error code; a second authorization failure is
+                                    // passed on as is.
+                                    oDataResponse1 = await this.GetData<int>("Expense", "RejectExpenseSheet", parameters, jsonString, Data.Enumerations.WebApiUri.BaseUrl4WebAPI);
+                                    if (oDataResponse1 != null)
+                                        oDataResponse = oDataResponse1;
+                                    else
+                                        Tools.SetDataResponse(ref oDataResponse, Data.Enumerations.ErrorCodes.ErrorGettingData, Data.Enumerations.Interfaces.DataAccessServerAccess2);
                                 }
                                 else
                                     Tools.SetDataResponse(ref oDataResponse, oDataResponse1._errorCode, Data.Enumerations.Interfaces.DataAccessServerAccess2);
