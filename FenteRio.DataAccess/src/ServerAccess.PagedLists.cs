@@ -63,11 +63,9 @@ namespace FenteRio.DataAccess
                             DataResponse<Guid?> oAuthToken = await RefreshAuthToken();
                             if (oAuthToken != null && oAuthToken.Data != null)
                             {
-                                // After a successful refresh the whole method runs again,
-                                // including the login and profile checks. There is no retry
-                                // counter, so if the server keeps answering with an expired or
-                                // expiring token code, each pass refreshes and recurses again.
-                                oTempResponse = await GetPagedEmployeeList(PageNumber, PageSize);
+                                // After a successful refresh the same request is sent once more,
+                                // and its result is handled below as the first one.
+                                oTempResponse = await GetData<PagedResponse<Employee>>("EmployeeList", "GetPagedEmployees", Query, "", WebApiUri.WebApi);
                             }
                             else
                             {
@@ -206,11 +204,10 @@ namespace FenteRio.DataAccess
                     DataResponse<Guid?> oAuthToken = await RefreshAuthToken();
                     if (oAuthToken != null && oAuthToken.Data != null)
                     {
-                        // The retry passes every argument through unchanged, so it rebuilds the
-                        // same query. If this refresh fails, the expired-token response is kept
-                        // and returned as it stands. The other two methods replace it with a fresh
-                        // response carrying the same code.
-                        oTempResponse = await GetPagedTimesheetListByPayPeriod(pGroupValueList, pAccessSeq, pPayPeriod, pPayCycleDescription, pEmployeeSeq, pPageNumber, pPageSize, pSortBy, pFirstNameFilter ,pLastNameFilter, pPayTypeFilter, pTardyException, pAbsentException, pMissingPunchException, pOvertimeException, pEarlyOutException);
+                        // The retry sends the same query once more. If this refresh fails, the
+                        // expired-token response is kept and returned as it stands. The other two
+                        // methods replace it with a fresh response carrying the same code.
+                        oTempResponse = await GetData<PagedResponse<TimesheetSummary>>("Timesheet", "GetPagedTimesheetSummaryListByPayPeriod", query, "", WebApiUri.WebApi);
                     }
                 }
 
