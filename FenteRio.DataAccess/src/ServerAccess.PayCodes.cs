@@ -89,7 +89,18 @@ namespace FenteRio.DataAccess
                             {
                                 // This reissues the request after a successful token refresh. Its
                                 // response replaces tData and is returned as is below.
-                                tData = await GetPayCodes<T>(pEmployeeSeq);
+                                tData = await GetDataList<T>
+                                                (WebApiObjectType.PayCode.ToString(),
+                                                 WebApiMethodType.GetPayCodes.ToString(),
+                                                 queryData,
+                                                 "",
+                                                 WebApiUri.WebApiUri2,
+                                                 0);
+                                if (tData == null)
+                                {
+                                    Tools.SetDataResponseList(ref tDataResponseList, ErrorCodes.WebRequestFailed_501, Interfaces.ServerAccess_207);
+                                    return tDataResponseList;
+                                }
                             }
                             else
                             {
@@ -176,7 +187,17 @@ namespace FenteRio.DataAccess
                             {
                                 // This reissues the request after a successful token refresh. Its
                                 // response replaces tData and is returned as is below.
-                                tData = await GetPrintTimesheet<T>(pTimesheetSeq);
+                                tData = await GetData<T>
+                                           (WebApiObjectType.PrintTimesheet.ToString(),
+                                            WebApiMethodType.GetPrintTimesheet.ToString(),
+                                            queryData,
+                                            "",
+                                            WebApiUri.WebApiUri2);
+                                if (tData == null)
+                                {
+                                    Tools.SetDataResponse(ref tDataResponse, ErrorCodes.WebRequestFailed_501, Interfaces.ServerAccess_207);
+                                    return tDataResponse;
+                                }
                             }
                             else
                             {
