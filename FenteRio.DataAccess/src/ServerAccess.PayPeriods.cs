@@ -33,7 +33,7 @@ namespace FenteRio.DataAccess
                     if (lToken != null && lToken.Data.HasValue)
                     {
                         // request retry
-                        lResult = await GetPayPeriods<T>(pEmployeeSeq);
+                        lResult = await GetDataList<T>("TimesheetDetail", "GetPayPeriods", lParams, "");
                     }
                     else
                     {
@@ -83,7 +83,7 @@ namespace FenteRio.DataAccess
                     if (lToken != null && lToken.Data.HasValue)
                     {
                         // request retry
-                        lResult = await GetPayPeriodDateRange<T>(pTimesheetSeq);
+                        lResult = await GetData<T>("TimesheetDetail", "GetPayPeriodDateRange", lParams, "");
                     }
                     else
                     {
@@ -127,7 +127,7 @@ namespace FenteRio.DataAccess
                     if (lToken != null && lToken.Data.HasValue)
                     {
                         // request retry
-                        lResult = await GetPayTypes<T>();
+                        lResult = await GetDataList<T>("PayType", "GetPayTypes", "", "");
                     }
                     else
                     {
