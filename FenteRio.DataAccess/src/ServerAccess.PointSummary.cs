@@ -33,15 +33,21 @@ namespace FenteRio.DataAccess
                 DataResponseList<T> dataResponse = await GetDataList<T>("Point", "GetPointSummary", UriArg);
                 if (dataResponse != null)
                 {
-                    // An expired or invalid token triggers one renewal and then a recursive retry.
-                    // The retry can renew again if the server keeps rejecting the new token;
-                    // recursion stops only when RefreshAuthToken returns no token.
+                    // An expired or invalid token triggers one renewal and then the same request
+                    // is sent once more.
                     if (dataResponse._errorCode == ErrorCodes.EXCEPTION_EXP_TOKEN_INVALID
                         || dataResponse._errorCode == ErrorCodes.VALIDATION_VALTOKEN_INVALID)
                     {
                         DataResponse<Guid?> refreshAuthToken = await RefreshAuthToken("");
                         if (refreshAuthToken != null && refreshAuthToken.Data != null)
-                            dataResponse = await GetPointSummary<T>(pEmployeeSeq);
+                        {
+                            dataResponse = await GetDataList<T>("Point", "GetPointSummary", UriArg);
+                            if (dataResponse == null)
+                            {
+                                Tools.SetDataResponseList(ref result, ErrorCodes.EXCEPTION_CIL, Interfaces.SERVERACCESS);
+                                return result;
+                            }
+                        }
                         else
                         {
                             // Renewal failed, so the caller gets the original token error code
