@@ -31,16 +31,15 @@ namespace FenteRio.DataAccess
 
                 response = await GetDataList<PostResponseObject>("TimesheetDetail", "InsertUnconfirmedPunch", URLParam, data);
 
-                // A token error triggers one refresh and then a recursive retry. If the retry hits
-                // a token error again, it refreshes again, so the retry is bounded only by
-                // RefreshAuthToken failing.
+                // A token error triggers one refresh and then the same request is sent once
+                // more; its result is passed on as is.
                 if (response != null && (response._errorCode == ErrorCodes.TokenExpired || response._errorCode == ErrorCodes.InvalidToken))
                 {
                     // If the refresh yields no token, the original token error code is kept and
                     // the client is told to stop.
                     DataResponse<Guid?> token = await RefreshAuthToken();
                     if (token != null && token.Data.HasValue)
-                        response = await InsertUnconfirmedPunch(pUnconfirmedPunchList);
+                        response = await GetDataList<PostResponseObject>("TimesheetDetail", "InsertUnconfirmedPunch", URLParam, data);
                     else
                         Tools.SetDataResponseList(ref response, response._errorCode, Interfaces.StopClient);
                 }
@@ -100,7 +99,7 @@ namespace FenteRio.DataAccess
                     {
                         DataResponse<Guid?> token = await RefreshAuthToken();
                         if (token != null && token.Data.HasValue)
-                            response = await OpenTimesheet(pEmployeeSeq, pStartDate, pEndDate, pConnected);
+                            response = await GetData<Int32>("Timesheet", "OpenTimesheet", URLParam);
                         else
                             Tools.SetDataResponse(ref response, response._errorCode, Interfaces.StopClient);
                     }
