@@ -171,9 +171,8 @@ namespace FenteRio.DataAccess
 
                     if (response != null)
                     {
-                        // An expired or missing login session is refreshed once here and the whole
-                        // save is run again through this same method, which rebuilds the query
-                        // from the current profile with the new token.
+                        // An expired or missing login session is refreshed once here and the same
+                        // save request is sent once more with the new token.
                         if (response._errorCode == ErrorCodes.LoginSessionNotFound || response._errorCode == ErrorCodes.LoginSessionExpired)
                         {
                             var authToken = await RefreshAuthToken("");
@@ -181,7 +180,12 @@ namespace FenteRio.DataAccess
                             if (authToken != null && authToken.Data.HasValue)
                             {
                                 // Retry the save again
-                                response = await SaveTimesheetDetail(pTimesheetDetailObject, pConnected);
+                                response = await GetData<int>("Timesheet", "SaveTimesheetDetail", _queryParams, toSend, WebApiUri.MP);
+                                if (response == null)
+                                {
+                                    Tools.SetDataResponse<int>(ref toReturn, ErrorCodes.NoDataFound, Interfaces.DataAccess_ServerAccess);
+                                    return toReturn;
+                                }
                             } else
                             {
                                 Tools.SetDataResponse<int>(ref toReturn, response._errorCode, Interfaces.DataAccess_ServerAccess);
