@@ -48,13 +48,20 @@ namespace FenteRio.DataAccess
                     if (lDataResponseList != null)
                     {
                         // When the server asks for a renewed token or login, the token is renewed
-                        // once and the whole method is called again. The retry's result then
+                        // once and the same request is sent once more. The retry's result then
                         // replaces this response.
                         if (lDataResponseList._errorCode == ErrorCodes.RefreshToken || lDataResponseList._errorCode == ErrorCodes.RefreshLogin)
                         {
                             var lAuthToken = await RefreshAuthToken("");
                             if (lAuthToken != null && lAuthToken.Data != null)
-                                lDataResponseList = await GetScheduleRequestPayCodes<T>();
+                            {
+                                lDataResponseList = await GetDataList<T>("PayCode", "GetScheduleRequestPayCodes", lParam, "", WebApiUri.SchedulingUri);
+                                if (lDataResponseList == null)
+                                {
+                                    Tools.SetDataResponseList<T>(ref lResponse, ErrorCodes.WebServiceError, Interfaces.WebServiceError);
+                                    return lResponse;
+                                }
+                            }
                             else
                             {
                                 // If renewal fails, the server's own refresh error code is passed
@@ -96,13 +103,20 @@ namespace FenteRio.DataAccess
 					var lDataResponseList = await GetDataList<T>("ScheduleTemplate", "GetScheduleTemplates", lParam, "", WebApiUri.SchedulingUri);
                     if (lDataResponseList != null)
                     {
-                        // Same renewal and retry rule as the pay code request. The retry reads the
-                        // profile again, so it picks up any changes made during the renewal.
+                        // Same renewal and retry rule as the pay code request: the same request is
+                        // sent once more.
                         if (lDataResponseList._errorCode == ErrorCodes.RefreshToken || lDataResponseList._errorCode == ErrorCodes.RefreshLogin)
                         {
                             var lAuthToken = await RefreshAuthToken("");
                             if (lAuthToken != null && lAuthToken.Data != null)
-                                lDataResponseList = await GetScheduleTemplates<T>();
+                            {
+                                lDataResponseList = await GetDataList<T>("ScheduleTemplate", "GetScheduleTemplates", lParam, "", WebApiUri.SchedulingUri);
+                                if (lDataResponseList == null)
+                                {
+                                    Tools.SetDataResponseList<T>(ref lResponse, ErrorCodes.WebServiceError, Interfaces.WebServiceError);
+                                    return lResponse;
+                                }
+                            }
                             else
                             {
                                 Tools.SetDataResponseList<T>(ref lResponse, lDataResponseList._errorCode, Interfaces.WebServiceError);
@@ -153,13 +167,20 @@ namespace FenteRio.DataAccess
 					var lDataResponseList = await GetDataList<Schedule>("Schedule", "GetSchedulesByDate", lParam, "", WebApiUri.SchedulingUri);
                     if (lDataResponseList != null)
                     {
-                        // The retry passes the same date and groups, so the repeated request
+                        // The retry sends the same query once more, so the repeated request
                         // matches the original.
                         if (lDataResponseList._errorCode == ErrorCodes.RefreshToken || lDataResponseList._errorCode == ErrorCodes.RefreshLogin)
                         {
                             var lAuthToken = await RefreshAuthToken("");
                             if (lAuthToken != null && lAuthToken.Data != null)
-                                lDataResponseList = await GetSchedulesByDate<T>(pWorkDate, pGroupValueList);
+                            {
+                                lDataResponseList = await GetDataList<Schedule>("Schedule", "GetSchedulesByDate", lParam, "", WebApiUri.SchedulingUri);
+                                if (lDataResponseList == null)
+                                {
+                                    Tools.SetDataResponseList<Schedule>(ref lResponse, ErrorCodes.WebServiceError, Interfaces.WebServiceError);
+                                    return lResponse;
+                                }
+                            }
                             else
                             {
                                 Tools.SetDataResponseList<Schedule>(ref lResponse, lDataResponseList._errorCode, Interfaces.WebServiceError);
