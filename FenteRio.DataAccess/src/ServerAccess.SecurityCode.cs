@@ -206,9 +206,12 @@ namespace FenteRio.DataAccess
 								DataResponse<Guid?> dataResponse = await this.RefreshAuthToken("");
 								if (dataResponse != null && dataResponse.Data.HasValue)
 								{
-									data = await this.SaveExpenseDetail(pExpenseSheetObject, pExpenseDetailObject, true);
+									data = await this.GetData<ExpenseSheet>("Expense", "SaveExpenseDetail", "", requestParam, WebApiUri.NOVA);
 									dataRec = data;
-									response = dataRec;
+									if (dataRec != null)
+										response = dataRec;
+									else
+										Tools.SetDataResponse<ExpenseSheet>(ref response, ErrorCodes.GetJsonDataError, Interfaces.iClassServerAccess);
 								}
 								else
 								{
