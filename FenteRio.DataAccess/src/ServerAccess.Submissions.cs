@@ -81,10 +81,14 @@ namespace FenteRio.DataAccess
                         DataResponse<System.Guid?> refreshResponse = await RefreshAuthToken("");
                         if (refreshResponse != null && refreshResponse.Data != null)
                         {
-                            // After a successful refresh the whole method runs again, so the
-                            // profile, registration and device ID are read afresh and the list is
-                            // serialized again. The result of that call replaces the failed one.
-                            _response = await SendSubmitRuleEmail(pEmailList);
+                            // After a successful refresh the same request is sent once more. Its
+                            // result replaces the failed one.
+                            _response = await GetData<int>(nameof(Punch), nameof(SendSubmitRuleEmail), "EmployeeSeq=" + employeeSeq.ToString() + "&AccessSeq=" + accessSeq.ToString() + "&DeviceID=" + notifyingDevice, postData, WebApiUri.Timesheet2);
+                            if (_response == null)
+                            {
+                                Tools.SetDataResponse(ref response, ErrorCodes.ErrorSequenceTimeout);
+                                return response;
+                            }
                         }
                         else
                         {
@@ -148,9 +152,15 @@ namespace FenteRio.DataAccess
                         DataResponse<System.Guid?> refreshResponse = await RefreshAuthToken("");
                         if (refreshResponse != null && refreshResponse.Data != null)
                         {
-                            // The repeat call uses the same arguments. Its result, success or
-                            // error, becomes this method's result through the assignment below.
-                            _response = await SendTimesheetSubmitEmail(pEmployeeSeq, pTimesheetSeq, pIsAccepted, pDeclineComment);
+                            // The request is sent once more with the same arguments. Its result,
+                            // success or error, becomes this method's result through the
+                            // assignment below.
+                            _response = await GetData<int>(nameof(Timesheet), "SendTimesheetSubmitEmail", args, "", WebApiUri.Timesheet2);
+                            if (_response == null)
+                            {
+                                Tools.SetDataResponse(ref response, ErrorCodes.ErrorSequenceTimeout);
+                                return response;
+                            }
                         }
                         else
                         {
@@ -224,9 +234,13 @@ namespace FenteRio.DataAccess
                             DataResponse<System.Guid?> refreshResponse = await RefreshAuthToken("");
                             if (refreshResponse != null && refreshResponse.Data != null)
                             {
-                                // pConnected is passed unchanged, so the repeat call always takes
-                                // the connected branch again.
-                                _response = await SubmitExpenseSheet(pExpenseSheetSeq, pGroupValue, pConnected);
+                                // The same request is sent once more.
+                                _response = await GetData<int>(nameof(Expense), nameof(SubmitExpenseSheet), "ExpenseSheetSeq=" + pExpenseSheetSeq.ToString() + "&EmployeeSeq=" + employeeSeq.ToString() + "&AccessSeq=" + accessSeq.ToString(), postData, WebApiUri.Timesheet2);
+                                if (_response == null)
+                                {
+                                    Tools.SetDataResponse(ref response, ErrorCodes.ErrorSequenceTimeout);
+                                    return response;
+                                }
                             }
                             else
                             {
