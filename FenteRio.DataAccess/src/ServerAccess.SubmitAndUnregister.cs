@@ -72,13 +72,13 @@ namespace FenteRio.DataAccess
                             DataResponse<Guid?> fTokenRes = await RefreshAuthToken("");
                             if ((fTokenRes != null) && (fTokenRes.Data != null))
                             {
-                                // The retry calls this method again from the top, so the profile
-                                // is re-read and a fresh request is built with the refreshed
-                                // token. Each retry is guarded only by another successful refresh;
-                                // if the server keeps answering with a token error while refresh
-                                // keeps succeeding, the recursion does not stop.
-                                fStatusRes = await UndoMultiLevelTimeOffRequests(pScheduleSeqs, pConnected, pStatus, pApprvLvl);
-                                fRes = fStatusRes;
+                                // The same request is sent once more with the refreshed token,
+                                // and its result is passed on as is.
+                                fStatusRes = await GetDataList<PostResponseObject>("TimeOff", "UndoMultiLevelTimeOffRequests", fParameters, "", WebApiUri.Api, 0);
+                                if (fStatusRes != null)
+                                    fRes = fStatusRes;
+                                else
+                                    Tools.SetDataResponseList<PostResponseObject>(ref fRes, ErrorCodes.DataNotAvailable, Interfaces.IAPIAccess);
                             }
                             else
                             {
@@ -101,8 +101,8 @@ namespace FenteRio.DataAccess
                 catch (Exception ex)
                 {
                     Tools.SetDataResponseList<PostResponseObject>(ref fRes, ErrorCodes.DataNotAvailable, Interfaces.IAPIAccess);
-                    // Any exception, including one from the token refresh or the recursive retry,
-                    // ends as DataNotAvailable after being posted.
+                    // Any exception, including one from the token refresh or the retry, ends as
+                    // DataNotAvailable after being posted.
                     Tools.PostError(ex, "");
                 }
             }
@@ -150,11 +150,13 @@ namespace FenteRio.DataAccess
                         DataResponse<Guid?> fTokenRes = await RefreshAuthToken("");
                         if ((fTokenRes != null) && (fTokenRes.Data != null))
                         {
-                            // Retried through a recursive call after a successful refresh, the
-                            // same pattern as the undo call, so a repeated token error with
-                            // repeated successful refreshes recurses again.
-                            fStatusRes = await SubmitOpenSchedulePickupRequest(OpenScheduleSeq);
-                            fRes = fStatusRes;
+                            // Sent once more after a successful refresh, the same pattern as the
+                            // undo call.
+                            fStatusRes = await GetData<int>("Schedule", "SubmitOpenSchedulePickupRequest", fParameters, "", WebApiUri.Api);
+                            if (fStatusRes != null)
+                                fRes = fStatusRes;
+                            else
+                                Tools.SetDataResponse<int>(ref fRes, ErrorCodes.DataNotAvailable, Interfaces.IAPIAccess);
                         }
                         else
                         {
@@ -225,10 +227,12 @@ namespace FenteRio.DataAccess
                             DataResponse<Guid?> fTokenRes = await RefreshAuthToken("");
                             if ((fTokenRes != null) && (fTokenRes.Data != null))
                             {
-                                // The whole method is re-entered with the same arguments, so the
-                                // parameters are rebuilt after the refresh.
-                                fStatusRes = await SubmitTimesheet(pTimesheetSeq, pConnected, pSubmitComment);
-                                fRes = fStatusRes;
+                                // The same request is sent once more after the refresh.
+                                fStatusRes = await GetData<int>("Timesheet", "SubmitTimesheet", fParameters, "", WebApiUri.Api);
+                                if (fStatusRes != null)
+                                    fRes = fStatusRes;
+                                else
+                                    Tools.SetDataResponse<int>(ref fRes, ErrorCodes.DataNotAvailable, Interfaces.IAPIAccess);
                             }
                             else
                             {
