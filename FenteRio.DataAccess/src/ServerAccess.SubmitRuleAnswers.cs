@@ -71,7 +71,7 @@ namespace FenteRio.DataAccess
                     // path.
                     var tokenResponse = await RefreshAuthToken("");
                     if (tokenResponse != null && tokenResponse.Data != null && tokenResponse.Data.HasValue)
-                        dataResponse = await PostSubmitRuleAnswers(pAnswerList);
+                        dataResponse = await GetData<int>(WebApiController.Punch, WebApiAction.PostSubmitRuleAnswers, parameters, data);
                     else
                     {
                         // When the refresh fails, the original auth error is returned rather than
