@@ -61,8 +61,8 @@ namespace FenteRio.DataAccess
                         if (result != null)
                         {
                             // An invalid or unauthenticated token is answered by renewing the
-                            // token once and calling this method again with the same arguments;
-                            // the retried call's response replaces this one.
+                            // token once and sending the same request once more; the retried
+                            // request's response replaces this one.
                             if (result._errorCode.Equals(ErrorCodes.Authentication_InvalidToken) || result._errorCode.Equals(ErrorCodes.Authentication_Unauthenticated))
                             {
                                 var refreshTokenResult = await RefreshAuthToken();
@@ -71,10 +71,12 @@ namespace FenteRio.DataAccess
                                 // reported instead of retrying.
                                 if (refreshTokenResult != null && refreshTokenResult.Data != null)
                                 {
-                                    // The retry recurses through the whole method, including the
-                                    // profile lookup and another token check, so each failed token
-                                    // check costs one more refresh before the next call.
-                                    result = await AddTimeOffRequest(pTimeOffRequestObject, pConnected);
+                                    result = await GetData<int>("TimeOff", "AddTimeOffRequest", queryString, jsonValue, WebApiUri.NOVAApiUrl);
+                                    if (result == null)
+                                    {
+                                        Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequest);
+                                        return response;
+                                    }
                                 }
                                 else
                                 {
@@ -160,7 +162,12 @@ namespace FenteRio.DataAccess
                                 {
                                     // The retry sends the same array again, so every request in it
                                     // is resubmitted together.
-                                    result = await AddTimeOffRequestMulti(pTimeOffRequestObject, pConnected);
+                                    result = await GetData<int>("TimeOff", "AddTimeOffRequestMulti", queryString, jsonValue, WebApiUri.NOVAApiUrl);
+                                    if (result == null)
+                                    {
+                                        Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AddTimeOffRequestMulti);
+                                        return response;
+                                    }
                                 }
                                 else
                                 {
@@ -236,10 +243,13 @@ namespace FenteRio.DataAccess
                         var refreshTokenResult = await RefreshAuthToken();
                         if (refreshTokenResult != null && refreshTokenResult.Data != null)
                         {
-                            // The retry passes the employeeSeq that may already have been replaced
-                            // by the employee's own sequence; an employee session would replace it
-                            // again anyway.
-                            result = await AdjustCompTime(compTimeDto, employeeSeq, timeSeq, compAdjustmentType, startDate, endDate);
+                            // The retry sends the same query and body once more.
+                            result = await GetData<int>("CompTime", "AdjustCompTime", queryString, jsonValue, WebApiUri.NOVAApiUrl);
+                            if (result == null)
+                            {
+                                Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_AdjustCompTime);
+                                return response;
+                            }
                         }
                         else
                         {
@@ -320,9 +330,14 @@ namespace FenteRio.DataAccess
                                     var refreshTokenResult = await RefreshAuthToken();
                                     if (refreshTokenResult != null && refreshTokenResult.Data != null)
                                     {
-                                        // On an expired token the approval is retried once per
-                                        // successful refresh, with the same sheet and employee.
-                                        result = await ApproveExpenseSheet(pExpenseSheetSeq, pEmployeeSeq, pConnected);
+                                        // On an expired token the approval is retried once after
+                                        // a successful refresh, with the same sheet and employee.
+                                        result = await GetData<int>("Expense", "ApproveExpenseSheet", queryString, jsonValue, WebApiUri.NOVAApiUrl);
+                                        if (result == null)
+                                        {
+                                            Tools.SetDataResponse(ref response, ErrorCodes.NoInternetConnection, Interfaces.Server_ApproveOrRejectExpenseSheet);
+                                            return response;
+                                        }
                                     }
                                     else
                                     {
