@@ -78,7 +78,12 @@ namespace FenteRio.DataAccess
 						if (refreshResponse != null && refreshResponse.Data.HasValue)
 						{
 							//Refresh Issued, try again
-							getTimesheetDetailResponse = await GetTimesheetDetail<T>(pEmployeeSeq, pPayPeriod, null);
+							getTimesheetDetailResponse = await GetDataList<T>("TimesheetDetail", "GetTimesheetDetail", queryString, "");
+							if (getTimesheetDetailResponse == null)
+							{
+								Tools.SetDataResponseList(ref response, ErrorCodes.CantRetrieveData, FenteRio.Data.Enumerations.Interfaces.ServerAccess);
+								return response;
+							}
 						}
 						else
 						{
