@@ -81,13 +81,13 @@ namespace FenteRio.DataAccess
                             DataResponse<Guid?> loAuthToken = await RefreshAuthToken();
                             if (loAuthToken != null && loAuthToken.Data != null)
                             {
-                                // After a successful refresh the whole method runs again with the
-                                // same arguments, so the new token is read from context. There is
-                                // no retry counter: if the server keeps answering 202 or 203 while
-                                // the refresh keeps returning a token, this recursion does not
-                                // stop.
-                                loResponseList = await GetTransferGroups<T>(pFunctionKeySeq);
-                                loResponse = loResponseList;
+                                // After a successful refresh the same request is sent once more
+                                // with the new token, and its result is passed on as is.
+                                loResponseList = await GetDataList<Group>("Group", "GetTransferGroups", lcRequestParams, "", Enumerations.WebApiUri.CMN);
+                                if (loResponseList != null)
+                                    loResponse = loResponseList;
+                                else
+                                    Tools.SetDataResponseList(ref loResponse, ErrorCodes.ERROR_501_EXCEPTION, Enumerations.Interfaces.Mobile_Connect_Lib);
                             }
                             else
                             {
@@ -241,12 +241,12 @@ namespace FenteRio.DataAccess
                                 var loAuthToken = await RefreshAuthToken();
                                 if (loAuthToken != null && loAuthToken.Data != null)
                                 {
-                                    // Re-posts the same list after a token refresh. There is no
-                                    // retry limit, so repeated 202 or 203 answers with successful
-                                    // refreshes recurse again, and the server sees the punches
-                                    // once per attempt.
-                                    loData = await PostUnconfirmedPunchObjects(pUnconfirmedPunchList);
-                                    loResponse = loData;
+                                    // Re-posts the same list once after a token refresh.
+                                    loData = await PostDataList<PostResponseObject>("Timesheet", "PostUnconfirmedPunches", pUnconfirmedPunchList, Enumerations.WebApiUri.CMN);
+                                    if (loData != null)
+                                        loResponse = loData;
+                                    else
+                                        Tools.SetResponse(loResponse, ErrorCodes.ERROR_800_SERVER_NOT_AVAILABLE);
                                 }
                                 else
                                 {
