@@ -333,15 +333,18 @@ namespace FenteRio.DataAccess
                         // versions.
                         var jsonData = "pGroupNumber=" + GroupNumber.ToString() + "&pGroupValueSeq=" + GroupValueSeq.ToString() + "&pUserAccessSeq=" + (isUser ? accessSeq : 0) + "&pEmployeeAccessSeq=" + (!isUser ? accessSeq : 0) + "&" + KeyType.DISCLAIMER_VERSION_NUMBER + "=" + _context.AppBuildNumber + "&" + KeyType.GROUPING_VERSION_NUMBER + "=" + _context.GroupingVersionNumber;
                         DataResponseList<GroupLinkage> dataResponseResult = await GetDataList<GroupLinkage>(Controllers.GROUP_CONTROLLER, Methods.GET_LINKAGE, jsonData, "");
-                        // A token error triggers one refresh, and then the whole method is called
-                        // again with the same group. The recursive call's result becomes this
-                        // method's result.
+                        // A token error triggers one refresh, and then the same request is sent
+                        // once more. The second result is passed on as is.
                         if (dataResponseResult != null && (dataResponseResult._errorCode == ErrorCodes.TOKEN_EXPIRED || dataResponseResult._errorCode == ErrorCodes.TOKEN_INVALID))
                         {
                             var refreshToken = await RefreshAuthToken("");
                             if (refreshToken != null && refreshToken.Data != null)
                             {
-                                dataResponse = await GetLinkage<GroupLinkage>(GroupNumber, GroupValueSeq);
+                                dataResponseResult = await GetDataList<GroupLinkage>(Controllers.GROUP_CONTROLLER, Methods.GET_LINKAGE, jsonData, "");
+                                if (dataResponseResult != null)
+                                    dataResponse = dataResponseResult;
+                                else
+                                    Tools.SetDataResponseList<GroupLinkage>(ref dataResponse, ErrorCodes.INVALID_DATA);
                             }
                             else
                             {
