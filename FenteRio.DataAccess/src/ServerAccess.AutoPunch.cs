@@ -60,11 +60,14 @@ namespace FenteRio.DataAccess
                             if (tokenReponse != null && tokenReponse.Data != null)
                             {
 
-                                // The retry repeats the whole request with the same arguments; a
-                                // second 202 or 203 triggers another refresh, so the recursion
-                                // only stops once the refresh fails or the server accepts the
-                                // token.
-                                tempResponse = await ApproveTimesheets(pTimesheetSeqs, pConnected, pApproveComment);
+                                // The request is sent once more with the same parameters, and
+                                // the second result is passed on as is.
+                                tempResponse = await GetDataList<PostResponseObject>("Timesheet", "ApproveTimesheets", requestCommand, "", WebApiUri.API);
+                                if (tempResponse == null)
+                                {
+                                    Tools.SetDataResponseList(ref response, ErrorCodes.API_ApprovalTimesheet, Interfaces.ISERVERACCESS);
+                                    return response;
+                                }
                             }
                             else
                             {
@@ -103,10 +106,6 @@ namespace FenteRio.DataAccess
             string pPunchDate, string pGPS, string pMealLockoutEnabled, int pEmployeeKeyType, string[] CellTowerData, string PunchException)
         {
             DataResponseList<PostResponseObject> response = Tools.GetDefaultResponseList<PostResponseObject>();
-            // The retry after a token refresh must resend the caller's original values, because
-            // PunchException and pPunchDate are rewritten below and a second pass would append the
-            // flags and offset twice.
-            string originalPunchException = PunchException, originalPunchDate = pPunchDate;
 
             try
             {
@@ -391,11 +390,14 @@ namespace FenteRio.DataAccess
                         DataResponse<Guid?> tokenReponse = await RefreshAuthToken("");
                         if (tokenReponse != null && tokenReponse.Data != null)
                         {
-                            // The retry passes originalPunchDate and originalPunchException so the
-                            // offset suffix and the computed flags are rebuilt once, not stacked
-                            // onto the values already modified in this call.
-                            tempResponse = await AutoPostPunch(UUID, MajorSeq, pEmployeeSeq, pIsTransfer, pPunchType, pGroups,
-                                originalPunchDate, pGPS, pMealLockoutEnabled, pEmployeeKeyType, CellTowerData, originalPunchException);
+                            // The same punch data is sent once more, and the second result is
+                            // passed on as is.
+                            tempResponse = await GetDataList<PostResponseObject>("Punch", "AutoPostPunch", postData, jsonConfigValue, WebApiUri.API);
+                            if (tempResponse == null)
+                            {
+                                Tools.SetDataResponseList(ref response, ErrorCodes.API_BreakReminder, Interfaces.ISERVERACCESS);
+                                return response;
+                            }
                         }
                         else
                         {
