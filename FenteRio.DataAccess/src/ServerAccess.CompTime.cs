@@ -23,7 +23,7 @@ namespace FenteRio.DataAccess
 
         /// <summary>
         /// Does not depend on the clock profile, so it can run before one is loaded; the retry
-        /// reuses the same employee and time sequence values.
+        /// resends the same employee and time sequence values once.
         /// </summary>
         public async Task<DataResponse<CompTimeModel.CompTimeDto>> GetCompTime(int pEmpSeq, int pTimeSeq)
         {
@@ -45,7 +45,12 @@ namespace FenteRio.DataAccess
                         {
                             if (refreshTokenResponse.Data != null)
                             {
-                                clockProfileresponse = await GetCompTime(pEmpSeq, pTimeSeq);
+                                clockProfileresponse = await GetData<CompTimeModel.CompTimeDto>("CompTime", "GetCompTime", uri, "", WebApiUri.Module);
+                                if (clockProfileresponse == null)
+                                {
+                                    Tools.SetDataResponse<CompTimeModel.CompTimeDto>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                                    return response;
+                                }
                             }
                             else
                             {
@@ -138,9 +143,14 @@ namespace FenteRio.DataAccess
                         {
                             if (refreshTokenResponse.Data != null)
                             {
-                                // All six arguments must be passed through unchanged so the retry
-                                // requests exactly the same group values.
-                                groupValueResponse = await GetGroupValue<T>(pGroupNumber, pPrimaryGroupNumber, pPrimaryGroupValueSeq, pEmployeeSeq, isBypassAccess, isFirstGroupGrpLinkage);
+                                // The same query is sent once more, so the retry requests exactly
+                                // the same group values.
+                                groupValueResponse = await GetDataList<GroupModel.GroupValue>("GroupValue", "GetGroupValue", uri, "", WebApiUri.Module);
+                                if (groupValueResponse == null)
+                                {
+                                    Tools.SetDataResponseList<GroupModel.GroupValue>(ref response, ErrorCodes.UnknownHttpResponseError, Interfaces.GetClockFunctionKeyList);
+                                    return response;
+                                }
                             }
                             else
                             {
