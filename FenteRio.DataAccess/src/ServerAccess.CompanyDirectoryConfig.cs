@@ -291,10 +291,14 @@ namespace FenteRio.DataAccess
                         DataResponse<Guid?> newvalue = await RefreshAuthToken("");
                         if (newvalue != null && newvalue.Data != null)
                         {
-                            // Retries by calling itself after a token renewal. If the renewed
-                            // token is still rejected, this recurses again, so the retry count
-                            // depends on how the service answers after each renewal.
-                            response = await GetOpenSchedulesById<T>(pOpenScheduleSeq);
+                            // After a token renewal the same request is sent once more, and its
+                            // result goes through the Data check below.
+                            response = await GetData<Schedule>("Schedule", "GetOpenSchedulesById", parameter, "", WebApiUri.Project);
+                            if (response == null)
+                            {
+                                Tools.SetDataResponse<Schedule>(ref result, ErrorCodes.WebApiMissingProfile, Interfaces.WebApiFoundationEDT);
+                                return result;
+                            }
                         }
                         else
                         {
