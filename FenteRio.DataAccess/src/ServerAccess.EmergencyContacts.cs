@@ -160,7 +160,8 @@ namespace FenteRio.DataAccess
             var result = Tools.GetDefaultResponse<Data.Models.WebApiModel.PagedResponse<Data.Models.EmployeeModel.EmployeeHRProfile>>();
             try
             {
-                string jsonResultData = await GetHCMJsonData(_context.GetWebApiUri("Employee", "GetPagedHRProfilesLookup", $"CurrentPage={CurrentPage}&PageSize={PageSize}&SearchText={SearchText}", WebApiUri.HR10));
+                string uri = _context.GetWebApiUri("Employee", "GetPagedHRProfilesLookup", $"CurrentPage={CurrentPage}&PageSize={PageSize}&SearchText={SearchText}", WebApiUri.HR10);
+                string jsonResultData = await GetHCMJsonData(uri);
                 if (jsonResultData == "")
                     Tools.SetDataResponse<Data.Models.WebApiModel.PagedResponse<Data.Models.EmployeeModel.EmployeeHRProfile>>(ref result, Data.Enumerations.ErrorCodes.E_ADO_NoRowsAffected, Interfaces.CON_NetworkAccess);
                 else if (jsonResultData.Contains("Invalid Token") == true)
@@ -176,7 +177,7 @@ namespace FenteRio.DataAccess
                 {
                     // Both branches above feed this check. An empty body was mapped to
                     // E_ADO_NoRowsAffected and an "Invalid Token" body to E_ADO_Exception, so
-                    // either one starts a token refresh and a repeat of the lookup with the same
+                    // either one starts a token refresh and one repeat of the lookup with the same
                     // page and search text.
                     if (result._errorCode == ErrorCodes.E_ADO_Exception || result._errorCode == ErrorCodes.E_ADO_NoRowsAffected)
                     {
@@ -186,11 +187,15 @@ namespace FenteRio.DataAccess
                         // in the result.
                         if (respCred != null && respCred.Data != null)
                         {
-                            // The repeated lookup makes the same check again, so each further
-                            // credential failure triggers another refresh.
-                            var responseData = await GetPagedHCMEmployeeLookup(CurrentPage, PageSize, SearchText);
-                            //Copy result
-                            result = responseData;
+                            // The same lookup is sent once more and its body is mapped as
+                            // above; a second credential failure is passed on as is.
+                            jsonResultData = await GetHCMJsonData(uri);
+                            if (jsonResultData == "")
+                                Tools.SetDataResponse<Data.Models.WebApiModel.PagedResponse<Data.Models.EmployeeModel.EmployeeHRProfile>>(ref result, Data.Enumerations.ErrorCodes.E_ADO_NoRowsAffected, Interfaces.CON_NetworkAccess);
+                            else if (jsonResultData.Contains("Invalid Token") == true)
+                                Tools.SetDataResponse<Data.Models.WebApiModel.PagedResponse<Data.Models.EmployeeModel.EmployeeHRProfile>>(ref result, Data.Enumerations.ErrorCodes.E_ADO_Exception, Interfaces.CON_NetworkAccess);
+                            else
+                                result = JsonConvert.DeserializeObject<Data.Models.WebApiModel.DataResponse<Data.Models.WebApiModel.PagedResponse<Data.Models.EmployeeModel.EmployeeHRProfile>>>(jsonResultData);
                         }
                     }
                 }
