@@ -129,11 +129,15 @@ namespace FenteRio.DataAccess
                                 var resultToken = await RefreshAuthToken("");
                                 if (resultToken != null && resultToken.Data != null)//Success
                                 {
-                                    // The retry runs this whole method again with the refreshed
-                                    // token. Its result has already been through all these checks,
-                                    // so it may itself be an error response, and it becomes the
-                                    // reply as is.
-                                    localData = await this.GetEmployeeList<T>();
+                                    // The same request is sent once more with the refreshed
+                                    // token. Its result may itself be an error response, and it
+                                    // becomes the reply as is.
+                                    localData = await GetDataList<T>("EmployeeList", "GetEmployees", restMethodParams, "");
+                                    if (localData == null)
+                                    {
+                                        Tools.SetDataResponseList(ref retLocData, ErrorCodes.WebApi_Unknown, Interfaces.General_SrvIsAccess);
+                                        return retLocData;
+                                    }
                                 }
                                 else
                                 {
@@ -228,7 +232,12 @@ namespace FenteRio.DataAccess
                                 {
                                     // The image request is repeated in full after a successful
                                     // refresh, and its reply replaces the first one.
-                                    localData = await this.GetEmployeeImages();
+                                    localData = await GetDataList<EmployeeImage>("EmployeeList", "GetEmployeeImages", urlParameters, "");
+                                    if (localData == null)
+                                    {
+                                        Tools.SetDataResponseList(ref retLocData, ErrorCodes.WebApi_Unknown, Interfaces.General_SrvIsAccess);
+                                        return retLocData;
+                                    }
                                 }
                                 else
                                 {
@@ -300,7 +309,12 @@ namespace FenteRio.DataAccess
                             if (replyAuthToken?.Data != null)
                             {
                                 //Now, make the actual call.
-                                localData = await this.GetEmployeeHRProfileBySeq(pEmployeeSeq);
+                                localData = await GetData<EmployeeHRProfile>("EmployeeList", "GetEmployeeHRProfileBySeq", urlParameters, "");
+                                if (localData == null)
+                                {
+                                    Tools.SetDataResponse(ref retLocData, ErrorCodes.WebApi_Unknown, Interfaces.General_SrvIsAccess);
+                                    return retLocData;
+                                }
                             }
                             else
                             {
