@@ -36,10 +36,17 @@ namespace FenteRio.DataAccess
                     if (employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired || employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired)
                     {
                         var isRefreshed = await RefreshAuthToken();
-                        // After a successful refresh the method re-enters itself, and the result
-                        // of that second pass replaces this one.
+                        // After a successful refresh the same request is sent once more, and its
+                        // result replaces this one as is.
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetEmployeeExceptionActionsForEmployee<T>();
+                        {
+                            employeesResult = await GetDataList<Data.Models.ClockInModel.EmployeeExceptionActions>("ClockIn", "GetEmployeeExceptionActionsForEmployee", "", "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.ClockInModel.EmployeeExceptionActions>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.ClockInModel.EmployeeExceptionActions>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
@@ -81,10 +88,16 @@ namespace FenteRio.DataAccess
                     if (employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired || employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired)
                     {
                         var isRefreshed = await RefreshAuthToken();
-                        // The retry sends the same list instance again, so the list must not
-                        // change while the call is pending.
+                        // The retry sends the same sequence string once more.
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetEmployeesForEmployeeSeqs<T>(pEmployeeSeqs);
+                        {
+                            employeesResult = await GetDataList<Data.Models.EmployeeModel.Employee>("ClockIn", "GetEmployeesForEmployeeSeqs", "EmployeeSeqs=" + wEmployeeSeqs, "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.EmployeeModel.Employee>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.EmployeeModel.Employee>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
@@ -120,7 +133,14 @@ namespace FenteRio.DataAccess
                     {
                         var isRefreshed = await RefreshAuthToken();
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetScheduleTypes<T>();
+                        {
+                            employeesResult = await GetDataList<Data.Models.ClockInModel.ClockEmployeeScheduleTypes>("ClockIn", "GetScheduleTypes", "", "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.ClockInModel.ClockEmployeeScheduleTypes>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.ClockInModel.ClockEmployeeScheduleTypes>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
@@ -156,7 +176,14 @@ namespace FenteRio.DataAccess
                     {
                         var isRefreshed = await RefreshAuthToken();
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetClockOutTypes<T>();
+                        {
+                            employeesResult = await GetDataList<Data.Models.ClockInModel.ClockOutType>("ClockIn", "GetClockOutTypes", "", "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.ClockInModel.ClockOutType>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.ClockInModel.ClockOutType>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
@@ -191,7 +218,14 @@ namespace FenteRio.DataAccess
                     {
                         var isRefreshed = await RefreshAuthToken();
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetClockOutReasons<T>();
+                        {
+                            employeesResult = await GetDataList<Data.Models.ClockInModel.ReasonClockOut>("ClockIn", "GetClockOutReasons", "", "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.ClockInModel.ReasonClockOut>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.ClockInModel.ReasonClockOut>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
@@ -227,7 +261,14 @@ namespace FenteRio.DataAccess
                     {
                         var isRefreshed = await RefreshAuthToken();
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetClockInTypes<T>();
+                        {
+                            employeesResult = await GetDataList<Data.Models.ClockInModel.ClockInTypes>("ClockIn", "GetClockInTypes", "", "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.ClockInModel.ClockInTypes>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.ClockInModel.ClockInTypes>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
@@ -262,7 +303,14 @@ namespace FenteRio.DataAccess
                     {
                         var isRefreshed = await RefreshAuthToken();
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetClockInReasons<T>(pClockInTypeSeq);
+                        {
+                            employeesResult = await GetDataList<Data.Models.ClockInModel.ReasonClockIn>("ClockIn", "GetClockInReasons", "ClockInTypeSeq=" + pClockInTypeSeq, "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.ClockInModel.ReasonClockIn>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.ClockInModel.ReasonClockIn>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
@@ -302,10 +350,16 @@ namespace FenteRio.DataAccess
                     if (employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired || employeesResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired)
                     {
                         var isRefreshed = await RefreshAuthToken();
-                        // The retry passes the original DateTime values and rebuilds the same
-                        // day-bounded range.
+                        // The retry sends the same day-bounded range once more.
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            employeesResult = await GetExceptionsForEmployee<T>(pDateFrom, pDateTo);
+                        {
+                            employeesResult = await GetDataList<Data.Models.ClockInModel.ClockException>("ClockIn", "GetExceptionsForEmployee" + credentials, "", "");
+                            if (employeesResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.ClockInModel.ClockException>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                             Tools.SetDataResponseList<Data.Models.ClockInModel.ClockException>(ref result, employeesResult._errorCode, Data.Enumerations.Interfaces.ClassNameServerAccess);
                     }
