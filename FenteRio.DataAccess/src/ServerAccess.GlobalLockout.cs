@@ -29,12 +29,17 @@ namespace FenteRio.DataAccess
                 if (result != null && (result._errorCode == ErrorCodes.InvalidHREmployeeToken ||
                     result._errorCode == ErrorCodes.EmployeeSessionTimeout))
                 {
-                    // A token error triggers one refresh and then a full re-run of this method,
-                    // whose result replaces resp. If the re-run hits a token error again, it
-                    // refreshes again.
+                    // A token error triggers one refresh and then one resend of the same request,
+                    // whose result replaces resp as is.
                     var refresh = await RefreshAuthToken();
                     if (refresh != null && refresh.Data.HasValue)
-                        resp = await GetGlobalLockout();
+                    {
+                        result = await GetData<GlobalLockout>("Lockout", "GetGlobalLockout", "", "", WebApiUri.ESSCoreUri);
+                        if (result != null)
+                            resp = result;
+                        else
+                            Tools.SetDataResponse(ref resp, ErrorCodes.GeneralFailure, Interfaces.CoreInterface);
+                    }
                     else
                     {
                         // A failed refresh reports the original token error code, not a general
@@ -56,7 +61,7 @@ namespace FenteRio.DataAccess
             }
             catch (Exception ex)
             {
-                // Any exception, including one from the refresh or the re-run, ends as
+                // Any exception, including one from the refresh or the resend, ends as
                 // GeneralFailure and is posted.
                 Tools.SetDataResponse(ref resp, ErrorCodes.GeneralFailure, Interfaces.CoreInterface);
                 Tools.PostError(ex);
