@@ -29,18 +29,24 @@ namespace FenteRio.DataAccess
                 if (groupsResult != null)
                 {
                     // Both an expired and an invalid token are treated as recoverable: the token
-                    // is refreshed and the whole method is called again rather than reporting the
+                    // is refreshed and the request is sent once more rather than reporting the
                     // failure straight away.
                     if (groupsResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenExpired || groupsResult._errorCode == Data.Enumerations.ErrorCodes.AuthorisationTokenInvalid)
                     {
                         // A refresh counts as successful only when it returns a non-null response
                         // carrying a Guid value. Anything else ends the retry.
                         DataResponse<Guid?> isRefreshed = await RefreshAuthToken();
-                        // The retry re-enters this method, so its result has already been through
-                        // the same null, token and exception handling. Its error code, not the
-                        // first one, is what gets returned.
+                        // The retry sends the same request once, and its result goes through the
+                        // same null check. Its error code, not the first one, is what gets returned.
                         if (isRefreshed != null && isRefreshed.Data.HasValue)
-                            groupsResult = await GetGroups<T>();
+                        {
+                            groupsResult = await GetDataList<Data.Models.GroupModel.Group>("Group", "GetGroups", "", "");
+                            if (groupsResult == null)
+                            {
+                                Tools.SetDataResponseList<Data.Models.GroupModel.Group>(ref result, Data.Enumerations.ErrorCodes.ErrorPageNotFoundNetwork, Data.Enumerations.Interfaces.ClassNameServerAccess);
+                                return result;
+                            }
+                        }
                         else
                         {
                             // When the refresh fails, the original token error code is copied into
