@@ -166,12 +166,15 @@ namespace FenteRio.DataAccess
 
                                 if (response != null && response.Data != null)
                                 {
-                                    // The retry calls this method again from the top, re-reading
-                                    // the profile, and replaces list with its result. Each retry
-                                    // happens only after a refresh that returned a non-null token,
-                                    // so recursion continues only while refreshes succeed and the
-                                    // server still reports the token as expired or invalid.
-                                    list = await DailyApproveSubmitTimesheets(pTimesheetSeqs, pTimeSeqs, pConnected, pApproveComment, MultiTimesheetSeqs);
+                                    // The retry sends the same parameters once more and replaces
+                                    // list with its result, passed on as is. It happens only after
+                                    // a refresh that returned a non-null token.
+                                    list = await GetDataList<PostResponseObject>("Timesheet", "DailyApproveSubmitTimesheets", parameters, "", WebApiUri.NovaApi);
+                                    if (list == null)
+                                    {
+                                        Tools.SetDataResponseList<PostResponseObject>(ref data, ErrorCodes.CantSaveLeaveRequest, Interfaces.iLeaveRequestHR);
+                                        return data;
+                                    }
                                 }
                                 else
                                 {
@@ -244,9 +247,14 @@ namespace FenteRio.DataAccess
 
                             if (response != null && response.Data != null)
                             {
-                                // Same refresh-and-retry rule as for timesheets: recursion only
+                                // Same refresh-and-retry rule as for timesheets: one resend only
                                 // follows a successful token refresh.
-                                list = await DeleteExpenseDetail(pExpenseSeqs, pConnected);
+                                list = await GetData<int>("Expense", "DeleteExpenseDetail", Parameters, "",WebApiUri.NovaApi);
+                                if (list == null)
+                                {
+                                    Tools.SetDataResponse<int>(ref data, ErrorCodes.CantSaveLeaveRequest, Interfaces.iLeaveRequestHR);
+                                    return data;
+                                }
                             }
                             else
                             {
