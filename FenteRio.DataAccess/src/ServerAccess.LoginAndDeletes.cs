@@ -157,11 +157,13 @@ namespace FenteRio.DataAccess
                     var vRefreshToken = await RefreshAuthToken("");
                     if (vRefreshToken != null && vRefreshToken.Data != null)
                     {
-                        // After a successful token refresh the whole delete is retried by
-                        // recursion. Each retry re-reads the profile and performs one more refresh
-                        // if the token is rejected again.
-                        vResult = await DeleteTimesheetDetail(pTimeSeqs, pConnected);
-                        vResponse = vResult;
+                        // After a successful token refresh the same delete request is sent once
+                        // more, and its result is passed on as is.
+                        vResult = await GetData<int>("Timesheet", "DeleteTimesheetDetail", vRequestUri, "");
+                        if (vResult != null)
+                            vResponse = vResult;
+                        else
+                            Tools.SetDataResponse(ref vResponse, ErrorCodes.TECHNICALERROR, Interfaces.EMPLOYEE_CONTACT_INFO);
                     }
                     else
                     {
