@@ -161,7 +161,8 @@ namespace FenteRio.Tests.Jobs
             DashboardViewModel vm = (DashboardViewModel)oDashboard.BindingContext;
             await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardTapText2 == AppResources.PTO && !vm.IsBusy), "the tabs are shown");
             HomeJobTests.TapTab(f, oDashboard, 2);
-            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.IsBusy), "the time-off tab is shown");
+            // The status filter is set when the page's data is loaded; Approve and Decline read it.
+            await HomeJobTests.Until(() => f.OnUi(() => vm.DashBoardView2 && !vm.IsBusy && vm.SelectedStatus != null), "the time-off tab is shown");
             f.OnUi(() => TimePhone.All(oDashboard).OfType<Button>().Single(b => b.Text == AppResources.MyTeam && HomeJobTests.Shown(b)).SendClicked());
 
             NOVAGrid oCell = null;
