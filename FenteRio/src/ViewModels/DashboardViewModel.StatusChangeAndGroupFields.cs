@@ -328,7 +328,7 @@ namespace FenteRio.ViewModels
             }
         }
 
-        private static DateTime ParseScheduleGroupKeyDate(string key)
+        protected static DateTime ParseScheduleGroupKeyDate(string key)
         {
             return DateTime.ParseExact(key.Substring(key.IndexOf(", ") + 2), "MM/dd/yy", CultureInfo.CurrentCulture);
         }

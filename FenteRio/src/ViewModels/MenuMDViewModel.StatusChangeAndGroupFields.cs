@@ -218,7 +218,7 @@ namespace FenteRio.ViewModels
 
                         IsBusy = true;
                         var resultUpdate = new ObservableCollection<TimeOffRequest>();
-                        var reqUpdate = await App.Context.GetTimeOffRequests<TimeOffRequest>(ParseGroupKeyDate(StartDate), ParseGroupKeyDate(EndDate), null, true, App.Context.Profile.User.iSeq);
+                        var reqUpdate = await App.Context.GetTimeOffRequests<TimeOffRequest>(ParseScheduleGroupKeyDate(StartDate), ParseScheduleGroupKeyDate(EndDate), null, true, App.Context.Profile.User.iSeq);
                         if (reqUpdate._errorCode == ErrorCodes.Success)
                         {
                             resultUpdate = reqUpdate.DataList;

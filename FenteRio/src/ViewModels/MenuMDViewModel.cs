@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
-using System.Globalization;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -89,8 +88,8 @@ namespace FenteRio.ViewModels
 				string EndDate = SelectedScheduleGrouped[SelectedScheduleGrouped.Count - 1].Key;
 				IsBusy = true;
 				ObservableCollection<TimeOffRequestModel.TimeOffRequest> filterReqList = new ObservableCollection<TimeOffRequestModel.TimeOffRequest>();
-				// Group keys end with the date in "MM/dd/yy" form; only that last part is parsed.
-				var tempFilterReqList = await App.Context.GetTimeOffRequests<TimeOffRequestModel.TimeOffRequest>(ParseGroupKeyDate(StartDate), ParseGroupKeyDate(EndDate), null, true, App.Context.Profile.User.iSeq);
+				// Group keys end with the date in "MM/dd/yy" form; only that part is parsed.
+				var tempFilterReqList = await App.Context.GetTimeOffRequests<TimeOffRequestModel.TimeOffRequest>(ParseScheduleGroupKeyDate(StartDate), ParseScheduleGroupKeyDate(EndDate), null, true, App.Context.Profile.User.iSeq);
 				if (tempFilterReqList._errorCode == ErrorCodes.OK)
 				{
 					filterReqList = tempFilterReqList.DataList;
@@ -182,11 +181,6 @@ namespace FenteRio.ViewModels
 			// filtered groups.
 			MessagingCenter.Send<MenuMDViewModel, ObservableCollection<TimeOffRequestModel.TimeOffRequest>>(this, "RefreshCalendar", _reqList);
 			MessagingCenter.Send<MenuMDViewModel>(this, "RefreshScheduleList");
-		}
-		private static DateTime ParseGroupKeyDate(string pKey)
-		{
-			string datePart = pKey.Substring(pKey.LastIndexOf(' ') + 1);
-			return DateTime.ParseExact(datePart, "MM/dd/yy", CultureInfo.CurrentCulture);
 		}
 		/// <summary>
 		/// Sets or clears IsSelected on every item in every group.
