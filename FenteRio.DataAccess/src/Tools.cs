@@ -1794,8 +1794,8 @@ namespace FenteRio.DataAccess
                         sCode = Cryptography.DESDecrypt(sCode.Substring(1, sCode.Length - 1));
                         var barcodeStrings = sCode.Split(',');
 
-                        QRCode.StartDate = Convert.ToDateTime(barcodeStrings[0]);
-                        QRCode.EndDate = Convert.ToDateTime(barcodeStrings[1]);
+                        QRCode.StartDate = Convert.ToDateTime(barcodeStrings[0], System.Globalization.CultureInfo.InvariantCulture);
+                        QRCode.EndDate = Convert.ToDateTime(barcodeStrings[1], System.Globalization.CultureInfo.InvariantCulture);
                         QRCode.Code = barcodeStrings[2];
                         if (QRCode.Code != "")
                         {

@@ -45,18 +45,32 @@ namespace FenteRio.Tests.Jobs
             return "Q" + App.Cryptography.DESEncrypt(pFrom.ToString("MM/dd/yyyy HH:mm:ss") + "," + pTo.ToString("MM/dd/yyyy HH:mm:ss") + "," + pEmployeeID);
         }
 
-        [Fact]
-        public async Task AScannedBadgeQRCodeOpensThatMemberToPunch()
+        /// <summary>Also in Spanish (Settings → Language), whose dates read day first: the code's times keep their own form.</summary>
+        [Theory]
+        [InlineData("")]
+        [InlineData("es")]
+        public async Task AScannedBadgeQRCodeOpensThatMemberToPunch(string pLanguage)
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();
             SetServerTime(f, 9, 0);
-            await SignInAsync(f, "phoneTeamQR", "msmith", "Super2026!");
+            await SignInAsync(f, "phoneTeamQR" + pLanguage, "msmith", "Super2026!");
             using Alerts alerts = new Alerts();
             using Screen screen = new Screen(f);
             using Gps gps = new Gps("40.7128,-74.006");
             var (nav, list) = await OpenTeamsAsync(f, screen);
 
-            await ScanAsync(f, (TeamListViewModel)list.BindingContext, Badge("E101", DateTime.Now, DateTime.Now.AddSeconds(30)));
+            DependencyService.Register<global::CommonUI.Interface.ILocalize, FenteRio.Droid.Interface.Localize>();
+            System.Globalization.CultureInfo[] aThread = f.OnUi(() => new[] { System.Globalization.CultureInfo.CurrentCulture, System.Globalization.CultureInfo.CurrentUICulture });
+            try
+            {
+                if (pLanguage != "")
+                    f.OnUi(() => { App.Language = pLanguage; DependencyService.Get<global::CommonUI.Interface.ILocalize>().SetCurrentCultureInfo(); });
+                await ScanAsync(f, (TeamListViewModel)list.BindingContext, Badge("E101", DateTime.Now, DateTime.Now.AddSeconds(30)));
+            }
+            finally
+            {
+                SettingsJobTests.RestoreLanguage(f, aThread);
+            }
 
             TeamDetailsView details = await Opened<TeamDetailsView>(f, nav, list);
             TeamDetailsViewModel vm = (TeamDetailsViewModel)details.BindingContext;
