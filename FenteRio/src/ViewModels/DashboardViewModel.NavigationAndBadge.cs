@@ -438,7 +438,7 @@ namespace FenteRio.ViewModels
                     string cEmployee_Id = EmpID;
                     DateTime CurrentTime = DateTime.Now;
                     DateTime Timeout = CurrentTime.AddSeconds(30);
-                    var QRCodeEncrypt = CurrentTime.ToString("MM/dd/yyyy HH:mm:ss") + "," + Timeout.ToString("MM/dd/yyyy HH:mm:ss") + "," + cEmployee_Id;
+                    var QRCodeEncrypt = CurrentTime.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "," + Timeout.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "," + cEmployee_Id;
                     var oTimeKey = App.Cryptography.DESEncrypt(QRCodeEncrypt);
 
                     ImgBarCode = await DependencyService.Get<IQRCodeGen>().GenerateQRCode("Q" + oTimeKey);
