@@ -23,12 +23,11 @@ namespace FenteRio.DataAccess
             if (this._context.Auth.uAuthToken != null || this._context.ClockAuth.uAuthToken!=null)
             {
                 // The clock-profile branch lets this check pass even when Profile.Employee is
-                // null, and the next lines still read Employee.iSeq. Any exception from that read
-                // is outside the try and is not turned into an error response.
+                // null; EmpSeq is then sent as 0.
                 if (this._context.Profile !=  null && (this._context.Profile.Employee !=  null || this._context.ClockProfile != null))
                 {
                     Int32 lEmpSeq = 0;
-                    lEmpSeq = this._context.Profile.Employee.iSeq;
+                    lEmpSeq = this._context.Profile.Employee?.iSeq ?? 0;
                     try
                     {
                         // The employee sequence is the only filter sent, so the server decides

@@ -9,6 +9,7 @@ using FenteRio.DataAccess;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
+using Profile = FenteRio.Data.Models.Base.ProfileModel.Profile;
 
 namespace FenteRio.Tests.DataAccess
 {
@@ -118,6 +119,26 @@ namespace FenteRio.Tests.DataAccess
                 Assert.Equal("/ClockIn/GetEmployeesForEmployeeSeqs?EmployeeSeqs=4,9", Uri.UnescapeDataString(oRequest.PathAndQuery));
                 Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
                 Assert.Equal(2, oResponse.DataList.Count);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task LeaveCasesOfAUserWithoutAnEmployeeRecordAreAskedForWithEmpSeqZero()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                // A user-only login: the clock profile the context always holds lets it past the check.
+                oTemp.Context.Profile.User = new Profile { iSeq = 12 };
+                var oResponse = await oTemp.Context.GetServerAccess().GetFMLACases();
+
+                Assert.Equal("/TimeOff/GetFMLACases?EmpSeq=0", Assert.Single(oApi.Requests).PathAndQuery);
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
             }
             finally
             {
