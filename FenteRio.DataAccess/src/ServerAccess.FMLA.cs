@@ -111,9 +111,9 @@ namespace FenteRio.DataAccess
                 if (this._context.Profile != null && (this._context.Profile.User != null || this._context.ClockProfile != null))
                 {
                     Int32 lUserSeq = 0;
-                    // As in GetFMLACases, a clock-only profile passes the check above but reaches
-                    // Profile.User here.
-                    lUserSeq = this._context.Profile.User.iSeq;
+                    // As in GetFMLACases, a clock-only profile passes the check above; UserSeq is
+                    // then sent as 0.
+                    lUserSeq = this._context.Profile.User?.iSeq ?? 0;
                     try
                     {
                         String sParams = "UserSeq=" + lUserSeq.ToString();

@@ -147,6 +147,26 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task TheLeaveCaseSummaryOfAnEmployeeWithoutAUserRecordIsAskedForWithUserSeqZero()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                // An employee-only login, as jdoe's.
+                oTemp.Context.Profile.Employee = new Profile { iSeq = 101 };
+                var oResponse = await oTemp.Context.GetServerAccess().GetFMLACasesSummary();
+
+                Assert.Equal("/TimeOff/GetFMLACasesSummary?UserSeq=0", Assert.Single(oApi.Requests).PathAndQuery);
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
         {
             using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
