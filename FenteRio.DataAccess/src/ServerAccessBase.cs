@@ -112,9 +112,9 @@ namespace FenteRio.DataAccess
             int accessSeq = 0;
             int empSeq = 0;
             // Both the access sequence and the employee sequence are read from the profile's
-            // Employee record.
-            accessSeq = _context.Profile.Employee.iAccessSeq;
-            empSeq = _context.Profile.Employee.iSeq;
+            // Employee record; without one (a clock profile let it through) both are sent as 0.
+            accessSeq = _context.Profile.Employee?.iAccessSeq ?? 0;
+            empSeq = _context.Profile.Employee?.iSeq ?? 0;
             try
             {
                 string param = $"AccessSeq={accessSeq.ToString()}&EmployeeSeq={empSeq.ToString()}";

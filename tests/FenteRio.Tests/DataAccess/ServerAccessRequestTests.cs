@@ -167,6 +167,25 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task LeaveScheduleTemplatesOfAUserWithoutAnEmployeeRecordAreAskedForWithZeroSequences()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                oTemp.Context.Profile.User = new Profile { iSeq = 12, iAccessSeq = 101 };
+                var oResponse = await oTemp.Context.GetServerAccess().GetFMLAScheduleTemplates();
+
+                Assert.EndsWith("/ScheduleTemplate/GetFMLAScheduleTemplates?AccessSeq=0&EmployeeSeq=0", Assert.Single(oApi.Requests).PathAndQuery);
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
         {
             using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
