@@ -72,8 +72,8 @@ namespace FenteRio.DataAccess
                     var batchResults = Tools.GetDefaultResponse<PagedResponse<Employee>>();
                     // The loop stops when the collected count equals the server's ItemTotal. For
                     // example, with a total of 250 and a batch size of 100, pages 1, 2 and 3 are
-                    // fetched. A failed page keeps currentPage unchanged, so that page is
-                    // requested again on the next pass.
+                    // fetched. A failed page ends the download through the catch below, so the
+                    // local store is left as it was.
                     do
                     {
                         batchResults = await _serverAccess.GetPagedEmployeeList(currentPage, MaxBatchSize);
@@ -85,7 +85,7 @@ namespace FenteRio.DataAccess
                         }
                         else
                         {
-                            errorCode = batchResults._errorCode;
+                            throw new Exception(batchResults._errorDescription);
                         }
                     } while (employees.Count != batchResults.Data.ItemTotal);
                         EmployeeList = new ObservableCollection<Employee>(employees);
@@ -125,8 +125,7 @@ namespace FenteRio.DataAccess
 
             ReleaseSyncOneLock();
 
-            // The last page error is returned with EmployeeList, even when the sync succeeded
-            // after a retried page.
+            // A failed page or step returns ExceptionError with the EmployeeList held before.
             rtnValue._errorCode = errorCode;
             rtnValue.DataList = EmployeeList;
 

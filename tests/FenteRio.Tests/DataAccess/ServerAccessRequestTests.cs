@@ -9,6 +9,9 @@ using FenteRio.DataAccess;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
+using Employee = FenteRio.Data.Models.EmployeeModel.Employee;
+using MobileProfile = FenteRio.Data.Models.Base.ProfileModel.MobileProfile;
+using Profile = FenteRio.Data.Models.Base.ProfileModel.Profile;
 
 namespace FenteRio.Tests.DataAccess
 {
@@ -118,6 +121,29 @@ namespace FenteRio.Tests.DataAccess
                 Assert.Equal("/ClockIn/GetEmployeesForEmployeeSeqs?EmployeeSeqs=4,9", Uri.UnescapeDataString(oRequest.PathAndQuery));
                 Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
                 Assert.Equal(2, oResponse.DataList.Count);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task TheEmployeeDownloadFailsOnceWhenAPageAnswersAnError()
+        {
+            using var oApi = new LocalWebApi(r => r.PathAndQuery.Contains("GetPagedEmployees")
+                ? "{\"_interfaceID\":0,\"_errorCode\":103,\"_errorDescription\":\"down\",\"Data\":{\"ItemTotal\":2,\"PagedList\":[]}}"
+                : "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":\"\"}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                oTemp.Context.Profile = new MobileProfile { User = new Profile { iSeq = 11 } };
+                Task<DataResponseList<Employee>> oSync = Task.Run(() => oTemp.Context.GetEmployeesSync());
+
+                Assert.Same(oSync, await Task.WhenAny(oSync, Task.Delay(10000)));
+                Assert.NotEqual(ErrorCodes.Success, (await oSync)._errorCode);
+                lock (oApi.Requests)
+                    Assert.Single(oApi.Requests, r => r.PathAndQuery.Contains("GetPagedEmployees"));
             }
             finally
             {
