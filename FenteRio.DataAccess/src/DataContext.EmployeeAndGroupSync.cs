@@ -171,6 +171,7 @@ namespace FenteRio.DataAccess
                     else
                     {
                         errorCode = batchResults._errorCode;
+                        break;
                     }
                     // The result collection is rebuilt on every pass, so it always holds the pages
                     // gathered so far.

@@ -152,6 +152,26 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task TheGroupValueDownloadReturnsThePageErrorWhenAPageAnswersAnError()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":103,\"_errorDescription\":\"down\",\"Data\":{\"ItemTotal\":2,\"PagedList\":[]}}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                Task<DataResponseList<GroupValue>> oSync = oTemp.Context.GetGroupValuesSync(5);
+
+                Assert.Same(oSync, await Task.WhenAny(oSync, Task.Delay(10000)));
+                Assert.Equal(ErrorCodes.SERVER_ERROR, (await oSync)._errorCode);
+                lock (oApi.Requests)
+                    Assert.Single(oApi.Requests);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
         {
             using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
