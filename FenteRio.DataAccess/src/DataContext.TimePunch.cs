@@ -119,7 +119,7 @@ namespace FenteRio.DataAccess
                 {
                     this.CurrentEmployeeGroupLocationList = GroupResponse.DataList;
 
-                    if (this.CurrentProfileType == ProfileType.Employee)
+                    if (this.CurrentProfileType == ProfileType.Employee && this.EmployeeGroups.Any(item => item.iGroupNumber == this.SystemSettings.nGPSGroupNumber))
                     {
                         // SingleOrDefault throws when the employee has more than one value for the
                         // GPS group number.
