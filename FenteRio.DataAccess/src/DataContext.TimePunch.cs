@@ -165,7 +165,7 @@ namespace FenteRio.DataAccess
                 if (GroupResponse.DataList != null)
                 {
                     this.CurrentGroupLocationList = GroupResponse.DataList;
-                    if (this.CurrentProfileType == ProfileType.Employee)
+                    if (this.CurrentProfileType == ProfileType.Employee && this.EmployeeGroups.Any(item => item.iGroupNumber == this.SystemSettings.nGPSGroupNumber))
                     {
                         var HomeGroup = (from item in this.EmployeeGroups
                                          where item.iGroupNumber == this.SystemSettings.nGPSGroupNumber
