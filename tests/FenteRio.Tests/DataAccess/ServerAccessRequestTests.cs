@@ -10,6 +10,8 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
 using Profile = FenteRio.Data.Models.Base.ProfileModel.Profile;
+using Employee = FenteRio.Data.Models.EmployeeModel.Employee;
+using MobileProfile = FenteRio.Data.Models.Base.ProfileModel.MobileProfile;
 
 namespace FenteRio.Tests.DataAccess
 {
@@ -248,6 +250,49 @@ namespace FenteRio.Tests.DataAccess
 
                 Assert.Equal(uOld.ToString(), oApi.Requests[0].Headers["AuthToken"]);
                 Assert.Equal(uNew.ToString(), oApi.Requests[1].Headers["AuthToken"]);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task TheEmployeeDownloadFailsOnceWhenAPageAnswersAnError()
+        {
+            using var oApi = new LocalWebApi(r => r.PathAndQuery.Contains("GetPagedEmployees")
+                ? "{\"_interfaceID\":0,\"_errorCode\":103,\"_errorDescription\":\"down\",\"Data\":{\"ItemTotal\":2,\"PagedList\":[]}}"
+                : "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":\"\"}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                oTemp.Context.Profile = new MobileProfile { User = new Profile { iSeq = 11 } };
+                Task<DataResponseList<Employee>> oSync = Task.Run(() => oTemp.Context.GetEmployeesSync());
+
+                Assert.Same(oSync, await Task.WhenAny(oSync, Task.Delay(10000)));
+                Assert.NotEqual(ErrorCodes.Success, (await oSync)._errorCode);
+                lock (oApi.Requests)
+                    Assert.Single(oApi.Requests, r => r.PathAndQuery.Contains("GetPagedEmployees"));
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task TheGroupValueDownloadReturnsThePageErrorWhenAPageAnswersAnError()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":103,\"_errorDescription\":\"down\",\"Data\":{\"ItemTotal\":2,\"PagedList\":[]}}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                Task<DataResponseList<GroupValue>> oSync = oTemp.Context.GetGroupValuesSync(5);
+
+                Assert.Same(oSync, await Task.WhenAny(oSync, Task.Delay(10000)));
+                Assert.Equal(ErrorCodes.SERVER_ERROR, (await oSync)._errorCode);
+                lock (oApi.Requests)
+                    Assert.Single(oApi.Requests);
             }
             finally
             {
