@@ -984,17 +984,17 @@ namespace FenteRio.DataAccess
                         if ((returnData.Status == WebApiResponseStatus.Failed) &&
                         (returnData.DisplayMessage != null && returnData.DisplayMessage.Contains("expired")))
                         {
+                            var expiredToken = Session.AccessToken;
                             var refreshResponse = await RefreshAuthToken<T>();
 
                             if (refreshResponse != null)
                             {
                                 if (refreshResponse.Status == WebApiResponseStatus.Success)
                                 {
-                                    //Re-initialized request after SignIn 
-                                    returnData.DisplayMessage = refreshResponse.DisplayMessage;
-                                    returnData.MethodName = refreshResponse.MethodName;
-                                    returnData.ReturnData = new List<T>();
-                                    returnData.Status = refreshResponse.Status;
+                                    //Re-sent after SignIn, with the new token in place of the expired one
+                                    uri = uri.Replace(Tools.GetUrlParameter("Token", expiredToken), Tools.GetUrlParameter("Token", Session.AccessToken));
+                                    returnData = JsonHelper.ConvertJsonToDataResponseList<T>(
+                                        pPostJsonData != "" ? await PostJsonData(uri, pPostJsonData) : await GetJsonData(uri));
                                 }
                             }
                         }

@@ -9,6 +9,7 @@ using FenteRio.DataAccess;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
+using ShiftSettingV2 = FenteRio.Data.Models.ScheduleModel.ShiftSettingV2;
 
 namespace FenteRio.Tests.DataAccess
 {
@@ -188,6 +189,36 @@ namespace FenteRio.Tests.DataAccess
 
                 Assert.Equal(uOld.ToString(), oApi.Requests[0].Headers["AuthToken"]);
                 Assert.Equal(uNew.ToString(), oApi.Requests[1].Headers["AuthToken"]);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task AListRequestWithAnExpiredTokenIsSentAgainAfterTheRefreshAndItsRowsReturned()
+        {
+            int nShiftCalls = 0;
+            Guid uNewToken = Guid.NewGuid();
+            using var oApi = new LocalWebApi(r =>
+            {
+                if (r.PathAndQuery.StartsWith("/ESSMobile/GetShiftByShiftNum"))
+                    return ++nShiftCalls == 1 || !r.PathAndQuery.Contains("Token=" + uNewToken)
+                        ? "{\"Status\":0,\"DisplayMessage\":\"The token has expired\"}"
+                        : "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[{\"NSHIFTNUM\":5}]}";
+                if (r.PathAndQuery.StartsWith("/AuthenticationUser/"))
+                    return "{\"WebApiReturnData\":\"{\\\"Status\\\":1,\\\"ErrorMessage\\\":\\\"(" + uNewToken + ")\\\"}\"}";
+                return "{}";
+            });
+            using var oTemp = NewContext(oApi.BaseUri);
+            try
+            {
+                var oResponse = await oTemp.Context.GetShiftByShiftNum<ShiftSettingV2>(5);
+
+                Assert.Equal(2, nShiftCalls);
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
+                Assert.Equal(5, Assert.Single(oResponse.DataList).NSHIFTNUM);
             }
             finally
             {
