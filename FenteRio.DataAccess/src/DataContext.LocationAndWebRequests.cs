@@ -1050,8 +1050,8 @@ namespace FenteRio.DataAccess
             StringBuilder sbParameters = new StringBuilder();
 
             sbParameters.Append(Tools.GetUrlParameter("Token", tempSession.AccessToken));
-            sbParameters.Append("&" + Tools.GetUrlParameter("iAccessSeq", tempSession.EmployeeAccessSeq));
-            sbParameters.Append("&" + Tools.GetUrlParameter("EmpSeq", tempSession.SelectedEmployeeSeq));
+            sbParameters.Append("&" + Tools.GetUrlParameter("iAccessSeq", tempSession.UserAccessSeq));
+            sbParameters.Append("&" + Tools.GetUrlParameter("EmpSeq", tempSession.EmployeeAccessSeq));
 
             sbParameters.Append("&" + Tools.GetUrlParameter("StartDate", StartDate));
             sbParameters.Append("&" + Tools.GetUrlParameter("EndDate", EndDate));

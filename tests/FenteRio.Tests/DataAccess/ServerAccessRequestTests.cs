@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
 using ShiftSettingV2 = FenteRio.Data.Models.ScheduleModel.ShiftSettingV2;
+using TimesheetDetailV2 = FenteRio.Data.Models.TimesheetModel.TimesheetDetailV2;
 
 namespace FenteRio.Tests.DataAccess
 {
@@ -189,6 +190,24 @@ namespace FenteRio.Tests.DataAccess
 
                 Assert.Equal(uOld.ToString(), oApi.Requests[0].Headers["AuthToken"]);
                 Assert.Equal(uNew.ToString(), oApi.Requests[1].Headers["AuthToken"]);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task ATimesheetOfAnotherEmployeeIsAskedForWithTheGivenAccessAndEmployee()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri);
+            try
+            {
+                await oTemp.Context.GetTimesheetDetailList<TimesheetDetailV2>(12, 7, new DateTime(2026, 12, 7), new DateTime(2026, 12, 20));
+
+                ReceivedRequest oRequest = Assert.Single(oApi.Requests);
+                Assert.Contains("&iAccessSeq=12&EmpSeq=7&", oRequest.PathAndQuery);
             }
             finally
             {
