@@ -1029,7 +1029,7 @@ namespace FenteRio.DataAccess
             //clone current session
             //request timesheet uri based on iAccessSeq
             Session tempSession = new Session();
-            tempSession = Session;
+            tempSession = JsonConvert.DeserializeObject<Session>(JsonConvert.SerializeObject(Session));
 
             if (iAccessSeq == 0)
             {

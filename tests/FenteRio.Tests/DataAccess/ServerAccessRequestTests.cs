@@ -216,6 +216,27 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task ATimesheetRequestLeavesTheSessionsAccessAsItWas()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri);
+            try
+            {
+                oTemp.Context.Session.UserAccessSeq = 3;
+                oTemp.Context.Session.EmployeeAccessSeq = 4;
+
+                await oTemp.Context.GetTimesheetDetailList<TimesheetDetailV2>(12, 7, new DateTime(2026, 12, 7), new DateTime(2026, 12, 20));
+
+                Assert.Equal(3, oTemp.Context.Session.UserAccessSeq);
+                Assert.Equal(4, oTemp.Context.Session.EmployeeAccessSeq);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task AListRequestWithAnExpiredTokenIsSentAgainAfterTheRefreshAndItsRowsReturned()
         {
             int nShiftCalls = 0;
