@@ -984,17 +984,17 @@ namespace FenteRio.DataAccess
                         if ((returnData.Status == WebApiResponseStatus.Failed) &&
                         (returnData.DisplayMessage != null && returnData.DisplayMessage.Contains("expired")))
                         {
+                            var expiredToken = Session.AccessToken;
                             var refreshResponse = await RefreshAuthToken<T>();
 
                             if (refreshResponse != null)
                             {
                                 if (refreshResponse.Status == WebApiResponseStatus.Success)
                                 {
-                                    //Re-initialized request after SignIn 
-                                    returnData.DisplayMessage = refreshResponse.DisplayMessage;
-                                    returnData.MethodName = refreshResponse.MethodName;
-                                    returnData.ReturnData = new List<T>();
-                                    returnData.Status = refreshResponse.Status;
+                                    //Re-sent after SignIn, with the new token in place of the expired one
+                                    uri = uri.Replace(Tools.GetUrlParameter("Token", expiredToken), Tools.GetUrlParameter("Token", Session.AccessToken));
+                                    returnData = JsonHelper.ConvertJsonToDataResponseList<T>(
+                                        pPostJsonData != "" ? await PostJsonData(uri, pPostJsonData) : await GetJsonData(uri));
                                 }
                             }
                         }
@@ -1029,7 +1029,7 @@ namespace FenteRio.DataAccess
             //clone current session
             //request timesheet uri based on iAccessSeq
             Session tempSession = new Session();
-            tempSession = Session;
+            tempSession = JsonConvert.DeserializeObject<Session>(JsonConvert.SerializeObject(Session));
 
             if (iAccessSeq == 0)
             {
@@ -1050,8 +1050,8 @@ namespace FenteRio.DataAccess
             StringBuilder sbParameters = new StringBuilder();
 
             sbParameters.Append(Tools.GetUrlParameter("Token", tempSession.AccessToken));
-            sbParameters.Append("&" + Tools.GetUrlParameter("iAccessSeq", tempSession.EmployeeAccessSeq));
-            sbParameters.Append("&" + Tools.GetUrlParameter("EmpSeq", tempSession.SelectedEmployeeSeq));
+            sbParameters.Append("&" + Tools.GetUrlParameter("iAccessSeq", tempSession.UserAccessSeq));
+            sbParameters.Append("&" + Tools.GetUrlParameter("EmpSeq", tempSession.EmployeeAccessSeq));
 
             sbParameters.Append("&" + Tools.GetUrlParameter("StartDate", StartDate));
             sbParameters.Append("&" + Tools.GetUrlParameter("EndDate", EndDate));

@@ -12,6 +12,8 @@ using GroupValue = FenteRio.Data.Models.GroupModel.GroupValue;
 using Profile = FenteRio.Data.Models.Base.ProfileModel.Profile;
 using Employee = FenteRio.Data.Models.EmployeeModel.Employee;
 using MobileProfile = FenteRio.Data.Models.Base.ProfileModel.MobileProfile;
+using ShiftSettingV2 = FenteRio.Data.Models.ScheduleModel.ShiftSettingV2;
+using TimesheetDetailV2 = FenteRio.Data.Models.TimesheetModel.TimesheetDetailV2;
 
 namespace FenteRio.Tests.DataAccess
 {
@@ -293,6 +295,75 @@ namespace FenteRio.Tests.DataAccess
                 Assert.Equal(ErrorCodes.SERVER_ERROR, (await oSync)._errorCode);
                 lock (oApi.Requests)
                     Assert.Single(oApi.Requests);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task ATimesheetOfAnotherEmployeeIsAskedForWithTheGivenAccessAndEmployee()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri);
+            try
+            {
+                await oTemp.Context.GetTimesheetDetailList<TimesheetDetailV2>(12, 7, new DateTime(2026, 12, 7), new DateTime(2026, 12, 20));
+
+                ReceivedRequest oRequest = Assert.Single(oApi.Requests);
+                Assert.Contains("&iAccessSeq=12&EmpSeq=7&", oRequest.PathAndQuery);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task ATimesheetRequestLeavesTheSessionsAccessAsItWas()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri);
+            try
+            {
+                oTemp.Context.Session.UserAccessSeq = 3;
+                oTemp.Context.Session.EmployeeAccessSeq = 4;
+
+                await oTemp.Context.GetTimesheetDetailList<TimesheetDetailV2>(12, 7, new DateTime(2026, 12, 7), new DateTime(2026, 12, 20));
+
+                Assert.Equal(3, oTemp.Context.Session.UserAccessSeq);
+                Assert.Equal(4, oTemp.Context.Session.EmployeeAccessSeq);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task AListRequestWithAnExpiredTokenIsSentAgainAfterTheRefreshAndItsRowsReturned()
+        {
+            int nShiftCalls = 0;
+            Guid uNewToken = Guid.NewGuid();
+            using var oApi = new LocalWebApi(r =>
+            {
+                if (r.PathAndQuery.StartsWith("/ESSMobile/GetShiftByShiftNum"))
+                    return ++nShiftCalls == 1 || !r.PathAndQuery.Contains("Token=" + uNewToken)
+                        ? "{\"Status\":0,\"DisplayMessage\":\"The token has expired\"}"
+                        : "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[{\"NSHIFTNUM\":5}]}";
+                if (r.PathAndQuery.StartsWith("/AuthenticationUser/"))
+                    return "{\"WebApiReturnData\":\"{\\\"Status\\\":1,\\\"ErrorMessage\\\":\\\"(" + uNewToken + ")\\\"}\"}";
+                return "{}";
+            });
+            using var oTemp = NewContext(oApi.BaseUri);
+            try
+            {
+                var oResponse = await oTemp.Context.GetShiftByShiftNum<ShiftSettingV2>(5);
+
+                Assert.Equal(2, nShiftCalls);
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
+                Assert.Equal(5, Assert.Single(oResponse.DataList).NSHIFTNUM);
             }
             finally
             {
