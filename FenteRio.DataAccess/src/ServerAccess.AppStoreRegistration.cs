@@ -714,8 +714,10 @@ namespace FenteRio.DataAccess
 
                 var dataResponseTask =  JsonConvert.DeserializeObject<DataResponseList<Employee>>(reply);
 
-                // If Data is null, reading Count below throws. The catch then returns response,
-                // which is null at that point, and the static fields are left unchanged.
+                // A reply without a Data list returns the empty list and leaves the static fields
+                // unchanged.
+                if (dataResponseTask.Data == null)
+                    return response;
                 response = dataResponseTask.Data;
 
 				// The static list and count are assigned only after a successful parse, so a

@@ -126,6 +126,32 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task AnEmployeeListReplyWithoutItsListReturnsAnEmptyListAndKeepsTheLastOne()
+        {
+            string cReply = "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[{},{}]}";
+            using var oApi = new LocalWebApi(r => cReply);
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                // The app store calls go to the central web API (staging for a test registration).
+                oTemp.Context.CentralStagingWebApiUri = oApi.BaseUri.TrimEnd('/');
+                ServerAccess oAccess = oTemp.Context.GetServerAccess();
+                await oAccess.GetEmployeeListWithMonkeys<object>();
+                cReply = "{\"_interfaceID\":0,\"_errorCode\":108,\"_errorDescription\":\"\"}";
+                var oList = await oAccess.GetEmployeeListWithMonkeys<object>();
+
+                Assert.Equal("/AppStore/GetEmployeeList", oApi.Requests[1].PathAndQuery.TrimEnd('?'));
+                Assert.Empty(oList);
+                Assert.Equal(2, ServerAccess.employeeList.Count);
+                Assert.Equal(2, ServerAccess.employeeCount);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
         {
             using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
