@@ -106,7 +106,7 @@ namespace FenteRio.DataAccess
                         case ErrorCodes.Session:
                             var authResponse = await RefreshAuthToken("");
                             if (authResponse != null && authResponse.Data.HasValue)
-                                tResponse = await this.GetExpenseCategories<T>();
+                                tResponse = await GetDataList<T>("Expense", "GetExpenseDetail", "FromDate=" + pFromDate + "&ToDate=" + pToDate, "", WebApiUri.CoreData,0);
                             if (tResponse == null)
                                 Tools.SetDataResponseList(ref response, tResponse._errorCode, Interfaces.ServerAccess);
                             else

@@ -152,6 +152,32 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task ExpenseDetailsAskedAgainAfterARefreshedSessionAreTheDetailsOfTheSameDates()
+        {
+            int nDetailCalls = 0;
+            using var oApi = new LocalWebApi(r => !r.PathAndQuery.Contains("GetExpenseDetail")
+                ? "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":\"" + Guid.NewGuid() + "\"}"
+                : ++nDetailCalls == 1
+                    ? "{\"_interfaceID\":0,\"_errorCode\":108,\"_errorDescription\":\"\",\"DataList\":null}"
+                    : "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[\"taxi\"]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                var oUpload = typeof(ServerAccess).GetMethod("UploadAddExpenseDetail", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .MakeGenericMethod(typeof(string));
+                var oResponse = await (Task<DataResponseList<string>>)oUpload.Invoke(oTemp.Context.GetServerAccess(), new object[] { "2026-11-01", "2026-11-30" });
+
+                Assert.Equal("/Expense/GetExpenseDetail?FromDate=2026-11-01&ToDate=2026-11-30", oApi.Requests.Last().PathAndQuery);
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
+                Assert.Equal(new[] { "taxi" }, oResponse.DataList.ToArray());
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
         {
             using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
