@@ -523,13 +523,13 @@ namespace FenteRio.DataAccess
             {
                 var _groups = _groupsObjToString(pGroupValueList);
 
-                // Same pay-cycle rule as the summary call, but the default here is "" rather than
-                // null, so by default an empty PayPeriod followed by "&" is sent.
-                var _query = pPayCycleDescription == null
+                // Same pay-cycle rule as the summary call; the default "" counts as no pay cycle,
+                // so the numeric pay period is sent.
+                var _query = string.IsNullOrEmpty(pPayCycleDescription)
                              ? "?PayPeriod=" + (int)pPayPeriod + "&"
                              : "?PayPeriod=";
 
-                _query = (_query + (pPayCycleDescription == null ? "" : pPayCycleDescription + "&")) +
+                _query = (_query + (string.IsNullOrEmpty(pPayCycleDescription) ? "" : pPayCycleDescription + "&")) +
                             ("PageNumber=" + pPageNumber + "&" +
                              "PageSize=" + pPageSize + "&" +
                              "SortBy=" + pSortBy + "&" +
