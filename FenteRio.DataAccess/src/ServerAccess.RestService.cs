@@ -540,7 +540,7 @@ namespace FenteRio.DataAccess
                              "&AccessSeq=" + pAccessSeq +
 
                              (pPayTypeFilter == null ? ""
-                                : "&payTypeFilter=1_2_3") +
+                                : "&payTypeFilter=" + string.Join("_", pPayTypeFilter)) +
 
 
                              (pTardyException == null ? "&tardy=0" : "&tardy=" + pTardyException) +

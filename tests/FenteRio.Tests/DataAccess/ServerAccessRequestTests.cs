@@ -195,6 +195,23 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task APagedTimesheetSummaryOfOnePayTypeFiltersOnThatPayType()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":{\"PagedList\":[]}}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                await oTemp.Context.GetServerAccess().GetPagedTimesheetSummary<object>(1, 50, 0, PayPeriod.CURRENT, null, pPayTypeFilter: new List<int> { 2 });
+
+                Assert.Contains("&payTypeFilter=2&", Assert.Single(oApi.Requests).PathAndQuery);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
         {
             using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
