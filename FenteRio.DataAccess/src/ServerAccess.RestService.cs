@@ -33,14 +33,14 @@ namespace FenteRio.DataAccess
             {
                 var _groups = _groupsObjToString(pGroupValueList);
 
-                // pPayCycle defaults to "", not null, so the default request sends "?PayPeriod=&"
-                // and then relies on TrimEnd.
-                var _query = pPayCycle == null
+                // pPayCycle defaults to "", which counts as no pay cycle, so the numeric pay period
+                // is sent; TrimEnd removes the "&" left at the end.
+                var _query = string.IsNullOrEmpty(pPayCycle)
                              ? "?PayPeriod=" + (int)pPayPeriod + "&"
                              : "?PayPeriod=";
 
 
-                _query = ((_query + (pPayCycle == null ? "" : pPayCycle + "&")) +
+                _query = ((_query + (string.IsNullOrEmpty(pPayCycle) ? "" : pPayCycle + "&")) +
                             (!string.IsNullOrEmpty(_groups) ? "GroupValues=" + _groups + "&" : "") +
                             (!string.IsNullOrEmpty(pFirstName) ? "FirstNameFilter=" + pFirstName + "%" + "&" : "") +
                             (!string.IsNullOrEmpty(pLastName) ? "LastNameFilter=" + pLastName + "%" + "&" : "") +

@@ -212,6 +212,23 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task AllEmployeesTimesheetDetailWithoutAPayCycleAsksForTheChosenPayPeriod()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                await oTemp.Context.GetServerAccess().GetAllEmpTimesheetDetail<object>(7, 1, null, PayPeriod.PREVIOUS);
+
+                Assert.Equal("/api/Timesheet/GetAllEmpTimesheetDetail1?PayPeriod=0", Assert.Single(oApi.Requests).PathAndQuery);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task TheDebugLogOfACallShowsItsValuesInTheirPlaces()
         {
             using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
