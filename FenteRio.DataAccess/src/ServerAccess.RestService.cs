@@ -33,14 +33,14 @@ namespace FenteRio.DataAccess
             {
                 var _groups = _groupsObjToString(pGroupValueList);
 
-                // pPayCycle defaults to "", not null, so the default request sends "?PayPeriod=&"
-                // and then relies on TrimEnd.
-                var _query = pPayCycle == null
+                // pPayCycle defaults to "", which counts as no pay cycle, so the numeric pay period
+                // is sent; TrimEnd removes the "&" left at the end.
+                var _query = string.IsNullOrEmpty(pPayCycle)
                              ? "?PayPeriod=" + (int)pPayPeriod + "&"
                              : "?PayPeriod=";
 
 
-                _query = ((_query + (pPayCycle == null ? "" : pPayCycle + "&")) +
+                _query = ((_query + (string.IsNullOrEmpty(pPayCycle) ? "" : pPayCycle + "&")) +
                             (!string.IsNullOrEmpty(_groups) ? "GroupValues=" + _groups + "&" : "") +
                             (!string.IsNullOrEmpty(pFirstName) ? "FirstNameFilter=" + pFirstName + "%" + "&" : "") +
                             (!string.IsNullOrEmpty(pLastName) ? "LastNameFilter=" + pLastName + "%" + "&" : "") +
@@ -523,13 +523,13 @@ namespace FenteRio.DataAccess
             {
                 var _groups = _groupsObjToString(pGroupValueList);
 
-                // Same pay-cycle rule as the summary call, but the default here is "" rather than
-                // null, so by default an empty PayPeriod followed by "&" is sent.
-                var _query = pPayCycleDescription == null
+                // Same pay-cycle rule as the summary call; the default "" counts as no pay cycle,
+                // so the numeric pay period is sent.
+                var _query = string.IsNullOrEmpty(pPayCycleDescription)
                              ? "?PayPeriod=" + (int)pPayPeriod + "&"
                              : "?PayPeriod=";
 
-                _query = (_query + (pPayCycleDescription == null ? "" : pPayCycleDescription + "&")) +
+                _query = (_query + (string.IsNullOrEmpty(pPayCycleDescription) ? "" : pPayCycleDescription + "&")) +
                             ("PageNumber=" + pPageNumber + "&" +
                              "PageSize=" + pPageSize + "&" +
                              "SortBy=" + pSortBy + "&" +
@@ -540,7 +540,7 @@ namespace FenteRio.DataAccess
                              "&AccessSeq=" + pAccessSeq +
 
                              (pPayTypeFilter == null ? ""
-                                : "&payTypeFilter=1_2_3") +
+                                : "&payTypeFilter=" + string.Join("_", pPayTypeFilter)) +
 
 
                              (pTardyException == null ? "&tardy=0" : "&tardy=" + pTardyException) +

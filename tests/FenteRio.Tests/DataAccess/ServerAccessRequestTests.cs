@@ -370,5 +370,108 @@ namespace FenteRio.Tests.DataAccess
                 TempContext.Delete(oTemp.DbPath);
             }
         }
+
+        [Fact]
+        public async Task AnEmployeeListReplyWithoutItsListReturnsAnEmptyListAndKeepsTheLastOne()
+        {
+            string cReply = "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[{},{}]}";
+            using var oApi = new LocalWebApi(r => cReply);
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                // The app store calls go to the central web API (staging for a test registration).
+                oTemp.Context.CentralStagingWebApiUri = oApi.BaseUri.TrimEnd('/');
+                ServerAccess oAccess = oTemp.Context.GetServerAccess();
+                await oAccess.GetEmployeeListWithMonkeys<object>();
+                cReply = "{\"_interfaceID\":0,\"_errorCode\":108,\"_errorDescription\":\"\"}";
+                var oList = await oAccess.GetEmployeeListWithMonkeys<object>();
+
+                Assert.Equal("/AppStore/GetEmployeeList", oApi.Requests[1].PathAndQuery.TrimEnd('?'));
+                Assert.Empty(oList);
+                Assert.Equal(2, ServerAccess.employeeList.Count);
+                Assert.Equal(2, ServerAccess.employeeCount);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task ExpenseDetailsAskedAgainAfterARefreshedSessionAreTheDetailsOfTheSameDates()
+        {
+            int nDetailCalls = 0;
+            using var oApi = new LocalWebApi(r => !r.PathAndQuery.Contains("GetExpenseDetail")
+                ? "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":\"" + Guid.NewGuid() + "\"}"
+                : ++nDetailCalls == 1
+                    ? "{\"_interfaceID\":0,\"_errorCode\":108,\"_errorDescription\":\"\",\"DataList\":null}"
+                    : "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[\"taxi\"]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                var oUpload = typeof(ServerAccess).GetMethod("UploadAddExpenseDetail", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .MakeGenericMethod(typeof(string));
+                var oResponse = await (Task<DataResponseList<string>>)oUpload.Invoke(oTemp.Context.GetServerAccess(), new object[] { "2026-11-01", "2026-11-30" });
+
+                Assert.Equal("/Expense/GetExpenseDetail?FromDate=2026-11-01&ToDate=2026-11-30", oApi.Requests.Last().PathAndQuery);
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
+                Assert.Equal(new[] { "taxi" }, oResponse.DataList.ToArray());
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task APagedTimesheetSummaryWithoutAPayCycleAsksForTheChosenPayPeriod()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":{\"PagedList\":[]}}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                await oTemp.Context.GetServerAccess().GetPagedTimesheetSummary<object>(1, 50, 0, PayPeriod.PREVIOUS);
+
+                Assert.StartsWith("/api/Timesheet/GetTimesheetSummary?PayPeriod=0&PageNumber=1&", Assert.Single(oApi.Requests).PathAndQuery);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task APagedTimesheetSummaryOfOnePayTypeFiltersOnThatPayType()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"Data\":{\"PagedList\":[]}}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                await oTemp.Context.GetServerAccess().GetPagedTimesheetSummary<object>(1, 50, 0, PayPeriod.CURRENT, null, pPayTypeFilter: new List<int> { 2 });
+
+                Assert.Contains("&payTypeFilter=2&", Assert.Single(oApi.Requests).PathAndQuery);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
+        public async Task AllEmployeesTimesheetDetailWithoutAPayCycleAsksForTheChosenPayPeriod()
+        {
+            using var oApi = new LocalWebApi(r => "{\"_interfaceID\":0,\"_errorCode\":1,\"_errorDescription\":\"\",\"DataList\":[]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            try
+            {
+                await oTemp.Context.GetServerAccess().GetAllEmpTimesheetDetail<object>(7, 1, null, PayPeriod.PREVIOUS);
+
+                Assert.Equal("/api/Timesheet/GetAllEmpTimesheetDetail1?PayPeriod=0", Assert.Single(oApi.Requests).PathAndQuery);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
     }
 }
