@@ -451,15 +451,15 @@ namespace FenteRio.ViewModels
                 postResult = await App.Context.PostPunches("", _keyType == EmployeeKeyType.CardNumber ? pEmployee.nCardNumber.ToString() : pEmployee.cID, false, punchType, transferGrpString, localTime, gpsString, "", (int)_keyType, cellTowerData, "", "", "", "", false, 0, "", "");
             }
 
-            // Only TIME_WARNING skips the DataList check. Every other error code still has its
-            // DataList inspected for unsaved items.
-            if (postResult._errorCode != Data.Enumerations.ErrorCodes.TIME_WARNING)
+            // Only TIME_WARNING and an answer without a DataList (no answer from the server, or a
+            // failure without rows) skip the DataList check.
+            if (postResult._errorCode != Data.Enumerations.ErrorCodes.TIME_WARNING && postResult.DataList != null)
             {
-                // The punch counts as failed when any returned item has Success false and a
-                // positive Seq.
+                // The punch counts as failed when the server answers an error code, or when any
+                // returned item has Success false and a positive Seq.
                 List<PostResponseObject> unSavedResult = postResult.DataList.Where(x => x.Success == false && x.Seq > 0).ToList();
                 DateTime? currentTime = null;
-                if (unSavedResult.Count == 0)
+                if (postResult._errorCode == Data.Enumerations.ErrorCodes.OK && unSavedResult.Count == 0)
                 {
                     if (App.Context.CurrentProfileType == ProfileType.NONEMPLOYEE)
                     {

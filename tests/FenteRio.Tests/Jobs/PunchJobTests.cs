@@ -219,6 +219,42 @@ namespace FenteRio.Tests.Jobs
         }
 
         [Fact]
+        public async Task ABadgePunchThatCannotReachTheServerIsShownAsNotRecorded()
+        {
+            System.Net.IWebProxy oProxyBefore = System.Net.Http.HttpClient.DefaultProxy;
+            string cNetworkBefore = Environment.GetEnvironmentVariable("FENTERIO_NETWORK");
+            FenteRio.Device.Network.Install();    // as the phone does before the app's first request
+            try
+            {
+                await using LoginJobFixture f = await LoginJobFixture.StartAsync();
+                SetServerTime(f, 7, 55);
+                await SignInAsync(f, "phonePunchNoNetwork", "msmith", "Super2026!");
+                using Alerts alerts = new Alerts();
+                using Screen screen = new Screen(f);
+                using Gps gps = new Gps("40.7128,-74.006");
+                FunctionKey oKey = Key(FunctionKeyCode.PUNCH, true);
+                PunchScanView view = null;
+                screen.Show(() => new NavigationPage(view = new PunchScanView(oKey) { Title = oKey.cDescription }));
+                PunchScanViewModel vm = (PunchScanViewModel)view.BindingContext;
+                await Until(() => !f.OnUi(() => vm.IsBusy), "the page is loaded");
+                Assert.True(FenteRio.Device.Network.Set("off"));
+
+                Scan(f, view.FindByName<Entry>("EmployeeScanEntry"), "1001");
+
+                await alerts.Expect(AppResources.Error + ": ");
+                await Until(() => f.OnUi(() => vm.PunchHistoryList.Count) == 1, "the punch is listed");
+                Assert.Equal(AppResources.msgSwipeNgo2, f.OnUi(() => vm.PunchHistoryList[0].ReturnMessage));
+                Assert.Empty(f.Server.State.Punches);
+            }
+            finally
+            {
+                FenteRio.Device.Network.Set("on");
+                System.Net.Http.HttpClient.DefaultProxy = oProxyBefore;
+                Environment.SetEnvironmentVariable("FENTERIO_NETWORK", cNetworkBefore);
+            }
+        }
+
+        [Fact]
         public async Task SwipenGoPunchesTheSignedInEmployeeAtTheGpsFix()
         {
             await using LoginJobFixture f = await LoginJobFixture.StartAsync();
