@@ -864,11 +864,9 @@ namespace FenteRio.ViewModels
             {
                 if (_selectedEmp != value)
                 {
-                    // The value is stored and the dashboard reloaded only when an employee was
-                    // already selected. The reload keeps the current page (DashBoardPageValue) and
-                    // starts from 0. While the current selection is null, an assignment only
-                    // raises the notification and leaves the field unchanged.
-                    if (_selectedEmp != null  && _selectedEmp != value)
+                    // The value is stored and the dashboard reloaded. The reload keeps the current
+                    // page (DashBoardPageValue) and starts from 0.
+                    if (_selectedEmp != value)
                     {
                        _selectedEmp = value;
                         LoadDashBoard(0, DashBoardPageValue);
