@@ -18,7 +18,7 @@ namespace FenteRio.Data.Models.Base
                 /// <summary>
                 /// The JSON key follows this property name exactly as spelled.
                 /// </summary>
-                public bool NEnabledame { get; set; }
+                public bool Enabled { get; set; }
             }
         }
     }

@@ -175,6 +175,25 @@ namespace FenteRio.Tests.DataAccess
         }
 
         [Fact]
+        public async Task TheHRFieldConfigurationsKeepTheEnabledFlagTheServerSends()
+        {
+            using var oApi = new LocalWebApi(r => "{\"FieldConfigurations\":[{\"Name\":\"HomePhone\",\"AltName\":\"\",\"Enabled\":true}]}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            oTemp.Context.Registration.cHCMAppWebApiUri = oApi.BaseUri.TrimEnd('/');
+            try
+            {
+                var oResponse = await oTemp.Context.GetServerAccess().GetConfigurationFromAPI("Profile");
+
+                Assert.Equal(ErrorCodes.Success, oResponse._errorCode);
+                Assert.True(Assert.Single(oResponse.Data.FieldConfigurations).Enabled);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
+        [Fact]
         public async Task ARefreshedAuthTokenGoesWithTheNextRequest()
         {
             Guid uOld = Guid.NewGuid(), uNew = Guid.NewGuid();
