@@ -229,6 +229,7 @@ namespace FenteRio.Tests.Jobs
                 await using LoginJobFixture f = await LoginJobFixture.StartAsync();
                 SetServerTime(f, 7, 55);
                 await SignInAsync(f, "phonePunchNoNetwork", "msmith", "Super2026!");
+                await Until(() => App.Context.GetEmployeeListTask?.IsCompleted == true, "the employee list is kept");
                 using Alerts alerts = new Alerts();
                 using Screen screen = new Screen(f);
                 using Gps gps = new Gps("40.7128,-74.006");
