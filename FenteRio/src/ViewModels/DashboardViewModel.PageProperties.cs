@@ -866,11 +866,8 @@ namespace FenteRio.ViewModels
                 {
                     // The value is stored and the dashboard reloaded. The reload keeps the current
                     // page (DashBoardPageValue) and starts from 0.
-                    if (_selectedEmp != value)
-                    {
-                       _selectedEmp = value;
-                        LoadDashBoard(0, DashBoardPageValue);
-                    }
+                    _selectedEmp = value;
+                    LoadDashBoard(0, DashBoardPageValue);
                     OnPropertyChanged("SelectedEmp");
                 }
             }
