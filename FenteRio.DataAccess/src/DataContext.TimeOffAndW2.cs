@@ -77,7 +77,7 @@ namespace FenteRio.DataAccess
             string Qry = string.Empty;
             // Start and end are sent as dates only, together with the clock key, e.g.
             // pStartDate=03/01/…&pEndDate=03/07/…&pClockSeq=5.
-            string Params = string.Format("pStartDate={0}&pEndDate={1}&pClockSeq={2}", pStartDate.ToString("MM/dd/yyyy"), pEndDate.ToString("MM/dd/yyyy"), pClockSeq);
+            string Params = string.Format("pStartDate={0}&pEndDate={1}&pClockSeq={2}", pStartDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), pEndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), pClockSeq);
             try
             {
                 _serverAccess = ApplicationData.serverAccess;
@@ -106,7 +106,7 @@ namespace FenteRio.DataAccess
             // Convert.ToDateTime on a null DateTime? yields DateTime.MinValue, so a missing start
             // or end date is sent as 01/01/0001. A null pEmployeeSeq formats as an empty value,
             // e.g. pEmployeeSeq=&WithFMLA=False&pUserSeq=0.
-            string Params = string.Format("pStartDate={0}&pEndDate={1}&pEmployeeSeq={2}&WithFMLA={3}&pUserSeq={4}", Convert.ToDateTime(pStartDate).Date.ToString("MM/dd/yyyy"), Convert.ToDateTime(pEndDate).Date.ToString("MM/dd/yyyy"), pEmployeeSeq, WithFMLA, pUserSeq);
+            string Params = string.Format("pStartDate={0}&pEndDate={1}&pEmployeeSeq={2}&WithFMLA={3}&pUserSeq={4}", Convert.ToDateTime(pStartDate).Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), Convert.ToDateTime(pEndDate).Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), pEmployeeSeq, WithFMLA, pUserSeq);
             try
             {
                 _serverAccess = ApplicationData.serverAccess;
