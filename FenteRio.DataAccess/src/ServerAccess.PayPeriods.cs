@@ -210,13 +210,13 @@ namespace FenteRio.DataAccess
 
             try
             {
-                // Dates use DateTime.ToString() with the current culture and are not URL-encoded,
-                // so the server receives whatever format the device culture produces.
+                // Dates are sent with their time in the invariant culture and URL-encoded, e.g.
+                // 03/05/2024 00:00:00, whatever the device culture.
                 string lParams = string.Format("PageSize={0}&PageNumber={1}&FromDate={2}&ToDate={3}&SortField={4}&SortOrder={5}",
                                                     PageSize,
                                                     CurrentPage,
-                                                    pFilter.FromDate.ToString(),
-                                                    pFilter.ToDate.ToString(),
+                                                    Uri.EscapeDataString(pFilter.FromDate.ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                                                    Uri.EscapeDataString(pFilter.ToDate.ToString(System.Globalization.CultureInfo.InvariantCulture)),
                                                     pFilter.SortField,
                                                     pFilter.SortOrder);
                 string loutput = await GetHCMJsonData(_context.GetWebApiUri("payroll_paystub/client/payroll", string.Format("paystubsfromdates?{0}", lParams), "", WebApiUri.Payroll_Paystub), "");
