@@ -51,13 +51,13 @@ namespace FenteRio.DataAccess
 						}
 					}
 
-					// A null pLastPunchDate concatenates as an empty string, so the query then
+					// A null pLastPunchDate is written as an empty string, so the query then
 					// ends in "LastPunchDate=" with no value.
 					string queryString =
 						"AccessSeq=" + iAccessSeq +
 						"&EmployeeSeq=" + pEmployeeSeq +
 						"&PayPeriod=" + pPayPeriod +
-						"&LastPunchDate=" + pLastPunchDate;
+						"&LastPunchDate=" + Uri.EscapeDataString(Convert.ToString(pLastPunchDate, System.Globalization.CultureInfo.InvariantCulture));
 
 					getTimesheetDetailResponse = await GetDataList<T>("TimesheetDetail", "GetTimesheetDetail", queryString, "");
 
@@ -124,8 +124,8 @@ namespace FenteRio.DataAccess
 				string queryString =
 				"AccessSeq=" + iAccessSeq +
 				"&EmployeeSeq=" + EmpSeq +
-				"&StartDate=" + StartDate +
-				"&EndDate=" + EndDate;
+				"&StartDate=" + Uri.EscapeDataString(StartDate.ToString(System.Globalization.CultureInfo.InvariantCulture)) +
+				"&EndDate=" + Uri.EscapeDataString(EndDate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 				
 				// This is the only call that passes "TimesheetManagement" as the last argument to
 				// GetDataList.
