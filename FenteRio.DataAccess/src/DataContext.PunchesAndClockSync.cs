@@ -210,7 +210,7 @@ namespace FenteRio.DataAccess
                 { "lIllnessOrInjury", FMLARequestFields.fmlaRequest.lIllnessOrInjury == true ? "1" : "0" },
                 { "iMaritalStatus", FMLARequestFields.fmlaRequest.iMaritalStatus.ToString() },
                 { "iGender", FMLARequestFields.fmlaRequest.iGender.ToString() },
-                { "BirthDate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss") },
+                { "BirthDate", Tools.DateTimeToBirthDate(FMLARequestFields.fmlaRequest.sBirthDate).ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) },
             };
             return await this.GetWebResponse<FMLARuleSearchResult>("FMLA_GetReasonCodeRuleSearchResult", myDictionary, false, true);
         }
@@ -726,7 +726,7 @@ namespace FenteRio.DataAccess
                 {
                     // Submit Punches in the Order they were Entered
                     bool isCheckPayCodeSchedule = Tools.EngineSettings.UploadScheduleSwap;
-                    response = await PostPunches('\u0001' + Tools.EmployeeSeq().ToString() + '\u0002', '\u0001' + Tools.AuthenticationSetting.SingleOrDefault().sBadgeNumber + '\u0002', false, PunchType.None.ToString(), Tools.PunchGroupInformation, Tools.CachedPunchDateTime.ToString("MM-dd-yyyy HH:mm:ss"), Tools.PunchGPSLatitudeLongitude, "false", (int)EmployeeKeyType.AdditiveNumber, Tools.CellTowerData, Tools.PunchException, Tools.QuantityGood, Tools.QuantityScrap, Tools.ReasonCode, isCheckPayCodeSchedule, Tools.PayCodeSeq, Tools.StrPunchFrom);
+                    response = await PostPunches('\u0001' + Tools.EmployeeSeq().ToString() + '\u0002', '\u0001' + Tools.AuthenticationSetting.SingleOrDefault().sBadgeNumber + '\u0002', false, PunchType.None.ToString(), Tools.PunchGroupInformation, Tools.CachedPunchDateTime.ToString("MM-dd-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), Tools.PunchGPSLatitudeLongitude, "false", (int)EmployeeKeyType.AdditiveNumber, Tools.CellTowerData, Tools.PunchException, Tools.QuantityGood, Tools.QuantityScrap, Tools.ReasonCode, isCheckPayCodeSchedule, Tools.PayCodeSeq, Tools.StrPunchFrom);
 
                     if (response.Status == Status.OK)
                     {
