@@ -42,9 +42,9 @@ namespace FenteRio.DataAccess
                     // Dates are sent as yyyy-MM-dd, so any time-of-day part of the filter is
                     // dropped.
                     if (pFilter.dCheckFromDate != null)
-                        sbFromDate.Append(pFilter.dCheckFromDate.Value.ToString("yyyy-MM-dd"));
+                        sbFromDate.Append(pFilter.dCheckFromDate.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
                     if (pFilter.dCheckToDate != null)
-                        sbToDate.Append(pFilter.dCheckToDate.Value.ToString("yyyy-MM-dd"));
+                        sbToDate.Append(pFilter.dCheckToDate.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
                 }
                 // CurrentPage starts at 0 by default, and the paging values are forwarded to the
                 // server without range checks.
