@@ -238,7 +238,7 @@ namespace FenteRio.DataAccess
             {
                 // The date is sent as month/day/year, e.g. 5 March 2024 becomes 03/05/2024. The
                 // format and its slash separators are fixed, whatever the current culture.
-                var parameters = "asOfDate=" + pAsOfDate.ToString("MM'/'dd'/'yyyy");
+                var parameters = "asOfDate=" + pAsOfDate.ToString("MM'/'dd'/'yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 var uri = _context.GetWebApiUri(Controller.Leave, Action.Index, parameters, WebApiUri.Hcm);
                 string responseContent = await GetHCMJsonData(uri);
                 if (responseContent != "")
