@@ -783,7 +783,7 @@ namespace FenteRio.DataAccess
                 var response = await this.GetAsyncResponse<DataResponse<IEnumerable<Paycheck>>>(
                     new string[] { Config.API.URL.PaycheckList,
                         CurrentPage.ToString(), PageSize.ToString(), CurrentSession.SelectedEmpSeq.ToString(),
-                        pFilter.SortColumn, pFilter.SortDirection, pFilter.PaycheckDateFrom?.ToString("MM-dd-yyyy"), pFilter.PaycheckDateTo?.ToString("MM-dd-yyyy")}
+                        pFilter.SortColumn, pFilter.SortDirection, pFilter.PaycheckDateFrom?.ToString("MM-dd-yyyy", CultureInfo.InvariantCulture), pFilter.PaycheckDateTo?.ToString("MM-dd-yyyy", CultureInfo.InvariantCulture)}
                 );
 
                 switch (response.statusCode)
