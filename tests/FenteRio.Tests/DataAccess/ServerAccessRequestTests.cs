@@ -130,6 +130,52 @@ namespace FenteRio.Tests.DataAccess
             }
         }
 
+        [Theory]
+        [InlineData("SyncLockoutSchedules", "nl-NL", "?pStartDate=03/05/2024&pEndDate=03/07/2024&")]
+        [InlineData("GetPaychecksHCM", "nl-NL", "&FromDate=03/05/2024 14:30:00&ToDate=03/07/2024 00:00:00&")]
+        [InlineData("GetTimesheetsByTagId", "nl-NL", "&StartDate=03/05/2024 14:30:00&EndDate=03/07/2024 00:00:00")]
+        [InlineData("GetTimesheetDetail", "nl-NL", "&LastPunchDate=03/05/2024 14:30:00")]
+        [InlineData("GetReasonCode", "da-DK", "&BirthDate=1980-03-05T00:00:00")]
+        [InlineData("GetHCMPagedPaychecks", "th-TH", "?fromDate=2024-03-05&toDate=2024-03-07&")]
+        [InlineData("GetTimeOffFromAPI", "th-TH", "?asOfDate=03/05/2024")]
+        [InlineData("GetPaycheckList", "th-TH", "/03-05-2024/03-07-2024")]
+        public async Task TheDatesOfARequestAreWrittenAlikeWhateverTheDeviceCulture(string pCall, string pCulture, string pExpected)
+        {
+            using var oApi = new LocalWebApi(r => "{}");
+            using var oTemp = NewContext(oApi.BaseUri, Guid.NewGuid());
+            System.Globalization.CultureInfo oCultureBefore = System.Globalization.CultureInfo.CurrentCulture, oUICultureBefore = System.Globalization.CultureInfo.CurrentUICulture;
+            try
+            {
+                // A device in the Netherlands writes 03-05-2024, in Denmark 00.00.00, in Thailand the year 2567.
+                System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo(pCulture);
+                DateTime dStart = new DateTime(2024, 3, 5, 14, 30, 0), dEnd = new DateTime(2024, 3, 7);
+                ServerAccess oAccess = oTemp.Context.GetServerAccess();
+                oTemp.Context.Access = new FenteRio.Data.Models.Base.AccessModel.MobileAccess();
+                oTemp.Context.Registration.cHCMAppWebApiUri = oApi.BaseUri.TrimEnd('/');
+                switch (pCall)
+                {
+                    case "SyncLockoutSchedules": await oTemp.Context.SyncLockoutSchedules(dStart, dEnd, 5); break;
+                    case "GetPaychecksHCM": await oAccess.GetPaychecksHCM(new FenteRio.Data.Models.PaycheckModel.PaycheckFilter { FromDate = dStart, ToDate = dEnd }, 1, 25); break;
+                    case "GetTimesheetsByTagId": await oAccess.GetTimesheetsByTagId(12, 7, dStart, dEnd); break;
+                    case "GetTimesheetDetail": await oAccess.GetTimesheetDetail<TimesheetDetailV2>(7, PayPeriod.Current, dStart); break;
+                    case "GetReasonCode":
+                        await oTemp.Context.GetReasonCode<object>(new FenteRio.Data.Models.FMLAModel.FMLARequestFields { fmlaRequest = new FenteRio.Data.Models.Base.FMLAModel.FMLARequestDetails { sStartDate = "", sReturnDate = "", sBirthDate = "1980-03-05" } });
+                        break;
+                    case "GetHCMPagedPaychecks": await oAccess.GetHCMPagedPaychecks(new FenteRio.Data.Models.PaycheckModel.PaycheckFilter { dCheckFromDate = dStart, dCheckToDate = dEnd }); break;
+                    case "GetTimeOffFromAPI": await oAccess.GetTimeOffFromAPI(dStart); break;
+                    case "GetPaycheckList": await oAccess.GetPaycheckList(1, 25, new FenteRio.Data.Models.PaycheckModel.PaycheckFilter { SortColumn = "date", SortDirection = "desc", PaycheckDateFrom = dStart, PaycheckDateTo = dEnd }); break;
+                }
+
+                Assert.Contains(pExpected, Uri.UnescapeDataString(oApi.Requests.First().PathAndQuery));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = oCultureBefore;
+                System.Globalization.CultureInfo.CurrentUICulture = oUICultureBefore;
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
         [Fact]
         public async Task LeaveCasesOfAUserWithoutAnEmployeeRecordAreAskedForWithEmpSeqZero()
         {
