@@ -1334,11 +1334,13 @@ namespace FenteRio.DataAccess
             }
             catch (Exception ex)
             {
+                Environment = eEnvironment;
                 throw ex;
             }
 
             if (tokenResponse.Status != WebApiResponseStatus.Success)
             {
+                Environment = eEnvironment;
                 throw new Exception(tokenResponse.DisplayMessage);
             }
 
@@ -1361,6 +1363,7 @@ namespace FenteRio.DataAccess
             catch (Exception ex)
             {
                 Tools.PostError(ex);
+                Environment = eEnvironment;
                 throw ex;
             }
 
@@ -1371,6 +1374,7 @@ namespace FenteRio.DataAccess
                 dataResponse.DisplayMessage = "Invalid SID";
                 dataResponse.Status = WebApiResponseStatus.Success;
                 dataResponse.ReturnData = "Invalid SID";
+                Environment = eEnvironment;
                 return dataResponse;
             }
 
