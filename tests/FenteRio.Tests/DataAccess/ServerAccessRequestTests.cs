@@ -257,6 +257,41 @@ namespace FenteRio.Tests.DataAccess
             }
         }
 
+        [Theory]
+        [InlineData("token refused")]
+        [InlineData("token unreadable")]
+        [InlineData("lookup down")]
+        [InlineData("SID not found")]
+        public async Task AClientFarmLookupThatFailsLeavesTheContextOnItsEnvironment(string pFailure)
+        {
+            Guid uToken = Guid.NewGuid();
+            using var oApi = new LocalWebApi(r => !r.PathAndQuery.StartsWith("/AuthenticationUser/") ? "{}"
+                : pFailure == "token refused" ? "{\"WebApiReturnData\":\"{\\\"Status\\\":0,\\\"DisplayMessage\\\":\\\"Invalid user\\\"}\"}"
+                : pFailure == "token unreadable" ? "<html>Service Unavailable</html>"
+                : "{\"WebApiReturnData\":\"{\\\"Status\\\":1,\\\"ErrorMessage\\\":\\\"(" + uToken + ")\\\"}\"}");
+            string cDown;
+            using (var oDown = new LocalWebApi(r => ""))
+                cDown = oDown.BaseUri;
+            using var oTemp = NewContext(oApi.BaseUri);
+            try
+            {
+                oTemp.Context.Environment = FenteRio.Data.Enumerations.Environment.CentralStaging;
+                // The lookup of a test registration goes to the central staging web API: here a port nobody
+                // listens on, or a host name the listener has no site for, which it answers with 404 Not Found.
+                oTemp.Context.CentralStagingWebApiUri = (pFailure == "lookup down" ? cDown : oApi.BaseUri.Replace("127.0.0.1", "localhost")).TrimEnd('/');
+
+                Exception oError = await Record.ExceptionAsync(() =>
+                    oTemp.Context.GetProvisionClientFarm(new FenteRio.Data.Models.Base.RegistrationModel.Registration { cCID = "DEMO01" }));
+
+                Assert.Equal(pFailure == "SID not found", oError == null);
+                Assert.Equal(FenteRio.Data.Enumerations.Environment.CentralStaging, oTemp.Context.Environment);
+            }
+            finally
+            {
+                TempContext.Delete(oTemp.DbPath);
+            }
+        }
+
         [Fact]
         public async Task ARefreshedAuthTokenGoesWithTheNextRequest()
         {
