@@ -934,8 +934,8 @@ namespace FenteRio.Droid
         }
 
 
-        // Starts the geofence service again after a reboot or an app update, when it is not
-        // already running.
+        // Starts the geofence service and its watchdog, TimerService, again after a reboot or an
+        // app update, when the geofence service is not already running.
         [Android.Content.BroadcastReceiver()]
         [IntentFilter(new string[] { "android.intent.action.BOOT_COMPLETED" })]
         [IntentFilter(new string[] { "android.intent.action.MY_PACKAGE_REPLACED" })]
@@ -972,11 +972,12 @@ namespace FenteRio.Droid
                                 }
                                 Intent geofenceService = new Intent(context, typeof(FenteRio.Droid.PluginsHelp.GeofenceService));
                                 geofenceService.AddFlags(ActivityFlags.NewTask);
-                                // The service is started only below API 26. From API 26 on, this
+                                // The services are started only below API 26. From API 26 on, this
                                 // receiver starts nothing.
                                 if (Convert.ToDouble(Build.VERSION.SdkInt) < 26)
                                 {
                                     context.StartService(geofenceService);
+                                    context.StartService(new Intent(context, typeof(FenteRio.Droid.PluginsHelp.TimerService)));
                                 }
                             }
                         }

@@ -12,12 +12,11 @@ using System.Threading.Tasks;
 namespace FenteRio.Droid.PluginsHelp
 {
     /// <summary>
-    /// Watchdog started at boot that checks every 10 seconds whether GeofenceService and
-    /// ProximityService still run and restarts GeofenceService when they do not.
+    /// Watchdog started at boot (below API 26, with GeofenceService) that checks every 10 seconds
+    /// whether GeofenceService and ProximityService still run and restarts GeofenceService when
+    /// they do not.
     /// </summary>
     [Service]
-    [IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
-    [BroadcastReceiver(Enabled = true)]
     public class TimerService : Service
     {
         TimerService.LocationHandler _LocationHandler;        

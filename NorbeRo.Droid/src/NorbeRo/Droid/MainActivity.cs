@@ -59,7 +59,7 @@ namespace NorbeRo.Droid
             {
                 try
                 {
-                    // Only boot completion and this package's own replacement restart the service.
+                    // Only boot completion and this package's own replacement restart the services.
                     // Other actions are ignored.
                     if (intent.Action == Android.Content.Intent.ActionBootCompleted || intent.Action == Intent.ActionMyPackageReplaced)
                     {
@@ -93,6 +93,7 @@ namespace NorbeRo.Droid
                                 // meaningful for activity starts.
                                 intent1.AddFlags(ActivityFlags.NewTask);
                                 context.StartService(intent1);
+                                context.StartService(new Intent(context, typeof(PluginsHelp.TimerService)));
                             }
                         }
                         catch (Exception ex)

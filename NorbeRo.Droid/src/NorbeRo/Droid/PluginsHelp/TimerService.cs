@@ -20,8 +20,6 @@ namespace NorbeRo.Droid.PluginsHelp
     /// every 10 seconds it checks GeofenceService and restarts it when stalled.
     /// </summary>
     [Service(Exported = true)]
-    [BroadcastReceiver(Enabled = true, Exported = true)]
-    [IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
     public class TimerService : Service
     {
         private int wakelockcount = 0;
