@@ -40,12 +40,10 @@ using Com.Syveza.Sdk.Android.Ble.Manager.Listeners.Simple;
 namespace FenteRio.Droid.PluginsHelp
 {
     /// <summary>
-    /// The class is registered as a service, and the attributes also register it to receive the
-    /// boot-completed broadcast.
+    /// The class is registered as a service; MainActivity.BootReceiver starts it after a boot
+    /// below API 26.
     /// </summary>
     [Service]//宣告為系統服務
-    [BroadcastReceiver(Enabled = true)]//宣告為廣播接收器
-    [IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED", })]//宣告要接收廣播Intent的類型
     public class GeofenceService : JobIntentService, ILocationListener, IOnServiceReadyListener
     {
         public static string OemCode = "48129";

@@ -44,8 +44,6 @@ using static NorbeRo.Droid.MainActivity;
 namespace NorbeRo.Droid.PluginsHelp
 {
     [Service(Exported = true)]
-    [IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
-    [BroadcastReceiver(Enabled = true, Exported = true)]
     public class GeofenceService : JobIntentService, ILocationListener, IOnServiceReadyListener
     {
         /// The unique identifier associated with the OEM code.
