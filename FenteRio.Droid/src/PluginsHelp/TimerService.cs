@@ -70,6 +70,15 @@ namespace FenteRio.Droid.PluginsHelp
             return StartCommandResult.Sticky; //Starts the service, and if is killed it restarts
         }
 
+        public override void OnDestroy()
+        {
+            if (_timer != null)
+            {
+                _timer.Dispose();
+            }
+            base.OnDestroy();
+        }
+
         public void SetWakeLock()
         {
             try

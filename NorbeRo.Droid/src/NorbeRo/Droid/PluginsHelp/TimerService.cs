@@ -57,6 +57,12 @@ namespace NorbeRo.Droid.PluginsHelp
             return StartCommandResult.Sticky;
         }
 
+        public override void OnDestroy()
+        {
+            _timer?.Dispose();
+            base.OnDestroy();
+        }
+
         public void SetWakeLock()
         {
             try
