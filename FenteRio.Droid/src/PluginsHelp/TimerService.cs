@@ -298,6 +298,11 @@ namespace FenteRio.Droid.PluginsHelp
                                     _editor.Apply();
                                 }
                             }
+                            else
+                            {
+                                _editor.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
+                                _editor.Apply();
+                            }
 
                             IsTimerServiceBusy = false;
                             return false;

@@ -251,8 +251,8 @@ namespace NorbeRo.Droid.PluginsHelp
                                 DateTime currentTime = DateTime.Now;
                                 DateTime GFTime = Convert.ToDateTime(timeString, CultureInfo.InvariantCulture);
                                 // With both services running, a GFServiceRunTime under 1 hour old
-                                // means healthy. An older stamp is renewed and false is returned,
-                                // which forces an hourly restart.
+                                // means healthy. An older or missing stamp is renewed and false is
+                                // returned, which forces an hourly restart.
                                 if (currentTime < GFTime.AddHours(1))
                                 {
                                     IsTimerServiceBusy = false;
@@ -264,6 +264,11 @@ namespace NorbeRo.Droid.PluginsHelp
                                     edit1.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                                     edit1.Apply();
                                 }
+                            }
+                            else
+                            {
+                                edit.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                                edit.Apply();
                             }
                             IsTimerServiceBusy = false;
                             return false;
