@@ -146,5 +146,44 @@ namespace FenteRio.Tests.Jobs
                 Android.StandIn.Host.SdkInt = cSdk;
             }
         }
+
+        /// <summary>
+        /// Each head's boot receiver starts its watchdog, TimerService, beside its GeofenceService
+        /// (FenteRio's below API 26). Its first check, 10 seconds on, finds the hour not yet
+        /// stamped: it stamps it and restarts the GeofenceService, which the next checks leave
+        /// running. Once the services end, the watchdog's timer ends with it.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(NorbeRo.Droid.PluginsHelp.TimerService), typeof(NorbeRo.Droid.PluginsHelp.GeofenceService), 29)]
+        [InlineData(typeof(FenteRio.Droid.PluginsHelp.TimerService), typeof(FenteRio.Droid.PluginsHelp.GeofenceService), 25)]
+        public async Task AfterTheBootBroadcastEachHeadsTimerServiceWatchesItsGeofenceService(Type pTimer, Type pGeofence, int pSdk)
+        {
+            int cSdk = Android.StandIn.Host.SdkInt;
+            string cStorage = Android.StandIn.Host.StorageRoot;
+            Android.StandIn.Host.SdkInt = pSdk;
+            Android.StandIn.Host.StorageRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "service-timer-" + Guid.NewGuid().ToString("N"));
+            Android.StandIn.Host.ClearPreferences();
+            try
+            {
+                Android.StandIn.Host.Boot(pTimer.Assembly);
+                await BeaconHead.Until(() => Android.StandIn.Host.RunningServices.Any(s => s.GetType() == pTimer), "the watchdog runs after the boot");
+                Android.App.Service cBooted = Android.StandIn.Host.RunningServices.Single(s => s.GetType() == pGeofence);
+                await BeaconHead.Until(() => Android.StandIn.Host.RunningServices.Any(s => s.GetType() == pGeofence && s != cBooted), "the first check restarts the service", 15);
+                Android.App.Service cRestarted = Android.StandIn.Host.RunningServices.Single(s => s.GetType() == pGeofence);
+                await Task.Delay(14000);
+                Assert.Same(cRestarted, Android.StandIn.Host.RunningServices.SingleOrDefault(s => s.GetType() == pGeofence));
+
+                BeaconHead.EndServices();
+                await Task.Delay(12000);
+                Assert.DoesNotContain(Android.StandIn.Host.RunningServices, s => s.GetType() == pGeofence);
+            }
+            finally
+            {
+                BeaconHead.Of("FenteRio").Stop();
+                try { System.IO.Directory.Delete(Android.StandIn.Host.StorageRoot, true); } catch { }
+                Android.StandIn.Host.StorageRoot = cStorage;
+                Android.StandIn.Host.SdkInt = cSdk;
+            }
+        }
     }
 }
