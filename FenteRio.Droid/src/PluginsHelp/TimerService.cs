@@ -12,12 +12,11 @@ using System.Threading.Tasks;
 namespace FenteRio.Droid.PluginsHelp
 {
     /// <summary>
-    /// Watchdog started at boot that checks every 10 seconds whether GeofenceService and
-    /// ProximityService still run and restarts GeofenceService when they do not.
+    /// Watchdog started at boot (below API 26, with GeofenceService) that checks every 10 seconds
+    /// whether GeofenceService and ProximityService still run and restarts GeofenceService when
+    /// they do not.
     /// </summary>
     [Service]
-    [IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
-    [BroadcastReceiver(Enabled = true)]
     public class TimerService : Service
     {
         TimerService.LocationHandler _LocationHandler;        
@@ -69,6 +68,15 @@ namespace FenteRio.Droid.PluginsHelp
             timer(this, null);
             // Sticky asks the system to recreate the service after it is killed.
             return StartCommandResult.Sticky; //Starts the service, and if is killed it restarts
+        }
+
+        public override void OnDestroy()
+        {
+            if (_timer != null)
+            {
+                _timer.Dispose();
+            }
+            base.OnDestroy();
         }
 
         public void SetWakeLock()
@@ -289,6 +297,11 @@ namespace FenteRio.Droid.PluginsHelp
                                     _editor.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
                                     _editor.Apply();
                                 }
+                            }
+                            else
+                            {
+                                _editor.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
+                                _editor.Apply();
                             }
 
                             IsTimerServiceBusy = false;

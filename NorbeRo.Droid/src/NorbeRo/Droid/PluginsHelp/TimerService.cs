@@ -20,8 +20,6 @@ namespace NorbeRo.Droid.PluginsHelp
     /// every 10 seconds it checks GeofenceService and restarts it when stalled.
     /// </summary>
     [Service(Exported = true)]
-    [BroadcastReceiver(Enabled = true, Exported = true)]
-    [IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
     public class TimerService : Service
     {
         private int wakelockcount = 0;
@@ -57,6 +55,12 @@ namespace NorbeRo.Droid.PluginsHelp
             var time = SystemClock.ElapsedRealtime();
             timer(this, null);
             return StartCommandResult.Sticky;
+        }
+
+        public override void OnDestroy()
+        {
+            _timer?.Dispose();
+            base.OnDestroy();
         }
 
         public void SetWakeLock()
@@ -247,8 +251,8 @@ namespace NorbeRo.Droid.PluginsHelp
                                 DateTime currentTime = DateTime.Now;
                                 DateTime GFTime = Convert.ToDateTime(timeString, CultureInfo.InvariantCulture);
                                 // With both services running, a GFServiceRunTime under 1 hour old
-                                // means healthy. An older stamp is renewed and false is returned,
-                                // which forces an hourly restart.
+                                // means healthy. An older or missing stamp is renewed and false is
+                                // returned, which forces an hourly restart.
                                 if (currentTime < GFTime.AddHours(1))
                                 {
                                     IsTimerServiceBusy = false;
@@ -260,6 +264,11 @@ namespace NorbeRo.Droid.PluginsHelp
                                     edit1.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                                     edit1.Apply();
                                 }
+                            }
+                            else
+                            {
+                                edit.PutString("GFServiceRunTime", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                                edit.Apply();
                             }
                             IsTimerServiceBusy = false;
                             return false;
